@@ -1,0 +1,102 @@
+using PacketParser.Entities;
+using System;
+using System.Runtime.CompilerServices;
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace ClientHub
+{
+    
+    /// <summary>
+    /// Provides Support for Async function calls that attempts a retry on fault. 
+    /// </summary>
+    public static class AsyncHelpers
+    {
+        
+        /// <summary>
+        /// Attempts the specified function the specified times.  Waits 100 ms between tries.
+        /// </summary>
+        public static async Task<T> RetryOnFault<T>(Func<Task<T>> function, int maxTries)
+        {
+            // Disposed on every exit, including rethrown exceptions.
+            using var m = new PerfMonitor();
+            try
+            {
+                for (var i = 0; i < maxTries; i++)
+                {
+                    try
+                    {
+                        var result = await function().ConfigureAwait(false);
+                        return result;
+                    }
+                    catch
+                    {
+                        // throw if error on last call otherwise allow for loop to execute again.
+                        if (i == maxTries - 1)
+                            throw;
+                        else
+                            await Task.Delay(100);
+                    }
+                }
+                // Reached only when maxTries is zero or negative, because the loop then never
+                // calls the function; the caller gets default.
+                return default;
+            }
+            catch (Exception e)
+            {
+                WebErrorLog.ErrorLogInstance.StartLog(e, "", nameof(RetryOnFault), SourcePath(), 29);
+                // This overload logs the last attempt's exception and returns default instead of
+                // throwing, so callers cannot tell a failure from a default result.
+                return default;
+            }
+        }
+        /// <summary>
+        /// Attempts the specified function the specified times.  Waits 100 ms between tries. Returns default value if Cancellation token was triggered, such as in the case of when the client had disconnected.
+        /// </summary>
+        public static async Task<T> RetryOnFault<T>(Func<Task<T>> function, int maxTries, CancellationToken token)
+        {
+            using var m = new PerfMonitor();
+            try
+            {
+                // The token is checked before each attempt, so an attempt already running is not
+                // interrupted by it.
+                for (var i = 0; i < maxTries; i++)
+                {
+                    // if the client disconnected we can unintentially bypass this as it was retried when it shouldnt be due to a thread scheduling occurring after the cancellation handling.
+                    if (token.IsCancellationRequested)
+                        return default;
+
+                    try
+                    {
+                        var result = await function().ConfigureAwait(false);
+                        return result;
+                    }
+                    catch
+                    {
+                        // throw if error on last call otherwise allow for loop to execute again.
+                        if (i == maxTries - 1)
+                            throw;
+                        else
+                            await Task.Delay(100, token);
+                    }
+                }
+                // Reached only when maxTries is zero or negative.
+                return default;
+            }
+            catch(Exception e)
+            {
+                // Also reached when the token cancels the 100 ms pause between tries, so
+                // cancellation there is logged and rethrown rather than returning default.
+                WebErrorLog.ErrorLogInstance.StartLog(e, "", nameof(RetryOnFault), SourcePath(), 57);
+                throw;
+            }
+            
+        }
+
+        /// <summary>
+        /// CallerFilePath is filled in at compile time with the path of this source file, since the
+        /// only calls are here.
+        /// </summary>
+        private static string SourcePath([CallerFilePath] string path = "") => path;
+    }
+}

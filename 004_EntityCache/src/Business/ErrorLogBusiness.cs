@@ -1,0 +1,11 @@
+using PacketParser.Entities;
+
+namespace EntityCache.Business
+{
+    /// <summary>
+    /// Derives from WebErrorLog and adds no members.
+    /// </summary>
+    public class ErrorLogBusiness: WebErrorLog
+    {
+    }
+}

@@ -1,0 +1,360 @@
+using EntityCache.Core;
+using PacketParser;
+using PacketParser.BusinessLayer;
+using PacketParser.Entities;
+using PacketParser.Entities.Interfaces;
+using PacketParser.EventArgs;
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using System.Threading.Tasks;
+using PacketParser.Caching;
+using EntityCache.Connection;
+using PacketParser.Mapping;
+using PacketParser.Entities.Enums;
+using ClsCache;
+using static System.Net.Mime.MediaTypeNames;
+using System.Net.Sockets;
+using EntityCache.Core.Models;
+using EntityCache.Core.ClsIterative;
+using EntityCache.Core.UserSetting;
+using EntityCache.Core.Repository;
+
+namespace EntityCache.Cache
+{
+    /// <summary>
+    /// Read-through cache keyed by Guid in front of a database repository. Reads fill the cache,
+    /// and saves write the item into it before the database call. Removes and sync or delivery
+    /// updates evict the entry first. Report, delivery-status and not-sent queries always go
+    /// straight to the database.
+    /// </summary>
+    public abstract class CacheEntityRepository<T, K> : IEntityRepository<T, K>, IDisposable
+        where T : class, IEntityCache, new()
+    {
+        private IEntityRepository<T, K> dbRepository;
+
+        public abstract IItemMapper<T, T> Mapper { get; }
+        public bool IsDisposed { get; private set; }
+
+        public WebContextHolder Context
+        {
+            get
+            {
+                return dbRepository.Context;
+            }
+
+        }
+
+        public event Func<object, List<Guid>, Task> OnCollect;
+
+
+        /// <summary>
+        /// Mapper is abstract, so TimingCache is built from a derived-class override before that
+        /// class's constructor has run. Any exception here, including a null dbRepository, is
+        /// logged rather than thrown, which can leave TimingCache unset.
+        /// </summary>
+        public CacheEntityRepository(IEntityRepository<T, K> dbRepository, int CachingTime)
+        {
+            if (IsDisposed)
+                throw new ObjectDisposedException(GetType().Name);
+
+
+            using (var pf = new PerfMonitor())
+            {
+                try
+                {
+
+                    this.dbRepository = dbRepository ?? throw new ArgumentNullException(nameof(dbRepository));
+                    TimingCache = new TimingCache<Guid, T>(Mapper, CachingTime);
+
+
+
+
+                }
+                catch (ThreadAbortException) { }
+                catch (Exception e)
+
+                {
+
+                    WebErrorLog.ErrorLogInstance.StartLog(e);
+                }
+            }
+        }
+
+        public TimingCache<Guid, T> TimingCache
+        {
+            get;
+            private set;
+        }
+
+
+        public int CachingTime
+        {
+
+            get
+            {
+                return TimingCache.CachingTime;
+            }
+            set
+            {
+                TimingCache.CachingTime = value;
+            }
+        }
+
+        public int DbCount
+        {
+            get
+            {
+                return dbRepository.DbCount;
+            }
+        }
+
+
+
+
+
+        public virtual async Task Add2CacheAsync(T item)
+        {
+
+            if (IsDisposed)
+                throw new ObjectDisposedException(GetType().Name);
+
+            if (item.Guid == Guid.Empty)
+                throw new ArgumentException("Guid is Empty");
+
+
+            // The Guid check matters because Guid.Empty is the key that SaveAsync and the sync
+            // methods fall back to when given a null item.
+            TimingCache.UpdateTime(item.Guid, item);
+            await Task.CompletedTask;
+
+        }
+
+        public async Task ClearCachedItemAsync(Guid guid)
+        {
+            if (IsDisposed)
+                throw new ObjectDisposedException(GetType().Name);
+
+            T temp;
+            TimingCache.TryRemove(guid, out temp);
+
+        }
+
+        public async Task ClearCachedAsync()
+        {
+            if (IsDisposed)
+                throw new ObjectDisposedException(GetType().Name);
+
+            TimingCache.ClearAll();
+
+        }
+
+        public async Task<T> GetAsync(Guid guid)
+        {
+            if (IsDisposed)
+                throw new ObjectDisposedException(GetType().Name);
+
+
+            T T;
+
+            // A cached null counts as a miss, so an entry stored as null is always reloaded from
+            // the database.
+            if (TimingCache.TryGetValue(guid, out T) && T != null)
+                return T;
+
+            T = await dbRepository.GetAsync(guid);
+
+            // Only this write is locked; the TryGetValue above is not, so two concurrent misses
+            // can both load from the database and the later one wins.
+            lock (TimingCache)
+            {
+                TimingCache.UpdateTime(guid, T);
+            }
+            return T;
+
+
+        }
+        /// <summary>
+        /// متد مستقیم به دیتابیس است
+        /// </summary>
+        public List<K> GetAllByDeliveryStatus(bool isDelivered)
+        {
+            if (IsDisposed)
+                throw new ObjectDisposedException(GetType().Name);
+
+            return dbRepository.GetAllByDeliveryStatus(isDelivered);
+        }
+
+
+        /// <summary>
+        /// متد مستقیم به دیتابیس است
+        /// </summary>
+        public Task<List<K>> GetAllByDeliveryStatusAsync(bool isDelivered)
+        {
+            if (IsDisposed)
+                throw new ObjectDisposedException(GetType().Name);
+
+            return dbRepository.GetAllByDeliveryStatusAsync(isDelivered);
+        }
+
+        public async Task<ReturnedSaveFuncInfo> RemoveAsync(Guid item, short tryCount, string tranName)
+        {
+            if (IsDisposed)
+                throw new ObjectDisposedException(GetType().Name);
+
+            T value;
+            TimingCache.TryRemove(item, out value);
+            var res = await dbRepository.RemoveAsync(item, tryCount, tranName);
+
+            return res;
+
+        }
+
+        public Task<ReturnedSaveFuncInfo> SaveAsync(T item, short tryCount, string tranName)
+        {
+            if (IsDisposed)
+                throw new ObjectDisposedException(GetType().Name);
+
+            // The cache is updated before the database save runs, so readers see the new item even
+            // if the save later fails. A null item is stored under Guid.Empty.
+            TimingCache.UpdateTime(item?.Guid ?? Guid.Empty, item);
+
+            var t = dbRepository.SaveAsync(item, tryCount, tranName);
+            return t;
+        }
+
+        public Task<ReturnedSaveFuncInfo> RemoveAllAsync(short tryCount, string tranName)
+        {
+            if (IsDisposed)
+                throw new ObjectDisposedException(GetType().Name);
+
+            TimingCache.ClearAll();
+            var t = dbRepository.RemoveAllAsync(tryCount, tranName);
+            return t;
+        }
+
+
+        /// <summary>
+        /// Evicts the entry, applies the save result in the database, then reloads it through
+        /// GetAsync so the cache holds the fresh row. A null item makes every key Guid.Empty.
+        /// </summary>
+        public async Task<ReturnedSaveFuncInfo> SetSaveResultAsync(SaveResponse item, CancellationToken token, short tryCount, string tranName)
+        {
+            if (IsDisposed)
+                throw new ObjectDisposedException(GetType().Name);
+
+            T value;
+            TimingCache.TryRemove(item?.Guid ?? Guid.Empty, out value);
+
+            var ret = await dbRepository.SetSaveResultAsync(item, token, tryCount, tranName);
+            var temp = await GetAsync(item?.Guid ?? Guid.Empty);
+            
+            // Exact type match only; subclasses of OrderBusiness skip this block.
+            if (temp?.GetType() == typeof(Business.OrderBusiness))
+            {
+                var t = ((Business.OrderBusiness)(object)temp);
+                t.ReceptionGuid = Guid.Empty;
+                t.PardakhtGuid = Guid.Empty;
+                // The Guids are cleared on the line above, so these calls evict under Guid.Empty.
+                // They are not awaited.
+                ClsCache.StaticCache.CacheRepository.IReception.ClearCachedItemAsync(t.ReceptionGuid);
+                ClsCache.StaticCache.CacheRepository.IPardakht.ClearCachedItemAsync(t.PardakhtGuid);
+                t.Reception = null;
+                t.Pardakht = null;
+
+            }
+
+            // Second database read. If it returns a different instance than the cached one, its
+            // values are copied into the cached object so existing references stay current.
+            var temp1 = await dbRepository.GetAsync(item?.Guid ?? Guid.Empty);
+            if (temp1 != temp)
+            {
+                Mapper.Map(temp1, temp);
+            }
+
+
+            return ret;
+        }
+
+
+        /// <summary>
+        /// Same sequence as SetSaveResultAsync, applied to a delivery update.
+        /// </summary>
+        public async Task<ReturnedSaveFuncInfo> SetDeliveryAsync(WebDelivery item, CancellationToken token, short tryCount, string tranName)
+        {
+            if (IsDisposed)
+                throw new ObjectDisposedException(GetType().Name);
+
+            T value;
+            TimingCache.TryRemove(item?.Guid ?? Guid.Empty, out value);
+
+            var ret = await dbRepository.SetDeliveryAsync(item, token, tryCount, tranName);
+            var temp = await GetAsync(item?.Guid ?? Guid.Empty);
+
+            if (temp?.GetType() == typeof(Business.OrderBusiness))
+            {
+                var t = ((Business.OrderBusiness)(object)temp);
+                t.ReceptionGuid = Guid.Empty;
+                t.PardakhtGuid = Guid.Empty;
+                ClsCache.StaticCache.CacheRepository.IReception.ClearCachedItemAsync(t.ReceptionGuid);
+                ClsCache.StaticCache.CacheRepository.IPardakht.ClearCachedItemAsync(t.PardakhtGuid);
+                t.Reception = null;
+                t.Pardakht = null;
+
+            }
+
+            var temp1 = await dbRepository.GetAsync(item?.Guid ?? Guid.Empty);
+            if (temp1 != temp)
+            {
+                Mapper.Map(temp1, temp);
+            }
+
+
+            return ret;
+        }
+
+
+        public Task<List<T>> GetAllNotSentAsync()
+        {
+            if (IsDisposed)
+                throw new ObjectDisposedException(GetType().Name);
+
+            return dbRepository.GetAllNotSentAsync();
+        }
+
+        public Task<K> GetReportAsync(Guid guid)
+        {
+            if (IsDisposed)
+                throw new ObjectDisposedException(GetType().Name);
+
+            return dbRepository.GetReportAsync(guid);
+        }
+
+
+        /// <summary>
+        /// Idempotent. The flag is set first so that later calls fail fast with
+        /// ObjectDisposedException. Nulling TimingCache makes members that use it without a
+        /// disposed check, such as CachingTime, throw NullReferenceException.
+        /// </summary>
+        public virtual void Dispose()
+        {
+            try
+            {
+                if (IsDisposed) return;
+
+                IsDisposed = true;
+                dbRepository?.Dispose();
+                dbRepository = null;
+                TimingCache = null;
+            }
+            catch (Exception e)
+            {
+
+                WebErrorLog.ErrorLogInstance.StartLog(e);
+            }
+        }
+
+
+
+    }
+}

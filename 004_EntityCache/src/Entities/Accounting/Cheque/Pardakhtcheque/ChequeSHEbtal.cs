@@ -1,0 +1,22 @@
+using Entities.Interfaces.Accounting.Cheque.Pardakhtcheque;
+using PacketParser.Entities;
+using SQLite;
+using System;
+using static PacketParser.Entities.PAConstants;
+using static PacketParser.Entities.PPConstants;
+using static PacketParser.Entities.Globals;
+
+namespace EntityCache.Entities.Accounting.Cheque.Pardakhtcheque
+{
+    /// <summary>
+    /// Cancellation record for a paid cheque; it keeps only a date and the user.
+    /// </summary>
+    public class ChequeSHEbtal : IChequeSHEbtal, IHasGuid
+    {
+        [PrimaryKey]
+        public Guid Guid { get; set; }
+        public DateTime DateM { get; set; }
+        public Guid UserGuid { get; set; }
+        public DateTime Modified { get; set; }
+    }
+}

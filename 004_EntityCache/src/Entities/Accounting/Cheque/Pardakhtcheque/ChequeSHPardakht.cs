@@ -1,0 +1,24 @@
+using Entities.Interfaces.Accounting.Cheque.Pardakhtcheque;
+using PacketParser.Entities;
+using SQLite;
+using System;
+using static PacketParser.Entities.PAConstants;
+using static PacketParser.Entities.PPConstants;
+using static PacketParser.Entities.Globals;
+
+namespace EntityCache.Entities.Accounting.Cheque.Pardakhtcheque
+{
+    /// <summary>
+    /// Payment record for a paid cheque; its fields are the same as ChequeSHBargasht.
+    /// </summary>
+    public class ChequeSHPardakht : IChequeSHPardakht, IHasGuid
+    {
+        [PrimaryKey]
+        public Guid Guid { get; set; }
+        public short SanadSt { get; set; }
+        public int SanadNo { get; set; }
+        public DateTime DateM { get; set; }
+        public Guid UserGuid { get; set; }
+        public DateTime Modified { get; set; }
+    }
+}

@@ -1,0 +1,27 @@
+using System;
+using PacketParser.BusinessLayer;
+using PacketParser.Entities;
+using PacketParser.Entities.Interfaces;
+
+namespace EntityCache.Entities
+{
+    public partial class SyncFromClient2ServerBusiness : ISyncFromClient2Server<SyncFromClient2ServerBusiness>
+    {
+        /// <summary>
+        /// No PrimaryKey here, unlike the other sync entities, so this type is not keyed by Guid in
+        /// the shown mapping.
+        /// </summary>
+        public Guid Guid { get; set; }
+        public DateTime Modified { get; set; }
+        /// <summary>
+        /// ServerStatus with the Delivery fields below records the server's reply for this item
+        /// during sync.
+        /// </summary>
+        public ServerStatusForClient ServerStatus { get; set; }
+        public DateTime DeliveryDate { get; set; }
+        public int DeliveryId { get; set; }
+        public string DeliveryMessage { get; set; }
+        public string DeliveryShortMessage { get; set; }
+        public string HostRefrenced { get; set; }
+    }
+}

@@ -1,0 +1,51 @@
+using EntityCache.Business;
+using EntityCache.Entities.Indexes;
+using PacketParser.Entities;
+using PacketParser.Mapping;
+using System;
+using System.Collections.Generic;
+
+namespace EntityCache.Mapping.BusinessMappers.Indexes
+{
+    /// <summary>
+    /// Maps business index entries into product description-field index rows, one way only; WordId
+    /// and EntityGuid are the only values copied.
+    /// </summary>
+    public class IxProductDescFieldsMapper : IxBaseMapper, IItemMapper<IndexEntityBusiness, IxProductDescField>
+    {
+        public static IxProductDescFieldsMapper Instance { get; private set; } = new IxProductDescFieldsMapper();
+
+        public IxProductDescField Map(IndexEntityBusiness source, IxProductDescField destination = null)
+        {
+            try
+            {
+                // A null source gives null and leaves any passed destination untouched.
+                if (source == null)
+                {
+                    destination = null;
+                    return destination;
+                }
+
+                destination = destination ?? new IxProductDescField();
+                destination.EntityGuid = source.EntityGuid;
+                destination.WordId = source.WordId;
+            }
+            catch (Exception ex)
+            {
+                // Errors are logged and swallowed; the destination is returned as it stood when
+                // the failure happened.
+                WebErrorLog.ErrorLogInstance.StartLog(ex);
+                return destination;
+            }
+
+            return destination;
+        }
+
+        public List<IxProductDescField> MapList(
+            IEnumerable<IndexEntityBusiness> source,
+            List<IxProductDescField> destination = null)
+        {
+            return MapperUtilities.MapList(source, this, destination);
+        }
+    }
+}

@@ -1,0 +1,51 @@
+using EntityCache.Business;
+using EntityCache.Entities.Indexes;
+using PacketParser.Entities;
+using PacketParser.Mapping;
+using System;
+using System.Collections.Generic;
+
+namespace EntityCache.Mapping.BusinessMappers.Indexes
+{
+    /// <summary>
+    /// Maps business index entries into product T3 field index rows, one way only; WordId and
+    /// EntityGuid are the only values copied.
+    /// </summary>
+    public class IxProductT3FieldsMapper : IxBaseMapper, IItemMapper<IndexEntityBusiness, IxProductT3Field>
+    {
+        public static IxProductT3FieldsMapper Instance { get; private set; } = new IxProductT3FieldsMapper();
+
+        public IxProductT3Field Map(IndexEntityBusiness source, IxProductT3Field destination = null)
+        {
+            try
+            {
+                // A null source gives null and leaves any passed destination untouched.
+                if (source == null)
+                {
+                    destination = null;
+                    return destination;
+                }
+
+                destination = destination ?? new IxProductT3Field();
+                destination.EntityGuid = source.EntityGuid;
+                destination.WordId = source.WordId;
+            }
+            catch (Exception ex)
+            {
+                // Errors are logged and swallowed; the destination is returned as it stood when
+                // the failure happened.
+                WebErrorLog.ErrorLogInstance.StartLog(ex);
+                return destination;
+            }
+
+            return destination;
+        }
+
+        public List<IxProductT3Field> MapList(
+            IEnumerable<IndexEntityBusiness> source,
+            List<IxProductT3Field> destination = null)
+        {
+            return MapperUtilities.MapList(source, this, destination);
+        }
+    }
+}

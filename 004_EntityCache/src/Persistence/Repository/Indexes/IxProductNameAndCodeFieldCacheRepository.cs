@@ -1,0 +1,20 @@
+using EntityCache.Cache;
+using EntityCache.Core.Repository.Indexes;
+using EntityCache.Persistence.Repository.Indexes;
+using PacketParser.Entities;
+
+namespace EntityCache.Persistence.Repository.Indexes
+{
+    /// <summary>
+    /// Cache in front of the combined product name and code index. Entries are held for
+    /// CachingTimeSeconds before the wrapped repository is read.
+    /// </summary>
+    public class IxProductNameAndCodeFieldCacheRepository
+             : IxCacheRepository
+             , IIxProductNameAndCodeFieldRepository
+    {
+        public IxProductNameAndCodeFieldCacheRepository(IIxProductNameAndCodeFieldRepository dbRepository, int CachingTimeSeconds) : base(dbRepository, CachingTimeSeconds)
+        {
+        }
+    }
+}

@@ -1,0 +1,47 @@
+using EntityCache.Business;
+using EntityCache.Core.Repository.Indexes;
+using EntityCache.Core.Repository.Persisted;
+using EntityCache.Entities.Indexes;
+using EntityCache.Mapping.BusinessMappers.Indexes;
+using EntityCache.Mapping.EntityMappers.Indexes;
+using PacketParser.Entities;
+using PacketParser.Persistence.Repository.Databases.Persisted;
+using PacketParser.Mapping;
+using SQLite;
+using System.Runtime.CompilerServices;
+
+namespace EntityCache.Persistence.Repository.Indexes
+{
+    /// <summary>
+    /// Store for the combined product name and code index, kept in its own table.
+    /// </summary>
+    public class IxProductNameAndCodeFieldPersistenceRepository : IxPersistenceRepository<IxProductNameAndCodeField>, IIxProductNameAndCodeFieldRepository
+    {
+
+        public IxProductNameAndCodeFieldPersistenceRepository(SQLiteAsyncConnection asyncConnection, WebContextHolder context) : base(asyncConnection, context) { }
+            /// <summary>
+            /// This name is put directly into SQL text, so it must match the table name exactly.
+            /// </summary>
+            protected override string TableName
+            {
+                get { return "IxProductNameAndCodeField"; }
+            }
+
+
+            /// <summary>
+            /// Both mappers return the same shared instance.
+            /// </summary>
+            protected override IItemMapper<IndexEntityBusiness, IxProductNameAndCodeField> MapperToDatabase
+            {
+                get { return IxProductNameAndCodeFieldsMapper.Instance; }
+            }
+
+            protected override IItemMapper<IndexEntityBusiness, IndexEntityBusiness> MapperT_to_T
+            {
+                get { return IxProductNameAndCodeFieldsMapper.Instance; }
+            }
+        }
+
+    
+
+}

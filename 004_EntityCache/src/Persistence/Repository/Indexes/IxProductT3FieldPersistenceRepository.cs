@@ -1,0 +1,43 @@
+using EntityCache.Business;
+using EntityCache.Core.Repository.Indexes;
+using EntityCache.Entities.Indexes;
+using EntityCache.Mapping.BusinessMappers.Indexes;
+using EntityCache.Mapping.EntityMappers.Indexes;
+using PacketParser.Entities;
+using PacketParser.Mapping;
+using SQLite;
+using System.Runtime.CompilerServices;
+
+namespace EntityCache.Persistence.Repository.Indexes
+{
+    /// <summary>
+    /// Store for the T3 product field index, kept in the IxProductT3Field table.
+    /// </summary>
+    public class IxProductT3FieldPersistenceRepository : IxPersistenceRepository<IxProductT3Field>, IIxProductT3FieldRepository
+    {
+
+        public IxProductT3FieldPersistenceRepository(SQLiteAsyncConnection asyncConnection, WebContextHolder context) : base(asyncConnection, context) { }
+            /// <summary>
+            /// This name is put directly into SQL text, so it must match the table name.
+            /// </summary>
+            protected override string TableName
+            {
+                get { return "IxProductT3Field"; }
+            }
+
+            /// <summary>
+            /// Both mappers return the same shared instance.
+            /// </summary>
+            protected override IItemMapper<IndexEntityBusiness, IxProductT3Field> MapperToDatabase
+            {
+                get { return IxProductT3FieldsMapper.Instance; }
+            }
+
+            protected override IItemMapper<IndexEntityBusiness, IndexEntityBusiness> MapperT_to_T
+            {
+                get { return IxProductT3FieldsMapper.Instance; }
+            }
+        }
+
+    
+}

@@ -1,0 +1,45 @@
+using EntityCache.Business;
+using EntityCache.Core.Repository.Indexes;
+using EntityCache.Core.Repository.Persisted;
+using EntityCache.Entities.Indexes;
+using EntityCache.Mapping.BusinessMappers.Indexes;
+using EntityCache.Mapping.EntityMappers.Indexes;
+using PacketParser.Entities;
+using PacketParser.Persistence.Repository.Databases.Persisted;
+using PacketParser.Mapping;
+using SQLite;
+using System.Runtime.CompilerServices;
+
+namespace EntityCache.Persistence.Repository.Indexes
+{
+    /// <summary>
+    /// Store for the T6 product field index, kept in the IxProductT6Field table.
+    /// </summary>
+    public class IxProductT6FieldPersistenceRepository : IxPersistenceRepository<IxProductT6Field>, IIxProductT6FieldRepository
+    {
+            public IxProductT6FieldPersistenceRepository(SQLiteAsyncConnection asyncConnection, WebContextHolder context) : base(asyncConnection, context) { }
+            /// <summary>
+            /// This name is put directly into SQL text, so it must match the table name exactly.
+            /// </summary>
+            protected override string TableName
+            {
+                get { return "IxProductT6Field"; }
+            }
+
+
+            /// <summary>
+            /// Both mappers return the same shared instance.
+            /// </summary>
+            protected override IItemMapper<IndexEntityBusiness, IxProductT6Field> MapperToDatabase
+            {
+                get { return IxProductT6FieldsMapper.Instance; }
+            }
+
+            protected override IItemMapper<IndexEntityBusiness, IndexEntityBusiness> MapperT_to_T
+            {
+                get { return IxProductT6FieldsMapper.Instance; }
+            }
+        }
+
+    
+}

@@ -1,0 +1,6 @@
+using Android.Runtime;
+
+namespace Org.Welvoza.Geometry {
+	public partial class PolygonGeom {
+	}
+}

@@ -1,0 +1,9 @@
+namespace IXRIVAN.Adapters
+{
+    /// <summary>
+    /// Has no members.
+    /// </summary>
+    class VisitHistoryAdapter
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using PacketParser.Entities;
+using PacketParser.PersianNameAttribute;
+
+namespace IXRIVAN.Classes.PosToPc
+{
+    public enum PaymentGetway
+    {
+        [PersianName("به پرداخت ملت")]BehPardakht = 0,
+        [PersianName("حذف درگاه از بانک")]Delete  ,
+    }
+}

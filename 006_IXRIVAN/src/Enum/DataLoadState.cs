@@ -1,0 +1,10 @@
+using System;
+
+namespace IXRIVAN.Enum
+{
+    enum DataLoadState
+    {
+        Updating= 1,
+        NotUpdating = 2
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace IXRIVAN.Enum
+{
+    public enum FontNames
+    {
+        Vazir,
+        VazirBold,
+        Khandevane
+    }
+}

@@ -1,0 +1,12 @@
+using PacketParser.Template.Print;
+
+namespace IXRIVAN.Interfaces
+{
+    /// <summary>
+    /// Tells the implementer to redraw its adapter after sums change.
+    /// </summary>
+    public interface ISumChanged
+    {
+        void RefreshAdapter();
+    }
+}

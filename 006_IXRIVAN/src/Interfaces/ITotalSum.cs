@@ -1,0 +1,12 @@
+using System;
+
+namespace IXRIVAN.Interfaces
+{
+    /// <summary>
+    /// Raised whenever the total changes.
+    /// </summary>
+    interface ITotalSum
+    {
+        event EventHandler SumChanged;
+    }
+}

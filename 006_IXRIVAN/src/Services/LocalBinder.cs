@@ -1,0 +1,16 @@
+namespace IXRIVAN.Services
+{
+    /// <summary>
+    /// Holds the running LocationService so a bound client can reach it through Service.
+    /// </summary>
+    class LocalBinder
+    {
+        public LocationService Service { get; }
+
+        public LocalBinder(LocationService service)
+        {
+            Service = service;
+        }
+    }
+    
+}

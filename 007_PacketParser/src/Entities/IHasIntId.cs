@@ -1,0 +1,10 @@
+namespace PacketParser.Entities
+{
+    /// <summary>
+    /// Read-only int key.
+    /// </summary>
+    public interface IHasIntId
+    {
+        int Id { get; }
+    }
+}

@@ -1,0 +1,16 @@
+using PersianNameAttribute;
+
+namespace PacketParser.Entities
+{
+    /// <summary>
+    /// The hierarchy deepens from 1 to 4. 0 means no level.
+    /// </summary>
+    public enum ENHesabLevel : short
+    {
+        None = 0,
+        GroupHesab = 1,
+        Kol = 2,
+        Moein = 3,
+        Tafsil = 4,
+    }
+}

@@ -1,0 +1,12 @@
+namespace PacketParser.Entities
+{
+    /// <summary>
+    /// Minimum is the default value 0.
+    /// </summary>
+    public enum ENMoadel : int
+    {
+        Minimum = 0,
+        Maximum = 1,
+        Average = 2
+    }
+}

@@ -1,0 +1,11 @@
+namespace PacketParser.Entities
+{
+    /// <summary>
+    /// 0 means not set and 1 means yes.
+    /// </summary>
+    public enum EnBKWebService : short
+    {
+        None = 0,
+        Yes = 1
+    }
+}

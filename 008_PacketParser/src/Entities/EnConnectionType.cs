@@ -1,0 +1,11 @@
+namespace PacketParser.Entities
+{
+    /// <summary>
+    /// Implicit values: SignalRClassic 0, SignalRCore 1.
+    /// </summary>
+    public enum EnConnectionType : int
+    {
+        SignalRClassic,
+        SignalRCore,
+    }
+}

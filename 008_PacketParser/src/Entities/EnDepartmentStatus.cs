@@ -1,0 +1,11 @@
+namespace PacketParser.Entities
+{
+    /// <summary>
+    /// Verified is 0 and therefore the default value.
+    /// </summary>
+    public enum EnDepartmentStatus : short
+    {
+        Verified = 0,
+        NotVerified = 1
+    }
+}

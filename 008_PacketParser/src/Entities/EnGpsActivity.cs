@@ -1,0 +1,16 @@
+namespace PacketParser.Entities
+{
+    /// <summary>
+    /// Members after None take implicit values 1..6 in declaration order.
+    /// </summary>
+    public enum EnGpsActivity : short
+    {
+        None = 0,
+        IN_VEHICLE,
+        ON_FOOT,
+        RUNNING,
+        WALKING,
+        ON_BICYCLE,
+        STILL
+    }
+}
