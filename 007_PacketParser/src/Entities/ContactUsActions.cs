@@ -24,5 +24,9 @@ namespace PacketParser.Entities
 
         [PersianName("ریست")]
         Reset = 7,
+        // Used by callers; numbered after the existing members.
+        Save = 8,
+        Get = 9,
+        Help = 10,
     }
 }

@@ -20,5 +20,8 @@ namespace PacketParser.Entities
         ReadResponse,
         [PersianName("ریست")]
         Reset,
+        // Used by callers; numbered after the existing members.
+        Save = 8,
+        SaveAll = 9,
     }
 }

@@ -14,5 +14,7 @@ namespace PacketParser.Entities
         ResetDone,
         SyncDoneResponse,
         DeleteDone,
+        // Used by callers; numbered after the existing members.
+        Delete = 8,
     }
 }

@@ -9,6 +9,8 @@ namespace PacketParser.EventArgs
         Connected,
         Reconnecting,
         Disconnected,
-        Disposed
+        Disposed,
+        // Used by callers; numbered after the existing members.
+        LoggingIn = 5,
     }
 }

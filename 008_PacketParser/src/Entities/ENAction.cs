@@ -28,5 +28,16 @@ namespace PacketParser.Entities
         /// </summary>
         [PersianName("دخیره")]
         Save = 8,
+        // Used by callers; numbered after the existing members.
+        Insert = 9,
+        Update = 10,
+        Show = 11,
+        PrintOrSend = 12,
+        View = 13,
+        LoginUser = 14,
+        LogoutUser = 15,
+        ANY = 16,
+        SignIn = 17,
+        SignOut = 18,
     }
 }

@@ -8,6 +8,9 @@ namespace PacketParser.Entities
         POS = 1,
 
         Havale = 0,
-        Online = 2
+        Online = 2,
+        // Used by callers; numbered after the existing members.
+        Unknown = 3,
+        Normal = 4,
     }
 }

@@ -15,6 +15,8 @@ namespace PacketParser.Entities
         JustDebit = 2,
 
         [PersianName("فقط بستانكار")]
-        JustCredit = 3
+        JustCredit = 3,
+        // Used by callers; numbered after the existing members.
+        Bedehkar = 4,
     }
 }

@@ -11,6 +11,8 @@ namespace PacketParser.Entities
         AllA4Printers = 0,
         AllA5Printers = 1,
         Rasmi = 2,
-        RecieptPrinter8cm = 8
+        RecieptPrinter8cm = 8,
+        // Used by callers; numbered after the existing members.
+        Default = 9,
     }
 }

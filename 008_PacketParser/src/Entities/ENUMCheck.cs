@@ -35,6 +35,7 @@ namespace PacketParser.Entities
         /// </summary>
         [PersianName("وصول شده")]
         vosolshode = 7,
-
+        // Used by callers; numbered after the existing members.
+        NotSet = 8,
     }
 }

@@ -6,6 +6,8 @@ namespace PacketParser.Entities
     public enum EnBKWebService : short
     {
         None = 0,
-        Yes = 1
+        Yes = 1,
+        // Used by callers; numbered after the existing members.
+        ByFactory = 2,
     }
 }

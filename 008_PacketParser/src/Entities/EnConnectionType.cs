@@ -7,5 +7,8 @@ namespace PacketParser.Entities
     {
         SignalRClassic,
         SignalRCore,
+        // Used by callers; numbered after the existing members.
+        WebSocket = 2,
+        SignalR = 3,
     }
 }

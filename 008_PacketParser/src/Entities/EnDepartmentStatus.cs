@@ -6,6 +6,8 @@ namespace PacketParser.Entities
     public enum EnDepartmentStatus : short
     {
         Verified = 0,
-        NotVerified = 1
+        NotVerified = 1,
+        // Used by callers; numbered after the existing members.
+        New = 2,
     }
 }

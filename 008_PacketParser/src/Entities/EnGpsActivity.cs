@@ -11,6 +11,16 @@ namespace PacketParser.Entities
         RUNNING,
         WALKING,
         ON_BICYCLE,
-        STILL
+        STILL,
+        // Used by callers; numbered after the existing members.
+        InVehicle = 7,
+        OnBicycle = 8,
+        OnFoot = 9,
+        Still = STILL,
+        Walking = WALKING,
+        Running = RUNNING,
+        UnknowActivity = 10,
+        Unknown = 11,
+        Stable = 12,
     }
 }

@@ -57,6 +57,26 @@ namespace PacketParser.Entities
         /// </summary>
         [PersianName("ثبت یک کلید تبادل برای از یک نرم افزار حسابداری")]
         DbGuidMisMatch = 18,
-
+        // Used by callers; numbered after the existing members.
+        NotSet = 19,
+        Ok = Success,
+        Aborted = LoginCanceled,
+        NoValidServers = 20,
+        Fail = 21,
+        Failed = Fail,
+        Disconnected = 22,
+        LoggedIn = Success,
+        Valid = Success,
+        Exception = 23,
+        Canceled = LoginCanceled,
+        ExceptionOccured = Exception,
+        SUCCESSFUL = Success,
+        NO_RESPONSE = 24,
+        PLATFORM = 25,
+        O_DATE = UserExpired,
+        DEP_DATE = DepartmentExpired,
+        UNKNOWN = Unknown,
+        NOT_VALIDATED = 26,
+        NO_RESPONSE_WAIT_TIMEOUT = 27,
     }
 }

@@ -10,7 +10,9 @@ namespace PacketParser.Entities
     {
         UserName = 0,
         Chanel = 1,
-        Mobile = 2
+        Mobile = 2,
+        // Used by callers; numbered after the existing members.
+        Group = 3,
     }
 
     /// <summary>
@@ -32,7 +34,9 @@ namespace PacketParser.Entities
         [PersianName("S200")]
         S200 = 1,
         [PersianName("S300")]
-        S300 = 2
+        S300 = 2,
+        // Used by callers; numbered after the existing members.
+        Non = 3,
     }
 
     /// <summary>
@@ -60,7 +64,15 @@ namespace PacketParser.Entities
         [PersianName("قطع ارتباط از با مودم")]
         Disconnected = 9,
         [PersianName("قطع ارتباط خط متصل")]
-        LineDisconnect = 10
+        LineDisconnect = 10,
+        // Used by callers; numbered after the existing members.
+        IncomingCall = 11,
+        Comuinication = 12,
+        NoReply = 13,
+        MissCall = 14,
+        AmiConnect = 15,
+        AmiDisConnect = 16,
+        LineUnregistered = 17,
     }
 
     public enum EncryptionType
@@ -80,6 +92,12 @@ namespace PacketParser.Entities
         symmetricKey = 5,
         setting = 6,
         IsSecured = 7,
+        // Used by callers; numbered after the existing members.
+        ClientSettings = 8,
+        Exit = 9,
+        PublicKey = publicKey,
+        IsSecure = 10,
+        Ping = ping,
     }
 
     /// <summary>
@@ -99,7 +117,25 @@ namespace PacketParser.Entities
         temp8,
         temp9,
         Hesab,//حساب
-        None
+        None,
+        // Used by callers; numbered after the existing members.
+        Banks = 12,
+        sandogh = Sandogh,
+        Service = 13,
+        Sazman = 14,
+        Person = 15,
+        Expenses = 16,
+        Loss = 17,
+        Box = 18,
+        TempHesab = 19,
+        Customer = 20,
+        Taf = 21,
+        Account = 22,
+        Withdraw = 23,
+        Kol = 24,
+        Tafsil = 25,
+        Hazineh = 26,
+        Other = 27,
     }
 
     /// <summary>
@@ -188,7 +224,9 @@ namespace PacketParser.Entities
         Credit = 2,
 
         [PersianName("در محل")]
-        InPlace = 3
+        InPlace = 3,
+        // Used by callers; numbered after the existing members.
+        Current = 4,
     }
 
     public enum Mode : int
@@ -201,7 +239,8 @@ namespace PacketParser.Entities
 
         [PersianName("SaveInSim")]
         SaveInSim = 2,
-
+        // Used by callers; numbered after the existing members.
+        Linear = 3,
     }
 
     public enum NotePirority : short
@@ -442,7 +481,57 @@ namespace PacketParser.Entities
         CallingLog,
         [PersianName("آخرین قیمت فاکتور")]
         LastPrice,
-
+        // Used by callers; numbered after the existing members.
+        CallCenterProgram = Modem,
+        Aghsat = AghsatShakhsi,
+        AppSettings = ApplicationSetting,
+        Accounting = 90,
+        ErrorLog = ErrorHandleSum,
+        Query = ExecuteQuery,
+        FileInfo = File,
+        Gps = GPS,
+        HesabTaf = HesabTree,
+        WebLastPrice = LastPrice,
+        Order = 91,
+        WebPardakht = Pardakht,
+        WebPrdVaheds = ProductVahed,
+        WebProduct = Product,
+        ViewCheckMs = ViewCheckM,
+        DelevaryResponse = 92,
+        WebReception = Reception,
+        WebOrder = Order,
+        WebPrdGroup = ProductGroup,
+        WebError = ErrorHandleSum,
+        WebFileInfo = File,
+        WebCus = Customer,
+        WebCusGroup = CustomerGroup,
+        WebCusTitle = CustomerTitle,
+        WebCustomerAddress = CustomerAddress,
+        WebHesabTree = HesabTree,
+        WebDepot = Depot,
+        WebGPS = GPS,
+        WebApplicationSetting = ApplicationSetting,
+        WebPrdVahed = ProductVahed,
+        WebSync = Sync,
+        WebDelivery = Delivery,
+        WebNews = News,
+        WebHyperLink = HyperLink,
+        WebUserAcc = UserAcc,
+        WebTelegramMessage = TelegramMessage,
+        WebContactUs = ContactUs,
+        WebExecuteQuery = ExecuteQuery,
+        WebTicket = Ticket,
+        WebTicketDet = TicketDet,
+        WebTicketPart = TicketPart,
+        WebDesc = Desc,
+        WebVisit = Visit,
+        WebAghsat = AghsatShakhsi,
+        WebAghsatAshkhas = AghsatAshkhas,
+        WebViewCheckM = ViewCheckM,
+        WebViewcheckSh = ViewCheckSh,
+        WebTafsilLevel = TafsilLevel,
+        WebCallingLog = CallingLog,
+        WebModem = Modem,
     }
 
     /// <summary>
@@ -522,6 +611,28 @@ namespace PacketParser.Entities
         TafsilLevel = 85,
         CallingLog = 86,
         LastPrice = 87,
+        // Used by callers; numbered after the existing members.
+        PartAccAghsat = 88,
+        Calling = 89,
+        CustomerUnit = 90,
+        order = Order,
+        pardakht = Pardakht,
+        reception = Reception,
+        GPS = Gps,
+        AghsatM = 91,
+        AghsatSh = 92,
+        delivery = Delivery,
+        FileInfo = 93,
+        PrdGroup = 94,
+        Vahed = 95,
+        Group = 96,
+        Person = 97,
+        PersonGroup = 98,
+        FldPst = 99,
+        Tafzily = 100,
+        File = 101,
+        PartTafsilLevel = 102,
+        WebTicketDet = 103,
     }
 
     /// <summary>
@@ -566,6 +677,15 @@ namespace PacketParser.Entities
         TafsilLevel = 44,
         CallingLog = 45,
         LastPrice = 46,
+        // Used by callers; numbered after the existing members.
+        Aghsat = 47,
+        Loan = 48,
+        Calling = 49,
+        FileData = 50,
+        HesabTreeInstance = 51,
+        Genral = 52,
+        Vahed = 53,
+        RoadMap = 54,
     }
 
     public interface IHasGuid
@@ -731,6 +851,33 @@ namespace PacketParser.Entities
         [RemoteFilePath("")]
         [PersianName("سفارش گیر")]
         SefareshGir,
+        // Used by callers; numbered after the existing members.
+        SendData = 31,
+        LogFile = 32,
+        UploadXml = 33,
+        EmployeeSignature = 34,
+        ProfileDocument = 35,
+        SliderBanner = 36,
+        SliderImage = 37,
+        PageSite = 38,
+        SiteSlider = 39,
+        ProductGroupImage = 40,
+        ProductPics = 41,
+        file_Management_Part1 = 42,
+        WebManagementFiles = 43,
+        WebSliders = 44,
+        Profile = 45,
+        Sign = 46,
+        Product_image = 47,
+        All = 48,
+        Logo_Icon = 49,
+        Products = 50,
+        Sales_Customers = 51,
+        CustomerSign = 52,
+        ProductsGroup = 53,
+        DataBaseBackup = 54,
+        Saccale = 55,
+        Hozor = 56,
     }
 
     /// <summary>
@@ -799,7 +946,11 @@ namespace PacketParser.Entities
         [PersianName("حضور-غیاب و حقوق - دستمزد سطح 4")]
         Level4 = 4,
         [PersianName("حضور-غیاب و حقوق - دستمزد سطح 5")]
-        Level5 = 5,//نصب دستگاه اثر انگشت برای حضور-غیاب
+        Level5 = 5,//نصب دستگاه اثر انگشت برای حضور-غیاب,
+        // Used by callers; numbered after the existing members.
+        پشتیبانی_شبکه = 6,
+        ادمین = 7,
+        مدیر = 8,
     }
 
     public enum HazineType : short
@@ -871,7 +1022,10 @@ namespace PacketParser.Entities
         [PersianName("ویرایش شده")]
         Edited,
         [PersianName("حذف شده")]
-        Deleted
+        Deleted,
+        // Used by callers; numbered after the existing members.
+        Added = 4,
+        Temp = 5,
     }
 
     public enum PagingPosition : int

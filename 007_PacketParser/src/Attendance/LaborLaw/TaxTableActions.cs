@@ -24,6 +24,9 @@ namespace PacketParser.Attendance.LaborLaw
         ReadResponse = 6,
 
         [PersianName("ریست")]
-        Reset = 7
+        Reset = 7,
+        // Used by callers; numbered after the existing members.
+        LinkTasvieh = 8,
+        LinkPayment = 9,
     }
 }
