@@ -14,6 +14,7 @@ namespace PacketParser.Entities
     [Serializable]
     public class WebAghsatShakhsi : Serializable<WebAghsatShakhsi>, IAghsatShakhsi, IReceiver, SharedPerformanceEntites.Entities.Interfaces.INpDisposable, IDisposable
     {
+        private const string SourceFileName = "WebAghsatShakhsi.cs";
         public System.Guid Guid { get; set; }
         public System.DateTime Modified { get; set; }
         public int ID2 { get; set; }
