@@ -1,7 +1,7 @@
 using System;
 using PacketParser.Entities;
 using System.Linq;
-using PersianName = PersianNameAttribute.PersianName;
+using PersianName = PacketParser.PersianNameAttribute.PersianName;
 
 namespace PacketParser.Access
 {

@@ -1,5 +1,5 @@
 using Newtonsoft.Json;
-using PersianNameAttribute;
+using static PacketParser.PersianNameAttribute;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
 

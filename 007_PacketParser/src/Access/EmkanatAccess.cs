@@ -1,5 +1,5 @@
 using PacketParser.Access;
-using PersianNameAttribute;
+using static PacketParser.PersianNameAttribute;
 using System.ComponentModel;
 using System.Xml.Serialization;
 

@@ -8,7 +8,7 @@ namespace PacketParser.Assistance
 
     using BusinessLayer;
 
-    using Entities.WebErrorLog;
+    using static PacketParser.Entities.WebErrorLog;
 
     public class FileUtility
     {

@@ -4,7 +4,7 @@ namespace PacketParser.Assistance
     using System.Collections.Concurrent;
     using System.Collections.Generic;
 
-    using Entities.WebErrorLog;
+    using static PacketParser.Entities.WebErrorLog;
 
     /// <summary>
     /// Tracks which parts of a split packet have arrived, keyed by packet Guid. The dictionaries

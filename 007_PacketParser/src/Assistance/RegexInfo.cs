@@ -4,7 +4,7 @@ namespace PacketParser.Assistance
     using System.Collections.Generic;
     using System.Text.RegularExpressions;
 
-    using Entities.WebErrorLog;
+    using static PacketParser.Entities.WebErrorLog;
 
     /// <summary>
     /// Both the input and each pattern are upper-cased before matching. Escapes like \d, \s and \w

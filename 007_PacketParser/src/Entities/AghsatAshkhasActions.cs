@@ -1,5 +1,5 @@
 using PacketParser.Assistance;
-using PacketParser.PersianNameAttribute;
+using static PacketParser.PersianNameAttribute;
 
 namespace PacketParser.Entities
 {

@@ -1,4 +1,4 @@
-using PacketParser.PersianNameAttribute;
+using static PacketParser.PersianNameAttribute;
 
 namespace PacketParser.Entities
 {

@@ -15,7 +15,7 @@ namespace PacketParser.Entities {
     using System.Threading.Tasks;
     using System.Xml.Serialization;
     using PacketParser.SiteManagementApiModel;
-    using WebErrorLog;
+    using static PacketParser.Entities.WebErrorLog;
 
     [Serializable]
     public class WebCus : Serializable<WebCus>, ICus, ICusCompact, IHasGuid, IReceiver,

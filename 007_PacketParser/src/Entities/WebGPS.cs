@@ -12,7 +12,7 @@ namespace PacketParser.Entities
     using System.Runtime.CompilerServices;
     using System.Threading.Tasks;
     using System.Xml.Serialization;
-    using WebErrorLog;
+    using static PacketParser.Entities.WebErrorLog;
 
     /// <summary>
     /// One tracked GPS point with its travel statistics. Every short-named property reads and

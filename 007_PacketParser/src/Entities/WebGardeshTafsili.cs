@@ -7,7 +7,7 @@ using System.Xml.Serialization;
 
 using Newtonsoft.Json;
 using PacketParser.EventArgs;
-using PacketParser.PersianNameAttribute;
+using static PacketParser.PersianNameAttribute;
 
 namespace PacketParser.Entities {
 

@@ -9,7 +9,7 @@ using PacketParser.Attributes;
 using PacketParser.Entities.Interfaces;
 using PacketParser.EventArgs;
 using PacketParser.Interfaces;
-using PacketParser.PersianNameAttribute;
+using static PacketParser.PersianNameAttribute;
 using PacketParser.ViewGenerator.Attributes;
 
 namespace PacketParser.Entities

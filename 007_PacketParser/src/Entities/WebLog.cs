@@ -4,7 +4,7 @@ using System.Diagnostics.CodeAnalysis;
 using Newtonsoft.Json;
 using PacketParser.Attributes;
 using PacketParser.Entities.Interfaces;
-using PacketParser.PersianNameAttribute;
+using static PacketParser.PersianNameAttribute;
 using PacketParser.ViewGenerator.Attributes;
 
 namespace PacketParser.Entities

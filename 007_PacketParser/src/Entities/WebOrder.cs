@@ -2,7 +2,7 @@ using Newtonsoft.Json;
 using PacketParser.BusinessLayer;
 using PacketParser.EventArgs;
 using PacketParser.Interfaces;
-using PacketParser.PersianNameAttribute;
+using static PacketParser.PersianNameAttribute;
 using SharedPerformanceEntites.Entities.Interfaces;
 using SharedPerformanceEntites.Utilities;
 using System;

@@ -7,7 +7,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Xml.Serialization;
-using WebErrorLog;
+using static PacketParser.Entities.WebErrorLog;
 
 namespace PacketParser.Entities
 {

@@ -1,7 +1,7 @@
 using System;
 using Newtonsoft.Json;
 using PacketParser.Entities.Interfaces;
-using PacketParser.PersianNameAttribute;
+using static PacketParser.PersianNameAttribute;
 using System.ComponentModel;
 
 namespace PacketParser.Entities {

@@ -4,7 +4,7 @@ using System.Threading.Tasks;
 using PacketParser.Entities;
 using PacketParser.Packets;
 using PacketParser.EventArgs;
-using PacketParser.Entities.Sync;
+using static PacketParser.Entities.Sync;
 
 namespace PacketParser.TransferLayer
 {

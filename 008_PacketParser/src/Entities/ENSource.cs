@@ -1,5 +1,5 @@
-using PersianNameAttribute;
-using TelegramNameAttribute;
+using static PacketParser.PersianNameAttribute;
+using static PacketParser.TelegramNameAttribute;
 
 namespace PacketParser.Entities
 {

@@ -1,8 +1,8 @@
 using System;
 using System.ComponentModel;
-using PersianNameAttribute;
-using LocalFilePathAttribute;
-using RemoteFilePathAttribute;
+using static PacketParser.PersianNameAttribute;
+using static PacketParser.LocalFilePathAttribute;
+using static PacketParser.RemoteFilePathAttribute;
 
 namespace PacketParser.Entities
 {

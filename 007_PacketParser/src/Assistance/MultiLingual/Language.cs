@@ -4,7 +4,7 @@ namespace PacketParser.Assistance.MultiLingual
     using System.Collections.Generic;
     using System.Text.RegularExpressions;
 
-    using Entities.WebErrorLog;
+    using static PacketParser.Entities.WebErrorLog;
     class Language:ILanguage
     {
         private string item;

@@ -6,7 +6,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using PacketParser.BusinessLayer;
 using PacketParser.Entities;
-using PacketParser.Entities.WebErrorLog;
+using static PacketParser.Entities.WebErrorLog;
 using PacketParser.IO;
 using SharedPerformanceEntites.Entities.Interfaces;
 

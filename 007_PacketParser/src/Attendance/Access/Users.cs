@@ -1,6 +1,6 @@
 using PacketParser.Entities;
 using PerformanceEntites.Entities.Attendance;
-using PersianNameAttribute;
+using static PacketParser.PersianNameAttribute;
 using System;
 using System.ComponentModel;
 

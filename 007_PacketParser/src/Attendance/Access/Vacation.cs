@@ -1,5 +1,5 @@
 using PerformanceEntites.Entities.Attendance;
-using PersianNameAttribute;
+using static PacketParser.PersianNameAttribute;
 using System.ComponentModel;
 
 namespace PacketParser.Attendance.Access

@@ -1,5 +1,5 @@
 using PacketParser.Assistance;
-using PersianNameAttribute;
+using static PacketParser.PersianNameAttribute;
 
 namespace PacketParser.Attendance.LaborLaw
 {

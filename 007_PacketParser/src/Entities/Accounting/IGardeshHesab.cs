@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using PacketParser.BusinessLayer;
-using PacketParser.Entities.Accounting.GardeshHesab;
+using static PacketParser.Entities.Accounting.GardeshHesab;
 
 namespace PacketParser.Entities.Accounting
 {
