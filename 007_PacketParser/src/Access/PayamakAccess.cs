@@ -1,0 +1,9 @@
+namespace PacketParser.Access
+{
+    /// <summary>
+    /// Text message rights; no flag is read yet.
+    /// </summary>
+    public class PayamakAccess
+    {
+    }
+}
