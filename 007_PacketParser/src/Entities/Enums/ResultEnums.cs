@@ -61,4 +61,16 @@ namespace PacketParser.Entities
         Period = 0,
         Days,
     }
+
+    /// <summary>
+    /// Order in which the buffer sends queued packets; HIGH is High.
+    /// </summary>
+    public enum Priority : short
+    {
+        Low = 0,
+        Normal,
+        High,
+        VeryHigh,
+        HIGH = High,
+    }
 }

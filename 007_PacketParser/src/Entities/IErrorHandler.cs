@@ -1,0 +1,9 @@
+namespace PacketParser.Entities
+{
+    /// <summary>
+    /// A logged application error record.
+    /// </summary>
+    public interface IErrorHandler
+    {
+    }
+}
