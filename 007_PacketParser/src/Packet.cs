@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using System.Xml.Serialization;
 using SharedPerformanceEntites.Entities.Interfaces;
 using PacketParser.EventArgs;
-using PacketParser.LogPacket;
 
 namespace PacketParser
 {

@@ -30,7 +30,7 @@ namespace PacketParser
 
         }
 
-        public static string RemoveNoNumbers(this string input, string Replcment)
+        public static string RemoveNoNumbers(this string input, string Replcment = "")
         {
             return TextManager.Instance.RemoveNoNumbers(input, Replcment);
         }

@@ -30,7 +30,7 @@ namespace PacketParser.Caching
         /// Never throws: a failure, including a null mapping, is only logged and the cache is still
         /// built.
         /// </summary>
-        public TimingCache(IItemMapper<T, T> defaultMapping, int CachingTimeSecends)
+        public TimingCache(IItemMapper<T, T> defaultMapping, int CachingTimeSecends = 60)
         {
             // The step counter is written to the log to show where a failure happened.
             var line = 0;

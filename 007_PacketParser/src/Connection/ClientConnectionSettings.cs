@@ -1,5 +1,4 @@
 using System;
-using PacketParser.Connection.WebSocketSharp;
 
 namespace PacketParser.Connection
 {

@@ -8,7 +8,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Xml.Serialization;
-using Utilities;
 using PacketParser;
 namespace PacketParser.Entities
 {

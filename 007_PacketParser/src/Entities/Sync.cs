@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Xml.Serialization;
-using Utilities;
 namespace PacketParser.Entities
 {
     /// <summary>

@@ -1,4 +1,3 @@
-using BRIVALIO;
 using PacketParser.EventArgs;
 using PacketParser.Mapping;
 using System;

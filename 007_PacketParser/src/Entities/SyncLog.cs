@@ -1,4 +1,3 @@
-using BRIVALIO;
 using System;
 using System.ComponentModel;
 

@@ -2,16 +2,13 @@ using Nito.AsyncEx.Context;
 
 using PacketParser.BusinessLayer;
 using PacketParser.EventArgs;
-using PacketParser.Interfaces;
 
-using SharedPerformanceEntites.Entities;
 
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 
-using ConnectionData  = PacketParser.BusinessLayer.PacketServerConnectionData;
 using AghsatAshkhasInt = PacketParser.Entities.WebAghsatAshkhas;
 
 namespace PacketParser.Entities
@@ -72,7 +69,7 @@ namespace PacketParser.Entities
 
 		public static List<Packet> GenerateDeleteRequest(IEnumerable<Guid> aghsats, int partitionId)
 		{
-			var monitor = new Performance.PerfMonitor();
+			var monitor = new PerfMonitor();
 			try
 			{
 				// Null or empty input is turned into an exception, which is logged and rethrown
@@ -95,7 +92,7 @@ namespace PacketParser.Entities
 		
 		public static List<Packet> GenerateDeleteRequest(IEnumerable<WebAghsatAshkhas> aghsats, int partitionId)
 		{
-			var monitor = new Performance.PerfMonitor();
+			var monitor = new PerfMonitor();
 			try
 			{
 				// Same rule as the Guid overload: an empty or null list throws after being logged.
@@ -121,7 +118,7 @@ namespace PacketParser.Entities
 		/// </summary>
 		public static Packet GenerateReadRequest(int requestedUId, DateTime modified)
 		{
-			var monitor = new Performance.PerfMonitor();
+			var monitor = new PerfMonitor();
 			try
 			{
 				// The first data entry repeats the action code as text before the read arguments.
@@ -148,7 +145,7 @@ namespace PacketParser.Entities
 			// caller without being logged or timed.
 			if(items == null || items.Count() <= 0) throw new NullReferenceException();
 
-			var monitor = new Performance.PerfMonitor();
+			var monitor = new PerfMonitor();
 			try
 			{
 				return items == null ? null : Utilities.GeneratePackets(items, PacketType.AghsatAshkhas, (short) AghsatAshkhasActions.ReadResponse, null, isSync, null, partitionId);
@@ -169,7 +166,7 @@ namespace PacketParser.Entities
 		
 		public static List<Packet> GenerateSaveRequest(IEnumerable<WebAghsatAshkhas> aghsats, int partitionId)
 		{
-			var monitor = new Performance.PerfMonitor();
+			var monitor = new PerfMonitor();
 			try
 			{
 				if(aghsats == null || aghsats.Count() <= 0) throw new NullReferenceException();
@@ -190,7 +187,7 @@ namespace PacketParser.Entities
 
 		public static List<Packet> GenerateSaveResponse(IEnumerable<SaveResponse> responses)
 		{
-			var monitor = new Performance.PerfMonitor();
+			var monitor = new PerfMonitor();
 			try
 			{
 				// Save responses carry no partition id, unlike the save and delete requests.
@@ -210,7 +207,7 @@ namespace PacketParser.Entities
 
 		public static List<Packet> GenerateReset(IEnumerable<WebAghsatAshkhas> aghsats)
 		{
-			var monitor = new Performance.PerfMonitor();
+			var monitor = new PerfMonitor();
 			try
 			{
 				if(aghsats == null || aghsats.Count() <= 0) throw new NullReferenceException();
@@ -242,7 +239,7 @@ namespace PacketParser.Entities
 		    // silently doing nothing.
 		    if(IsDisposed) throw new ObjectDisposedException(GetType().Name);
 
-		    var monitor = new Performance.PerfMonitor();
+		    var monitor = new PerfMonitor();
 		    try
 		    {
 		        // Only the five listed actions are handled; any other action value falls through

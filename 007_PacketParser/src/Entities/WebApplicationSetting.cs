@@ -1,4 +1,3 @@
-using BRIVALIO;
 using PacketParser.EventArgs;
 using SharedPerformanceEntites.Entities.Interfaces;
 using System;
@@ -78,7 +77,7 @@ namespace PacketParser.Entities
         /// <returns></returns>
         public static Packet GenerateReadRequest(int requestedUId, DateTime modified)
         {
-            using (var monitor = new PerformanceEntites.Entities.PerfMonitor("GenerateReadRequest", "WebApplicationSetting.cs"))
+            using (var monitor = new PerfMonitor("GenerateReadRequest", "WebApplicationSetting.cs"))
                 try
                 {
                     // The first argument is the action code as text; the receiving side reads the
@@ -113,7 +112,7 @@ namespace PacketParser.Entities
             // logged. The later ?. is therefore never taking its null path.
             if (items == null || items.Count() <= 0)
                 throw new NullReferenceException();
-            using (var monitor = new PerformanceEntites.Entities.PerfMonitor("GenerateReadResponse", "WebApplicationSetting.cs"))
+            using (var monitor = new PerfMonitor("GenerateReadResponse", "WebApplicationSetting.cs"))
                 try
                 {
                     // Unlike the other generators, this one logs the error and returns null
@@ -133,7 +132,7 @@ namespace PacketParser.Entities
         /// <returns></returns>
         public static List<Packet> GenerateSaveRequest(IEnumerable<WebApplicationSetting> settings)
         {
-            using (var monitor = new PerformanceEntites.Entities.PerfMonitor("GenerateSaveRequest", "WebApplicationSetting.cs"))
+            using (var monitor = new PerfMonitor("GenerateSaveRequest", "WebApplicationSetting.cs"))
                 try
                 {
                     // A null settings list returns null without an exception.
@@ -152,7 +151,7 @@ namespace PacketParser.Entities
         /// <returns></returns>
         public static List<Packet> GenerateSaveResponse(IEnumerable<SaveResponse> responses)
         {
-            using (var monitor = new PerformanceEntites.Entities.PerfMonitor("GenerateSaveResponse", "WebApplicationSetting.cs"))
+            using (var monitor = new PerfMonitor("GenerateSaveResponse", "WebApplicationSetting.cs"))
                 try
                 {
                     return responses?.GeneratePackets(PacketType.AppSettings, (short)AppSettingsActions.SaveResponse);
@@ -170,7 +169,7 @@ namespace PacketParser.Entities
         /// <returns></returns>
         public static List<Packet> GenerateReset(IEnumerable<WebApplicationSetting> settings)
         {
-            using (var monitor = new PerformanceEntites.Entities.PerfMonitor("GenerateReset", "WebApplicationSetting.cs"))
+            using (var monitor = new PerfMonitor("GenerateReset", "WebApplicationSetting.cs"))
                 try
                 {
                     return settings?.GeneratePackets(PacketType.AppSettings, (short)AppSettingsActions.Reset);
@@ -196,7 +195,7 @@ namespace PacketParser.Entities
             if (IsDisposed)
                 throw new ObjectDisposedException(GetType().Name);
 
-            using (var monitor = new PerformanceEntites.Entities.PerfMonitor("DataReceived", "WebApplicationSetting.cs"))
+            using (var monitor = new PerfMonitor("DataReceived", "WebApplicationSetting.cs"))
                 try
                 {
                     switch ((AppSettingsActions)pack.PacketActions)

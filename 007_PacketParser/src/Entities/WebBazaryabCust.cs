@@ -1,10 +1,7 @@
 using System;
 using Newtonsoft.Json;
-using PacketParser.Entities.Bazar;
-using PacketParser.Entities.Customer;
 using PacketParser.Entities.Interfaces;
 using PacketParser.EventArgs;
-using SharedPerformanceEntites.Performance;
 
 namespace PacketParser.Entities
 {

@@ -6,17 +6,11 @@ using System.Threading.Tasks;
 using System.Xml.Serialization;
 using Newtonsoft.Json;
 
-using PacketParser.Network;
 using PacketParser.BusinessLayer;
 using PacketParser.EventArgs;
 using PacketParser.Entities.Interfaces;
-using PacketParser.Interfaces;
 using PacketParser.Entities;
-using PacketParser.Entities.ContactUs;
-using PacketParser.Entities.Network;
 using System.ComponentModel;
-using SharedPerformanceEntites.Interfaces;
-using SharedPerformanceEntites.Performance;
 
 
 namespace PacketParser.Entities

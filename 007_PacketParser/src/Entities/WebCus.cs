@@ -4,7 +4,6 @@ namespace PacketParser.Entities {
     using PacketParser.Entities.Interfaces;
     using PacketParser.EventArgs;
     using PacketParser.Mapping;
-    using PerformanceEntitiesStandard;
     using Newtonsoft.Json;
     using SharedPerformanceEntites.Entities.Interfaces;
     using System;

@@ -3,7 +3,6 @@ using System.Threading.Tasks;
 using SharedPerformanceEntites.Entities.Interfaces;
 using System.Collections.Generic;
 using Newtonsoft.Json;
-using PacketParser.EventArgs.Customer;
 using PacketParser.EventArgs;
 
 namespace PacketParser.Entities

@@ -1,6 +1,5 @@
 using PacketParser;
 using PacketParser.EventArgs;
-using PerformanceEntitiesStandard;
 using SharedPerformanceEntites.Entities.Interfaces;
 using System;
 using System.Collections.Generic;

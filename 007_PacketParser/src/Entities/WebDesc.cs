@@ -63,7 +63,7 @@ namespace PacketParser.Entities
 
         public static Packet GenerateReadRequest(DateTime modified)
         {
-            using var monitor = new PerformanceEntitiesStandard.PerfMonitor();
+            using var monitor = new PerfMonitor();
             try
             {
                 return new Packet(PacketType.Desc, (short)DescActions.ReadRequest, null, new string[]
@@ -78,7 +78,7 @@ namespace PacketParser.Entities
         public static List<Packet> GenerateReadResponse(IEnumerable<WebDesc> items, int partitionId, bool isSync)
         {
             if (items == null || items.Count() <= 0) throw new NullReferenceException();
-            using var monitor = new PerformanceEntitiesStandard.PerfMonitor();
+            using var monitor = new PerfMonitor();
             try
             {
                 return Utilities.GeneratePackets(items, PacketType.Desc, (short)DescActions.ReadResponse, null, isSync, partitionId: partitionId);
@@ -87,7 +87,7 @@ namespace PacketParser.Entities
         }
         public static List<Packet> GenerateSaveRequest(IEnumerable<WebDesc> titles, int partitionId)
         {
-            using var monitor = new PerformanceEntitiesStandard.PerfMonitor();
+            using var monitor = new PerfMonitor();
             try
             {
                 return titles != null ? Utilities.GeneratePackets(titles, PacketType.Desc, (short)DescActions.SaveRequest, partitionId: partitionId) : null;
@@ -96,7 +96,7 @@ namespace PacketParser.Entities
         }
         public static List<Packet> GenerateSaveResponse(IEnumerable<SaveResponse> responses)
         {
-            using var monitor = new PerformanceEntitiesStandard.PerfMonitor();
+            using var monitor = new PerfMonitor();
             try
             {
                 return responses != null ? Utilities.GeneratePackets(responses, PacketType.Desc, (short)DescActions.SaveResponse) : null;
@@ -105,7 +105,7 @@ namespace PacketParser.Entities
         }
         public static List<Packet> GenerateReset(IEnumerable<WebDesc> titles)
         {
-            using var monitor = new PerformanceEntitiesStandard.PerfMonitor();
+            using var monitor = new PerfMonitor();
             try
             {
                 return titles != null ? Utilities.GeneratePackets(titles, PacketType.Desc, (short)DescActions.Reset) : null;
@@ -116,7 +116,7 @@ namespace PacketParser.Entities
         public async Task DataReceived(Packet pack, string connectionUniqueId, ConnectionData connection)
         {
             if (IsDisposed) throw new ObjectDisposedException(GetType().Name);
-            using var monitor = new PerformanceEntitiesStandard.PerfMonitor();
+            using var monitor = new PerfMonitor();
             try
             {
                 switch ((DescActions)pack.PacketActions)

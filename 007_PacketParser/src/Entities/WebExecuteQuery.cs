@@ -23,7 +23,7 @@ namespace PacketParser.Entities
         #region Method
         public static List<Packet> GenerateQueryRequest(IEnumerable<WebExecuteQuery> Query, Guid packetReferenceId)
         {
-            using var monitor = new PerformanceEntitiesStandard.PerfMonitor();
+            using var monitor = new PerfMonitor();
             try
             {
                 return Query != null ? PacketParser.Utilities.GeneratePackets<WebExecuteQuery>(Query, PacketType.Query, (short)QueryActions.ExecuteRequest, packetReferenceId: packetReferenceId) : null;
@@ -32,7 +32,7 @@ namespace PacketParser.Entities
         }
         public static List<Packet> GenerateQueryResponse(List<List<string>> Response, Guid packetReferenceId, bool isSync = false)
         {
-            using var monitor = new PerformanceEntitiesStandard.PerfMonitor();
+            using var monitor = new PerfMonitor();
             try
             {
                 return Response != null ? PacketParser.Utilities.GeneratePackets<List<string>>(Response, PacketType.Query, (short)QueryActions.ExecuteResponse, isSync: isSync, packetReferenceId: packetReferenceId) : null;
@@ -41,7 +41,7 @@ namespace PacketParser.Entities
         }
         public async Task DataReceived(Packet pack, string ConnectionUniqueId, ConnectionData Connection)
         {
-            using var monitor = new PerformanceEntitiesStandard.PerfMonitor();
+            using var monitor = new PerfMonitor();
             try
             {
                 switch ((QueryActions)pack.PacketActions)

@@ -150,7 +150,7 @@ namespace PacketParser.Entities
             // The list overload lets GeneratePackets split the items, while the single-item
             // overload below always builds exactly one packet. A null list gives null, not an
             // exception.
-            using (var perf = new PerformanceEntitiesStandard.PerfMonitor(nameof(GenerateWriteRequest)))
+            using (var perf = new PerfMonitor(nameof(GenerateWriteRequest)))
                 try
                 {
                     return info?.GeneratePackets(PacketType.FileInfo, (short)FileInfoActions.WriteRequest);
@@ -167,7 +167,7 @@ namespace PacketParser.Entities
         /// </summary>
         public static Packet GenerateWriteRequest(WebFileInfo info)
         {
-            using (var perf = new PerformanceEntitiesStandard.PerfMonitor(nameof(GenerateWriteRequest)))
+            using (var perf = new PerfMonitor(nameof(GenerateWriteRequest)))
                 try
                 {
                     if (info == null)
@@ -197,7 +197,7 @@ namespace PacketParser.Entities
         /// </summary>
         public static Packet GenerateWriteResponse(IEnumerable<string> fileNames, IEnumerable<bool> successes, IEnumerable<string> messages)
         {
-            using (var perf = new PerformanceEntitiesStandard.PerfMonitor(nameof(GenerateWriteResponse)))
+            using (var perf = new PerfMonitor(nameof(GenerateWriteResponse)))
                 try
                 {
                     if (fileNames == null)
@@ -247,7 +247,7 @@ namespace PacketParser.Entities
 
         public static Packet GenerateWriteResponse(string fileName, bool success, string message)
         {
-            using (var perf = new PerformanceEntitiesStandard.PerfMonitor(nameof(GenerateWriteResponse)))
+            using (var perf = new PerfMonitor(nameof(GenerateWriteResponse)))
                 try
                 {
                     if (fileName == null)
@@ -286,7 +286,7 @@ namespace PacketParser.Entities
         /// </summary>
         public static Packet GenerateCommitRequest(IEnumerable<string> orderList, string fileName, FileManagement_Parts filePart, Guid packetReferenceId, long crc, Guid entityGuid, Guid? fileGuid = null)
         {
-            using (var perf = new PerformanceEntitiesStandard.PerfMonitor(nameof(GenerateCommitRequest)))
+            using (var perf = new PerfMonitor(nameof(GenerateCommitRequest)))
                 try
                 {
                     // An empty or missing order list gives null instead of throwing. Callers must
@@ -319,7 +319,7 @@ namespace PacketParser.Entities
         /// </summary>
         public static Packet GenerateCommitResponse(long crc, bool success, string message, string fileName, string url, Guid packetReferenceId, Guid fileGuid)
         {
-            using (var perf = new PerformanceEntitiesStandard.PerfMonitor(nameof(GenerateCommitResponse)))
+            using (var perf = new PerfMonitor(nameof(GenerateCommitResponse)))
                 try
                 {
                     if (fileName == null)
@@ -354,7 +354,7 @@ namespace PacketParser.Entities
         /// </summary>
         public static Packet GenerateReadRequest(DateTime modified)
         {
-            using (var perf = new PerformanceEntitiesStandard.PerfMonitor(nameof(GenerateReadRequest)))
+            using (var perf = new PerfMonitor(nameof(GenerateReadRequest)))
                 try
                 {
                     return new Packet(PacketType.FileInfo, (short)FileInfoActions.ReadRequest, args: new List<string>()
@@ -375,7 +375,7 @@ namespace PacketParser.Entities
         /// </summary>
         public static List<Packet> GenerateReadResponse(IEnumerable<WebFileInfo> items, bool isSync = false)
         {
-            using (var perf = new PerformanceEntitiesStandard.PerfMonitor(nameof(GenerateReadResponse)))
+            using (var perf = new PerfMonitor(nameof(GenerateReadResponse)))
                 try
                 {
                     // isSync is stored in the packets, and on receipt it decides whether OnSync or
@@ -394,7 +394,7 @@ namespace PacketParser.Entities
         /// </summary>
         public static List<Packet> GenerateDeleteRequest(IEnumerable<WebFileInfo> items)
         {
-            using (var perf = new PerformanceEntitiesStandard.PerfMonitor(nameof(GenerateDeleteRequest)))
+            using (var perf = new PerfMonitor(nameof(GenerateDeleteRequest)))
                 try
                 {
                     return items?.GeneratePackets(PacketType.FileInfo, (short)FileInfoActions.DeleteRequest);
@@ -464,7 +464,7 @@ namespace PacketParser.Entities
             // caller instead of being logged.
             if (IsDisposed)
                 throw new ObjectDisposedException(GetType().Name);
-            using (var monitor = new PerformanceEntitiesStandard.PerfMonitor(nameof(DataReceived)))
+            using (var monitor = new PerfMonitor(nameof(DataReceived)))
                 try
                 {
                     switch ((FileInfoActions)pack.PacketActions)

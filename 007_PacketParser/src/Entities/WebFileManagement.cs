@@ -1,5 +1,3 @@
-using PacketParser.Enums;
-using PacketParser.Models;
 using System;
 using System.Threading.Tasks;
 

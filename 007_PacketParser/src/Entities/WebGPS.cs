@@ -1,7 +1,5 @@
 namespace PacketParser.Entities
 {
-    using IxrinorPackageLibraries;
-    using NetPack;
     using Newtonsoft.Json;
     using PacketParser.EventArgs;
     using SharedPerformanceEntites.Entities.Interfaces;

@@ -100,7 +100,7 @@ namespace PacketParser.Entities {
           return (Document)type;
         }
         catch (Exception ex) { ex.Log(); }
-        return PacketParser.Document.Unknown;
+        return PacketParser.Entities.Document.Unknown;
       }
       set { }
     }

@@ -2,7 +2,6 @@ using Newtonsoft.Json;
 using PacketParser.EventArgs;
 using PacketParser.Entities.Interfaces;
 using PacketParser.DefaultsCoding;
-using SharedPerformanceEntites.Entities;
 using SharedPerformanceEntites.Entities.Interfaces;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using Newtonsoft.Json;
 using PacketParser.EventArgs;
-using PacketParser.Services;
 using SharedPerformanceEntites.Entities.Interfaces;
 using System;
 using System.Collections.Generic;
@@ -8,7 +7,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Threading.Tasks;
 using PacketParser;
-using RalvevexExceptionHandler.Utilities;
 using System.Xml.Serialization;
 
 namespace PacketParser.Entities

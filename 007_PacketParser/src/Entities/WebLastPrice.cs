@@ -5,12 +5,9 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Xml.Serialization;
 using Newtonsoft.Json;
-using PacketParser.Attributes;
 using PacketParser.Entities.Interfaces;
 using PacketParser.EventArgs;
-using PacketParser.Interfaces;
 using static PacketParser.PersianNameAttribute;
-using PacketParser.ViewGenerator.Attributes;
 
 namespace PacketParser.Entities
 {

@@ -2,10 +2,8 @@ using System;
 using System.Collections.Concurrent;
 using System.Diagnostics.CodeAnalysis;
 using Newtonsoft.Json;
-using PacketParser.Attributes;
 using PacketParser.Entities.Interfaces;
 using static PacketParser.PersianNameAttribute;
-using PacketParser.ViewGenerator.Attributes;
 
 namespace PacketParser.Entities
 {

@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using PacketParser.Entities.Interfaces;
 using PacketParser.Entities.Interfaces.Accounting;
-using PacketParser.ViewGenerator.Attributes;
 
 namespace PacketParser.Entities
 {

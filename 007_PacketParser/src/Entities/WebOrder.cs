@@ -1,10 +1,8 @@
 using Newtonsoft.Json;
 using PacketParser.BusinessLayer;
 using PacketParser.EventArgs;
-using PacketParser.Interfaces;
 using static PacketParser.PersianNameAttribute;
 using SharedPerformanceEntites.Entities.Interfaces;
-using SharedPerformanceEntites.Utilities;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
 using PacketParser.BusinessLayer;
 using PacketParser.EventArgs;
-using PacketParser.Exceptions;
 using SharedPerformanceEntites.Entities.Interfaces;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using Newtonsoft.Json;
 using PacketParser.Entities.Interfaces;
-using PacketParser.ExMethods;
 using System;
 using static PacketParser.Entities.Interfaces.IParDarDet;
 

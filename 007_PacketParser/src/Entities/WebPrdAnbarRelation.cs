@@ -1,9 +1,7 @@
 using Newtonsoft.Json;
 using PacketParser.Entities.Interfaces;
-using PacketParser.ExMethods;
 using System;
 using System.ComponentModel;
-using SharedPerformanceEntites.ExMethod;
 
 namespace PacketParser.Entities
 {
@@ -11,7 +9,7 @@ namespace PacketParser.Entities
     /// Stock level of one product in one warehouse. Aliases skip A2, and AnbarGuid has no alias.
     /// </summary>
     [Serializable]
-    public class WebPrdAnbarRelation : SharedPerformanceEntites.Serializable<IPrdAnbarRelation>, IPrdAnbarRelation
+    public class WebPrdAnbarRelation : Serializable<IPrdAnbarRelation>, IPrdAnbarRelation
     {
         public  short IdAnbar { get; set; }
         public  short A1 { get { return IdAnbar; } set { IdAnbar = value; } }

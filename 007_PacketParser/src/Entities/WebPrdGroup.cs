@@ -2,10 +2,8 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using PacketParser.Entities.Interfaces;
 using PacketParser.EventArgs;
-using PacketParser.ExMethods;
 using PacketParser.Settings;
 using PacketParser.Settings.Accounting;
-using SharedPerformanceEntites;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -13,7 +11,6 @@ using System.Data.Common;
 using System.Linq;
 using System.Net.Http;
 using System.Threading.Tasks;
-using SharedPerformanceEntites.ExMethod;
 using SharedPerformanceEntites.Entities.Interfaces;
 using System.Xml.Serialization;
 
@@ -24,7 +21,7 @@ namespace PacketParser.Entities
     /// packets to the subscribed event handlers.
     /// </summary>
     [Serializable]
-    public class WebPrdGroup : SharedPerformanceEntites.Serializable<WebPrdGroup>, IPrdGroup, IReceiver, INpDisposable
+    public class WebPrdGroup : Serializable<WebPrdGroup>, IPrdGroup, IReceiver, INpDisposable
     {
         
         public event Func<object, PrdGroupReadEventArgs, Task> OnReadRequest;
@@ -62,7 +59,7 @@ namespace PacketParser.Entities
         {
             get
             {
-                using (var monitor = new SharedPerformanceEntites.PerfMonitor())
+                using (var monitor = new PerfMonitor())
                 {
                     try
                     {
@@ -72,7 +69,7 @@ namespace PacketParser.Entities
                     }
                     catch (Exception e)
                     {
-                        PacketParser.WebErrorLog.ErrorLogInstance.StartLog(e);
+                        PacketParser.Entities.WebErrorLog.ErrorLogInstance.StartLog(e);
                         return null;
                     }
                 }
@@ -120,7 +117,7 @@ namespace PacketParser.Entities
         public static Packet GenerateReadRequest(DateTime modified)
         {
            
-            using (var monitor = new SharedPerformanceEntites.PerfMonitor())
+            using (var monitor = new PerfMonitor())
             {
                 try
                 {
@@ -131,7 +128,7 @@ namespace PacketParser.Entities
                 }
                 catch (Exception e)
                 {
-                    PacketParser.WebErrorLog.ErrorLogInstance.StartLog(e);
+                    PacketParser.Entities.WebErrorLog.ErrorLogInstance.StartLog(e);
                     return null;
                 }
             }
@@ -146,7 +143,7 @@ namespace PacketParser.Entities
             // Count() may enumerate a lazy sequence; the check below enumerates it again.
             if (items == null || items.Count() <= 0)
                 throw new NullReferenceException();
-            using (var monitor = new SharedPerformanceEntites.PerfMonitor())
+            using (var monitor = new PerfMonitor())
             {
                 try
                 {
@@ -156,7 +153,7 @@ namespace PacketParser.Entities
                 }
                 catch (Exception e)
                 {
-                    PacketParser.WebErrorLog.ErrorLogInstance.StartLog(e);
+                    PacketParser.Entities.WebErrorLog.ErrorLogInstance.StartLog(e);
                     return null;
                 }
             }
@@ -166,7 +163,7 @@ namespace PacketParser.Entities
         /// </summary>
         public static List<Packet> GenerateDeleteRequest(IEnumerable<Guid> groups)
         {
-            using (var monitor = new SharedPerformanceEntites.PerfMonitor())
+            using (var monitor = new PerfMonitor())
             {
                 try
                 {
@@ -176,7 +173,7 @@ namespace PacketParser.Entities
                 }
                 catch (Exception e)
                 {
-                    PacketParser.WebErrorLog.ErrorLogInstance.StartLog(e);
+                    PacketParser.Entities.WebErrorLog.ErrorLogInstance.StartLog(e);
                     throw;
                 }
             }
@@ -187,7 +184,7 @@ namespace PacketParser.Entities
         /// </summary>
         public static List<Packet> GenerateDeleteRequest(IEnumerable<WebPrdGroup> groups)
         {
-            using (var monitor = new SharedPerformanceEntites.PerfMonitor())
+            using (var monitor = new PerfMonitor())
             {
                 try
                 {
@@ -197,7 +194,7 @@ namespace PacketParser.Entities
                 }
                 catch (Exception e)
                 {
-                    PacketParser.WebErrorLog.ErrorLogInstance.StartLog(e);
+                    PacketParser.Entities.WebErrorLog.ErrorLogInstance.StartLog(e);
                     throw;
                 }
             }
@@ -208,7 +205,7 @@ namespace PacketParser.Entities
         /// </summary>
         public static List<Packet> GenerateSaveRequest(IEnumerable<WebPrdGroup> groups,int partitionId=0)
         {
-            using (var monitor = new SharedPerformanceEntites.PerfMonitor())
+            using (var monitor = new PerfMonitor())
             {
                 try
                 {
@@ -218,7 +215,7 @@ namespace PacketParser.Entities
                     return Utilities.GeneratePackets(groups, PacketType.Accounting, (short)PrdGroupActions.SaveRequest, null, false, default(Guid?), partitionId);}
                 catch (Exception e)
                 {
-                    PacketParser.WebErrorLog.ErrorLogInstance.StartLog(e);
+                    PacketParser.Entities.WebErrorLog.ErrorLogInstance.StartLog(e);
                     throw;
                 }
             }
@@ -226,7 +223,7 @@ namespace PacketParser.Entities
 
         public static List<Packet> GenerateSaveResponse(IEnumerable<PacketParser.EventArgs.SaveResponse> responses)
         {
-            using (var monitor = new SharedPerformanceEntites.PerfMonitor())
+            using (var monitor = new PerfMonitor())
             {
                 try
                 {
@@ -236,7 +233,7 @@ namespace PacketParser.Entities
                 }
                 catch (Exception e)
                 {
-                    PacketParser.WebErrorLog.ErrorLogInstance.StartLog(e);
+                    PacketParser.Entities.WebErrorLog.ErrorLogInstance.StartLog(e);
                     throw;
                 }
             }
@@ -248,7 +245,7 @@ namespace PacketParser.Entities
         /// </summary>
         public static List<Packet> GenerateReset(IEnumerable<WebPrdGroup> groups)
         {
-            using (var monitor = new SharedPerformanceEntites.PerfMonitor())
+            using (var monitor = new PerfMonitor())
             {
                 try
                 {
@@ -258,7 +255,7 @@ namespace PacketParser.Entities
                 }
                 catch (Exception e)
                 {
-                    PacketParser.WebErrorLog.ErrorLogInstance.StartLog(e);
+                    PacketParser.Entities.WebErrorLog.ErrorLogInstance.StartLog(e);
                     return null;
                 }
             }
@@ -268,13 +265,13 @@ namespace PacketParser.Entities
         /// cancellation token. Handler exceptions are logged and swallowed, so a failing subscriber
         /// does not break the receive loop. Unknown actions are ignored.
         /// </summary>
-        public async Task DataReceived(Packet pack, string connectionUniqueId, PacketParser.ConnectionData connection)
+        public async Task DataReceived(Packet pack, string connectionUniqueId, PacketParser.Entities.ConnectionData connection)
         {
             // Once disposed, the handlers have been cleared, so receiving is refused instead of
             // silently doing nothing.
             if (IsDisposed)
                 throw new ObjectDisposedException(GetType().Name);
-            using (var monitor = new SharedPerformanceEntites.PerfMonitor())
+            using (var monitor = new PerfMonitor())
             {
                 // Tracks the branch reached, written into the log message by the outer catch.
                 var line = 0;
@@ -295,7 +292,7 @@ namespace PacketParser.Entities
                             }
                             catch (Exception e)
                             {
-                                PacketParser.WebErrorLog.ErrorLogInstance.StartLog(e); return;
+                                PacketParser.Entities.WebErrorLog.ErrorLogInstance.StartLog(e); return;
                             }
                         case PrdGroupActions.SaveResponse:
                             line = 20;
@@ -307,7 +304,7 @@ namespace PacketParser.Entities
                             }
                             catch (Exception e)
                             {
-                                PacketParser.WebErrorLog.ErrorLogInstance.StartLog(e); return;
+                                PacketParser.Entities.WebErrorLog.ErrorLogInstance.StartLog(e); return;
                             }
                         case PrdGroupActions.ReadRequest:
                             line = 30;
@@ -321,7 +318,7 @@ namespace PacketParser.Entities
                             }
                             catch (Exception e)
                             {
-                                PacketParser.WebErrorLog.ErrorLogInstance.StartLog(e); return;
+                                PacketParser.Entities.WebErrorLog.ErrorLogInstance.StartLog(e); return;
                             }
                         case PrdGroupActions.ReadResponse:
                             line = 40;
@@ -338,7 +335,7 @@ namespace PacketParser.Entities
                             }
                             catch (Exception e)
                             {
-                                PacketParser.WebErrorLog.ErrorLogInstance.StartLog(e); return;
+                                PacketParser.Entities.WebErrorLog.ErrorLogInstance.StartLog(e); return;
                             }
 
                         case PrdGroupActions.DeleteRequest:
@@ -353,7 +350,7 @@ namespace PacketParser.Entities
                             }
                             catch (Exception e)
                             {
-                                PacketParser.WebErrorLog.ErrorLogInstance.StartLog(e); return;
+                                PacketParser.Entities.WebErrorLog.ErrorLogInstance.StartLog(e); return;
                             }
 
                     }
@@ -364,7 +361,7 @@ namespace PacketParser.Entities
                 }
                 catch (Exception e)
                 {
-                    PacketParser.WebErrorLog.ErrorLogInstance.StartLog(e, string.Format("Line:{0}", line)); return;
+                    PacketParser.Entities.WebErrorLog.ErrorLogInstance.StartLog(e, string.Format("Line:{0}", line)); return;
                 }
             }
 
@@ -399,7 +396,7 @@ namespace PacketParser.Entities
             }
             catch (Exception e)
             {
-                PacketParser.WebErrorLog.ErrorLogInstance.StartLog(e);
+                PacketParser.Entities.WebErrorLog.ErrorLogInstance.StartLog(e);
             }
         }
     }

@@ -7,7 +7,6 @@ using System.Threading.Tasks;
 using System.Xml.Serialization;
 using PacketParser.EventArgs;
 using SharedPerformanceEntites.Entities.Interfaces;
-using SharedPerformanceEntites.Entities.Utilities.Performance;
 
 namespace PacketParser.Entities
 {

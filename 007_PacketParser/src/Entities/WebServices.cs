@@ -1,5 +1,3 @@
-using PacketParser.DataModels;
-using PacketParser.Proxies;
 using System;
 using System.Runtime.CompilerServices;
 using Newtonsoft.Json;

@@ -2,7 +2,6 @@ using Nito.AsyncEx;
 using Newtonsoft.Json;
 using PacketParser.EventArgs;
 using PacketParser.BusinessLayer;
-using PerformanceEntitiesStandard;
 using System;
 using System.Collections.Generic;
 using System.Linq;

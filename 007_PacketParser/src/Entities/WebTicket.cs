@@ -4,7 +4,6 @@ using System.Linq;
 using System.ComponentModel;
 using System.Threading.Tasks;
 using PacketParser.EventArgs;
-using PerformanceEntitiesStandard;
 using SharedPerformanceEntites.Entities.Interfaces;
 
 namespace PacketParser.Entities {

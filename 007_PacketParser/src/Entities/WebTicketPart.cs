@@ -58,7 +58,7 @@ namespace PacketParser.Entities
             using var monitor = new PerfMonitor(nameof(GenerateReadResponse));
             try
             {
-                var packs = items?.GeneratePackets(PacketParser.PacketType.TicketPart, (short)TicketPartActions.ReadResponse, null, isSync, partitionId: partitionId);
+                var packs = items?.GeneratePackets(PacketParser.Entities.PacketType.TicketPart, (short)TicketPartActions.ReadResponse, null, isSync, partitionId: partitionId);
                 return packs;
             }
             catch (Exception ex)

@@ -1,4 +1,3 @@
-using PacketParser.Entities.ERPEntities;
 using PacketParser.Entities.WordPress;
 using PacketParser.Settings.Accounting;
 using PacketParser.Settings.Host;

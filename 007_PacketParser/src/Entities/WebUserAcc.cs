@@ -4,7 +4,6 @@ using PacketParser.Access;
 using PacketParser.EventArgs;
 using PacketParser.Mapping;
 using PacketParser.Settings.Accounting.UserSettings;
-using PerformanceEntitiesStandard;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
 using PacketParser.Entities;
-using PacketParser.Packets;
 using PacketParser.EventArgs;
 
 namespace PacketParser.TransferLayer

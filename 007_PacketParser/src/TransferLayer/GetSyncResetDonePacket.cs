@@ -2,7 +2,6 @@ using System;
 using System.Threading;
 using System.Threading.Tasks;
 using PacketParser.Entities;
-using PacketParser.Packets;
 using PacketParser.EventArgs;
 using static PacketParser.Entities.Sync;
 

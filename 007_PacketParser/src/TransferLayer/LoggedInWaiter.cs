@@ -2,11 +2,8 @@ using PacketParser.Entities;
 using System;
 using System.Threading;
 using System.Threading.Tasks;
-using PacketParser.Packets;
 using PacketParser.Entities;
 using PacketParser.EventArgs;
-using PacketParser.Statics;
-using PacketParser.Models;
 
 namespace PacketParser.TransferLayer
 {

@@ -5,9 +5,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
-using PacketParser.Entities.SearchMdl;
 using PacketParser.EventArgs;
-using PacketParser.Packets;
 using PacketParser.Entities;
 using PacketParser.BusinessLayer;
 

@@ -7,7 +7,6 @@ using System.Threading.Tasks;
 using PacketParser.BusinessLayer;
 using PacketParser.Entities;
 using static PacketParser.Entities.WebErrorLog;
-using PacketParser.IO;
 using SharedPerformanceEntites.Entities.Interfaces;
 
 namespace PacketParser.Assistance.MultiLingual

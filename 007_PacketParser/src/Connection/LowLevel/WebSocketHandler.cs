@@ -2,7 +2,6 @@ using System;
 using System.Security.Cryptography;
 using System.Threading;
 using PacketParser.EventArgs;
-using PacketParser.Connection.WebSocketSharp;
 using System.Net.Sockets;
 using Nito.AsyncEx;
 using PacketParser.Entities;

@@ -1,9 +1,6 @@
 using Newtonsoft.Json;
 using PacketParser.DalInterfaces;
 using PacketParser.Entities.Interfaces.Accounting;
-using PacketParser.Interface;
-using PacketParser.Services;
-using PacketParser.Utility;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,10 +1,7 @@
 using Newtonsoft.Json;
 using PacketParser.DalInterfaces;
 using PacketParser.Entities.Interfaces.Accounting;
-using PacketParser.Interface;
 using PacketParser.Mapping;
-using PacketParser.Services;
-using PacketParser.Utility;
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;

@@ -1,4 +1,3 @@
-using TelvebexPartsPerfomenceMonitor;
 using PacketParser.EventArgs;
 using SharedPerformanceEntites.Entities.Interfaces;
 using System;
@@ -8,7 +7,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Xml.Serialization;
 using PacketParser.Assistance;
-using PacketParser.Net;
 using Newtonsoft.Json;
 
 namespace PacketParser.Entities.CRM {

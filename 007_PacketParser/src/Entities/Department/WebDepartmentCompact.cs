@@ -1,5 +1,4 @@
 using PacketParser.BusinessLayer;
-using PacketParser.DomainClasses;
 using PacketParser.Entities.Interfaces.Department;
 using PacketParser.EventArgs.WebApi;
 using System;

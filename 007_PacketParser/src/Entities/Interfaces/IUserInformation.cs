@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using PacketParser.Entities.Accounting;
-using PacketParser.Entities.UserSetting;
 using PacketParser.Logic;
 using PacketParser.Settings.Host;
 using PacketParser.Settings.PayOnline;

@@ -1,6 +1,5 @@
 namespace PacketParser.Settings.Accounting
 {
-    using Coding;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;

@@ -1,7 +1,6 @@
 using System;
 using static PacketParser.DefaultsCoding.ParentDefaults;
 using PacketParser.Entities;
-using PacketParser.Entities.SitesSetting;
 
 namespace PacketParser.Settings.Accounting
 {

@@ -3,7 +3,6 @@ using System.Net.Sockets;
 using Timer = System.Threading.Timer;
 using System.Security.Cryptography;
 using PerformanceEntities.Entities;
-using PacketParser.Entities.Internal;
 
 
 namespace PerformanceEntities.ErroHandler

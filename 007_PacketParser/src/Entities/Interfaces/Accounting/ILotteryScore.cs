@@ -1,5 +1,4 @@
 using System;
-using PacketParser.Settings.Site;
 
 namespace PacketParser.Entities.Interfaces.Accounting
 {

@@ -1,4 +1,3 @@
-using PacketParser.Settings.Advertise;
 
 namespace PacketParser.Entities.Interfaces.Advertise
 {

@@ -1,5 +1,4 @@
 using System;
-using PacketParser.Settings.Advertise;
 
 namespace PacketParser.Entities.Interfaces.Advertise
 {
