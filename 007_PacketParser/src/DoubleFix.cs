@@ -6,9 +6,9 @@ namespace PacketParser
     /// <summary>
     /// Replaces non-finite doubles with 0, for example before they are stored or serialized.
     /// </summary>
-    public class DoubleFix
+    public static class DoubleFix
     {
-        public static double FixDouble(double value)
+        public static double FixDouble(this double value)
         {
             try
             {
@@ -51,6 +51,11 @@ namespace PacketParser
                 WebErrorLog.ErrorLogInstance.StartLog(ex);
                 return 0;
             }
+        }
+
+        public static double? FixDouble(this double? value)
+        {
+            return value?.FixDouble();
         }
     }
 }

@@ -1,4 +1,5 @@
 using PacketParser;
+using PacketParser.Entities;
 using System.Threading.Tasks;
 
 namespace PacketParser

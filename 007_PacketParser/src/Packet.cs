@@ -62,23 +62,25 @@ namespace PacketParser
 
         /// <summary>
         /// Sets every field as given. It is used for later parts of a split message and for
-        /// delivery responses, where the reference id must match the original.
+        /// delivery responses, where the reference id must match the original. An empty
+        /// reference or unique id is replaced by a new one when first read.
         /// </summary>
-        public Packet(PacketType packetType, short packetActions, byte[] packetContents, string[] args, short part, short totalParts, Guid packetReferenceId, bool isSynced = false, int partitionId = 0)
+        public Packet(PacketType type, short action, byte[] content = null, string[] args = null, short partIndex = 0, short numOfParts = 1, Guid packetReferenceId = default, bool isSynced = false, int partitionId = 0, Guid uniqueId = default)
         {
             var pm = new PerfMonitor();
 
             try
             {
-                this.PacketType = packetType;
-                this.PacketContents = packetContents;
+                this.PacketType = type;
+                this.PacketContents = content;
                 this.Args = args;
-                this.Part = part;
+                this.Part = partIndex;
                 this.PacketReferenceId = packetReferenceId;
-                this.TotalParts = totalParts;
-                this.PacketActions = packetActions;
+                this.TotalParts = numOfParts;
+                this.PacketActions = action;
                 this.IsSynced = isSynced;
                 this.PartitionId = partitionId;
+                this.PacketUniqueId = uniqueId;
             }
             catch (Exception x)
             {

@@ -93,7 +93,7 @@ namespace PacketParser.Entities
 				dataContent.Add(new PrdVahedReadEventArgs { Modified = modified }.ToString());
 
 				var encryptPassword = Guid.NewGuid();
-				return new Packet(PacketType.WebPrdVaheds, (short)PrdVahedActions.ReadRequest, null, dataContent.ToArray(), encryptPassword: encryptPassword);
+				return new Packet(PacketType.WebPrdVaheds, (short)PrdVahedActions.ReadRequest, null, dataContent.ToArray(), packetReferenceId: encryptPassword);
 			}
 			catch (Exception error)
 			{

@@ -530,7 +530,7 @@ namespace PacketParser.Entities
             try
             {
                 return new Packet(PacketType.Reception, (short)ReceptionActions.ReadRequest,
-                    PacketContents: null, Args: new List<string>()
+                    content: null, args: new List<string>()
                     {
                         ((short)ReceptionActions.ReadRequest).ToString(),
                         new ReadOperationEventArgs()

@@ -1,3 +1,4 @@
+using PacketParser.Settings.Accounting;
 using PacketParser.Entities;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -733,7 +733,7 @@ namespace PacketParser.Entities.CRM {
         }
 
 		public async Task DataReceived(Packet pack, String connectionUniqueId,
-            ConnectionData connection, Boolean isTcp) {
+            ConnectionData connection, Boolean isTcp = false) {
             if (IsDisposed)
                 throw new ObjectDisposedException(GetType().Name);
 
