@@ -336,6 +336,31 @@ namespace PacketParser.Entities {
         [JsonIgnore]
         public string HostRefrenced { get; set; } = "";
 
+        /// <summary>
+        /// Takes the server's answer into this record's delivery fields, as the local cache does
+        /// for its rows.
+        /// </summary>
+        public Task<ReturnedSaveFuncInfo> SetSaveResultAsync(SaveResponse item, System.Threading.CancellationToken token, short tryCount, string tranName)
+        {
+            if (token.IsCancellationRequested) return Task.FromResult(new ReturnedSaveFuncInfo().AddErrorTokenIsCancelled());
+            HostRefrenced = item.HostRefrenced;
+            ServerStatus = item.SaveResultStatus ? ServerStatusForClient.Saved : ServerStatusForClient.SaveFailed;
+            DeliveryMessage = item.Message;
+            DeliveryShortMessage = item.Shortmessage;
+            return Task.FromResult(new ReturnedSaveFuncInfo());
+        }
+
+        public Task<ReturnedSaveFuncInfo> SetDeliveryAsync(WebDelivery del, System.Threading.CancellationToken token, short tryCount, string tranName)
+        {
+            if (token.IsCancellationRequested) return Task.FromResult(new ReturnedSaveFuncInfo().AddErrorTokenIsCancelled());
+            ServerStatus = del.DeliveryStatus ? ServerStatusForClient.DeliverySaved : ServerStatusForClient.DeliveryNotSaved;
+            DeliveryDate = DateTime.Now;
+            DeliveryId = del.DeliveryId;
+            DeliveryMessage = del.Message;
+            DeliveryShortMessage = del.ShortMessage;
+            return Task.FromResult(new ReturnedSaveFuncInfo());
+        }
+
         public event Func<object, CustomerReadEventArgs, Task> OnReadRequest;
         public event Func<object, ConnectionEventArgs<WebCus>, Task> OnReadResponse;
         public event Func<object, ConnectionEventArgs<Guid>, Task> OnDeleteRequest;
