@@ -35,7 +35,7 @@ namespace PacketParser
         /// before the next subscriber; with timeoutSeconds above 0 a subscriber that takes longer
         /// raises a TimeoutException.
         /// </summary>
-        public static async Task RaiseEvent<T>(this Func<object, T, Task> handler, object sender, T e, CancellationToken cancellationToken = default, int timeoutSeconds = 0)
+        public static async Task RaiseEvent<T>(Func<object, T, Task> handler, object sender, T e, CancellationToken cancellationToken = default, int timeoutSeconds = 0)
         {
             if (handler == null)
             {
@@ -54,7 +54,7 @@ namespace PacketParser
             }
         }
 
-        public static Task RaiseEventOnNewThread<T>(this Func<object, T, Task> handler, object sender, T e, CancellationToken cancellationToken = default)
+        public static Task RaiseEventOnNewThread<T>(Func<object, T, Task> handler, object sender, T e, CancellationToken cancellationToken = default)
         {
             return Task.Run(() => RaiseEvent(handler, sender, e, cancellationToken));
         }
@@ -151,6 +151,14 @@ namespace PacketParser
             return field?.GetCustomAttribute<PersianName>()?.Text ?? value.ToString();
         }
 
+        /// <summary>
+        /// The [KeyName] text of an enum member, or its name when it has none.
+        /// </summary>
+        public static string GetKey<T>(T value) where T : Enum
+        {
+            return value.GetType().GetField(value.ToString())?.GetCustomAttribute<MultiLangaugeAttribute.KeyName>()?.Text ?? value.ToString();
+        }
+
         public static string GetRemoteFileAttribute<T>(T value) where T : Enum
         {
             return value.GetType().GetField(value.ToString())?.GetCustomAttribute<RemoteFilePath>()?.Text ?? "";
@@ -213,6 +221,11 @@ namespace PacketParser
             return WebErrorLog.ErrorLogInstance.StartLog(ex, description, memberName, sourceFilePath, sourceLineNumber);
         }
 
+        public static Task Log(this Exception ex, string description = "", [CallerMemberName] string memberName = "", [CallerFilePath] string sourceFilePath = "", [CallerLineNumber] int sourceLineNumber = 0)
+        {
+            return WebErrorLog.ErrorLogInstance.StartLog(ex, description, memberName, sourceFilePath, sourceLineNumber);
+        }
+
         public static Task SaveToWebErrorLog(this Exception ex, string description = "", [CallerMemberName] string memberName = "", [CallerFilePath] string sourceFilePath = "", [CallerLineNumber] int sourceLineNumber = 0)
         {
             return WebErrorLog.ErrorLogInstance.StartLog(ex, description, memberName, sourceFilePath, sourceLineNumber);
@@ -261,6 +274,18 @@ namespace PacketParser
             }
             WebErrorLog.ErrorLogInstance.StartLog(last, url);
             return new WebResponse<T>(ResponseStatus.Exception, last?.Message);
+        }
+    }
+
+    /// <summary>
+    /// The extension form of Utilities.RaiseEvent (handler.RaiseEvent(sender, e, ...)); the
+    /// static form stays in Utilities so "using static PacketParser.Utilities" reaches it.
+    /// </summary>
+    public static class EventExtensions
+    {
+        public static Task RaiseEvent<T>(this Func<object, T, Task> handler, object sender, T e, CancellationToken cancellationToken = default, int timeoutSeconds = 0)
+        {
+            return Utilities.RaiseEvent(handler, sender, e, cancellationToken, timeoutSeconds);
         }
     }
 }

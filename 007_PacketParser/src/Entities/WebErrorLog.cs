@@ -68,9 +68,9 @@ namespace PacketParser.Entities
             return HandleLog(log);
         }
 
-        public Task StartLog(string msg, [CallerMemberName] string memberName = "", [CallerFilePath] string sourceFilePath = "", [CallerLineNumber] int sourceLineNumber = 0)
+        public Task StartLog(string msg, string description = "", [CallerMemberName] string memberName = "", [CallerFilePath] string sourceFilePath = "", [CallerLineNumber] int sourceLineNumber = 0)
         {
-            return StartLog(null, msg, memberName, sourceFilePath, sourceLineNumber);
+            return StartLog((Exception)null, string.IsNullOrEmpty(description) ? msg : msg + " " + description, memberName, sourceFilePath, sourceLineNumber);
         }
 
         /// <summary>
