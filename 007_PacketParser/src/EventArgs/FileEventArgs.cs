@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using PacketParser.Entities;
 
 namespace PacketParser.EventArgs
 {
@@ -8,8 +9,8 @@ namespace PacketParser.EventArgs
     /// </summary>
     public class FileCommitRequestEventArgs : BaseEventArgs
     {
-        public string Crc { get; set; }
-        public string FilePart { get; set; }
+        public long Crc { get; set; }
+        public FileManagement_Parts FilePart { get; set; }
         public List<string> PartNames { get; set; }
         public string FileName { get; set; }
         public Guid FileGuid { get; set; }
@@ -18,7 +19,7 @@ namespace PacketParser.EventArgs
 
     public class FileCommitResponseEventArgs : BaseEventArgs
     {
-        public string Crc { get; set; }
+        public long Crc { get; set; }
         public string FileName { get; set; }
         public string Message { get; set; }
         public bool Success { get; set; }

@@ -77,8 +77,12 @@ namespace PacketParser.EventArgs
         public DateTime Date2 { get; set; }
     }
 
-    public class ProductReadEventArgs : GeneralReadEventArgs
+    /// <summary>
+    /// A product read filter; a null Modified asks for all changes.
+    /// </summary>
+    public class ProductReadEventArgs : BaseEventArgs
     {
+        public DateTime? Modified { get; set; }
         public List<Guid> ProductGuids { get; set; }
         public List<Guid> GroupGuids { get; set; }
     }

@@ -1,4 +1,4 @@
-
+using PacketParser.Settings.Advertise;
 namespace PacketParser.Entities.Interfaces.Advertise
 {
     /// <summary>
