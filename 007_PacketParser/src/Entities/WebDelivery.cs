@@ -84,7 +84,7 @@ namespace PacketParser.Entities
             try
             {
                 if (models == null || models.Count() <= 0) { throw new NullReferenceException(); }
-                return models.GeneratePackets(PacketType.Accounting, (int)DeliverytActions.ReadRequest);
+                return models.GeneratePackets(PacketType.Delivery, (int)DeliverytActions.ReadRequest);
             }
             catch (Exception ex)
             {
@@ -105,7 +105,7 @@ namespace PacketParser.Entities
             try
             {
                 if (items == null || (items != null && items.Count() == 0)) { throw new NullReferenceException(); }
-                return items?.Where(p => p != null && p.Part != EntityPart.None)?.GeneratePackets(PacketType.Accounting, (int)DeliverytActions.ReadResponse, isSync: isSync);
+                return items?.Where(p => p != null && p.Part != EntityPart.None)?.GeneratePackets(PacketType.Delivery, (int)DeliverytActions.ReadResponse, isSync: isSync);
             }
             catch (Exception ex)
             {
@@ -123,7 +123,7 @@ namespace PacketParser.Entities
             try
             {
                 if (items == null || items.Count() <= 0) { throw new NullReferenceException(); }
-                return items?.Where(p => p != null && p.Part != EntityPart.None)?.GeneratePackets(PacketType.Accounting, (int)DeliverytActions.ReadResponse, partition: partition, isSync: isSync);
+                return items?.Where(p => p != null && p.Part != EntityPart.None)?.GeneratePackets(PacketType.Delivery, (int)DeliverytActions.ReadResponse, partition: partition, isSync: isSync);
             }
             catch (Exception ex)
             {

@@ -124,7 +124,7 @@ namespace PacketParser.Entities
                     var temp = new List<string> {((short) PrdGroupActions.ReadRequest).ToString()};
 
                     temp.Add(new PrdGroupReadEventArgs { Modified = modified }.ToString());
-                    return new Packet(PacketType.Accounting, (short)EventType.PrdGroup, null, temp.ToArray());
+                    return new Packet(PacketType.ProductGroup, (short)EventType.PrdGroup, null, temp.ToArray());
                 }
                 catch (Exception e)
                 {
@@ -149,7 +149,7 @@ namespace PacketParser.Entities
                 {
                     if (items == null || (items != null && items.Count() == 0))
                         throw new NullReferenceException();
-                    return Utilities.GeneratePackets(items, PacketType.Accounting, (short)PrdGroupActions.ReadResponse, null, isSync, default(Guid?), 0);
+                    return Utilities.GeneratePackets(items, PacketType.ProductGroup, (short)PrdGroupActions.ReadResponse, null, isSync, default(Guid?), 0);
                 }
                 catch (Exception e)
                 {
@@ -169,7 +169,7 @@ namespace PacketParser.Entities
                 {
                     if (groups == null || (groups != null && groups.Count() == 0))
                         throw new NullReferenceException();
-                    return Utilities.GeneratePackets(groups, PacketType.Accounting, (short)PrdGroupActions.DeleteRequest, null, false, default(Guid?), 0);
+                    return Utilities.GeneratePackets(groups, PacketType.ProductGroup, (short)PrdGroupActions.DeleteRequest, null, false, default(Guid?), 0);
                 }
                 catch (Exception e)
                 {
@@ -190,7 +190,7 @@ namespace PacketParser.Entities
                 {
                     if (groups == null || (groups != null && groups.Count() == 0))
                         throw new NullReferenceException();
-                    return Utilities.GeneratePackets(groups, PacketType.Accounting, (short)PrdGroupActions.DeleteRequest, null, false, default(Guid?), 0);
+                    return Utilities.GeneratePackets(groups, PacketType.ProductGroup, (short)PrdGroupActions.DeleteRequest, null, false, default(Guid?), 0);
                 }
                 catch (Exception e)
                 {
@@ -212,7 +212,7 @@ namespace PacketParser.Entities
                     if (groups == null || (groups != null && groups.Count() == 0))
                         throw new NullReferenceException();
 
-                    return Utilities.GeneratePackets(groups, PacketType.Accounting, (short)PrdGroupActions.SaveRequest, null, false, default(Guid?), partitionId);}
+                    return Utilities.GeneratePackets(groups, PacketType.ProductGroup, (short)PrdGroupActions.SaveRequest, null, false, default(Guid?), partitionId);}
                 catch (Exception e)
                 {
                     PacketParser.Entities.WebErrorLog.ErrorLogInstance.StartLog(e);
@@ -229,7 +229,7 @@ namespace PacketParser.Entities
                 {
                     if (responses == null || (responses != null && responses.Count() == 0))
                         throw new NullReferenceException();
-                    return Utilities.GeneratePackets(responses, PacketType.Accounting, (short)PrdGroupActions.SaveResponse, null, false, default(Guid?), 0);
+                    return Utilities.GeneratePackets(responses, PacketType.ProductGroup, (short)PrdGroupActions.SaveResponse, null, false, default(Guid?), 0);
                 }
                 catch (Exception e)
                 {
@@ -251,7 +251,7 @@ namespace PacketParser.Entities
                 {
                     if (groups == null || (groups != null && groups.Count() == 0))
                         throw new NullReferenceException();
-                    return Utilities.GeneratePackets(groups, PacketType.Accounting, (short)PrdGroupActions.Reset, null, false, default(Guid?), 0);
+                    return Utilities.GeneratePackets(groups, PacketType.ProductGroup, (short)PrdGroupActions.Reset, null, false, default(Guid?), 0);
                 }
                 catch (Exception e)
                 {

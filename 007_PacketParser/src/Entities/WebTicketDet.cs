@@ -139,7 +139,7 @@ namespace PacketParser.Entities
                 });
                 // A null list yields a null result instead of an exception. Only exceptions raised
                 // while building the packets are logged and rethrown.
-                return items?.GeneratePackets(PacketType.Ticket, (short)TicketDetActions.DeliveryRequest,
+                return items?.GeneratePackets(PacketType.TicketDet, (short)TicketDetActions.DeliveryRequest,
                     partitionId: partitionId);
             }
             catch (System.Exception exp)
@@ -164,7 +164,7 @@ namespace PacketParser.Entities
                                                                                Newtonsoft.Json.JsonConvert.SerializeObject(
                                                                                    items));
                 });
-                return items?.GeneratePackets(PacketType.Ticket, (short)TicketDetActions.SeenRequest,
+                return items?.GeneratePackets(PacketType.TicketDet, (short)TicketDetActions.SeenRequest,
                     partitionId: partitionId);
             }
             catch (System.Exception exp)
@@ -184,7 +184,7 @@ namespace PacketParser.Entities
                     return WebTelegramMessage.GetNp_Ticket_bot().Sent2webAsync("🎟🎟🎟 #GenererateSeenResponse data:" +
                         Newtonsoft.Json.JsonConvert.SerializeObject(items));
                 });
-                return items?.GeneratePackets(PacketType.Ticket, (short)TicketDetActions.SeenResponse,
+                return items?.GeneratePackets(PacketType.TicketDet, (short)TicketDetActions.SeenResponse,
                     partitionId: partitionId);
             }
             catch (System.Exception exp)
@@ -206,7 +206,7 @@ namespace PacketParser.Entities
                 // The argument layout is fixed: index 0 holds the action code as text and index 1
                 // holds the serialized TicketDetEventArgs. DataReceived reads index 1, so both
                 // sides must change together.
-                return new Packet(PacketType.Ticket, (short)TicketDetActions.ReadRequest, null, new[]
+                return new Packet(PacketType.TicketDet, (short)TicketDetActions.ReadRequest, null, new[]
                 {
                     ((short) TicketDetActions.ReadRequest).ToString(), new TicketDetEventArgs
                     {
@@ -235,7 +235,7 @@ namespace PacketParser.Entities
                 });
                 // The isSync flag is carried on the packets. On the receiving side it decides
                 // whether OnSync or OnReadResponse is raised.
-                return items?.GeneratePackets(PacketType.Ticket, (short)TicketDetActions.ReadResponse,
+                return items?.GeneratePackets(PacketType.TicketDet, (short)TicketDetActions.ReadResponse,
                     isSync: isSync, partitionId: partitionId);
             }
             catch (System.Exception exp)
@@ -254,7 +254,7 @@ namespace PacketParser.Entities
                 {
                     return WebTelegramMessage.GetNp_Ticket_bot().Sent2webAsync("🎟🎟🎟 #GenerateSaveRequest " + Newtonsoft.Json.JsonConvert.SerializeObject(items));
                 });
-                return items?.GeneratePackets(PacketType.Ticket, (short)TicketDetActions.SaveRequest,
+                return items?.GeneratePackets(PacketType.TicketDet, (short)TicketDetActions.SaveRequest,
                     partitionId: partitionId);
             }
             catch (System.Exception exp)
@@ -277,7 +277,7 @@ namespace PacketParser.Entities
                 {
                     return WebTelegramMessage.GetNp_Ticket_bot().Sent2webAsync("🎟🎟🎟 #GenerateSaveResponse data:" + Newtonsoft.Json.JsonConvert.SerializeObject(responses));
                 });
-                return responses?.GeneratePackets(PacketType.Ticket,
+                return responses?.GeneratePackets(PacketType.TicketDet,
                     (short)TicketDetActions.SaveResponse);
             }
             catch (System.Exception exp)
@@ -295,7 +295,7 @@ namespace PacketParser.Entities
             using var monitor = new PerfMonitor();
             try
             {
-                return items?.GeneratePackets(PacketType.Ticket, (short)TicketDetActions.Reset);
+                return items?.GeneratePackets(PacketType.TicketDet, (short)TicketDetActions.Reset);
             }
             catch (System.Exception exp)
             {

@@ -485,7 +485,6 @@ namespace PacketParser.Entities
         CallCenterProgram = Modem,
         Aghsat = AghsatShakhsi,
         AppSettings = ApplicationSetting,
-        Accounting = 90,
         ErrorLog = ErrorHandleSum,
         Query = ExecuteQuery,
         FileInfo = File,
