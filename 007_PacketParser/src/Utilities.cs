@@ -130,6 +130,14 @@ namespace PacketParser
         }
 
         /// <summary>
+        /// null when the text is no date.
+        /// </summary>
+        public static DateTime? ParseToDate(this string value)
+        {
+            return DateTime.TryParse(Text.FixString(value ?? ""), CultureInfo.InvariantCulture, DateTimeStyles.None, out var v) ? v : (DateTime?)null;
+        }
+
+        /// <summary>
         /// Persian digits become Latin ones, the Persian decimal sign and "/" a dot, and the
         /// thousands separators are dropped.
         /// </summary>

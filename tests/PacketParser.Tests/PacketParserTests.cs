@@ -1,0 +1,72 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using PacketParser;
+using PacketParser.BusinessLayer;
+using PacketParser.Entities;
+using PacketParser.EventArgs;
+using Xunit;
+
+namespace PacketParser.Tests
+{
+    public class PacketParserTests
+    {
+        [Fact]
+        public async Task SaveRequestIsSplitSentParsedAndDispatchedWithTheSameItems()
+        {
+            var products = Enumerable.Range(1, Utilities.MaxItemsPerPacket + 5)
+                .Select(i => new WebProduct { Guid = Guid.NewGuid(), Name = "کالا " + i }).ToList();
+            var packets = WebProduct.GenerateSaveRequest(products, 7);
+
+            var context = new WebContextHolder();
+            var received = new List<WebProduct>();
+            var partitions = new List<int>();
+            context.WebProduct.OnSaveRequest += (sender, e) =>
+            {
+                received.AddRange(e.ConnectionData);
+                partitions.Add(e.PartitionId);
+                return Task.CompletedTask;
+            };
+            foreach (var packet in packets)
+            {
+                var ret = await Packet.ParsePacket(context, packet.ToBytes(), "conn-1", new ConnectionData(CancellationToken.None));
+                Assert.False(ret.HasError, ret.ErrorMessage);
+            }
+
+            Assert.Equal(2, packets.Count);
+            Assert.Single(packets.Select(p => p.PacketReferenceId).Distinct());
+            Assert.Equal(products.Select(p => (p.Guid, p.Name)), received.Select(p => (p.Guid, p.Name)));
+            Assert.All(partitions, p => Assert.Equal(7, p));
+        }
+
+        [Fact]
+        public void ReturnedSaveFuncInfoCollectsErrorsAndWarningsOfEveryStep()
+        {
+            var step = new ReturnedSaveFuncInfo(ReturnedState.Warning, "کم است");
+            step.AddReturnedValue(ReturnedState.Value, "عنوان را پر کنید");
+            var ret = new ReturnedSaveFuncInfoWithValue<int> { value = 1 };
+            ret.AddReturnedValue(step);
+            ret.AddReturnedValue(new ReturnedSaveFuncInfo { HasError = true, ErrorMessage = "مبلغ مشخص نشده" });
+            ret.AddReturnedValue(new OperationCanceledException());
+
+            Assert.True(ret.HasError);
+            Assert.Equal(new[] { "عنوان را پر کنید", "مبلغ مشخص نشده", "token is Cancelled!" }, ret.ErrorList);
+            Assert.True(ret.HasWarning);
+            Assert.Equal("کم است", ret.WarningMessage);
+            Assert.Equal(1, ret.value);
+            Assert.False(new ReturnedSaveFuncInfo(ReturnedState.Warning, "w").HasError);
+        }
+
+        [Fact]
+        public void PersianCalendarConvertsBothWays()
+        {
+            Assert.Equal("1403/01/01", Calendar.MiladiToShamsi(new DateTime(2024, 3, 20)));
+            Assert.Equal(new DateTime(2024, 3, 20), Calendar.ShamsiToMiladi("۱۴۰۳/۱/۱"));
+            Assert.Equal(30, Calendar.EndDayOfMonth(1403, 12));
+            Assert.Equal(29, Calendar.EndDayOfMonth(1402, 12));
+            Assert.Equal("", Calendar.MiladiToCalture((DateTime?)null));
+        }
+    }
+}
