@@ -128,13 +128,6 @@ namespace PacketParser.Entities
 namespace PacketParser.Entities
 {
     /// <summary>
-    /// Marks the records that carry one logged error (WebErrorLog here, Error in the cache).
-    /// </summary>
-    public interface IErrorHandler
-    {
-    }
-
-    /// <summary>
     /// Where an error was raised.
     /// </summary>
     public enum PlaceError : short
