@@ -13,4 +13,18 @@ namespace PacketParser.Settings.Advertise
     public class AdvDepartmentChatCity
     {
     }
+
+    /// <summary>
+    /// A Divar category chosen for a category group or an advert, read from its JSON list.
+    /// </summary>
+    public class DivarCategory
+    {
+    }
+
+    /// <summary>
+    /// A Sheypoor category chosen for a category group or an advert, read from its JSON list.
+    /// </summary>
+    public class SheypoorCategory
+    {
+    }
 }
