@@ -1,7 +1,6 @@
 using System.Collections.Generic;
-using PacketParser.Mapping;
 
-namespace PacketParser
+namespace PacketParser.Mapping
 {
     /// <summary>
     /// Wraps a value (also a struct such as Guid) so it can be cached as a class; it is also the
