@@ -28,12 +28,16 @@ namespace PacketParser.BusinessLayer
         }
 
         /// <summary>
-        /// Logs the exception with the caller's place and keeps its message as an error.
+        /// Keeps the exception's message (after msg, when given) as an error. Logging stays with
+        /// the caller, which logs before or, for a thread abort, not at all; the place arguments
+        /// are taken in the form the callers pass them.
         /// </summary>
         public ReturnedSaveFuncInfo(Exception ex, string msg = "", [CallerMemberName] string memberName = "", [CallerFilePath] string sourceFilePath = "", [CallerLineNumber] int sourceLineNumber = 0)
         {
-            WebErrorLog.ErrorLogInstance.StartLog(ex, msg, memberName, sourceFilePath, sourceLineNumber);
-            AddReturnedValue(ex);
+            if (string.IsNullOrEmpty(msg))
+                AddReturnedValue(ex);
+            else
+                AddError(msg + ": " + ex?.Message);
         }
 
         public ReturnedSaveFuncInfo(ReturnedState state, string message)
