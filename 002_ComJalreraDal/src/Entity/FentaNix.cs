@@ -62,7 +62,7 @@ namespace Com.Jalrera.Dal.Entity {
 		internal EIdKeycCalcMode (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.jalrera.dal.entity']/class[@name='EIdKeycCalcMode']/method[@name='getMode' and count(parameter)=0]"
-		public sbyte Mode {
+		public unsafe sbyte Mode {
 			[Register ("getMode", "()B", "GetGetModeHandler")]
 			get {
 				// The key is the Java method name, a dot and the JNI signature. "()B" means no
@@ -377,7 +377,7 @@ namespace Com.Jalrera.Dal.Entity {
 		internal EM1KeyType (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.jalrera.dal.entity']/class[@name='EM1KeyType']/method[@name='getM1KeyType' and count(parameter)=0]"
-		public sbyte M1KeyType {
+		public unsafe sbyte M1KeyType {
 			[Register ("getM1KeyType", "()B", "GetGetM1KeyTypeHandler")]
 			get {
 				const string __id = "getM1KeyType.()B";
@@ -476,7 +476,7 @@ namespace Com.Jalrera.Dal.Entity {
 		internal EM1OperateType (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.jalrera.dal.entity']/class[@name='EM1OperateType']/method[@name='getM1OperateType' and count(parameter)=0]"
-		public sbyte M1OperateType {
+		public unsafe sbyte M1OperateType {
 			[Register ("getM1OperateType", "()B", "GetGetM1OperateTypeHandler")]
 			get {
 				const string __id = "getM1OperateType.()B";
@@ -641,7 +641,7 @@ namespace Com.Jalrera.Dal.Entity {
 		internal EPedDesMode (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.jalrera.dal.entity']/class[@name='EPedDesMode']/method[@name='getPedDesMode' and count(parameter)=0]"
-		public sbyte PedDesMode {
+		public unsafe sbyte PedDesMode {
 			[Register ("getPedDesMode", "()B", "GetGetPedDesModeHandler")]
 			get {
 				const string __id = "getPedDesMode.()B";

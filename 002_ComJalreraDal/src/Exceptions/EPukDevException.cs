@@ -198,7 +198,7 @@ namespace Com.Jalrera.Dal.Exceptions
 		internal static readonly JniPeerMembers _members =  new XAPeerMembers ("com/jalrera/dal/exceptions/EPukDevException", typeof (EPukDevException));
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.jalrera.dal.exceptions']/class[@name='EPukDevException']/method[@name='getErrCodeFromBasement' and count(parameter)=0]"
-		public int ErrCodeFromBasement {
+		public unsafe int ErrCodeFromBasement {
 			[Register ("getErrCodeFromBasement", "()I", "GetGetErrCodeFromBasementHandler")]
 			get {
 				// The id is the name plus JNI signature, "()I", meaning no arguments and an int
@@ -215,7 +215,7 @@ namespace Com.Jalrera.Dal.Exceptions
 		}
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.jalrera.dal.exceptions']/class[@name='EPukDevException']/method[@name='getErrMsg' and count(parameter)=0]"
-		public string ErrMsg {
+		public unsafe string ErrMsg {
 			[Register ("getErrMsg", "()Ljava/lang/String;", "GetGetErrMsgHandler")]
 			get {
 				const string __id = "getErrMsg.()Ljava/lang/String;";

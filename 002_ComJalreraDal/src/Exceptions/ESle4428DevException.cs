@@ -193,7 +193,7 @@ namespace Com.Jalrera.Dal.Exceptions
 		internal static readonly JniPeerMembers _members =  new XAPeerMembers ("com/jalrera/dal/exceptions/ESle4428DevException", typeof (ESle4428DevException));
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.jalrera.dal.exceptions']/class[@name='ESle4428DevException']/method[@name='getErrCodeFromBasement' and count(parameter)=0]"
-		public int ErrCodeFromBasement {
+		public unsafe int ErrCodeFromBasement {
 			[Register ("getErrCodeFromBasement", "()I", "GetGetErrCodeFromBasementHandler")]
 			get {
 				const string __id = "getErrCodeFromBasement.()I";
@@ -208,7 +208,7 @@ namespace Com.Jalrera.Dal.Exceptions
 		}
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.jalrera.dal.exceptions']/class[@name='ESle4428DevException']/method[@name='getErrMsg' and count(parameter)=0]"
-		public string ErrMsg {
+		public unsafe string ErrMsg {
 			[Register ("getErrMsg", "()Ljava/lang/String;", "GetGetErrMsgHandler")]
 			get {
 				const string __id = "getErrMsg.()Ljava/lang/String;";

@@ -206,7 +206,7 @@ namespace Com.Jalrera.Dal.Exceptions
 		internal static readonly JniPeerMembers _members =  new XAPeerMembers ("com/jalrera/dal/exceptions/Esle4442DevException", typeof (Esle4442DevException));
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.jalrera.dal.exceptions']/class[@name='Esle4442DevException']/method[@name='getErrCodeFromBasement' and count(parameter)=0]"
-		public int ErrCodeFromBasement {
+		public unsafe int ErrCodeFromBasement {
 			[Register ("getErrCodeFromBasement", "()I", "GetGetErrCodeFromBasementHandler")]
 			get {
 				const string __id = "getErrCodeFromBasement.()I";
@@ -220,7 +220,7 @@ namespace Com.Jalrera.Dal.Exceptions
 		}
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.jalrera.dal.exceptions']/class[@name='Esle4442DevException']/method[@name='getErrMsg' and count(parameter)=0]"
-		public string ErrMsg {
+		public unsafe string ErrMsg {
 			[Register ("getErrMsg", "()Ljava/lang/String;", "GetGetErrMsgHandler")]
 			get {
 				const string __id = "getErrMsg.()Ljava/lang/String;";

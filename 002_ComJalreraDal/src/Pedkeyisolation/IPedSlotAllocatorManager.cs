@@ -4,7 +4,7 @@ using Android.Runtime;
 namespace Com.Jalrera.Dal.Pedkeyisolation {
 	// Metadata.xml XPath interface reference: path="/api/package[@name='com.jalrera.dal.pedkeyisolation']/interface[@name='IPedSlotAllocatorManager']"
 	[global::Android.Runtime.Register ("com/jalrera/dal/pedkeyisolation/IPedSlotAllocatorManager", DoNotGenerateAcw=true)]
-	public partial interface IPedSlotAllocatorManager : global::Java.Interop.IJavaObject {
+	public partial interface IPedSlotAllocatorManager : global::Android.Runtime.IJavaObject {
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.jalrera.dal.pedkeyisolation']/interface[@name='IPedSlotAllocatorManager']/method[@name='getAESSlotAllocator' and count(parameter)=0]"
 		[Register ("getAESSlotAllocator", "()Lcom/jalrera/dal/pedkeyisolation/ISlotAllocator;", "GetGetAESSlotAllocatorHandler")]

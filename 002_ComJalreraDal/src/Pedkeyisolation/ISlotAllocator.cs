@@ -4,7 +4,7 @@ using Android.Runtime;
 namespace Com.Jalrera.Dal.Pedkeyisolation {
 	// Metadata.xml XPath interface reference: path="/api/package[@name='com.jalrera.dal.pedkeyisolation']/interface[@name='ISlotAllocator']"
 	[global::Android.Runtime.Register ("com/jalrera/dal/pedkeyisolation/ISlotAllocator", DoNotGenerateAcw=true)]
-	public partial interface ISlotAllocator : global::Java.Interop.IJavaObject {
+	public partial interface ISlotAllocator : global::Android.Runtime.IJavaObject {
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.jalrera.dal.pedkeyisolation']/interface[@name='ISlotAllocator']/method[@name='deallocate' and count(parameter)=1 and parameter[1][@type='int']]"
 		[Register ("deallocate", "(I)I", "GetDeallocate_IHandler")]
