@@ -73,7 +73,7 @@ namespace Org.Welvoza.Core
         }
 
         [Register (".ctor", "()V", "")]
-        public LngLatVector () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+        public unsafe LngLatVector () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
         {
             // A managed subclass may already have a handle by this point, because the base
             // constructor runs first; creating a second Java instance then would orphan the first.
@@ -139,7 +139,7 @@ namespace Org.Welvoza.Core
             return self.IsEmpty;
         }
 
-        public virtual bool IsEmpty {
+        public virtual unsafe bool IsEmpty {
             [Register ("isEmpty", "()Z", "GetIsEmptyHandler")]
             get { return _members.InstanceMethods.InvokeVirtualBooleanMethod ("isEmpty.()Z", this, null); }
         }
@@ -182,7 +182,7 @@ namespace Org.Welvoza.Core
         }
 
         [Register ("capacity", "()J", "GetCapacityHandler")]
-        public virtual long Capacity ()
+        public virtual unsafe long Capacity ()
         {
             return _members.InstanceMethods.InvokeVirtualInt64Method ("capacity.()J", this, null);
         }
@@ -201,7 +201,7 @@ namespace Org.Welvoza.Core
         }
 
         [Register ("clear", "()V", "GetClearHandler")]
-        public virtual void Clear ()
+        public virtual unsafe void Clear ()
         {
             _members.InstanceMethods.InvokeVirtualVoidMethod ("clear.()V", this, null);
         }
@@ -224,7 +224,7 @@ namespace Org.Welvoza.Core
         /// call that reaches native memory.
         /// </summary>
         [Register ("delete", "()V", "GetDeleteHandler")]
-        public virtual void Delete ()
+        public virtual unsafe void Delete ()
         {
             _members.InstanceMethods.InvokeVirtualVoidMethod ("delete.()V", this, null);
         }
@@ -334,7 +334,7 @@ namespace Org.Welvoza.Core
         }
 
         [Register ("size", "()J", "GetSizeHandler")]
-        public virtual long Size ()
+        public virtual unsafe long Size ()
         {
             return _members.InstanceMethods.InvokeVirtualInt64Method ("size.()J", this, null);
         }
@@ -357,7 +357,7 @@ namespace Org.Welvoza.Core
         /// object is still alive.
         /// </summary>
         [Register ("swigGetRawPtr", "()J", "GetSwigGetRawPtrHandler")]
-        public virtual long SwigGetRawPtr ()
+        public virtual unsafe long SwigGetRawPtr ()
         {
             return _members.InstanceMethods.InvokeVirtualInt64Method ("swigGetRawPtr.()J", this, null);
         }

@@ -63,7 +63,7 @@ namespace Org.Welvoza.Core
         }
 
         [Register (".ctor", "()V", "")]
-        public LngLatVectorVector () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+        public unsafe LngLatVectorVector () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
         {
             // Skipped when a derived class has already bound a Java peer before this constructor
             // body runs.
@@ -125,7 +125,7 @@ namespace Org.Welvoza.Core
             return self.IsEmpty;
         }
 
-        public virtual bool IsEmpty {
+        public virtual unsafe bool IsEmpty {
             [Register ("isEmpty", "()Z", "GetIsEmptyHandler")]
             get { return _members.InstanceMethods.InvokeVirtualBooleanMethod ("isEmpty.()Z", this, null); }
         }
@@ -170,7 +170,7 @@ namespace Org.Welvoza.Core
         }
 
         [Register ("capacity", "()J", "GetCapacityHandler")]
-        public virtual long Capacity ()
+        public virtual unsafe long Capacity ()
         {
             return _members.InstanceMethods.InvokeVirtualInt64Method ("capacity.()J", this, null);
         }
@@ -189,7 +189,7 @@ namespace Org.Welvoza.Core
         }
 
         [Register ("clear", "()V", "GetClearHandler")]
-        public virtual void Clear ()
+        public virtual unsafe void Clear ()
         {
             _members.InstanceMethods.InvokeVirtualVoidMethod ("clear.()V", this, null);
         }
@@ -208,7 +208,7 @@ namespace Org.Welvoza.Core
         }
 
         [Register ("delete", "()V", "GetDeleteHandler")]
-        public virtual void Delete ()
+        public virtual unsafe void Delete ()
         {
             _members.InstanceMethods.InvokeVirtualVoidMethod ("delete.()V", this, null);
         }
@@ -312,7 +312,7 @@ namespace Org.Welvoza.Core
         }
 
         [Register ("size", "()J", "GetSizeHandler")]
-        public virtual long Size ()
+        public virtual unsafe long Size ()
         {
             return _members.InstanceMethods.InvokeVirtualInt64Method ("size.()J", this, null);
         }
@@ -331,7 +331,7 @@ namespace Org.Welvoza.Core
         }
 
         [Register ("swigGetRawPtr", "()J", "GetSwigGetRawPtrHandler")]
-        public virtual long SwigGetRawPtr ()
+        public virtual unsafe long SwigGetRawPtr ()
         {
             // The raw native address is valid only until Delete frees it or the native object is
             // otherwise released.

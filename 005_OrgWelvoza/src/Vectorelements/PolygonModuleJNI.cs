@@ -50,7 +50,7 @@ namespace Org.Welvoza.Vectorelements
 		/// </summary>
 		internal static readonly JniPeerMembers _members = new XAPeerMembers ("org/welvoza/vectorelements/PolygonModuleJNI", typeof (PolygonModuleJNI));
 		[global::Android.Runtime.RegisterAttribute (".ctor", "()V", "")]
-		public PolygonModuleJNI ()
+		public unsafe PolygonModuleJNI ()
 			: base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
 			// A subclass or the runtime may already have attached a Java object before this body

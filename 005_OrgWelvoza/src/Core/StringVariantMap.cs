@@ -1,0 +1,31 @@
+using System;
+using Android.Runtime;
+using Java.Interop;
+
+namespace Org.Welvoza.Core {
+	// Metadata.xml XPath class reference: path="/api/package[@name='org.welvoza.core']/class[@name='StringVariantMap']"
+	[global::Android.Runtime.Register ("org/welvoza/core/StringVariantMap", DoNotGenerateAcw=true)]
+	public class StringVariantMap : global::Java.Lang.Object {
+		internal static readonly JniPeerMembers _members = new XAPeerMembers ("org/welvoza/core/StringVariantMap", typeof (StringVariantMap));
+
+		internal static new IntPtr class_ref {
+			get {
+				return _members.JniPeerType.PeerReference.Handle;
+			}
+		}
+
+		public override global::Java.Interop.JniPeerMembers JniPeerMembers {
+			get { return _members; }
+		}
+
+		protected override IntPtr ThresholdClass {
+			get { return _members.JniPeerType.PeerReference.Handle; }
+		}
+
+		protected override global::System.Type ThresholdType {
+			get { return _members.ManagedPeerType; }
+		}
+
+		protected StringVariantMap (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
+	}
+}
