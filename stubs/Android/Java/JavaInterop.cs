@@ -61,7 +61,7 @@ namespace Java.Interop
 
 	public class JniPeerMembers
 	{
-		/// <summary>Set by a stand-in of the Java side; while null every call does nothing.</summary>
+		/// <summary>Stand-ins of the Java side add themselves here; the first non-null answer counts. Without one every call does nothing.</summary>
 		public static JniBackend Backend;
 
 		static readonly Dictionary<string, IntPtr> staticObjects = new Dictionary<string, IntPtr> ();
@@ -85,15 +85,20 @@ namespace Java.Interop
 		public JniInstanceFields InstanceFields { get; }
 		public JniStaticFields StaticFields { get; }
 
-		unsafe T Call<T> (string id, IJavaPeerable self, JniArgumentValue* args)
+		unsafe object Ask (string id, IJavaPeerable self, JniArgumentValue* args)
 		{
-			var r = Backend?.Invoke (JniPeerTypeName, id, self, args);
-			return r is T t ? t : default;
+			foreach (JniBackend one in Backend?.GetInvocationList () ?? Array.Empty<Delegate> ())
+				if (one (JniPeerTypeName, id, self, args) is object r)
+					return r;
+			return null;
 		}
+
+		unsafe T Call<T> (string id, IJavaPeerable self, JniArgumentValue* args)
+			=> Ask (id, self, args) is T t ? t : default;
 
 		unsafe JniObjectReference CallObject (string id, IJavaPeerable self, JniArgumentValue* args)
 		{
-			var r = Backend?.Invoke (JniPeerTypeName, id, self, args);
+			var r = Ask (id, self, args);
 			if (r is string str)
 				return new JniObjectReference (Android.Runtime.JNIEnv.NewString (str));
 			return new JniObjectReference (r is Android.Runtime.IJavaObject o ? o.Handle : IntPtr.Zero);
