@@ -11,6 +11,7 @@ namespace Android.OS
 {
     public interface IParcelable : IJavaObject { }
     public interface IBinder : IJavaObject { }
+    public interface IInterface : IJavaObject { IBinder AsBinder(); }
     public class Binder : Java.Lang.Object, IBinder { }
 
     public class Bundle : Java.Lang.Object

@@ -284,7 +284,7 @@ namespace Android.Widget
         public Bitmap ImageBitmap { get; private set; }
         public Drawable Drawable { get; private set; }
         public Android.Net.Uri ImageUri { get; private set; }
-        public ScaleType ScaleType { get; set; }
+        public ScaleType CurrentScaleType { get; private set; }
         public ColorFilter ColorFilter { get; private set; }
         public ColorStateList ImageTintList { get; set; }
         public bool AdjustViewBounds { get; set; }
@@ -297,7 +297,7 @@ namespace Android.Widget
         public void SetColorFilter(Color color, PorterDuff.Mode mode) => ColorFilter = new PorterDuffColorFilter(color, mode);
         public void SetColorFilter(ColorFilter filter) => ColorFilter = filter;
         public void ClearColorFilter() => ColorFilter = null;
-        public void SetScaleType(ScaleType scaleType) => ScaleType = scaleType;
+        public void SetScaleType(ScaleType scaleType) => CurrentScaleType = scaleType;
 
         protected internal override void ApplyAttributes(XmlAttributeSet attrs)
         {
@@ -662,7 +662,7 @@ namespace Android.Widget
         public Spinner(Context context) : base(context) { }
         public Spinner(Context context, IAttributeSet attrs) : base(context, attrs) { }
         public Spinner(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
-        public Spinner(Context context, IAttributeSet attrs, int defStyleAttr, int defStyleRes) : base(context, attrs, defStyleAttr, defStyleRes) { }
+        public Spinner(Context context, IAttributeSet attrs, int defStyleAttr, int defStyleRes) : base(context, attrs, defStyleAttr) { }
         protected Spinner(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public int SelectedItemPosition => selected;
