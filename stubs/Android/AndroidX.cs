@@ -453,7 +453,7 @@ namespace AndroidX.ViewPager.Widget
             item = System.Math.Max(0, System.Math.Min(item, adapter.Count - 1));
             if (item == current) return;
             current = item;
-            Populate();
+            if (populated) Populate(); else LayoutPass.Request(this);
             foreach (var l in listeners) l.OnPageSelected(item);
             PageSelected?.Invoke(this, new PageSelectedEventArgs(item));
         }
@@ -462,9 +462,11 @@ namespace AndroidX.ViewPager.Widget
 
         internal override void OnLayoutPass() => Populate();
 
+        bool populated;
         void Populate()
         {
             if (adapter == null) return;
+            populated = true;
             for (int i = 0; i < adapter.Count; i++)
             {
                 var v = adapter.InstantiatePage(this, i);
