@@ -7,7 +7,6 @@ using System.Threading.Tasks;
 using System.Xml.Serialization;
 using PacketParser.EventArgs;
 using SharedPerformanceEntites.Entities.Interfaces;
-using SharedPerformanceEntites.Entities.Utilities.Performance;
 
 namespace PacketParser.Entities
 {
@@ -94,7 +93,7 @@ namespace PacketParser.Entities
 				dataContent.Add(new PrdVahedReadEventArgs { Modified = modified }.ToString());
 
 				var encryptPassword = Guid.NewGuid();
-				return new Packet(PacketType.WebPrdVaheds, (short)PrdVahedActions.ReadRequest, null, dataContent.ToArray(), encryptPassword: encryptPassword);
+				return new Packet(PacketType.WebPrdVaheds, (short)PrdVahedActions.ReadRequest, null, dataContent.ToArray(), packetReferenceId: encryptPassword);
 			}
 			catch (Exception error)
 			{

@@ -1,4 +1,3 @@
-using TelvebexPartsPerfomenceMonitor;
 using PacketParser.EventArgs;
 using SharedPerformanceEntites.Entities.Interfaces;
 using System;
@@ -8,7 +7,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Xml.Serialization;
 using PacketParser.Assistance;
-using PacketParser.Net;
 using Newtonsoft.Json;
 
 namespace PacketParser.Entities.CRM {
@@ -735,7 +733,7 @@ namespace PacketParser.Entities.CRM {
         }
 
 		public async Task DataReceived(Packet pack, String connectionUniqueId,
-            ConnectionData connection, Boolean isTcp) {
+            ConnectionData connection, Boolean isTcp = false) {
             if (IsDisposed)
                 throw new ObjectDisposedException(GetType().Name);
 
