@@ -232,7 +232,7 @@ namespace Android.App
                 Type[] types;
                 try { types = asm.GetTypes(); } catch (ReflectionTypeLoadException e) { types = e.Types.Where(t => t != null).ToArray(); }
                 foreach (var rc in types.Where(t => t.Name == "Resource" && !t.IsNested))
-                    foreach (var kind in rc.GetNestedTypes())
+                    foreach (var kind in rc.GetNestedTypes(BindingFlags.Public | BindingFlags.NonPublic))
                         foreach (var f in kind.GetFields(BindingFlags.Public | BindingFlags.Static).Where(f => f.FieldType == typeof(int)))
                         {
                             int id = (int)f.GetValue(null);
