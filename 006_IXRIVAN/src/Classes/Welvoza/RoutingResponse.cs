@@ -33,7 +33,7 @@ namespace IXRIVAN.Classes.Welvoza
             [JsonProperty("polyline")]
             public string PolyLine { get; set; }
 
-            [JsonProperty("maneuver")]
+            [JsonProperty("maneuver"), JsonConverter(typeof(Newtonsoft.Json.Converters.StringEnumConverter))]
             public Maneuver? Maneuver { get; set; }
         }
     }
