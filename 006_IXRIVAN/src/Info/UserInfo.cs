@@ -41,7 +41,7 @@ namespace IXRIVAN.Info
                     new ClientHub.ClientConfig()
                     {
                         Source=ENSource.Android,
-                        Url= HubUrl,
+                        Url= "http://hub.example:8040/hubCore",
                         UserName=Username,
                         Password=Password,
                         AndroidIme=Ime,
@@ -53,11 +53,6 @@ namespace IXRIVAN.Info
                 return l;
             }
         }
-        /// <summary>
-        /// The hub the app logs in to; the "HubUrl" preference points it elsewhere.
-        /// </summary>
-        internal static string HubUrl => Application.Context.GetSharedPreferences("ixrivan.ixrivan", Android.Content.FileCreationMode.Private).GetString("HubUrl", "http://hub.example:8040/hubCore");
-
         public static void Reset()
         {
 

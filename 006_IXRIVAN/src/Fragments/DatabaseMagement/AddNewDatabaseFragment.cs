@@ -117,7 +117,7 @@ namespace IXRIVAN.Fragments.DatabaseMagement
                     {
                         AndroidIme = loginRemember.Ime,
                         Source = ENSource.AndroidNPWorkForce,
-                        Url = Info.UserInfo.HubUrl,
+                        Url = "http://hub.example:8040/hubCore",
                         UserName = loginRemember.User,
                         Password = loginRemember.Password,
                         SyncRequested = false,
