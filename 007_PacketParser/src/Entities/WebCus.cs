@@ -4,7 +4,6 @@ namespace PacketParser.Entities {
     using PacketParser.Entities.Interfaces;
     using PacketParser.EventArgs;
     using PacketParser.Mapping;
-    using PerformanceEntitiesStandard;
     using Newtonsoft.Json;
     using SharedPerformanceEntites.Entities.Interfaces;
     using System;
@@ -15,7 +14,7 @@ namespace PacketParser.Entities {
     using System.Threading.Tasks;
     using System.Xml.Serialization;
     using PacketParser.SiteManagementApiModel;
-    using WebErrorLog;
+    using static PacketParser.Entities.WebErrorLog;
 
     [Serializable]
     public class WebCus : Serializable<WebCus>, ICus, ICusCompact, IHasGuid, IReceiver,
@@ -336,6 +335,31 @@ namespace PacketParser.Entities {
         public string DeliveryShortMessage { get; set; } = "";
         [JsonIgnore]
         public string HostRefrenced { get; set; } = "";
+
+        /// <summary>
+        /// Takes the server's answer into this record's delivery fields, as the local cache does
+        /// for its rows.
+        /// </summary>
+        public Task<ReturnedSaveFuncInfo> SetSaveResultAsync(SaveResponse item, System.Threading.CancellationToken token, short tryCount, string tranName)
+        {
+            if (token.IsCancellationRequested) return Task.FromResult(new ReturnedSaveFuncInfo().AddErrorTokenIsCancelled());
+            HostRefrenced = item.HostRefrenced;
+            ServerStatus = item.SaveResultStatus ? ServerStatusForClient.Saved : ServerStatusForClient.SaveFailed;
+            DeliveryMessage = item.Message;
+            DeliveryShortMessage = item.Shortmessage;
+            return Task.FromResult(new ReturnedSaveFuncInfo());
+        }
+
+        public Task<ReturnedSaveFuncInfo> SetDeliveryAsync(WebDelivery del, System.Threading.CancellationToken token, short tryCount, string tranName)
+        {
+            if (token.IsCancellationRequested) return Task.FromResult(new ReturnedSaveFuncInfo().AddErrorTokenIsCancelled());
+            ServerStatus = del.DeliveryStatus ? ServerStatusForClient.DeliverySaved : ServerStatusForClient.DeliveryNotSaved;
+            DeliveryDate = DateTime.Now;
+            DeliveryId = del.DeliveryId;
+            DeliveryMessage = del.Message;
+            DeliveryShortMessage = del.ShortMessage;
+            return Task.FromResult(new ReturnedSaveFuncInfo());
+        }
 
         public event Func<object, CustomerReadEventArgs, Task> OnReadRequest;
         public event Func<object, ConnectionEventArgs<WebCus>, Task> OnReadResponse;

@@ -7,7 +7,7 @@ using System.Xml.Serialization;
 
 using Newtonsoft.Json;
 using PacketParser.EventArgs;
-using PacketParser.PersianNameAttribute;
+using static PacketParser.PersianNameAttribute;
 
 namespace PacketParser.Entities {
 
@@ -100,7 +100,7 @@ namespace PacketParser.Entities {
           return (Document)type;
         }
         catch (Exception ex) { ex.Log(); }
-        return PacketParser.Document.Unknown;
+        return PacketParser.Entities.Document.Unknown;
       }
       set { }
     }

@@ -2,9 +2,8 @@ using System;
 using System.Threading;
 using System.Threading.Tasks;
 using PacketParser.Entities;
-using PacketParser.Packets;
 using PacketParser.EventArgs;
-using PacketParser.Entities.Sync;
+using static PacketParser.Entities.Sync;
 
 namespace PacketParser.TransferLayer
 {
