@@ -1,0 +1,58 @@
+// Part of the stand-in for the company's SignalR hub: what the server holds. Users come from the
+// data file; data items (JSON objects keyed by their Guid, grouped by PacketType; the data file names it) come from
+// the data file and from clients' save requests, and live as long as the process.
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using PacketParser.Entities;
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+
+namespace Hub
+{
+    public class HubUser
+    {
+        public string UserName { get; set; }
+        public string Password { get; set; }
+        public WebUserInformation UserInfo { get; set; }
+    }
+
+    public class HubStore
+    {
+        public List<HubUser> Users { get; set; } = new List<HubUser>();
+        public Dictionary<string, List<JObject>> Data { get; set; } = new Dictionary<string, List<JObject>>();
+
+        readonly ConcurrentDictionary<PacketType, ConcurrentDictionary<Guid, JObject>> items = new ConcurrentDictionary<PacketType, ConcurrentDictionary<Guid, JObject>>();
+
+        public static HubStore Load(string dataFile)
+        {
+            var store = JsonConvert.DeserializeObject<HubStore>(File.ReadAllText(dataFile));
+            foreach (var set in store.Data)
+                foreach (var item in set.Value)
+                    store.Save(Enum.Parse<PacketType>(set.Key), item);
+            return store;
+        }
+
+        static Guid GuidOf(JObject item) => (Guid)item["Guid"];
+
+        public void Save(PacketType packetType, JObject item)
+            => items.GetOrAdd(packetType, _ => new ConcurrentDictionary<Guid, JObject>())[GuidOf(item)] = item;
+
+        public bool Delete(PacketType packetType, Guid guid)
+            => items.TryGetValue(packetType, out var set) && set.TryRemove(guid, out _);
+
+        /// <summary>Every PacketType name with the items held under it.</summary>
+        public IEnumerable<KeyValuePair<PacketType, List<JObject>>> All()
+            => items.Select(s => new KeyValuePair<PacketType, List<JObject>>(s.Key, s.Value.Values.ToList()));
+
+        public HubUser FindUser(string userName, string password)
+            => Users.FirstOrDefault(u => u.UserName == userName && u.Password == password);
+
+        /// <summary>A customer signs in with the User/Password fields of a held Customer item.</summary>
+        public bool CustomerExists(string userName, string password)
+            => items.TryGetValue(PacketType.Customer, out var set)
+               && set.Values.Any(c => (string)c["User"] == userName && (string)c["Password"] == password);
+    }
+}
