@@ -20,6 +20,8 @@ namespace IXRIVAN.Info
             get { return Classes.ViewModels.LoginRememberModel.Instance.GetLastLoginRemember().DatabaseName; }
         }
         public static string ImagePath { get; set; }
+        // Hub address: the IXRIVAN_HUB_URL setting, else the hub stand-in on this machine.
+        public static string HubUrl => System.Environment.GetEnvironmentVariable("IXRIVAN_HUB_URL") ?? "http://127.0.0.1:8040/hubCore";
         
         static long s_ime;
         public static long Ime
@@ -41,7 +43,7 @@ namespace IXRIVAN.Info
                     new ClientHub.ClientConfig()
                     {
                         Source=ENSource.Android,
-                        Url= "http://hub.example:8040/hubCore",
+                        Url= HubUrl,
                         UserName=Username,
                         Password=Password,
                         AndroidIme=Ime,

@@ -117,7 +117,7 @@ namespace IXRIVAN.Fragments.DatabaseMagement
                     {
                         AndroidIme = loginRemember.Ime,
                         Source = ENSource.AndroidNPWorkForce,
-                        Url = "http://hub.example:8040/hubCore",
+                        Url = Info.UserInfo.HubUrl,
                         UserName = loginRemember.User,
                         Password = loginRemember.Password,
                         SyncRequested = false,
