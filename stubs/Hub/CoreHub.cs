@@ -109,7 +109,7 @@ namespace Hub
                 if (packet.PacketActions == 2 && session.SyncPartsPending > 0 && --session.SyncPartsPending == 0)
                     await SendPacket(Clients.Caller, session, Sync.GenerateSyncDoneResponse(new SyncInformation()));
             }
-            else if (session.LoggedIn && packet.PacketType != PacketType.Login && packet.PacketActions == SaveRequestAction(packet.PacketType))
+            else if (session.LoggedIn && packet.PacketType != PacketType.Login && packet.PacketType != PacketType.DelevaryResponse && packet.PacketActions == SaveRequestAction(packet.PacketType))
             {
                 var saved = JArray.Parse(Encoding.UTF8.GetString(packet.PacketContents)).OfType<JObject>().ToList();
                 foreach (var item in saved)
