@@ -1,5 +1,4 @@
 using ClientHub;
-using ClsCache;
 using EntityCache.Business;
 using PacketParser;
 using PacketParser.BusinessLayer;
@@ -9,6 +8,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
+using static EntityCache.ClsCache;
 
 namespace EntityCache
 {

@@ -1,5 +1,3 @@
-using ClsCache;
-using ClsCache.StaticCache;
 using EntityCache.Entities;
 using PacketParser.BusinessLayer;
 using PacketParser.Entities;
@@ -14,6 +12,7 @@ using PacketParser;
 using EntityCache.Business.Sanad;
 using EntityCache.Entities.Datasets;
 using Nito.AsyncEx;
+using static EntityCache.ClsCache;
 namespace EntityCache.Business
 {
     /// <summary>
@@ -56,16 +55,16 @@ namespace EntityCache.Business
         /// <summary>
         /// Read from the shared barcode repository on each access, not from this instance.
         /// </summary>
-        public int DbCount => CacheRepository.IBarcode.DbCount;
+        public int DbCount => StaticCache.CacheRepository.IBarcode.DbCount;
 
         public static Task<List<BarcodeBusiness>> GetAllAsync()
         {
-            return CacheRepository.IBarcode.GetAllAsync();
+            return StaticCache.CacheRepository.IBarcode.GetAllAsync();
         }
 
         public static Task<BarcodeBusiness> GetAsync(string barcode, CancellationToken token)
         {
-            return CacheRepository.IBarcode.GetAsync(barcode, token);
+            return StaticCache.CacheRepository.IBarcode.GetAsync(barcode, token);
         }
         public static BarcodeBusiness Get(string barcode, CancellationToken token)
         {
@@ -76,7 +75,7 @@ namespace EntityCache.Business
 
         public static Task<List<BarcodeBusiness>> GetByPrdGuidAsync(List<Guid> prdGuid, CancellationToken token)
         {
-            return CacheRepository.IBarcode.GetByPrdGuidAsync(prdGuid, token);
+            return StaticCache.CacheRepository.IBarcode.GetByPrdGuidAsync(prdGuid, token);
         }
 
         public static async Task<ReturnedSaveFuncInfo> RemoveAllAsync(short tryCount = 10, string tranName = "")

@@ -1,4 +1,3 @@
-using ClsCache.StaticCache;
 using EntityCache.Entities;
 using PacketParser.Entities;
 using System;
@@ -7,11 +6,9 @@ using PacketParser.BusinessLayer;
 using EntityCache.Entities.Datasets;
 using EntityCache.Business.Sanad;
 using EntityCache.Business.Accounting;
-using ClsCache;
 using PacketParser.Http.Core;
 using Nito.AsyncEx;
 using EntityCache.Business.CsLotType;
-using ClsCache.Setting;
 using EntityCache.Business.Permission;
 
 namespace EntityCache.Business

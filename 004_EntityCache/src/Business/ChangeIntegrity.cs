@@ -1,4 +1,3 @@
-using ClsCache.StaticCache;
 using EntityCache.Business.Accounting;
 using EntityCache.Entities;
 using PacketParser.Entities;
@@ -8,6 +7,7 @@ using System.Threading.Tasks;
 using PacketParser;
 using PacketParser.BusinessLayer;
 using PacketParser.Http.Core;
+using static EntityCache.ClsCache;
 namespace EntityCache.Business
 {
     public class ChangeIntegrity

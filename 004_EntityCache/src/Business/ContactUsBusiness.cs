@@ -1,4 +1,3 @@
-using ClsCache;
 using EntityCache.Business;
 using EntityCache.Core;
 using EntityCache.Mapping.BusinessMappers;

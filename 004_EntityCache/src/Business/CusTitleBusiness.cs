@@ -5,9 +5,9 @@ using PacketParser.BusinessLayer;
 using System.Threading.Tasks;
 using System.Collections.Generic;
 using Nito.AsyncEx;
-using ClsCache;
 using System.Linq;
 using EntityCache.Core;
+using static EntityCache.ClsCache;
 
 namespace EntityCache.Business
 {

@@ -5,7 +5,7 @@ using Nito.AsyncEx;
 using PacketParser.Entities;
 using System.Threading.Tasks;
 using System.Collections.Generic;
-using ClsCache;
+using static EntityCache.ClsCache;
 
 namespace EntityCache.Business
 {

@@ -1,4 +1,3 @@
-using ClsCache;
 using EntityCache.Entities;
 using Nito.AsyncEx;
 using Ninject;
@@ -8,6 +7,7 @@ using PacketParser.Entities;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using static EntityCache.ClsCache;
 
 namespace EntityCache.Business
 {

@@ -1,4 +1,3 @@
-using static ClsCache;
 using EntityCache.Core;
 using Nito.AsyncEx;
 using PacketParser;
@@ -8,6 +7,7 @@ using PacketParser.Settings.Accounting;
 using System;
 using System.Collections.Concurrent;
 using System.Threading.Tasks;
+using static EntityCache.ClsCache;
 
 namespace EntityCache.Business
 {

@@ -1,5 +1,4 @@
 using ClientHub;
-using ClsCache;
 using EntityCache.Entities;
 using EntityCache.Entities.BusinessSettings;
 using EntityCache.Interfaces;
@@ -18,6 +17,7 @@ using System.Globalization;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
+using static EntityCache.ClsCache;
 
 namespace EntityCache.Business
 {

@@ -4,8 +4,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using AccDataAccess.Banking;
 using Banking;
-using ClsCache.ProductDepot;
-using ClsCache.StaticCache;
 using EntityCache.Business.Accounting;
 using EntityCache.Business.Banking;
 using EntityCache.Business.ProductDepot;
@@ -16,6 +14,7 @@ using PacketParser.Entities;
 using PacketParser.Entities.Interfaces;
 using PacketParser.Entities.WebErrorLog;
 using PacketParser.Refs;
+using static EntityCache.ClsCache;
 
 namespace EntityCache.Business
 {
@@ -765,6 +764,6 @@ namespace EntityCache.Business
         /// Returns whatever the cache repository holds for invoices. No permission filter is
         /// applied here.
         /// </summary>
-        public static Task<List<OrderBusiness>> GetAllAsync() => CacheRepository.IOrder.GetAllAsync();
+        public static Task<List<OrderBusiness>> GetAllAsync() => StaticCache.CacheRepository.IOrder.GetAllAsync();
     }
 }

@@ -1,4 +1,3 @@
-using ClsCache;
 using EntityCache.Entities;
 using Nito.AsyncEx;
 using Newtonsoft.Json;
@@ -20,6 +19,7 @@ using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Xml.Serialization;
+using static EntityCache.ClsCache;
 
 namespace EntityCache.Business
 {

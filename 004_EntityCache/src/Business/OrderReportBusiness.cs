@@ -7,6 +7,7 @@ using PacketParser;
 using PacketParser.BusinessLayer;
 using PacketParser.Entities;
 using PacketParser.Entities.Interfaces;
+using static EntityCache.ClsCache;
 
 namespace EntityCache.Business
 {

@@ -1,6 +1,6 @@
+using static EntityCache.ClsCache;
 namespace EntityCache.Business
 {
-    using static ClsCache;
     using EntityCache.Core;
     using EntityCache.Entities;
     using EntityCache.Mapping.BusinessMappers;

@@ -7,12 +7,10 @@ using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using PacketParser.Entities;
 using Newtonsoft.Json;
-using DataSource = ClsCache.StaticCache;
 using System.Threading;
 using PacketParser;
 using static PacketParser.Entities.WebErrorLog;
 using Nito.AsyncEx;
-using ClsCache;
 using PacketParser.BusinessLayer;
 using EntityCache.Business.Accounting;
 using EntityCache.Core;
@@ -21,6 +19,7 @@ using static EntityCache.Business.Accounting.CashierBussiness;
 using static PacketParser.Utilities;
 using EntityCache.Mapping.BusinessMappers.Sanad;
 using EntityCache.Interfaces;
+using static EntityCache.ClsCache;
 
 namespace EntityCache.Business
 {
@@ -66,7 +65,7 @@ namespace EntityCache.Business
                     return _oldSanad;
                 }
                 OldSanadGet = true;
-                _oldSanad = await DataSource.CacheRepository.ISanad.GetFromDbAsync(this.Guid);
+                _oldSanad = await StaticCache.CacheRepository.ISanad.GetFromDbAsync(this.Guid);
             }
             finally
             {
@@ -281,7 +280,7 @@ namespace EntityCache.Business
         
         public static Task<SanadBusiness> GetAsync(int SanadNo)
         {
-            return DataSource.CacheRepository.ISanad.GetAsync( SanadNo);
+            return StaticCache.CacheRepository.ISanad.GetAsync( SanadNo);
         }
 
         public static SanadBusiness Get(int SanadNo)
@@ -290,7 +289,7 @@ namespace EntityCache.Business
         }
         public static Task<SanadBusiness> GetAsync(Guid guid)
         {
-            return ((IRepository<SanadBusiness>)DataSource.CacheRepository.ISanad).GetAsync(guid);
+            return ((IRepository<SanadBusiness>)StaticCache.CacheRepository.ISanad).GetAsync(guid);
         }
 
         public static SanadBusiness Get(Guid guid)
@@ -300,7 +299,7 @@ namespace EntityCache.Business
 
         public static Task<SanadBusiness> GetBySanadNoAsync(int sanadno)
         {
-          return  DataSource.CacheRepository.ISanad.GetBySanadNoAsync(sanadno);
+          return  StaticCache.CacheRepository.ISanad.GetBySanadNoAsync(sanadno);
         }
 
         public static SanadBusiness GetBySanadNo(int sanadno)
@@ -310,12 +309,12 @@ namespace EntityCache.Business
 
         public static Task<bool> SanadSortAsync()
         {
-            return DataSource.CacheRepository.ISanad.SanadSortAsync();
+            return StaticCache.CacheRepository.ISanad.SanadSortAsync();
         }
 
         public static Task<SanadSt> GetSanadStBySanadNoAsync(int SanadNo)
         {
-            return DataSource.CacheRepository.ISanad.GetSanadStBySanadNoAsync(SanadNo);
+            return StaticCache.CacheRepository.ISanad.GetSanadStBySanadNoAsync(SanadNo);
         }
         public static SanadSt GetSanadStBySanadNo(int SanadNo)
         {
@@ -332,7 +331,7 @@ namespace EntityCache.Business
             {
                 tranName = Guid.NewGuid().ToString();
             }
-            return DataSource.CacheRepository.ISanad.ChangeSanadStAsync(SanadNOs, St, tryCount, tranName);
+            return StaticCache.CacheRepository.ISanad.ChangeSanadStAsync(SanadNOs, St, tryCount, tranName);
         }
 
        
@@ -354,9 +353,9 @@ namespace EntityCache.Business
             {
                 if (autoTran)
                 {
-                    await DataSource.DatabaseManager.BeginTransactionAsync(tranName);
+                    await StaticCache.DatabaseManager.BeginTransactionAsync(tranName);
                 }
-                _oldSanad = await DataSource.CacheRepository.ISanad.GetFromDbAsync(SanadGuid, SanadType);
+                _oldSanad = await StaticCache.CacheRepository.ISanad.GetFromDbAsync(SanadGuid, SanadType);
                 ret.AddReturnedValue(await SaveAsync(isAutomaticSanad, tryCount, tranName));
                 if(ret.HasError)
                 {
@@ -374,15 +373,15 @@ namespace EntityCache.Business
                 // to the caller.
                 if (autoTran)
                 {
-                    if (DataSource?.DatabaseManager != null)
+                    if (StaticCache?.DatabaseManager != null)
                     {
                         if (ret.HasError)
                         {
-                            ret.AddReturnedValue(await DataSource.DatabaseManager.RollBackTransactionAsync(tranName));
+                            ret.AddReturnedValue(await StaticCache.DatabaseManager.RollBackTransactionAsync(tranName));
                         }
                         else
                         {
-                            ret.AddReturnedValue(await DataSource.DatabaseManager.CommitTransactionAsync(tranName));
+                            ret.AddReturnedValue(await StaticCache.DatabaseManager.CommitTransactionAsync(tranName));
                         }
                     }
                 }
@@ -409,7 +408,7 @@ namespace EntityCache.Business
             {
                 if (autoCommit)
                 {
-                    await DataSource.DatabaseManager.BeginTransactionAsync(tranName);
+                    await StaticCache.DatabaseManager.BeginTransactionAsync(tranName);
                 }
                 if (ret.HasError)
                 {
@@ -420,7 +419,7 @@ namespace EntityCache.Business
                 {
                     return ret;
                 }
-                ret.AddReturnedValue(await DataSource.CacheRepository.ISanad.SaveAsync(this, tryCount, tranName));
+                ret.AddReturnedValue(await StaticCache.CacheRepository.ISanad.SaveAsync(this, tryCount, tranName));
                 if (ret.HasError)
                 {
                     return ret;
@@ -440,11 +439,11 @@ namespace EntityCache.Business
                 {
                     if (ret.HasError)
                     {
-                        await DataSource.DatabaseManager.RollBackTransactionAsync(tranName);
+                        await StaticCache.DatabaseManager.RollBackTransactionAsync(tranName);
                     }
                     else
                     {
-                        await DataSource.DatabaseManager.CommitTransactionAsync(tranName);
+                        await StaticCache.DatabaseManager.CommitTransactionAsync(tranName);
                     }
                 }
             }
@@ -533,7 +532,7 @@ namespace EntityCache.Business
         
         public static Task<int> NextIdAsync()
         {
-            return DataSource.CacheRepository.ISanad.NextIdAsync();
+            return StaticCache.CacheRepository.ISanad.NextIdAsync();
         }
         public static int NextId()
         {
@@ -556,9 +555,9 @@ namespace EntityCache.Business
             {
                 if (autoCommit)
                 {
-                    await DataSource.DatabaseManager.BeginTransactionAsync(tranName);
+                    await StaticCache.DatabaseManager.BeginTransactionAsync(tranName);
                 }
-                _oldSanad = await DataSource.CacheRepository.ISanad.GetFromDbAsync(sanadGuid, sanadType);
+                _oldSanad = await StaticCache.CacheRepository.ISanad.GetFromDbAsync(sanadGuid, sanadType);
                 ret.AddReturnedValue(await RemoveAsync(tryCount, tranName));
             }
             catch (Exception ex)
@@ -575,11 +574,11 @@ namespace EntityCache.Business
                 {
                     if (ret.HasError)
                     {
-                        await DataSource.DatabaseManager.RollBackTransactionAsync(tranName);
+                        await StaticCache.DatabaseManager.RollBackTransactionAsync(tranName);
                     }
                     else
                     {
-                        await DataSource.DatabaseManager.CommitTransactionAsync(tranName);
+                        await StaticCache.DatabaseManager.CommitTransactionAsync(tranName);
                     }
                 }
             }
@@ -603,14 +602,14 @@ namespace EntityCache.Business
             {
                 if (autoCommit)
                 {
-                    await DataSource.DatabaseManager.BeginTransactionAsync(tranName);
+                    await StaticCache.DatabaseManager.BeginTransactionAsync(tranName);
                 }
                 ret.AddReturnedValue(await ChangeIntegrity.UpdateAccountDatabase(this, tryCount, tranName, false));
                 if (ret.HasError)
                 {
                     return ret;
                 }
-                ret.AddReturnedValue(await DataSource.CacheRepository.ISanad.RemoveAsync(this.Guid, tryCount, tranName));
+                ret.AddReturnedValue(await StaticCache.CacheRepository.ISanad.RemoveAsync(this.Guid, tryCount, tranName));
             }
             catch (Exception ex)
             {
@@ -623,11 +622,11 @@ namespace EntityCache.Business
                 {
                     if (ret.HasError)
                     {
-                        await DataSource.DatabaseManager.RollBackTransactionAsync(tranName);
+                        await StaticCache.DatabaseManager.RollBackTransactionAsync(tranName);
                     }
                     else
                     {
-                        await DataSource.DatabaseManager.CommitTransactionAsync(tranName);
+                        await StaticCache.DatabaseManager.CommitTransactionAsync(tranName);
                     }
                 }
             }
@@ -650,9 +649,9 @@ namespace EntityCache.Business
             {
                 if (autoTran)
                 {
-                    await DataSource.DatabaseManager.BeginTransactionAsync(tranName);
+                    await StaticCache.DatabaseManager.BeginTransactionAsync(tranName);
                 }
-                Result = await DataSource.CacheRepository.ISanad.UpdateVSanadDetailAsync(Mode, ID, SanadNO, OLDSanadNO, tryCount, tranName);
+                Result = await StaticCache.CacheRepository.ISanad.UpdateVSanadDetailAsync(Mode, ID, SanadNO, OLDSanadNO, tryCount, tranName);
             }
             catch (Exception ex)
             {
@@ -665,12 +664,12 @@ namespace EntityCache.Business
        
         public static Task<int> GetSanadNoByGuidAsync(Guid Guid)
         {
-            return DataSource.CacheRepository.ISanad.GetSanadNoByGuidAsync(Guid);
+            return StaticCache.CacheRepository.ISanad.GetSanadNoByGuidAsync(Guid);
         }
 
         public static Task<bool> IsVSanadDetailAsync(int SanadNo)
         {
-            return DataSource.CacheRepository.ISanad.IsVSanadDetailAsync(SanadNo);
+            return StaticCache.CacheRepository.ISanad.IsVSanadDetailAsync(SanadNo);
         }
 
         public static SanadSt GetSanadSTByGuidType(Guid SanadGuid, Document SanadType)
@@ -680,7 +679,7 @@ namespace EntityCache.Business
         }
         public static Task<SanadSt> GetSanadSTByGuidTypeAsync(Guid SanadGuid, Document SanadType)
         {
-            return DataSource.CacheRepository.ISanad.GetSanadStByGuidTypeAsync(SanadGuid, SanadType);
+            return StaticCache.CacheRepository.ISanad.GetSanadStByGuidTypeAsync(SanadGuid, SanadType);
         }
         
         /// <summary>
@@ -735,30 +734,30 @@ namespace EntityCache.Business
         }
         public static Task<List<Accounting.SanadReportBusiness>> GetAllReportAsync(long number_1, long number_2, string numbers, decimal sum1, decimal sum2, Guid userGuid, DateTime date1, DateTime date2, short sanadST, string description, decimal debit_Min, decimal debit_Max, decimal credit_Min, decimal credit_Max, string rowDescription, Guid tafsilGuid, Guid moeinGuid, long tafsilCode1, long tafsilCode2, long moeinCode1, long moeinCode2)
         {
-            return DataSource.CacheRepository.ISanad.GetAllAsync(number_1, number_2, numbers, sum1, sum2, userGuid, date1, date2, sanadST, description, debit_Min, debit_Max, credit_Min, credit_Max, rowDescription, tafsilGuid, moeinGuid, tafsilCode1, tafsilCode2, moeinCode1, moeinCode2);
+            return StaticCache.CacheRepository.ISanad.GetAllAsync(number_1, number_2, numbers, sum1, sum2, userGuid, date1, date2, sanadST, description, debit_Min, debit_Max, credit_Min, credit_Max, rowDescription, tafsilGuid, moeinGuid, tafsilCode1, tafsilCode2, moeinCode1, moeinCode2);
         }
         public static Task<List<Accounting.SanadDetReportBusiness>> GetAllRoznameSanadDetAsync(DateTime date1, DateTime date2)
         {
-            return DataSource.CacheRepository.ISanad.GetAllRoznameSanadDetAsync(date1, date2);
+            return StaticCache.CacheRepository.ISanad.GetAllRoznameSanadDetAsync(date1, date2);
         }
 
         public static Task<List<EntityCache.Business.Accounting.SanadDetRoznameKolBusiness>> GetAllRoznameKolSanadDetAsync(DateTime date1, DateTime date2)
         {
-            return DataSource.CacheRepository.ISanad.GetAllSanadDetRoznameKolAsync(date1, date2);
+            return StaticCache.CacheRepository.ISanad.GetAllSanadDetRoznameKolAsync(date1, date2);
         }
 
         public static Task<List<SanadDetRoznameKolBusiness>> GetTestTarazNameAsync(DateTime date)
         {
-            return DataSource.CacheRepository.ISanad.GetTestTarazNameAsync(date);
+            return StaticCache.CacheRepository.ISanad.GetTestTarazNameAsync(date);
         }
         public static Task<List<EntityCache.Business.Accounting.SanadDetReportBusiness>> GetMoein2TafsilsRptAsync(DateTime date1, DateTime date2, Guid moeinGuid)
         {
-            return DataSource.CacheRepository.ISanad.GetMoein2TafsilsRptAsync(date1, date2, moeinGuid);
+            return StaticCache.CacheRepository.ISanad.GetMoein2TafsilsRptAsync(date1, date2, moeinGuid);
         }
 
         public static Task<List<EntityCache.Business.Accounting.SanadDetReportBusiness>> GetTafsil2MoeinsRprAsync(DateTime date1, DateTime date2, Guid tafsilGuid)
         {
-            return DataSource.CacheRepository.ISanad.GetTafsil2MoeinsRptAsync(date1, date2, tafsilGuid);
+            return StaticCache.CacheRepository.ISanad.GetTafsil2MoeinsRptAsync(date1, date2, tafsilGuid);
         }
         /// <summary>
         /// Each read recomputes lstHesabChange.

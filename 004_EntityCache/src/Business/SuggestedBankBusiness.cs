@@ -6,8 +6,8 @@ using System.Collections.Generic;
 using PacketParser.BusinessLayer;
 using Tools = PacketParser.Utilities;
 using System.Threading.Tasks;
-using ClsCache.StaticCache;
 using PacketParser.Text;
+using static EntityCache.ClsCache;
 
 namespace EntityCache.Business
 {
@@ -21,7 +21,7 @@ namespace EntityCache.Business
         /// <summary>
         /// Counts what the repository holds, not a list that is loaded in memory.
         /// </summary>
-        public static int DbCount{ get { return CacheRepository.ISuggestedBank.DbCount; } }
+        public static int DbCount{ get { return StaticCache.CacheRepository.ISuggestedBank.DbCount; } }
 
         public bool Ischecked{ get; set; }
         public Guid Guid{ get; set; }
@@ -85,7 +85,7 @@ namespace EntityCache.Business
                 // The transaction is begun inside try, so a failure to begin is logged and
                 // returned instead of thrown.
                 if (autoTran) await StaticCache.DatabaseManager.BeginTransactionAsync(tranName);
-                ret.AddReturnedValue(await CacheRepository.ISuggestedBank.SaveAsync(this, tryCount, tranName));
+                ret.AddReturnedValue(await StaticCache.CacheRepository.ISuggestedBank.SaveAsync(this, tryCount, tranName));
             }
             catch (Exception ex)
             {
@@ -127,7 +127,7 @@ namespace EntityCache.Business
             try
             {
                 if (autoTran) await StaticCache.DatabaseManager.BeginTransactionAsync(tranName);
-                ret.AddReturnedValue(await CacheRepository.ISuggestedBank.RemoveAsync(Guid, tryCount, tranName));
+                ret.AddReturnedValue(await StaticCache.CacheRepository.ISuggestedBank.RemoveAsync(Guid, tryCount, tranName));
             }
             catch (Exception ex)
             {
@@ -166,7 +166,7 @@ namespace EntityCache.Business
             try
             {
                 if (autoTran) await StaticCache.DatabaseManager.BeginTransactionAsync(tranName);
-                ret.AddReturnedValue(await CacheRepository.ISuggestedBank.RemoveAllAsync(tryCount, tranName));
+                ret.AddReturnedValue(await StaticCache.CacheRepository.ISuggestedBank.RemoveAllAsync(tryCount, tranName));
             }
             catch (Exception ex)
             {
@@ -205,7 +205,7 @@ namespace EntityCache.Business
             try
             {
                 if (autoTran) await StaticCache.DatabaseManager.BeginTransactionAsync(tranName);
-                ret.AddReturnedValue(await CacheRepository.ISuggestedBank.SaveRangeAsync(items, tryCount, tranName));
+                ret.AddReturnedValue(await StaticCache.CacheRepository.ISuggestedBank.SaveRangeAsync(items, tryCount, tranName));
             }
             catch (Exception ex)
             {
@@ -235,7 +235,7 @@ namespace EntityCache.Business
 
         public static Task<List<SuggestedBankBusiness>> GetAllAsync()
         {
-            return CacheRepository.ISuggestedBank.GetAllAsync();
+            return StaticCache.CacheRepository.ISuggestedBank.GetAllAsync();
         }
         #endregion
 
@@ -253,7 +253,7 @@ namespace EntityCache.Business
             try
             {
                 if (autoTran) await StaticCache.DatabaseManager.BeginTransactionAsync(tranName);
-                ret.AddReturnedValue(await CacheRepository.ISuggestedBank.KeepRangeAsync(items, tryCount, tranName));
+                ret.AddReturnedValue(await StaticCache.CacheRepository.ISuggestedBank.KeepRangeAsync(items, tryCount, tranName));
             }
             catch (Exception ex)
             {
@@ -283,7 +283,7 @@ namespace EntityCache.Business
 
         public static Task<SuggestedBankBusiness> GetAsync(Guid guid)
         {
-            return CacheRepository.ISuggestedBank.GetAsync(guid);
+            return StaticCache.CacheRepository.ISuggestedBank.GetAsync(guid);
         }
 
        #endregion

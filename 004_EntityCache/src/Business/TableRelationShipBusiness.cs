@@ -1,4 +1,3 @@
-using ClsCache.StaticCache;
 using EntityCache.Business;
 using Nito.AsyncEx;
 using PacketParser;

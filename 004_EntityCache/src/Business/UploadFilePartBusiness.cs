@@ -1,6 +1,5 @@
 #region using
 
-using static ClsCache;
 using EntityCache.Core;
 
 using Force.Crc32;
@@ -15,6 +14,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
+using static EntityCache.ClsCache;
 
 #endregion
 

@@ -12,7 +12,6 @@ using PacketParser.Caching;
 using EntityCache.Connection;
 using PacketParser.Mapping;
 using PacketParser.Entities.Enums;
-using ClsCache;
 using static System.Net.Mime.MediaTypeNames;
 using System.Net.Sockets;
 using EntityCache.Core.Models;

@@ -1,4 +1,3 @@
-using ClsCache;
 using EntityCache.Connection;
 using EntityCache.Core;
 using PacketParser;

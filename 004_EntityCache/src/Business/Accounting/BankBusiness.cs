@@ -4,7 +4,6 @@ using PacketParser.DefaultsCoding;
 using PacketParser.Entities;
 using PacketParser.Entities.Accounting;
 using PacketParser.Entities.Interfaces.Accounting;
-using ClsCache = EntityCache.Cache.EntityCache;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

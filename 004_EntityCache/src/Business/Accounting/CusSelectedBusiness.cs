@@ -1,10 +1,10 @@
+using static EntityCache.ClsCache;
 namespace EntityCache.Business.Accounting
 {
     using System;
     using System.Collections.Generic;
     using System.Linq;
     using System.Threading.Tasks;
-    using ClsCache;
     using PacketParser.BusinessLayer;
     using PacketParser.Entities;
     using PacketParser.Entities.Interfaces.Accounting;

@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using ClsCache;
 using PacketParser;
 using PacketParser.BusinessLayer;
 using PacketParser.Entities;
 using PacketParser.Entities.Interfaces.Accounting;
+using static EntityCache.ClsCache;
 
 namespace EntityCache.Business.Accounting
 {

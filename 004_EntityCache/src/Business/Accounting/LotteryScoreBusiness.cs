@@ -3,12 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using EntityCache.ClsCache;
 using EntityCache.Core;
 using PacketParser;
 using PacketParser.BusinessLayer;
 using PacketParser.Entities;
 using PacketParser.Entities.Interfaces.Accounting;
+using static EntityCache.ClsCache;
 
 namespace EntityCache.Business.Accounting
 {

@@ -1,9 +1,9 @@
+using static EntityCache.ClsCache;
 namespace EntityCache.Business.Accounting;
 
 using PacketParser.Entities.Interfaces.Accounting;
 using PacketParser.Entities;
 using PacketParser.Entities.Interfaces;
-using static ClsCache;
 using System;
 using System.Collections.Generic;
 using System.Threading;

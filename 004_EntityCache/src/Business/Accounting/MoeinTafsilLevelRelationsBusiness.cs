@@ -1,4 +1,3 @@
-using ClsCache;
 using PacketParser.Entities;
 using PacketParser.Entities.Interfaces.Accounting;
 using Nito.AsyncEx;
@@ -6,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using PacketParser.BusinessLayer;
+using static EntityCache.ClsCache;
 
 namespace EntityCache.Business.Accounting
 {

@@ -1,4 +1,3 @@
-using ClsCache;
 using PacketParser.BusinessLayer;
 using PacketParser.Entities;
 using PacketParser.Entities.Interfaces.Accounting;
@@ -6,6 +5,7 @@ using Nito.AsyncEx;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using static EntityCache.ClsCache;
 
 namespace EntityCache.Business.Accounting
 {

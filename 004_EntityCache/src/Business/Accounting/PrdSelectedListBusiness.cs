@@ -9,10 +9,10 @@ using Newtonsoft.Json;
 using Nito.AsyncEx;
 using System.Linq;
 using Nito.AsyncEx.Synchronous;
+using static EntityCache.ClsCache;
 
 namespace EntityCache.Business.Accounting
 {
-    using static ClsCache;
 
     public class PrdSelectedDetListBusiness : IPrdSelectedDetList
     {

@@ -1,4 +1,3 @@
-using ClsCache.StaticCache;
 using EntityCache.Core;
 using Nito.AsyncEx;
 using PacketParser;
@@ -11,6 +10,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
+using static EntityCache.ClsCache;
 
 namespace EntityCache.Business.Accounting
 {
@@ -59,7 +59,7 @@ namespace EntityCache.Business.Accounting
 
         public static Task<PrdSerialBusiness> GetAsync(string serialNumber)
         {
-            return CacheRepository.IPrdSerial.GetAsync(serialNumber);
+            return StaticCache.CacheRepository.IPrdSerial.GetAsync(serialNumber);
         }
 
         /// <summary>
@@ -74,7 +74,7 @@ namespace EntityCache.Business.Accounting
 
         public static Task<List<PrdSerialBusiness>> GetAllAsync(Guid orderDetailGuid, Document orderType)
         {
-            return CacheRepository.IPrdSerial.GetAllAsync(orderDetailGuid, orderType);
+            return StaticCache.CacheRepository.IPrdSerial.GetAllAsync(orderDetailGuid, orderType);
         }
 
         /// <summary>
@@ -83,18 +83,18 @@ namespace EntityCache.Business.Accounting
         /// </summary>
         public static Task<List<PrdSerialBusiness>> GetAllAsync()
         {
-            return ((INoGuidRepository<PrdSerialBusiness>)CacheRepository.IPrdSerial).GetAllAsync();
+            return ((INoGuidRepository<PrdSerialBusiness>)StaticCache.CacheRepository.IPrdSerial).GetAllAsync();
         }
 
         public static async Task<IEnumerable<PrdSerialBusiness>> GetAllAsync(Guid prdguid)
         {
-            var items = await CacheRepository.IPrdSerial.GetAllAsync(prdguid);
+            var items = await StaticCache.CacheRepository.IPrdSerial.GetAllAsync(prdguid);
             return items;
         }
 
         public static async Task<IEnumerable<PrdSerialBusiness>> GetAllAsync(string serial)
         {
-            var items = await CacheRepository.IPrdSerial.GetAllAsync(serial);
+            var items = await StaticCache.CacheRepository.IPrdSerial.GetAllAsync(serial);
             return items;
         }
 
@@ -110,7 +110,7 @@ namespace EntityCache.Business.Accounting
             try
             {
                 if (autoTran) await DatabaseManager.BeginTransactionAsync(tranName, "RemoveAsync");
-                ret.AddReturnedValue(await CacheRepository.IPrdSerial.RemoveAsync(guid, tryCount, tranName));
+                ret.AddReturnedValue(await StaticCache.CacheRepository.IPrdSerial.RemoveAsync(guid, tryCount, tranName));
             }
             catch (Exception c)
             {
@@ -139,7 +139,7 @@ namespace EntityCache.Business.Accounting
             try
             {
                 if (autoTran) await DatabaseManager.BeginTransactionAsync(tranName, "RemoveByOrderGuidAsync");
-                ret.AddReturnedValue(await CacheRepository.IPrdSerial.RemoveByOrderGuidAsync(orderGuid, tryCount, tranName));
+                ret.AddReturnedValue(await StaticCache.CacheRepository.IPrdSerial.RemoveByOrderGuidAsync(orderGuid, tryCount, tranName));
             }
             catch (Exception c)
             {
@@ -165,7 +165,7 @@ namespace EntityCache.Business.Accounting
             try
             {
                 if (autoTran) await DatabaseManager.BeginTransactionAsync(tranName, "RemoveByPrdGuidAsync");
-                ret.AddReturnedValue(await CacheRepository.IPrdSerial.RemoveByPrdGuidAsync(prdGuid, tryCount, tranName));
+                ret.AddReturnedValue(await StaticCache.CacheRepository.IPrdSerial.RemoveByPrdGuidAsync(prdGuid, tryCount, tranName));
             }
             catch (Exception c)
             {
@@ -192,7 +192,7 @@ namespace EntityCache.Business.Accounting
             try
             {
                 if (autoTran) await DatabaseManager.BeginTransactionAsync(tranName, "SaveRangeAsync");
-                ret.AddReturnedValue(await CacheRepository.IPrdSerial.SaveRangeAsync(list, tryCount, tranName));
+                ret.AddReturnedValue(await StaticCache.CacheRepository.IPrdSerial.SaveRangeAsync(list, tryCount, tranName));
             }
             catch (Exception c)
             {

@@ -1,4 +1,3 @@
-using ClsCache.StaticCache;
 using PacketParser;
 using PacketParser.BusinessLayer;
 using PacketParser.Entities;
@@ -6,6 +5,7 @@ using PacketParser.Entities.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using static EntityCache.ClsCache;
 
 namespace EntityCache.Business.Accounting
 {
@@ -27,12 +27,12 @@ namespace EntityCache.Business.Accounting
 
         public static async Task<List<PrdTechnicalBusiness>> GetAllAsync(short technicalType)
         {
-            return await CacheRepository.IPrdTechnical.GetAllAsync(technicalType);
+            return await StaticCache.CacheRepository.IPrdTechnical.GetAllAsync(technicalType);
         }
 
         public static async Task<List<PrdTechnicalBusiness>> GetAllAsync(Guid prdGuid)
         {
-            return await CacheRepository.IPrdTechnical.GetAllAsync(prdGuid);
+            return await StaticCache.CacheRepository.IPrdTechnical.GetAllAsync(prdGuid);
         }
 
 
@@ -47,7 +47,7 @@ namespace EntityCache.Business.Accounting
             try
             {
                 if (autoCommit) await DatabaseManager.BeginTransactionAsync(tranName, "RemoveAsync");
-                ret.AddReturnedValue(await CacheRepository.IPrdTechnical.RemoveAsync(guid, tryCount, tranName));
+                ret.AddReturnedValue(await StaticCache.CacheRepository.IPrdTechnical.RemoveAsync(guid, tryCount, tranName));
             }
             catch (Exception c)
             {
@@ -65,7 +65,7 @@ namespace EntityCache.Business.Accounting
 
         public static async Task<PrdTechnicalBusiness> GetAsync(Guid guid)
         {
-            return await CacheRepository.IPrdTechnical.GetAsync(guid);
+            return await StaticCache.CacheRepository.IPrdTechnical.GetAsync(guid);
         }
 
         /// <summary>
@@ -78,7 +78,7 @@ namespace EntityCache.Business.Accounting
             try
             {
                 if (autoCommit) await DatabaseManager.BeginTransactionAsync(tranName, "SaveAsync");
-                ret.AddReturnedValue(await CacheRepository.IPrdTechnical.SaveAsync(this, tryCount, tranName));
+                ret.AddReturnedValue(await StaticCache.CacheRepository.IPrdTechnical.SaveAsync(this, tryCount, tranName));
             }
             catch (Exception c)
             {

@@ -1,4 +1,3 @@
-using EntityCache.ClsCache;
 using PacketParser;
 using PacketParser.BusinessLayer;
 using PacketParser.Entities;

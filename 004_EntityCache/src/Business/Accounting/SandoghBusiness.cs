@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using static ClsCache;
 using EntityCache.Core;
 using PacketParser.BusinessLayer;
 using PacketParser.Entities;
 using PacketParser.Entities.Interfaces.Accounting;
 using Nito.AsyncEx;
+using static EntityCache.ClsCache;
 
 namespace EntityCache.Business.Accounting
 {

@@ -10,7 +10,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using static ClsCache;
+using static EntityCache.ClsCache;
 
 namespace EntityCache.Business.Accounting
 {

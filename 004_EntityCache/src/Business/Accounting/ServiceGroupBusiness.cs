@@ -7,7 +7,7 @@ using SQLite;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using static ClsCache;
+using static EntityCache.ClsCache;
 
 namespace EntityCache.Business.Accounting
 {

@@ -1,10 +1,10 @@
-using ClsCache;
 using PacketParser.BusinessLayer;
 using PacketParser.Entities;
 using PacketParser.Entities.Serialized;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using static EntityCache.ClsCache;
 
 namespace EntityCache.Business.Accounting
 {

@@ -1,7 +1,3 @@
-using ClsCache.Repositories.Accounting;
-using ClsCache.StaticCache;
-using ClsCache.Table.Accounting;
-using ClsCache.WebAppConstant;
 using PacketParser.BusinessLayer;
 using PacketParser.Entities;
 using PacketParser.Entities.Interfaces.Accounting;
@@ -11,6 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using static EntityCache.ClsCache;
 
 namespace EntityCache.Business.Accounting
 {

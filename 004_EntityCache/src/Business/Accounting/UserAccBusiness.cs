@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Threading;
 using System.Threading.Tasks;
-using EntityCache.ClsCache;
 using EntityCache.Mapping.BusinessMappers.Accounting;
 using Nito.AsyncEx;
 using PacketParser;
@@ -14,6 +13,7 @@ using PacketParser.Entities.Interfaces;
 using PacketParser.EventArgs;
 using PacketParser.Settings.Accounting.UserSettings;
 using Newtonsoft.Json;
+using static EntityCache.ClsCache;
 
 namespace EntityCache.Business.Accounting
 {

@@ -13,7 +13,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Threading.Tasks;
-using static ClsCache;
+using static EntityCache.ClsCache;
 
 namespace EntityCache.Business.Advertise
 {

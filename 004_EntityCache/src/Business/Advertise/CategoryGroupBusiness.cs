@@ -13,6 +13,7 @@ using PacketParser.BusinessLayer;
 using PacketParser.Entities;
 using PacketParser.Entities.Interfaces.Advertise;
 using PacketParser.Settings.Advertise;
+using static EntityCache.ClsCache;
 
 #endregion
 

@@ -1,4 +1,3 @@
-using static ClsCache;
 using EntityCache.Core;
 using PacketParser;
 using PacketParser.Business;
@@ -11,6 +10,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
+using static EntityCache.ClsCache;
 
 namespace EntityCache.Business.Advertise
 {

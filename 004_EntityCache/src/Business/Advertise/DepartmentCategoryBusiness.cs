@@ -1,4 +1,3 @@
-using static ClsCache;
 using EntityCache.Core;
 using PacketParser;
 using PacketParser.Business;
@@ -9,6 +8,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using static EntityCache.ClsCache;
 
 namespace EntityCache.Business.Advertise
 {

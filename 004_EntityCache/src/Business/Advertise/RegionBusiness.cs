@@ -1,4 +1,3 @@
-using static ClsCache;
 using EntityCache.Core;
 using PacketParser;
 using PacketParser.BusinessLayer;
@@ -8,6 +7,7 @@ using PacketParser.Entities.Interfaces.Advertise;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using static EntityCache.ClsCache;
 
 namespace EntityCache.Business.Advertise
 {

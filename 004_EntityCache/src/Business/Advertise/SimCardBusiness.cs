@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 
-using ClsCache;
 
 using ClsDatabase.NNullableTask;
 
@@ -15,6 +14,7 @@ using PacketParser.BusinessLayer;
 using PacketParser.Entities;
 using PacketParser.Entities.Interfaces.Advertise;
 using PacketParser.Entities.WebErrorLog;
+using static EntityCache.ClsCache;
 
 namespace EntityCache.Business.Advertise
 {

@@ -1,4 +1,3 @@
-using ClsCache;
 using EntityCache.Core;
 using EntityCache.DAL.Advertise;
 using EntityCache.Repository;
@@ -15,6 +14,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
+using static EntityCache.ClsCache;
 
 namespace EntityCache.Business.Advertise
 {

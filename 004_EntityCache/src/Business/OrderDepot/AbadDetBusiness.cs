@@ -6,7 +6,6 @@ using PacketParser.Entities.Interfaces;
 using PacketParser.Entities.OrderDepot;
 using Nito.AsyncEx;
 using PacketParser.DataBase.Repository.Cache;
-using ClsCache;
 using PacketParser.BusinessLayer;
 using PacketParser;
 

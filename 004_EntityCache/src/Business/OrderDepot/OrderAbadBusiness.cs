@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using static ClsCache;
 using PacketParser.BusinessLayer;
 using PacketParser.Entities;
+using static EntityCache.ClsCache;
 
 namespace EntityCache.Business.OrderDepot
 {

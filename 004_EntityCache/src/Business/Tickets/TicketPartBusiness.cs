@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
-using ClsCache;
 using EntityCache.Mapping.BusinessMappers.Crm.Ticket;
 using Nito.AsyncEx;
 using PacketParser;
@@ -10,6 +9,7 @@ using PacketParser.BusinessLayer;
 using PacketParser.Entities;
 using PacketParser.Entities.Interfaces;
 using PacketParser.EventArgs;
+using static EntityCache.ClsCache;
 
 namespace EntityCache.Business.Tickets
 {

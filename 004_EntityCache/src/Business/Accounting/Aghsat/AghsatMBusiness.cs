@@ -1,4 +1,3 @@
-using ClsCache;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -12,6 +11,7 @@ using PacketParser.BusinessLayer;
 using PacketParser.Entities;
 using PacketParser.Entities.Interfaces;
 using PacketParser.EventArgs;
+using static EntityCache.ClsCache;
 
 namespace EntityCache.Business.Accounting.Aghsat
 {

@@ -1,4 +1,3 @@
-using static ClsCache;
 
 using EntityCache.Core;
 using EntityCache.Mapping.BusinessMappers.Accounting.Aghsat;
@@ -15,6 +14,7 @@ using PacketParser.Entities.Interfaces.Accounting.Aghsat;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using static EntityCache.ClsCache;
 
 namespace EntityCache.Business.Accounting.Aghsat
 {

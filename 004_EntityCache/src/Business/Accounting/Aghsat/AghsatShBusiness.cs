@@ -1,4 +1,3 @@
-using static ClsCache;
 
 using EntityCache.Core;
 using EntityCache.Mapping.BusinessMappers.Accounting.Aghsat;
@@ -22,6 +21,7 @@ using System.Linq;
 using System.Net.Http;
 using System.Threading;
 using System.Threading.Tasks;
+using static EntityCache.ClsCache;
 
 namespace EntityCache.Business.Accounting.Aghsat
 {

@@ -5,11 +5,11 @@
  using PacketParser.Entities;
  using PacketParser.Entities.Interfaces.Accounting.Aghsat;
  using PacketParser.Entities.Report;
- using ClsCache;
  using Nito.AsyncEx;
  using PacketParser;
  using PacketParser.BusinessLayer;
  using System.Threading;
+using static EntityCache.ClsCache;
 
  namespace EntityCache.Business.Accounting.Aghsat
  {

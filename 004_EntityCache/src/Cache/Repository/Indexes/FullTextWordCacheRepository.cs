@@ -8,9 +8,9 @@ using PacketParser;
 using System.Collections.Generic;
 using EntityCache.Business.Indexes;
 using PacketParser.BusinessLayer;
-using ClsCache;
 using PacketParser.Caching;
 using EntityCache.Mapping.BusinessMappers.Indexes;
+using static EntityCache.ClsCache;
 
 namespace EntityCache.Cache.Repository.Indexes
 {

@@ -1,4 +1,3 @@
-using ClsCache.StaticCache;
 using EntityCache.Business.Tickets;
 using EntityCache.Configuration;
 using EntityCache.Core.Repository;

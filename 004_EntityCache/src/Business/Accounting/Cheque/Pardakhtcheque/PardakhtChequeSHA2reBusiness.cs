@@ -4,9 +4,9 @@ using System.Collections.Generic;
 using PacketParser.BusinessLayer;
 using PacketParser.Entities;
 using PacketParser.Enums;
-using ClsCache;
 using PacketParser.Services;
 using Entities.Interfaces.Accounting.Cheque.Pardakhtcheque;
+using static EntityCache.ClsCache;
 
 namespace EntityCache.Business.Accounting.Cheque.Pardakhtcheque
 {
