@@ -45,8 +45,8 @@ namespace EntityCache
         /// </summary>
         public Upload Upload { get; set; }
         public IReceptionHavaleRepository IReceptionHavale { get; set; }
-        public IFareOrderCredit IFareOrderCredit { get; set; }
-        public ISanadPrint ISanaDPrint { get; set; }
+        public IFareOrderCreditRepository IFareOrderCredit { get; set; }
+        public ISanadPrintRepository ISanaDPrint { get; set; }
         public IAbadDetRepository IABAD { get; set; }
         public IReceptionCheckRepository IReceptionCheckRepository { get; set; }
         public IBarcodeRepository IBarcode { get; set; }

@@ -41,8 +41,6 @@ namespace EntityCache.Business
         private string _ip;
         private string _lkSerial;
         private string _hostRefrenced;
-        private string _deliveryMessage;
-        private string _deliveryShortMessage;
         private Guid _receptionGuid;
         private ReceptionBusiness _reception;
         private PardakhtBusiness _pardakht;

@@ -13,11 +13,11 @@ namespace EntityCache.Cache.Repository.Accounting
     /// </summary>
     public class FareOrderCreditCacheRepository : CacheRepository<
                                     FareOrderCreditBusiness>
-					            , IFareOrderCredit
+					            , IFareOrderCreditRepository
     {
-        private IFareOrderCredit dbRepository;
+        private IFareOrderCreditRepository dbRepository;
         public FareOrderCreditCacheRepository(
-            IFareOrderCredit dbRepository, int CachingTime)
+            IFareOrderCreditRepository dbRepository, int CachingTime)
             : base
                 (
                 dbRepository, CachingTime

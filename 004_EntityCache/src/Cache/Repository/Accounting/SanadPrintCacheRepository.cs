@@ -13,13 +13,13 @@ namespace EntityCache.Cache.Repository.Accounting
     /// Cache-backed repository for voucher print settings; it adds no methods of its own, so every
     /// operation comes from the base class.
     /// </summary>
-    public class SanadPrintCacheRepository : CacheRepository<SanadPrintBusiness>, ISanadPrint
+    public class SanadPrintCacheRepository : CacheRepository<SanadPrintBusiness>, ISanadPrintRepository
     {
         #region Ctor
 
-        private ISanadPrint dbRepository;
+        private ISanadPrintRepository dbRepository;
 
-        public SanadPrintCacheRepository(ISanadPrint dbRepository, int CachingTime) : base(dbRepository, CachingTime)
+        public SanadPrintCacheRepository(ISanadPrintRepository dbRepository, int CachingTime) : base(dbRepository, CachingTime)
         {
             if (IsDisposed) throw new ObjectDisposedException(GetType().Name);
             this.dbRepository = dbRepository;

@@ -13,9 +13,9 @@ namespace EntityCache.Persistence.Repository.Accounting
 {
     /// <summary>
     /// Repository for fare order credits. The class is internal, so code outside this assembly can
-    /// only reach it through IFareOrderCredit.
+    /// only reach it through IFareOrderCreditRepository.
     /// </summary>
-    class FareOrderCreditPersistanceRepository : PersistenceRepository<FareOrderCreditBusiness, FareOrderCredit>, IFareOrderCredit
+    class FareOrderCreditPersistanceRepository : PersistenceRepository<FareOrderCreditBusiness, FareOrderCredit>, IFareOrderCreditRepository
     {
       
 

@@ -14,7 +14,7 @@ namespace EntityCache.Persistence.Repository.Accounting
     /// DateM. It adds no queries of its own beyond the base class.
     /// </summary>
     internal class SanadPrintPersistanceRepository :
-        PersistenceRepository<SanadPrintBusiness, SanadPrint>, ISanadPrint
+        PersistenceRepository<SanadPrintBusiness, SanadPrint>, ISanadPrintRepository
     {
         private mapper Mapper { get; set; } = new mapper();
         private SQLiteAsyncConnection? connectionAync;
