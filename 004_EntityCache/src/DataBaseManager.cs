@@ -3,41 +3,84 @@ using EntityCache.Core;
 using PacketParser.BusinessLayer;
 using PacketParser.Entities;
 using SQLite;
+using System;
+using System.Threading;
 using System.Threading.Tasks;
 
 namespace EntityCache
 {
     /// <summary>
-    /// Transaction calls are accepted but change nothing; each returns a fresh result with no state
-    /// set, so callers always see whatever an empty ReturnedSaveFuncInfo reports.
+    /// Named transactions over the one database connection. Begin waits until no other named
+    /// transaction is open, so two callers that each own a transaction run one after the other;
+    /// calls that join a caller's transaction pass its name on and never call Begin. Commit and
+    /// rollback end the open transaction only when the name matches it.
     /// </summary>
     public class DatabaseManager : IDatabaseManager
     {
-        /// <summary>
-        /// Held but never read by any member here.
-        /// </summary>
         SQLiteAsyncConnection _asyncConnection;
+        private readonly SemaphoreSlim _tranSemaphore = new SemaphoreSlim(1, 1);
+        private string _tranName;
+
         public DatabaseManager(SQLiteAsyncConnection asyncConnection)
         {
             _asyncConnection = asyncConnection;
         }
+
         public Task<ReturnedSaveFuncInfo> RollBackTransactionAsync(string tranName)
         {
-            return Task.FromResult(new ReturnedSaveFuncInfo());
+            return EndTransactionAsync(tranName, "ROLLBACK");
         }
 
         public void Dispose()
         {
+            _asyncConnection = null;
         }
 
-        public Task<ReturnedSaveFuncInfo> BeginTransactionAsync(string tranName, string source, string func, int line)
+        public async Task<ReturnedSaveFuncInfo> BeginTransactionAsync(string tranName, string source, string func, int line)
         {
-            return Task.FromResult(new ReturnedSaveFuncInfo());
+            var ret = new ReturnedSaveFuncInfo();
+            await _tranSemaphore.WaitAsync();
+            try
+            {
+                await _asyncConnection.ExecuteAsync("BEGIN TRANSACTION");
+                _tranName = tranName;
+            }
+            catch (Exception ex)
+            {
+                _tranSemaphore.Release();
+                WebErrorLog.ErrorLogInstance.StartLog(ex, $"{source}//{func}//{line}");
+                ret.AddReturnedValue(ex);
+            }
+            return ret;
         }
 
         public Task<ReturnedSaveFuncInfo> CommitTransactionAsync(string tranName)
         {
-            return Task.FromResult(new ReturnedSaveFuncInfo());
+            return EndTransactionAsync(tranName, "COMMIT");
+        }
+
+        private async Task<ReturnedSaveFuncInfo> EndTransactionAsync(string tranName, string command)
+        {
+            var ret = new ReturnedSaveFuncInfo();
+            if (_tranName == null || _tranName != tranName)
+            {
+                return ret.AddError($"transaction {tranName} is not open");
+            }
+            try
+            {
+                await _asyncConnection.ExecuteAsync(command);
+            }
+            catch (Exception ex)
+            {
+                WebErrorLog.ErrorLogInstance.StartLog(ex);
+                ret.AddReturnedValue(ex);
+            }
+            finally
+            {
+                _tranName = null;
+                _tranSemaphore.Release();
+            }
+            return ret;
         }
     }
 }

@@ -1,3 +1,4 @@
+using EntityCache.Core;
 using EntityCache.Business;
 using EntityCache.Core.Repository;
 using PacketParser.Caching;

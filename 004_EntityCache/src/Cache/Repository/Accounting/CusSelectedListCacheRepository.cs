@@ -1,3 +1,4 @@
+using EntityCache.Core;
 using EntityCache.Business.Accounting;
 using EntityCache.Core.Repository.Accounting;
 using EntityCache.Mapping.BusinessMappers.Accounting;

@@ -3,9 +3,9 @@ using System;
 namespace EntityCache.Core.Repository.Indexes
 {
     /// <summary>
-    /// Index of products by AllFields.
+    /// Index of products by all fields.
     /// </summary>
-    public interface IIxProductAllFieldsFieldRepository : IIxRepository
+    public interface IIxProductAllFieldsRepository : IIxRepository
     {
     }
 }
