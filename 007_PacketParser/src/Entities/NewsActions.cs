@@ -1,4 +1,4 @@
-using PacketParser.PersianNameAttribute;
+using static PacketParser.PersianNameAttribute;
 
 namespace PacketParser.Entities
 {
@@ -20,5 +20,8 @@ namespace PacketParser.Entities
         ReadResponse,
         [PersianName("ریست")]
         Reset,
+        // Used by callers; numbered after the existing members.
+        Save = 8,
+        SaveAll = 9,
     }
 }

@@ -1,4 +1,4 @@
-using PersianNameAttribute;
+using static PacketParser.PersianNameAttribute;
 
 namespace PacketParser.Entities
 {
@@ -11,5 +11,7 @@ namespace PacketParser.Entities
         NotShow = 0,
         DisplayForAll = 1,
         DisplayForMotefareghe = 2,
+        // Used by callers; numbered after the existing members.
+        Design = 3,
     }
 }

@@ -1,4 +1,4 @@
-using PersianNameAttribute;
+using static PacketParser.PersianNameAttribute;
 
 namespace PacketParser.Entities
 {
@@ -54,6 +54,63 @@ namespace PacketParser.Entities
         /// CurrentSaved (18) keeps the price saved at the last edit.
         /// </summary>
         [PersianName("ثبت شده در آخرین ویرایش")]
-        CurrentSaved = 18
+        CurrentSaved = 18,
+        // Used by callers; numbered after the existing members.
+        Price1 = 19,
+        Custom = 20,
+        Sell1 = sell1,
+        FactorPrice = 21,
+        OrderSellLastFromCustumer1 = 22,
+        OrderSellLastFromCustumer2 = 23,
+        Sell2 = sell2,
+        Sell3 = sell3,
+        Sell4 = sell4,
+        Sell5 = sell5,
+        Sell6 = sell6,
+        Sell7 = sell7,
+        Sell8 = sell8,
+        AvaleSanad = 24,
+        AvgOrderBuy = 25,
+        OrderBuyLastFromCustumer1 = 26,
+        OrderBuyLastFromCustumer2 = 27,
+        Price2 = 28,
+        Price3 = 29,
+        Price4 = 30,
+        Price5 = 31,
+        Price6 = 32,
+        Price7 = 33,
+        Price8 = 34,
+        sellGeneral = 35,
+        prim = 36,
+        lastPriceForCustomer = 37,
+        buy1 = Buy1,
+        buyAvg = 38,
+        buyDollar = 39,
+        buyEuro = 40,
+        buyPound = 41,
+        buyToman = 42,
+        buyLari = 43,
+        PoleDarKhastm = 44,
+        CustomerPrice = 45,
+        TemporaryLastOrder = 46,
+        Other = 47,
+        LastSalePrice = 48,
+        LastSalePriceCust = 49,
+        Level1 = 50,
+        Level2 = 51,
+        Level3 = 52,
+        Level4 = 53,
+        Level5 = 54,
+        Level6 = 55,
+        Level7 = 56,
+        Level8 = 57,
+        None = none,
+        BuyLast = 58,
+        CustomInCurrency = 59,
+        Price = 60,
+        PriceMax = 61,
+        PriceV = 62,
+        Free = 63,
+        Default = 64,
     }
 }
