@@ -90,7 +90,7 @@ namespace TicketLib.Fragments
                         .GroupBy(x => x.Code + " " + x.FullName).ToDictionary(g => g.Key, g => g.First().Guid);
 
                 Activity?.RunOnUiThread(() =>
-                    edit.Adapter = new ArrayAdapter<string>(Activity, Android.Resource.Layout.SimpleDropDownItem1Line, entries.Keys.ToList()));
+                    edit.Adapter = new ArrayAdapter<string>(Activity, Android.Resource.Layout.SimpleSpinnerDropDownItem, entries.Keys.ToList()));
             }
             catch (Exception ex)
             {
