@@ -1,0 +1,97 @@
+// The phone's part of the start: what Android does for the app, and no more. It reads the app's
+// manifest attributes, creates the [Application] and runs OnCreate, launches the MainLauncher
+// activity, then prints the screen (view tree, toasts, dialogs) and passes typed actions on:
+//   tap <id>            tap the view with that id name (as in Resource.Id)
+//   type <id> <text>    put text into that field
+//   back                the back key
+//   gps <lat> <lng>     a GPS fix
+//   wait <seconds>      let the app work, then print the screen
+//   quit
+// The app data folder is ./appdata (or the first argument).
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using Android.App;
+using Android.Runtime;
+using Android.Widget;
+
+namespace Phone
+{
+    static class Program
+    {
+        static int Main(string[] args)
+        {
+            if (args.Length > 0)
+                AndroidHost.DataDir = args[0];
+            var appAssembly = Assembly.Load("IXRIVAN");
+            var appType = appAssembly.GetTypes().First(t => t.GetCustomAttribute<ApplicationAttribute>() != null);
+            var launcher = appAssembly.GetTypes().First(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
+
+            AndroidHost.Start((Application)Activator.CreateInstance(appType, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null,
+                new object[] { IntPtr.Zero, JniHandleOwnership.DoNotTransfer }, null));
+            AndroidHost.Launch(launcher);
+            Show(2);
+
+            string line;
+            while ((line = Console.ReadLine()) != null)
+            {
+                var parts = line.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
+                if (parts.Length == 0)
+                    continue;
+                var wait = 1.0;
+                try
+                {
+                    switch (parts[0])
+                    {
+                        case "quit":
+                            return 0;
+                        case "tap":
+                            Find(parts[1])?.PerformClick();
+                            break;
+                        case "type":
+                            if (Find(parts[1]) is TextView field)
+                                field.Text = parts.Length > 2 ? parts[2] : "";
+                            break;
+                        case "back":
+                            AndroidHost.Back();
+                            break;
+                        case "gps":
+                            AndroidHost.SetLocation(double.Parse(parts[1]), double.Parse(parts[2]));
+                            break;
+                        case "wait":
+                            wait = double.Parse(parts[1]);
+                            break;
+                        default:
+                            Console.WriteLine("? tap <id> | type <id> <text> | back | gps <lat> <lng> | wait <s> | quit");
+                            continue;
+                    }
+                }
+                catch (Exception ex)
+                {
+                    Console.WriteLine("! " + ex.Message);
+                }
+                Show(wait);
+            }
+            return 0;
+        }
+
+        static Android.Views.View Find(string id)
+        {
+            var view = AndroidHost.FindByIdName(id);
+            if (view == null)
+                Console.WriteLine("! no view " + id);
+            return view;
+        }
+
+        static void Show(double seconds)
+        {
+            Thread.Sleep(TimeSpan.FromSeconds(seconds));
+            Console.WriteLine("----------------------------------------");
+            Console.Write(AndroidHost.DumpScreen());
+            foreach (var message in AndroidHost.TakeMessages())
+                Console.WriteLine("» " + message);
+            Console.WriteLine("----------------------------------------");
+        }
+    }
+}
