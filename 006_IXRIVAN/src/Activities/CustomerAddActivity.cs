@@ -28,6 +28,7 @@ using Org.Welvoza.Vectorelements;
 using PacketParser;
 using PacketParser.BusinessLayer;
 using PacketParser.Entities;
+using TicketLib.Fragments;
 
 namespace IXRIVAN.Activities
 {

@@ -32,6 +32,7 @@ using IXRIVAN.Services;
 using IXRIVAN.Services.Misc;
 using IXRIVAN.ViewAux;
 using PacketParser.Entities;
+using TicketLib.Fragments;
 
 namespace IXRIVAN.Activities
 {

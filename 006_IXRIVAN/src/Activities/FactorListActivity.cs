@@ -480,7 +480,7 @@ namespace IXRIVAN.Activities
                 chart.XAxis.LabelRotationAngle = 90f;
                 chart.XAxis.Position = XAxis.XAxisPosition.Bottom;
                 chart.XAxis.Granularity = 1f;
-                chart.AxisLeft.ValueFormatter = new ChartPersianFormater();
+                chart.AxisLeft.ValueFormatter = new PersianValueFormater();
                 chart.AxisLeft.TextColor = AndroidX.Core.Content.Resources.ResourcesCompat.GetColor(this.Resources, Resource.Color.secondary_text, null);
                 chart.XAxis.TextColor = AndroidX.Core.Content.Resources.ResourcesCompat.GetColor(this.Resources, Resource.Color.secondary_text, null);
 

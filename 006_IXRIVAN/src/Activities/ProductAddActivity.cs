@@ -20,6 +20,7 @@ using IXRIVAN.Services.Misc;
 using IXRIVAN.ViewAux;
 using PacketParser.BusinessLayer;
 using PacketParser.Entities;
+using TicketLib.Fragments;
 
 namespace IXRIVAN.Activities {
     [Android.App.Activity(

@@ -36,6 +36,7 @@ using PacketParser.Entities;
 using AndroidX.RecyclerView.Widget;
 using AndroidX.Fragment.App;
 using Math = System.Math;
+using ValidationErrorViewerDialogFragment = TicketLib.Fragments.ValidationErrorViewerDialogFragment;
 
 namespace IXRIVAN.Activities
 {

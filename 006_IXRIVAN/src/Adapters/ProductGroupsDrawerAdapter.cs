@@ -95,7 +95,7 @@ namespace IXRIVAN.Adapters
                         // Children are built with the application context while the other rows use
                         // the activity; the shown code does not say whether the model relies on
                         // which one it gets.
-                        list.Add(new ProductGroupModel(model, MainApp.Context));
+                        list.Add(new ProductGroupModel(model, Info.Application.Context));
                     }
                 }
                 else

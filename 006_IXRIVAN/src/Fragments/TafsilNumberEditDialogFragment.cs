@@ -15,6 +15,7 @@ using System.Collections.Generic;
 using System.Linq;
 using PacketParser.BusinessLayer;
 using EntityCache.Business.Accounting;
+using TicketLib.Fragments;
 
 namespace IXRIVAN.Fragments
 {
