@@ -1,6 +1,8 @@
 namespace IXRIVAN.Activities
 {
     using System;
+    using ValidationErrorViewerDialogFragment = TicketLib.Fragments.ValidationErrorViewerDialogFragment;
+    using PickType = TicketLib.Fragments.PickType;
     using System.Collections.Generic;
     using System.Linq;
     using System.Threading.Tasks;

@@ -37,6 +37,7 @@ using AndroidX.RecyclerView.Widget;
 using AndroidX.Fragment.App;
 using Math = System.Math;
 using ValidationErrorViewerDialogFragment = TicketLib.Fragments.ValidationErrorViewerDialogFragment;
+using PickType = TicketLib.Fragments.PickType;
 
 namespace IXRIVAN.Activities
 {

@@ -15,6 +15,7 @@ using Nito.AsyncEx;
 using EntityCache.Business.Accounting;
 using PacketParser.Entities;
 using Document =PacketParser.Entities.Document;
+using PickType = TicketLib.Fragments.PickType;
 
 namespace IXRIVAN.Fragments
 {
