@@ -14,7 +14,7 @@ namespace TicketLib.Fragments
     /// Dialog that lists the validation errors from a failed save; create it through NewInstance so
     /// the result travels in the arguments bundle.
     /// </summary>
-    class ValidationErrorViewerDialogFragment : DialogFragment
+    public class ValidationErrorViewerDialogFragment : DialogFragment
     {
         private RecyclerView recycler;
         private ReturnedSaveFuncInfo validationResult;
