@@ -29,7 +29,7 @@ namespace Android.App
     {
         static string dataDir = Path.GetFullPath("appdata");
         public static string DataDir { get => dataDir; set { dataDir = Path.GetFullPath(value); } }
-        public static string AssetsDir { get; set; } = Path.GetFullPath("Assets");
+        public static string AssetsDir { get; set; } = Path.Combine(System.AppContext.BaseDirectory, "Assets");
         public static readonly object Sync = new object();
         public static readonly List<Activity> Activities = new List<Activity>();
         public static readonly List<string> Messages = new List<string>();

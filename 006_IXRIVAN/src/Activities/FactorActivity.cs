@@ -959,7 +959,7 @@ namespace IXRIVAN.Activities
             try
             {
                 (((this.tabsContent.Adapter as ViewPagerAdapter).GetItem(this.tabs.TabCount - 1)) as FactorMainFragment)
-                    .ChangeViewMode(ViewMode.Grid2);
+                    .ChangeViewMode(ViewMode.GridSmall);
                 this.drawer.CloseDrawers();
             }
             catch (Exception ex)
@@ -989,7 +989,7 @@ namespace IXRIVAN.Activities
             try
             {
                 (((this.tabsContent.Adapter as ViewPagerAdapter).GetItem(this.tabs.TabCount - 1)) as FactorMainFragment)
-                    .ChangeViewMode(ViewMode.Grid1);
+                    .ChangeViewMode(ViewMode.GridLarge);
                 this.drawer.CloseDrawers();
             }
             catch (Exception ex)

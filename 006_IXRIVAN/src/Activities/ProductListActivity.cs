@@ -253,7 +253,7 @@ namespace IXRIVAN.Activities
 
                 line = 2;
                 // LargeGrid is the layout used when no mode has been saved yet.
-                var defaultMode = GetSharedPreferences("ixrivan.ixrivan", FileCreationMode.Private).GetInt("DefaultViewMode", (int)ViewMode.LargeGrid);
+                var defaultMode = GetSharedPreferences("ixrivan.ixrivan", FileCreationMode.Private).GetInt("DefaultViewMode", (int)ViewMode.GridLarge);
                 line = 3;
 
                 effectiveViewMode = (ViewMode)defaultMode;
@@ -321,11 +321,11 @@ namespace IXRIVAN.Activities
                 }
                 else if (senderViewMode.Equals(gridLarge))
                 {
-                    ChangeViewMode(ViewMode.LargeGrid);
+                    ChangeViewMode(ViewMode.GridLarge);
                 }
                 else
                 {
-                    ChangeViewMode(ViewMode.SmallGrid);
+                    ChangeViewMode(ViewMode.GridSmall);
                 }
             }
             catch (Exception ex)
@@ -379,14 +379,14 @@ namespace IXRIVAN.Activities
                             productsRecycler.SetAdapter(adapter1);
                             break;
 
-                        case ViewMode.SmallGrid:
+                        case ViewMode.GridSmall:
                             productsRecycler.SetLayoutManager(new GridLayoutManager(this, spanSmall));
 
                             adapter2 = new SmallGridProductAdapter(effectiveProducts, this, productsRecycler, groupGuid);
                             productsRecycler.SetAdapter(adapter2);
                             break;
 
-                        case ViewMode.LargeGrid:
+                        case ViewMode.GridLarge:
                             productsRecycler.SetLayoutManager(new GridLayoutManager(this, spanLarge));
 
                             adapter3 = new LargeGridProductAdapter(effectiveProducts, this, productsRecycler, groupGuid);

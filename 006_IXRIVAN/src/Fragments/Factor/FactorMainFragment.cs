@@ -258,7 +258,7 @@ class FactorMainFragment : SupportFragment, ITotalSum, IDependsOnCustomer
                         adapter = adapter1;
                         line = 6;
                         break;
-                    case ViewAux.ViewMode.SmallGrid:
+                    case ViewAux.ViewMode.GridSmall:
                         adapter2 = new SmallGridFactorProductAdapter(effectiveProducts, Activity, recycler, this, groupGuid, _order);
                         line = 7;
                         adapter2.SumChanged -= Adapter_InventoryChanged;
@@ -270,7 +270,7 @@ class FactorMainFragment : SupportFragment, ITotalSum, IDependsOnCustomer
                         adapter = adapter2;
                         line = 10;
                         break;
-                    case ViewAux.ViewMode.LargeGrid:
+                    case ViewAux.ViewMode.GridLarge:
                         adapter3 = new LargeGridFactorProductAdapter(effectiveProducts, Activity, recycler, this, groupGuid, _order);
                         line = 11;
                         adapter3.SumChanged -= Adapter_InventoryChanged;
@@ -331,7 +331,7 @@ class FactorMainFragment : SupportFragment, ITotalSum, IDependsOnCustomer
                     line = 8;
                     break;
 
-                case ViewAux.ViewMode.SmallGrid:
+                case ViewAux.ViewMode.GridSmall:
                     // SmallGrid takes its column count from the portrait resource, and LargeGrid
                     // from the landscape one.
                     recycler.SetLayoutManager(new GridLayoutManager(Activity, portColumnCount));
@@ -348,7 +348,7 @@ class FactorMainFragment : SupportFragment, ITotalSum, IDependsOnCustomer
                     line = 13;
                     break;
 
-                case ViewAux.ViewMode.LargeGrid:
+                case ViewAux.ViewMode.GridLarge:
                     recycler.SetLayoutManager(new GridLayoutManager(Activity, landColumnCount));
                     line = 14;
                     adapter3 = new LargeGridFactorProductAdapter(effectiveProducts, Activity, recycler, this, groupGuid, _order);
