@@ -1,17 +1,13 @@
-using Nito.AsyncEx.Context;
 
 using PacketParser.BusinessLayer;
 using PacketParser.EventArgs;
-using PacketParser.Interfaces;
 
-using SharedPerformanceEntites.Entities;
 
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 
-using ConnectionData  = PacketParser.BusinessLayer.PacketServerConnectionData;
 using AghsatAshkhasInt = PacketParser.Entities.WebAghsatAshkhas;
 
 namespace PacketParser.Entities
@@ -72,7 +68,7 @@ namespace PacketParser.Entities
 
 		public static List<Packet> GenerateDeleteRequest(IEnumerable<Guid> aghsats, int partitionId)
 		{
-			var monitor = new Performance.PerfMonitor();
+			var monitor = new PerfMonitor();
 			try
 			{
 				// Null or empty input is turned into an exception, which is logged and rethrown
@@ -95,7 +91,7 @@ namespace PacketParser.Entities
 		
 		public static List<Packet> GenerateDeleteRequest(IEnumerable<WebAghsatAshkhas> aghsats, int partitionId)
 		{
-			var monitor = new Performance.PerfMonitor();
+			var monitor = new PerfMonitor();
 			try
 			{
 				// Same rule as the Guid overload: an empty or null list throws after being logged.
@@ -121,7 +117,7 @@ namespace PacketParser.Entities
 		/// </summary>
 		public static Packet GenerateReadRequest(int requestedUId, DateTime modified)
 		{
-			var monitor = new Performance.PerfMonitor();
+			var monitor = new PerfMonitor();
 			try
 			{
 				// The first data entry repeats the action code as text before the read arguments.
@@ -148,7 +144,7 @@ namespace PacketParser.Entities
 			// caller without being logged or timed.
 			if(items == null || items.Count() <= 0) throw new NullReferenceException();
 
-			var monitor = new Performance.PerfMonitor();
+			var monitor = new PerfMonitor();
 			try
 			{
 				return items == null ? null : Utilities.GeneratePackets(items, PacketType.AghsatAshkhas, (short) AghsatAshkhasActions.ReadResponse, null, isSync, null, partitionId);
@@ -169,7 +165,7 @@ namespace PacketParser.Entities
 		
 		public static List<Packet> GenerateSaveRequest(IEnumerable<WebAghsatAshkhas> aghsats, int partitionId)
 		{
-			var monitor = new Performance.PerfMonitor();
+			var monitor = new PerfMonitor();
 			try
 			{
 				if(aghsats == null || aghsats.Count() <= 0) throw new NullReferenceException();
@@ -190,7 +186,7 @@ namespace PacketParser.Entities
 
 		public static List<Packet> GenerateSaveResponse(IEnumerable<SaveResponse> responses)
 		{
-			var monitor = new Performance.PerfMonitor();
+			var monitor = new PerfMonitor();
 			try
 			{
 				// Save responses carry no partition id, unlike the save and delete requests.
@@ -210,7 +206,7 @@ namespace PacketParser.Entities
 
 		public static List<Packet> GenerateReset(IEnumerable<WebAghsatAshkhas> aghsats)
 		{
-			var monitor = new Performance.PerfMonitor();
+			var monitor = new PerfMonitor();
 			try
 			{
 				if(aghsats == null || aghsats.Count() <= 0) throw new NullReferenceException();
@@ -242,7 +238,7 @@ namespace PacketParser.Entities
 		    // silently doing nothing.
 		    if(IsDisposed) throw new ObjectDisposedException(GetType().Name);
 
-		    var monitor = new Performance.PerfMonitor();
+		    var monitor = new PerfMonitor();
 		    try
 		    {
 		        // Only the five listed actions are handled; any other action value falls through
@@ -342,6 +338,31 @@ namespace PacketParser.Entities
 		public string                DeliveryMessage { get; set; }
 		public string                DeliveryShortMessage { get; set; }
 		public string HostRefrenced { get; set; }
+
+        /// <summary>
+        /// Takes the server's answer into this record's delivery fields, as the local cache does
+        /// for its rows.
+        /// </summary>
+        public Task<ReturnedSaveFuncInfo> SetSaveResultAsync(SaveResponse item, System.Threading.CancellationToken token, short tryCount, string tranName)
+        {
+            if (token.IsCancellationRequested) return Task.FromResult(new ReturnedSaveFuncInfo().AddErrorTokenIsCancelled());
+            HostRefrenced = item.HostRefrenced;
+            ServerStatus = item.SaveResultStatus ? ServerStatusForClient.Saved : ServerStatusForClient.SaveFailed;
+            DeliveryMessage = item.Message;
+            DeliveryShortMessage = item.Shortmessage;
+            return Task.FromResult(new ReturnedSaveFuncInfo());
+        }
+
+        public Task<ReturnedSaveFuncInfo> SetDeliveryAsync(WebDelivery del, System.Threading.CancellationToken token, short tryCount, string tranName)
+        {
+            if (token.IsCancellationRequested) return Task.FromResult(new ReturnedSaveFuncInfo().AddErrorTokenIsCancelled());
+            ServerStatus = del.DeliveryStatus ? ServerStatusForClient.DeliverySaved : ServerStatusForClient.DeliveryNotSaved;
+            DeliveryDate = DateTime.Now;
+            DeliveryId = del.DeliveryId;
+            DeliveryMessage = del.Message;
+            DeliveryShortMessage = del.ShortMessage;
+            return Task.FromResult(new ReturnedSaveFuncInfo());
+        }
 
         /// <summary>
         /// Kept out of XML and JSON so the disposed state is never sent with the record.
