@@ -286,7 +286,7 @@ namespace EntityCache.Business
         /// the server when sendToServer is set: awaited with await4sent, otherwise in the
         /// background.
         /// </summary>
-        public Task<ReturnedSaveFuncInfo> SaveAsync(bool sendToServer, short tryCount = 10, string tranName = "")
+        public Task<ReturnedSaveFuncInfo> SaveAsync(bool sendToServer = true, short tryCount = 10, string tranName = "")
         {
             return TranRunner.RunAsync(tranName, async tran =>
             {

@@ -273,7 +273,7 @@ namespace EntityCache.Business
         /// the server when sendToServer is set: awaited with await4sent, otherwise in the
         /// background.
         /// </summary>
-        public Task<ReturnedSaveFuncInfo> SaveAsync(bool sendToServer, string customerUserName = "", string customerPassword = "", int timeout = 60000, bool await4sent = false, short tryCount = 10, string tranName = "")
+        public Task<ReturnedSaveFuncInfo> SaveAsync(bool sendToServer = true, string customerUserName = "", string customerPassword = "", int timeout = 60000, bool await4sent = false, short tryCount = 10, string tranName = "")
         {
             return TranRunner.RunAsync(tranName, async tran =>
             {

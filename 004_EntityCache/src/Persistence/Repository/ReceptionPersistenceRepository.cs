@@ -60,6 +60,7 @@ namespace EntityCache.Persistence.Repository
                 receptionNaghdRepo = new ReceptionNaghdPersistenceRepository(asyncConnection, context);
                 // One mapper instance holds the child repositories, because detail lines are
                 // mapped through their mappers.
+                Mapper = new mapper(receptionCheckRepo, receptionEnteghalShRepo, receptionBankRepo, receptionNaghdRepo);
             }
             catch (Exception ex)
             {
@@ -642,6 +643,7 @@ namespace EntityCache.Persistence.Repository
             private ReceptionCheckPersistenceRepository _receptionCheckRepo;
             private Sanad_DetPersistanceRepository _receptionEnteghalShRepo;
             private ReceptionNaghdPersistenceRepository _receptionNaghdRepo;
+            public mapper(ReceptionCheckPersistenceRepository receptionCheckRepo, Sanad_DetPersistanceRepository receptionEnteghalRepo, ReceptionHavalePersistenceRepository receptionbankRepo, ReceptionNaghdPersistenceRepository receptionNaghRepo)
             {
                 _receptionEnteghalShRepo = receptionEnteghalRepo;
                 _receptionBankRepo = receptionbankRepo;
