@@ -17,7 +17,6 @@ using EntityCache.Persistence.Repository;
 using EntityCache.Uploader;
 using Newtonsoft.Json;
 using PacketParser.Entities;
-using PacketParser.Utility;
 using System;
 using System.Xml.Serialization;
 

@@ -9,7 +9,6 @@ using Ninject;
 using PacketParser;
 using PacketParser.BusinessLayer;
 using PacketParser.Entities;
-using PacketParser.Entities.Sync;
 using PacketParser.EventArgs;
 using Nito.AsyncEx;
 using SharedPerformanceEntites.Entities.Interfaces;

@@ -1,7 +1,4 @@
-using EntityCache.Data;
-using EntityCache.DataSources;
 using EntityCache.Download;
-using EntityCache.HttpServer;
 using Ninject;
 
 namespace EntityCache

@@ -2,7 +2,6 @@ using Newtonsoft.Json;
 using PacketParser;
 using PacketParser.BusinessLayer;
 using PacketParser.Entities;
-using PacketParser.Entities.WebErrorLog;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -2,7 +2,6 @@ using PacketParser;
 using PacketParser.BusinessLayer;
 using PacketParser.Entities;
 using PacketParser.Entities.Interfaces;
-using PacketParser.Entities.WebErrorLog;
 using System;
 using System.Linq;
 using System.Threading.Tasks;

@@ -1,7 +1,6 @@
 using EntityCache.Entities;
 using PacketParser.BusinessLayer;
 using PacketParser.Entities;
-using PacketParser.Http.Core;
 
 using System;
 using System.Collections.Generic;
@@ -9,8 +8,6 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
 using PacketParser;
-using EntityCache.Business.Sanad;
-using EntityCache.Entities.Datasets;
 using Nito.AsyncEx;
 using static EntityCache.ClsCache;
 namespace EntityCache.Business

@@ -3,13 +3,8 @@ using PacketParser.Entities;
 using System;
 using PacketParser;
 using PacketParser.BusinessLayer;
-using EntityCache.Entities.Datasets;
-using EntityCache.Business.Sanad;
 using EntityCache.Business.Accounting;
-using PacketParser.Http.Core;
 using Nito.AsyncEx;
-using EntityCache.Business.CsLotType;
-using EntityCache.Business.Permission;
 
 namespace EntityCache.Business
 {

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using PacketParser;
 using PacketParser.BusinessLayer;
-using PacketParser.Http.Core;
 using static EntityCache.ClsCache;
 namespace EntityCache.Business
 {

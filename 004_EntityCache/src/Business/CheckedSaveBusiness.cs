@@ -4,8 +4,6 @@ using System.Threading.Tasks;
 using EntityCache.Core;
 using PacketParser.BusinessLayer;
 using PacketParser.Entities;
-using PacketParser.Entities.Cache;
-using PacketParser.Entities.CacheRepository;
 using PacketParser.Entities.Interfaces.Accounting;
 
 namespace EntityCache.Business

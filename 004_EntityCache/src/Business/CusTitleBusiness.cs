@@ -1,4 +1,3 @@
-using PacketParser.Text;
 using PacketParser.Entities;
 using System;
 using PacketParser.BusinessLayer;

@@ -1,4 +1,3 @@
-using PacketParser.Text;
 using System;
 using PacketParser.BusinessLayer;
 using Nito.AsyncEx;

@@ -3,7 +3,6 @@ using EntityCache.Mapping.BusinessMappers;
 using Nito.AsyncEx;
 using PacketParser;
 using PacketParser.BusinessLayer;
-using PacketParser.Data;
 using PacketParser.Entities;
 using PacketParser.Entities.Interfaces;
 using PacketParser.EventArgs;

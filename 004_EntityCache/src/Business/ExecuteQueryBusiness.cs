@@ -1,5 +1,4 @@
 using EntityCache.Core;
-using EntityCache.Utilities;
 using PacketParser.Entities;
 using PacketParser.Entities.Interfaces;
 using System.Collections.Generic;

@@ -1,8 +1,6 @@
 using EntityCache.Business;
 using PacketParser.BusinessLayer;
-using PacketParser.Data;
 using PacketParser.Entities;
-using PacketParser.Extensions;
 using PacketParser.Settings.Accounting;
 using System;
 using System.Threading.Tasks;

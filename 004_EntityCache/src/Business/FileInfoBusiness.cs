@@ -1,8 +1,6 @@
-using EntityCache.Business.Base;
 using EntityCache.Core;
 using EntityCache.Mapping.BusinessMappers;
 using EntityCache.WebService.Repository.Files;
-using Force.Crc32;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

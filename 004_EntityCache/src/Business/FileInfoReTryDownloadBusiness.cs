@@ -6,15 +6,12 @@ using System.Threading;
 using System.Threading.Tasks;
 using EntityCache.Core;
 using EntityCache.Mapping.BusinessMappers;
-using EntityCache.SharedBussines.Interface.Status;
 using EntityCache.WebService.Repository.Files;
-using Force.Crc32;
 using Newtonsoft.Json;
 using Nito.AsyncEx;
 using PacketParser;
 using PacketParser.BusinessLayer;
 using PacketParser.Entities;
-using PacketParser.Textfunc;
 
 namespace EntityCache.Business
 {

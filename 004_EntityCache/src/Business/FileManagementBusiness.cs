@@ -5,7 +5,6 @@ using EntityCache.WebService.Repository.Files;
 using PacketParser;
 using PacketParser.BusinessLayer;
 using PacketParser.Entities;
-using PacketParser.Textfunc;
 
 namespace EntityCache.Business
 {

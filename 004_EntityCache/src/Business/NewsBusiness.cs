@@ -7,7 +7,6 @@ using Nito.AsyncEx;
 using PacketParser;
 using PacketParser.BusinessLayer;
 using PacketParser.Entities;
-using PacketParser.Entities.Systems;
 using EntityCache.Core.Repository;
 
 namespace EntityCache.Business

@@ -1,26 +1,14 @@
 using System;
 using System.Linq;
 using System.Collections.Generic;
-using LocalDataManager;
 
-using PacketParser.Entities.Web;
-using CommonClasses;
 using EntityCache.Business.Accounting;
 using EntityCache.Entities;
 using EntityCache.Interfaces;
-using EntityCache.MappedClasses;
 using PacketParser.Entities;
 using PacketParser.Entities.Interfaces;
 using PacketParser.Settings.Accounting;
-using PacketParser.Settings.App.Order;
-using PacketParser.Settings.App.Print;
-using PacketParser.Settings.User;
-using ArabicSupport;
-using ClientHub.ServiceManager;
-using PacketParser.Entities.Dtos;
-using PacketParser.VirtualDtos;
 using PacketParser.Print;
-using PacketParser.Entities.Interfaces.OrderDepot;
 
 namespace EntityCache.Business
 {

@@ -1,13 +1,11 @@
 using ClientHub;
 using EntityCache.Entities;
-using EntityCache.Entities.BusinessSettings;
 using EntityCache.Interfaces;
 using EntityCache.Mapping.BusinessMappers.OrderDepot;
 using PacketParser;
 using PacketParser.BusinessLayer;
 using PacketParser.Entities;
 using PacketParser.Entities.Interfaces;
-using PacketParser.Etc.Context;
 using PacketParser.Print;
 using PacketParser.TransferLayer;
 using System;

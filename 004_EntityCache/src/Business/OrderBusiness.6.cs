@@ -2,18 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using AccDataAccess.Banking;
-using Banking;
 using EntityCache.Business.Accounting;
-using EntityCache.Business.Banking;
-using EntityCache.Business.ProductDepot;
 using EntityCache.Entities;
 using EntityCache.Interfaces;
 using Nito.AsyncEx;
 using PacketParser.Entities;
 using PacketParser.Entities.Interfaces;
-using PacketParser.Entities.WebErrorLog;
-using PacketParser.Refs;
 using static EntityCache.ClsCache;
 
 namespace EntityCache.Business

@@ -7,8 +7,6 @@ using PacketParser.BusinessLayer;
 using PacketParser.Entities;
 using PacketParser.Entities.Interfaces;
 using PacketParser.EventArgs;
-using PacketParser.Network;
-using PacketParser.Utilities.Encryption;
 
 namespace EntityCache.Business
 {

@@ -4,16 +4,8 @@ using Newtonsoft.Json;
 using Nito.AsyncEx;
 using Nito.AsyncEx.Synchronous;
 using EntityCache.Entities;
-using EntityCache.Foundation;
 using PacketParser.Entities;
-using PacketParser.GlobalEntities;
-using PacketParser.EntityDtoLayer;
 using PacketParser.BusinessLayer;
-using PacketParser.EntityDtoLayer.Interfaces;
-using PacketParser.EntityDtoLayer.Dto;
-using PacketParser.GlobalEntities.Exceptions;
-using EntityCache.Dto;
-using EntityCache.Queue;
 using EntityCache.Interfaces;
 
 namespace EntityCache.Business

@@ -7,7 +7,6 @@ using PacketParser.BusinessLayer;
 using PacketParser.Entities;
 using PacketParser.Entities.Interfaces;
 using PacketParser.EventArgs;
-using PacketParser.Utile;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -16,7 +15,6 @@ using System.Threading.Tasks;
 using System.Xml.Serialization;
 using EntityCache.Business.OrderDepot;
 using Nito.AsyncEx;
-using PacketParser.Entities.Codes;
 
 namespace EntityCache.Business
 {

@@ -5,7 +5,6 @@ using PacketParser.Entities;
 using PacketParser.Entities.Interfaces;
 using System;
 using System.Xml.Serialization;
-using static PacketParser.Entities.YesNoEntity;
 
 namespace EntityCache.Business
 {

@@ -11,7 +11,6 @@ using EntityCache.Business.Accounting;
 using EntityCache.Core;
 using EntityCache.Mapping.BusinessMappers;
 using EntityCache.WebService.Repository.Files;
-using EntityCache.WebService.Repository.Product;
 using Nito.AsyncEx;
 using PacketParser;
 using PacketParser.BusinessLayer;

@@ -9,7 +9,6 @@ namespace EntityCache.Business
     using PacketParser.BusinessLayer;
     using PacketParser.Entities;
     using PacketParser.EventArgs;
-    using PacketParser.Interface.Model;
     using Nito.AsyncEx;
     using System;
     using System.Collections.Generic;

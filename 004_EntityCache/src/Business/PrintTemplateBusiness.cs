@@ -2,7 +2,6 @@ using EntityCache.Entities;
 using EntityCache.Mapping.BusinessMappers;
 using PacketParser.BusinessLayer;
 using PacketParser.Entities;
-using PacketParser.Interface.Model;
 using EntityCache.Core;
 
 namespace EntityCache.Business

@@ -1,7 +1,6 @@
 using EntityCache.Core;
 using EntityCache.Entities;
 using PacketParser.Entities;
-using PacketParser.Interface.Model;
 
 namespace EntityCache.Business
 {

@@ -3,14 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using EntityCache;
-using EntityCache.BusinessLayer;
-using EntityCache.DataAccessLayer;
-using EntityCache.Extra;
 using EntityCache.Entities;
-using EntityCache.Entities.Tables;
-using EntityCache.Tables;
 using System.Runtime.CompilerServices;
-using EntityCache.Entities.Interfaces;
 using Nito.AsyncEx;
 
 

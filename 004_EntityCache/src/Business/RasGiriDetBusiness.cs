@@ -3,18 +3,13 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using EntityCache;
 
-using EntityCache.BusinessLayer;
-using EntityCache.DataAccessLayer;
 
-using EntityCache.Tables;
 using System.Runtime.CompilerServices;
-using EntityCache.Entities.Tables;
 using System.Globalization;
 using EntityCache.Entities;
 
 using Nito.AsyncEx;
 using Newtonsoft.Json;
-using EntityCache.Entities.Interfaces;
 
 namespace EntityCache.Business
 {

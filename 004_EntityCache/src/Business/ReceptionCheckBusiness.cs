@@ -2,7 +2,6 @@ using PacketParser;
 using PacketParser.BusinessLayer;
 using PacketParser.Entities;
 using PacketParser.Entities.Interfaces;
-using PacketParser.Messages.POST;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,5 +1,4 @@
 using PacketParser;
-using PacketParser.DefaultsCoding.ParentDefaults;
 using PacketParser.Entities;
 using PacketParser.Entities.Interfaces;
 using System;

@@ -4,9 +4,7 @@ using Nito.AsyncEx;
 using PacketParser;
 using PacketParser.BusinessLayer;
 using PacketParser.Entities;
-using PacketParser.Entities.Accessory;
 using PacketParser.Entities.Interfaces;
-using PacketParser.Text;
 using System;
 using System.Threading.Tasks;
 

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using PacketParser.BusinessLayer;
 using Tools = PacketParser.Utilities;
 using System.Threading.Tasks;
-using PacketParser.Text;
 using static EntityCache.ClsCache;
 
 namespace EntityCache.Business

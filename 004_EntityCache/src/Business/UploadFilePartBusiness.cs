@@ -2,12 +2,10 @@
 
 using EntityCache.Core;
 
-using Force.Crc32;
 
 using PacketParser;
 using PacketParser.BusinessLayer;
 using PacketParser.Entities;
-using PacketParser.Enums;
 
 using System;
 using System.Collections.Generic;

@@ -9,14 +9,9 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
 using PacketParser.Caching;
-using EntityCache.Connection;
 using PacketParser.Mapping;
-using PacketParser.Entities.Enums;
 using static System.Net.Mime.MediaTypeNames;
 using System.Net.Sockets;
-using EntityCache.Core.Models;
-using EntityCache.Core.ClsIterative;
-using EntityCache.Core.UserSetting;
 using EntityCache.Core.Repository;
 
 namespace EntityCache.Cache

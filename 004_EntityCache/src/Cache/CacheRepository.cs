@@ -5,7 +5,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using EntityCache.Core;
 using PacketParser.Caching;
-using PacketParser.Constant.Languages;
 using PacketParser.BusinessLayer;
 
 namespace EntityCache.Cache

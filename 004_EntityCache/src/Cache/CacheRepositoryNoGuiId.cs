@@ -1,4 +1,3 @@
-using EntityCache.Connection;
 using EntityCache.Core;
 using PacketParser;
 using PacketParser.BusinessLayer;

@@ -1,8 +1,6 @@
 using EntityCache.Business;
 using EntityCache.Entities.Indexes;
-using EntityCache.WebServicesCore.Services.UserControlled.QueryBuilders.Indexes.CacheManagement;
 using PacketParser.Entities;
-using PacketParser.Entities.QueryBuilders;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 

@@ -1,5 +1,4 @@
 using EntityCache.Core.Repository.Indexes;
-using EntityCache.Core.Repository.Persisted;
 using SharedPerformanceEntites.Entities.Interfaces;
 using PacketParser.Entities;
 using System;

@@ -9,7 +9,6 @@ using PacketParser.Mapping;
 using Nito;
 using EntityCache.Core.Repository;
 using PacketParser.BusinessLayer;
-using EntityCache.Connection;
 using EntityCache.Core;
 
 namespace EntityCache.Cache

@@ -1,5 +1,4 @@
 using EntityCache.Business;
-using Force.Crc32;
 using PacketParser;
 using PacketParser.Assistance;
 using PacketParser.BusinessLayer;

@@ -7,10 +7,8 @@ using PacketParser.BusinessLayer;
 using PacketParser.Entities;
 using PacketParser.EventArgs;
 using EntityCache;
-using EntityCache.ORM;
 using Newtonsoft.Json;
 using PacketParser.BusinessLayer;
-using PacketParser.ServiceModel;
 using System;
 
 namespace EntityCache.Entities

@@ -2,8 +2,6 @@ using PacketParser;
 using PacketParser.Entities;
 using PacketParser.Entities.Interfaces;
 using PacketParser.EventArgs;
-using PacketParser.Reflection;
-using PacketParser.ServiceModel;
 using SQLite;
 using System;
 using System.Threading;

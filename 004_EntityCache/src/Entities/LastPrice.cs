@@ -2,7 +2,6 @@ using PacketParser.BusinessLayer;
 using PacketParser.Entities;
 using PacketParser.Entities.Interfaces;
 using PacketParser.EventArgs;
-using PacketParser.ServiceModel;
 using SQLite;
 using System;
 

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using EntityCache.Entities.Details;
-using PacketParser.DataLayer;
 using PacketParser.Entities;
-using PacketParser.Entities.Interface.Details;
 using SQLite;
 using PacketParser.Entities.Interfaces;
 

@@ -1,7 +1,6 @@
 using PacketParser.Entities.Interfaces;
 using System;
 using PacketParser.EventArgs;
-using PacketParser.ServiceModel;
 using SQLite;
 
 namespace EntityCache.Entities

@@ -1,7 +1,6 @@
 using System;
 using PacketParser.Entities;
 using PacketParser.Entities.Interfaces;
-using PacketParser.Entities.Interface;
 using SQLite;
 
 namespace EntityCache.Entities

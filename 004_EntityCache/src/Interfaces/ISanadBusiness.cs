@@ -1,9 +1,6 @@
 using EntityCache.Business;
-using EntityCache.Interfaces.ISanadBusinesss;
-using MUtility;
 using PacketParser.BusinessLayer;
 using PacketParser.Entities.Interfaces.Accounting;
-using PacketParser.Entities.Interfaces.Sanads;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;

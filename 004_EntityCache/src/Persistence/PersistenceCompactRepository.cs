@@ -10,7 +10,6 @@ using System.Threading.Tasks;
 using SQLite;
 using EntityCache.Core;
 using System.Linq.Expressions;
-using EntityCache.DataProvider.Entities;
 using Nito.AsyncEx;
 
 namespace EntityCache.Persistence

@@ -3,7 +3,6 @@ using System.Linq;
 using EntityCache.Business;
 using EntityCache.Mapping.BusinessMappers;
 using PacketParser.Assistance;
-using PacketParser.BusinessLayer.BaseBusiness;
 using PacketParser.Entities;
 using System.Threading.Tasks;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using EntityCache.Core;
-using EntityCache.Presenters;
 using PacketParser.Entities;
 using System;
 

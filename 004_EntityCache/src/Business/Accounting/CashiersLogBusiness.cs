@@ -8,7 +8,6 @@ using Newtonsoft.Json;
 using SQLite;
 using System.Threading.Tasks;
 using PacketParser;
-using PacketParser.Entities.WebErrorLog;
 
 namespace EntityCache.Business.Accounting
 {

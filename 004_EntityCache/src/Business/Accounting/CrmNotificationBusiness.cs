@@ -7,7 +7,6 @@ using System.Threading.Tasks;
 using Newtonsoft.Json.Converters;
 using Newtonsoft.Json;
 using PacketParser;
-using PacketParser.Entities.WebErrorLog;
 using System.Threading;
 
 namespace EntityCache.Business.Accounting

@@ -8,7 +8,6 @@ namespace EntityCache.Business.Accounting
     using PacketParser.BusinessLayer;
     using PacketParser.Entities;
     using PacketParser.Entities.Interfaces.Accounting;
-    using Repository;
 
     // ReSharper disable once ClassNeverInstantiated.Global
     /// <inheritdoc cref="ICusSelected" />

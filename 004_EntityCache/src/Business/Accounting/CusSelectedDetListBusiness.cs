@@ -6,7 +6,6 @@ using Newtonsoft.Json.Converters;
 using PacketParser.Entities;
 using System.Threading;
 using PacketParser;
-using PacketParser.Entities.WebErrorLog;
 
 namespace EntityCache.Business.Accounting
 {

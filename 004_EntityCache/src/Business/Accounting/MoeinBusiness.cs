@@ -11,8 +11,6 @@ using System.Threading.Tasks;
 using PacketParser;
 using PacketParser.BusinessLayer;
 using System.Linq;
-using PacketParser.Database;
-using EntityCache.Commons;
 using EntityCache.Core;
 using Nito.AsyncEx;
 using Newtonsoft.Json;

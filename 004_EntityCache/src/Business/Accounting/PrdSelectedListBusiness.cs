@@ -4,7 +4,6 @@ using PacketParser.BusinessLayer;
 using PacketParser.Entities;
 using PacketParser.Entities.Interfaces.Accounting;
 using System.Threading.Tasks;
-using EntityCache.Repository.Interfaces;
 using Newtonsoft.Json;
 using Nito.AsyncEx;
 using System.Linq;

@@ -1,5 +1,4 @@
 using System;
-using EntityCache.Business.BaseAccounting;
 
 namespace EntityCache.Business.Accounting
 {

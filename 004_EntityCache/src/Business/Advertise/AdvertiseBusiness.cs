@@ -2,7 +2,6 @@ using EntityCache.Core;
 using Newtonsoft.Json;
 using PacketParser.BusinessLayer;
 using PacketParser.Entities.Interfaces.Advertise;
-using PacketParser.Entities.WebErrorLog;
 using PacketParser.Settings.Advertise;
 using System;
 using System.Collections.Generic;

@@ -1,13 +1,10 @@
 using EntityCache.Business.Advertise.NoBisunessModels;
 using EntityCache.Core;
-using EntityCache.Interface.Advertise;
 using Nito.AsyncEx;
 using PacketParser;
 using PacketParser.BusinessLayer;
 using PacketParser.Entities;
 using PacketParser.Entities.Interfaces.Advertise;
-using PacketParser.Interface.Advertise;
-using PacketParser.Models;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,8 +1,6 @@
 using EntityCache.Core;
 using PacketParser;
-using PacketParser.Business;
 using PacketParser.BusinessLayer;
-using PacketParser.Core;
 using PacketParser.Entities;
 using PacketParser.Entities.Interfaces.Advertise;
 using System;

@@ -1,6 +1,5 @@
 using EntityCache.Core;
 using PacketParser;
-using PacketParser.Business;
 using PacketParser.BusinessLayer;
 using PacketParser.Entities;
 using PacketParser.Entities.Interfaces.Advertise;

@@ -1,7 +1,6 @@
 using EntityCache.Core;
 using PacketParser;
 using PacketParser.BusinessLayer;
-using PacketParser.Core;
 using PacketParser.Entities;
 using PacketParser.Entities.Interfaces.Advertise;
 using System;

@@ -5,15 +5,12 @@ using System.Threading;
 using System.Threading.Tasks;
 
 
-using ClsDatabase.NNullableTask;
 
 using EntityCache.Core;
-using EntityCache.Database;
 
 using PacketParser.BusinessLayer;
 using PacketParser.Entities;
 using PacketParser.Entities.Interfaces.Advertise;
-using PacketParser.Entities.WebErrorLog;
 using static EntityCache.ClsCache;
 
 namespace EntityCache.Business.Advertise

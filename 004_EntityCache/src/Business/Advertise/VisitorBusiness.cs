@@ -1,14 +1,9 @@
 using EntityCache.Core;
-using EntityCache.DAL.Advertise;
-using EntityCache.Repository;
 using Newtonsoft.Json;
 using PacketParser;
 using PacketParser.BusinessLayer;
 using PacketParser.Entities;
 using PacketParser.Entities.Interfaces.Advertise;
-using PacketParser.Entities.Interfaces.Raild;
-using PacketParser.Entities.Interfaces.Security;
-using ServiceClasses;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -3,9 +3,7 @@ using System.Runtime;
 using System.Threading.Tasks;
 using PacketParser.Entities;
 using PacketParser.Entities.Interfaces;
-using PacketParser.Entities.OrderDepot;
 using Nito.AsyncEx;
-using PacketParser.DataBase.Repository.Cache;
 using PacketParser.BusinessLayer;
 using PacketParser;
 

@@ -4,7 +4,6 @@ using PacketParser;
 using PacketParser.BusinessLayer;
 using PacketParser.Entities;
 using PacketParser.Entities.Interfaces;
-using PacketParser.Services;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -5,8 +5,6 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
 using ClientHub;
-using EntityCache.Code;
-using EntityCache.Code.ResultSet;
 using EntityCache.Mapping.BusinessMappers.Crm.Ticket;
 using Newtonsoft.Json;
 using PacketParser;

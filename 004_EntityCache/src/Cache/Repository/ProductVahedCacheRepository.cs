@@ -1,10 +1,8 @@
 using EntityCache.Business;
-using EntityCache.Configuration;
 using EntityCache.Core.Repository;
 using EntityCache.Mapping.BusinessMappers;
 using PacketParser.Caching;
 using PacketParser.Entities;
-using PacketParser.Entities.Access;
 using PacketParser.Mapping;
 using System;
 using System.Collections.Concurrent;

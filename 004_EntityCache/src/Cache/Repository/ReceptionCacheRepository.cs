@@ -1,6 +1,5 @@
 using PacketParser.Caching;
 using PacketParser.Entities;
-using PacketParser.Entities.Constant;
 using PacketParser.Mapping;
 using System;
 using System.Threading.Tasks;
@@ -8,7 +7,6 @@ using System.Collections.Generic;
 using EntityCache.Core.Repository;
 using BizRep=EntityCache.Business.ReceptionReportBusiness;
 using EntityCache.Mapping.BusinessMappers;
-using EntityCache.Configuration;
 using EntityCache.Business;
 using EntityCache.Core;
 

@@ -9,7 +9,6 @@ using EntityCache.Business;
 using EntityCache.Business.Accounting;
 using PacketParser.Caching;
 using EntityCache.Mapping.BusinessMappers;
-using EntityCache.Configuration;
 using Newtonsoft.Json;
 
 namespace EntityCache.Cache.Repository

@@ -6,7 +6,6 @@ using PacketParser.BusinessLayer;
 using PacketParser.Entities;
 using PacketParser.Caching;
 using PacketParser.Mapping;
-using PacketParser.Constant.Languages;
 using EntityCache.Core;
 using EntityCache.Mapping.BusinessMappers;
 using System.Threading;

@@ -1,4 +1,3 @@
-using EntityCache.Core.Entities;
 using System;
 using System.Threading.Tasks;
 

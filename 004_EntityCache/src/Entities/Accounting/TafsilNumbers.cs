@@ -1,7 +1,6 @@
 using PacketParser.Entities.Interfaces.Accounting;
 using SQLite;
 using System;
-using PacketParser.Extensions;
 
 namespace EntityCache.Entities.Accounting
 {

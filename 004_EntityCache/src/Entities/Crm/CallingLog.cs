@@ -1,10 +1,7 @@
 using PacketParser.BusinessLayer;
-using PacketParser.DataSource;
 using PacketParser.Entities;
 using PacketParser.Entities.Interfaces.Accounting.Crm;
 using PacketParser.EventArgs;
-using PacketParser.Extensions;
-using PacketParser.Sql;
 using SQLite;
 using System;
 

@@ -1,7 +1,6 @@
 using EntityCache.Business;
 using PacketParser.Entities;
 using PacketParser.Mapping;
-using SubPackages;
 using System;
 using System.Collections.Generic;
 namespace EntityCache.Mapping.BusinessMappers

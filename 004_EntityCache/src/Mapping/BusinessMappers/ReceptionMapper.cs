@@ -2,7 +2,6 @@ using EntityCache.Business;
 using EntityCache.Mapping.BusinessMappers.Sanad;
 using PacketParser.Entities;
 using PacketParser.Mapping;
-using SubPackages;
 using System;
 using System.Collections.Generic;
 namespace EntityCache.Mapping.BusinessMappers

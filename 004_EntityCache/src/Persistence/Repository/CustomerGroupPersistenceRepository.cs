@@ -9,13 +9,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using PacketParser.EventArgs;
-using EntityCache.Mapping.BusinessMappers.CusGroup;
 using EntityCache.Business;
-using EntityCache.Mapping.BusinessMappers.RemoteHost;
 using PacketParser.BusinessLayer;
-using PacketParser.Utility;
-using EntityCache.Performance;
-using EntityCache.GlobalServices;
 
 namespace EntityCache.Persistence.Repository
 {

@@ -14,7 +14,6 @@ using EntityCache.Business;
 using Newtonsoft.Json;
 using System.Xml.Serialization;
 using System.Threading;
-using Nito.AsyncEx.Context;
 using PacketParser;
 
 namespace EntityCache.Persistence.Repository

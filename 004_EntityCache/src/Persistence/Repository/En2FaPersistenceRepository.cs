@@ -2,7 +2,6 @@ using EntityCache.Business;
 using EntityCache.Business.Accounting;
 using EntityCache.Core.Repository.Accounting;
 using EntityCache.Entities;
-using EntityCache.Mapping.DataLayerMappers.Accounting;
 using PacketParser.BusinessLayer;
 using PacketParser.Entities;
 using PacketParser.Mapping;

@@ -1,7 +1,6 @@
 using EntityCache.Business;
 using EntityCache.Core.Repository;
 using EntityCache.Entities;
-using EntityCache.Mapping.DataLayerMappers;
 using PacketParser.Entities;
 using PacketParser.Mapping;
 using SQLite;

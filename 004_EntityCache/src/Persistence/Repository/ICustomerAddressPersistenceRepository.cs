@@ -1,5 +1,4 @@
 using EntityCache.Business;
-using MUtility;
 using System;
 
 namespace EntityCache.Persistence.Repository

@@ -9,7 +9,6 @@ using EntityCache.Core.Repository;
 using EntityCache.Entities.Details;
 using PacketParser.Entities;
 using PacketParser.Mapping;
-using PacketParser.Utilities;
 
 namespace EntityCache.Persistence.Repository
 {

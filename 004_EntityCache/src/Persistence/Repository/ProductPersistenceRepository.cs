@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Linq.Expressions;
-using EntityCache.Core.Model;
 using SQLite;
 using EntityCache.Core.Repository;
 using EntityCache.Entities;
@@ -14,15 +13,11 @@ using PacketParser;
 using PacketParser.Mapping;
 using PacketParser.BusinessLayer;
 using PacketParser.Entities;
-using PacketParser.Core.Networking;
-using PacketParser.Model.Common;
 using PacketParser.EventArgs;
 using System.Threading;
 using EntityCache.Persistence.Repository.Accounting;
 using EntityCache.Entities.Accounting;
 using EntityCache.Business;
-using EntityCache.Core.Services;
-using EntityCache.Model;
 
 namespace EntityCache.Persistence.Repository
 {

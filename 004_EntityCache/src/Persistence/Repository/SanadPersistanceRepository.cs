@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using SQLite;
 using EntityCache.Core;
 using EntityCache.Business;
-using EntityCache.Persistence.Locks;
 using EntityCache.Entities;
 using EntityCache.Core.Repository;
 using PacketParser.Mapping;

@@ -6,7 +6,6 @@ using EntityCache.Business;
 using EntityCache.Core.Repository;
 using EntityCache.Entities;
 using PacketParser.BusinessLayer;
-using PacketParser.Database.Sqlite;
 using PacketParser.Entities;
 using SQLite;
 

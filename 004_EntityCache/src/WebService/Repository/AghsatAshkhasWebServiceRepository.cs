@@ -1,7 +1,6 @@
 using EntityCache.Business;
 using EntityCache.Business.Accounting.Aghsat;
 using EntityCache.Mapping.BusinessMappers;
-using EntityCache.WebService.Repository.WebServiceRepositories;
 using PacketParser.Assistance;
 using PacketParser.Entities;
 using PacketParser.EventArgs;

@@ -1,16 +1,13 @@
 using System;
 using System.Linq;
-using EntityCache.Adapter;
 using EntityCache.Business;
 using EntityCache.Business.Crm;
 using EntityCache.Mapping.BusinessMappers.Crm.Calling;
 using EntityCache.WebService.Repository;
 using PacketParser.Assistance;
 using PacketParser.BusinessLayer;
-using PacketParser.BusinessLayer.BaseBusiness;
 using PacketParser.Entities;
 using System.Threading.Tasks;
-using EntityCache.Core.Repository.Crm;
 using PacketParser.EventArgs;
 
 namespace EntityCache.WebService.Repository

@@ -9,9 +9,7 @@ using PacketParser;
 using PacketParser.Assistance;
 using PacketParser.BusinessLayer;
 using PacketParser.Entities;
-using PacketParser.Event;
 using PacketParser.EventArgs;
-using PacketParser.Interfaces;
 
 namespace EntityCache.WebService.Repository
 {

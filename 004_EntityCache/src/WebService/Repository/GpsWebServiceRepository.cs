@@ -1,7 +1,6 @@
 using System;
 using System.Threading.Tasks;
 using EntityCache.Business;
-using EntityCache.WebService.Helper;
 using PacketParser.Entities;
 using PacketParser.EventArgs;
 using static EntityCache.ClsCache;

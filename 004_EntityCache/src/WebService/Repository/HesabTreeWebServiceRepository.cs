@@ -1,6 +1,5 @@
 using EntityCache.Business.Accounting;
 using EntityCache.Business.Operations;
-using EntityCache.WebService.Entities;
 using PacketParser.Assistance;
 using PacketParser.BusinessLayer;
 using PacketParser.EventArgs;

@@ -1,6 +1,5 @@
 using EntityCache.Business;
 using EntityCache.Mapping.BusinessMappers;
-using EntityCache.WebService.ContainerModeling;
 using PacketParser;
 using PacketParser.Assistance;
 using PacketParser.BusinessLayer;

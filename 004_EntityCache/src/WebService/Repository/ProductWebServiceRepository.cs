@@ -8,7 +8,6 @@ namespace EntityCache.WebService.Repository
     using PacketParser.Assistance;
     using PacketParser.BusinessLayer;
     using PacketParser.Entities;
-    using PacketParser.Entities.WebErrorLog;
     using PacketParser.EventArgs;
     using System;
     using System.Collections.Generic;

@@ -7,7 +7,6 @@ using System;
 using System.Linq;
 using System.Threading.Tasks;
 using EntityCache.Mapping.BusinessMappers;
-using EntityCache.WebService.ContainerModeling;
 
 namespace EntityCache.WebService.Repository
 {

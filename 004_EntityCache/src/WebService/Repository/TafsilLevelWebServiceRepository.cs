@@ -1,7 +1,6 @@
 using EntityCache.Business;
 using EntityCache.Business.Accounting;
 using EntityCache.Mapping.BusinessMappers.Accounting;
-using EntityCache.WebService.Repository.WebServiceRepositories;
 using PacketParser.Assistance;
 using PacketParser.Entities;
 using PacketParser.EventArgs;

@@ -4,7 +4,6 @@ using EntityCache.Mapping.BusinessMappers.Accounting;
 using PacketParser.Assistance;
 using PacketParser.EventArgs;
 using PacketParser.Entities;
-using PacketParser.Models.NetworkModels;
 using System;
 using System.Linq;
 using System.Threading.Tasks;

@@ -4,13 +4,11 @@ using Newtonsoft.Json;
 using PacketParser.Assistance;
 using PacketParser.BusinessLayer;
 using PacketParser.EventArgs;
-using PacketParser.Extentions;
 using PacketParser.Entities;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using PacketParser.Entities.WebErrorLog;
 
 namespace EntityCache.WebService.Repository
 {

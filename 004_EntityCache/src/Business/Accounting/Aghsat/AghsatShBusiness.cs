@@ -9,10 +9,8 @@ using Nito.AsyncEx;
 using PacketParser;
 using PacketParser.BusinessLayer;
 using PacketParser.Entities;
-using PacketParser.Entities.EventArgs;
 using PacketParser.Entities.Interfaces;
 using PacketParser.Entities.Interfaces.Accounting.Aghsat;
-using PacketParser.Enums;
 using PacketParser.EventArgs;
 
 using System;

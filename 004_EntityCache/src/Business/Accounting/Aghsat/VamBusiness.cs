@@ -4,7 +4,6 @@
  using System.Threading.Tasks;
  using PacketParser.Entities;
  using PacketParser.Entities.Interfaces.Accounting.Aghsat;
- using PacketParser.Entities.Report;
  using Nito.AsyncEx;
  using PacketParser;
  using PacketParser.BusinessLayer;

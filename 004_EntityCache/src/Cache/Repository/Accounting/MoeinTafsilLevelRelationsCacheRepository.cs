@@ -3,7 +3,6 @@ using EntityCache.Core.Repository.Accounting;
 using PacketParser.BusinessLayer;
 using PacketParser.Caching;
 using PacketParser.Mapping;
-using PacketParser.MessageParser;
 using System;
 using System.Collections.Generic;
 using PacketParser.Entities;

@@ -4,7 +4,6 @@ using EntityCache.Business.Advertise;
 using PacketParser.BusinessLayer;
 using PacketParser.Caching;
 using PacketParser.Entities;
-using PacketParser.Utilities.EnumFilters;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;

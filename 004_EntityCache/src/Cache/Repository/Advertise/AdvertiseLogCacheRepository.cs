@@ -5,7 +5,6 @@ using System.Linq.Expressions;
 using System.Threading;
 using PacketParser.Caching;
 using PacketParser.Entities.Interfaces.Advertise;
-using PacketParser.Entities.Interfaces.LogBook;
 using PacketParser.Mapping;
 using PacketParser.BusinessLayer;
 using EntityCache.Business.Advertise;
@@ -14,7 +13,6 @@ using EntityCache.Mapping.BusinessMappers.Advertise;
 using PacketParser.Entities;
 using System.Threading.Tasks;
 using EntityCache.Business.Advertise.NoBisunessModels;
-using PacketParser.Entities.Loging;
 
 namespace EntityCache.Cache.Repository.Advertise {
     /// <summary>

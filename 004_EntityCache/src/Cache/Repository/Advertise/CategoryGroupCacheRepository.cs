@@ -3,7 +3,6 @@ using EntityCache.Core.Repository.Advertise;
 using EntityCache.Business.Advertise;
 using PacketParser.BusinessLayer;
 using PacketParser.Caching;
-using PacketParser.Utilities.EnumFilters;
 using System;
 
 namespace EntityCache.Cache.Repository.Advertise

@@ -7,7 +7,6 @@ using EntityCache.Mapping.BusinessMappers.Crm.Calling;
 using EntityCache.Business.Crm;
 using PacketParser.Caching;
 using PacketParser.Entities;
-using EntityCache.Configuration;
 
 namespace EntityCache.Cache.Repository.Crm
 {

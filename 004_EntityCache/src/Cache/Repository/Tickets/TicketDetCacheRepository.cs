@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using EntityCache.Business.Tickets;
-using EntityCache.Configuration;
 using EntityCache.Core.Repository.Tickets;
 using EntityCache.Mapping.BusinessMappers.Crm.Ticket;
 using PacketParser.BusinessLayer;

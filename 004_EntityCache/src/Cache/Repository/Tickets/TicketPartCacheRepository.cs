@@ -1,5 +1,4 @@
 using EntityCache.Business.Tickets;
-using EntityCache.Configuration;
 using EntityCache.Core.Repository;
 using EntityCache.Core.Repository.Tickets;
 using EntityCache.Mapping.BusinessMappers.Crm.Ticket;

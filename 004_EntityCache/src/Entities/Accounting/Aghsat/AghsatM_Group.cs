@@ -2,9 +2,6 @@ using System;
 using PacketParser.Entities.Interfaces.Accounting.Aghsat;
 using PacketParser.Entities;
 using SQLite;
-using static PacketParser.Entities.PAConstants;
-using static PacketParser.Entities.Globals;
-using static PacketParser.Entities.PPConstants;
 
 namespace EntityCache.Entities.Accounting.Aghsat
 {

@@ -3,9 +3,6 @@ using PacketParser.Entities;
 using PacketParser.Entities.Interfaces;
 using SQLite;
 using System;
-using static PacketParser.Entities.PAConstants;
-using static PacketParser.Entities.Globals;
-using static PacketParser.Entities.PPConstants;
 
 namespace EntityCache.Entities.Accounting.Aghsat
 {

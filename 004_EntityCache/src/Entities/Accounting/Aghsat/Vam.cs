@@ -2,9 +2,6 @@ using PacketParser.Entities.Interfaces.Accounting.Aghsat;
 using PacketParser.Entities;
 using SQLite;
 using System;
-using static PacketParser.Entities.PAConstants;
-using static PacketParser.Entities.PPConstants;
-using static PacketParser.Entities.Globals;
 
 namespace EntityCache.Entities.Accounting.Aghsat
 {

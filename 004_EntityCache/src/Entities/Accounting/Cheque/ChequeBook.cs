@@ -1,9 +1,6 @@
 using PacketParser.Entities;
 using System;
 using SQLite;
-using static PacketParser.Entities.PAConstants;
-using static PacketParser.Entities.PPConstants;
-using static PacketParser.Entities.Globals;
 using Entities.Interfaces.Accounting.Cheque;
 
 namespace EntityCache.Entities.Accounting.Cheque

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using EntityCache.Business.Accounting;
 using PacketParser.Entities;
-using PacketParser.Enums;
 using PacketParser.Mapping;
 
 namespace EntityCache.Mapping.BusinessMappers.Accounting

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using PacketParser.Mapping;
-using PacketParser.Extenstions;
 using PacketParser.Entities;
 
 namespace EntityCache.Mapping.BusinessMappers.Accounting

@@ -1,5 +1,4 @@
 using EntityCache.Business.Accounting;
-using EntityCache.Mapping.BasicMappers.Accounting;
 using PacketParser.Entities;
 using PacketParser.Mapping;
 using System;

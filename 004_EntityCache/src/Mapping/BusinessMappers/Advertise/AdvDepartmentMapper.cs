@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using EntityCache.Business.Advertise;
-using EntityCache.Business.Bases;
-using EntityCache.Enums;
 using EntityCache.Mapping;
 using PacketParser.Entities;
 using PacketParser.Mapping;

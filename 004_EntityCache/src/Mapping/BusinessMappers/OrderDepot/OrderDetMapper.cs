@@ -1,12 +1,10 @@
 using PacketParser.Entities;
 using PacketParser.Entities.Accounting;
-using PacketParser.Entities.Configuration.Device;
 using System;
 using System.Collections.Generic;
 using PacketParser.Mapping;
 using EntityCache.Business;
 using EntityCache.Business.Accounting;
-using EntityCache.Business.Configuration.Device;
 using EntityCache.Business.OrderDepot;
 using EntityCache.Mapping.BusinessMappers.Accounting;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using PacketParser.Entities;
 using PacketParser.Mapping;
-using PacketParser.Utility;
 using EntityCache.Business.Accounting;
 using EntityCache.Core.Repository.Accounting;
 using EntityCache.Entities.Accounting;

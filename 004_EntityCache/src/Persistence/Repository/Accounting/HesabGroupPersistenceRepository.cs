@@ -4,7 +4,6 @@ using EntityCache.Core.Repository.Accounting;
 using EntityCache.Entities.Accounting;
 using PacketParser.Entities;
 using PacketParser.Mapping;
-using PacketParser.Utility;
 using SQLite;
 using System;
 using System.Collections.Generic;

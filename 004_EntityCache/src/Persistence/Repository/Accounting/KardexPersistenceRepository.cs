@@ -6,12 +6,9 @@ using System.Threading.Tasks;
 using SQLite;
 using PacketParser.Entities;
 using PacketParser.Mapping;
-using PacketParser.Data;
 using EntityCache.Business.Accounting;
-using EntityCache.Data;
 using EntityCache.Entities.Accounting;
 using EntityCache.Core.Repository.Accounting;
-using Ninject.Activation;
 
 namespace EntityCache.Persistence.Repository.Accounting
 {

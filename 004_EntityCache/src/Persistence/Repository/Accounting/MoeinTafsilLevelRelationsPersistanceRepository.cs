@@ -1,10 +1,7 @@
 using EntityCache.Business.Accounting;
-using EntityCache.Business.Mapping.Accounting;
 using EntityCache.Core.Repository.Accounting;
 using EntityCache.Entities.Accounting;
 using EntityCache.Persistence.Repository;
-using EntityCache.ReturnModel.Result;
-using EntityCache.ViewModels.Accounting.ChartOfAccount;
 using PacketParser;
 using PacketParser.BusinessLayer;
 using PacketParser.Entities;

@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using EntityCache.Business.Accounting;
 using EntityCache.Core;
 using EntityCache.Core.Repository.Accounting;
-using EntityCache.Utilities;
 using PacketParser;
 using PacketParser.BusinessLayer;
 using PacketParser.Entities;

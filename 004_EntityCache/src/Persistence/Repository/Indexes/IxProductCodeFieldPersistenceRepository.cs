@@ -1,13 +1,10 @@
 using EntityCache.Business;
 using EntityCache.Core.Repository.Indexes;
-using EntityCache.Core.Repository.Persisted;
 using SQLite;
 using EntityCache.Entities.Indexes;
-using PacketParser.Persistence.Repository.Databases.Persisted;
 using PacketParser.Entities.Interfaces;
 using System.Runtime.CompilerServices;
 using EntityCache.Mapping.BusinessMappers.Indexes;
-using EntityCache.Mapping.EntityMappers.Indexes;
 using PacketParser.Mapping;
 using PacketParser.Entities;
 

@@ -1,11 +1,8 @@
 using EntityCache.Business;
 using EntityCache.Core.Repository.Indexes;
-using EntityCache.Core.Repository.Persisted;
 using EntityCache.Entities.Indexes;
 using EntityCache.Mapping.BusinessMappers.Indexes;
-using EntityCache.Mapping.EntityMappers.Indexes;
 using PacketParser.Entities;
-using PacketParser.Persistence.Repository.Databases.Persisted;
 using PacketParser.Mapping;
 using SQLite;
 using System.Runtime.CompilerServices;

@@ -2,7 +2,6 @@ using EntityCache.Business;
 using EntityCache.Core.Repository.Indexes;
 using EntityCache.Entities.Indexes;
 using EntityCache.Mapping.BusinessMappers.Indexes;
-using EntityCache.Mapping.EntityMappers.Indexes;
 using PacketParser.Entities;
 using PacketParser.Mapping;
 using SQLite;

@@ -1,12 +1,10 @@
 using EntityCache.Business.Tickets;
 using EntityCache.Mapping.BusinessMappers.Crm.Ticket;
-using EntityCache.Repository;
 using PacketParser.BusinessLayer;
 using PacketParser.Entities;
 using static PacketParser.Entities.Sync;
 using PacketParser.Assistance;
 using PacketParser.EventArgs;
-using PacketParser.Utilities;
 using System;
 using System.Linq;
 using System.Collections.Generic;

@@ -3,8 +3,6 @@ using System.Threading.Tasks;
 using System.Collections.Generic;
 using PacketParser.BusinessLayer;
 using PacketParser.Entities;
-using PacketParser.Enums;
-using PacketParser.Services;
 using Entities.Interfaces.Accounting.Cheque.Pardakhtcheque;
 using static EntityCache.ClsCache;
 

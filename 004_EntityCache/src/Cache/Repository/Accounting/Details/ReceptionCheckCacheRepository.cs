@@ -4,11 +4,9 @@ using EntityCache.Core.Repository.Accounting.Details;
 using EntityCache.Business;
 using PacketParser.Entities;
 using PacketParser.BusinessLayer;
-using PacketParser.Entities.Accounting.Details;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using EntityCache.Cache.Repository.Accounting.Master;
 using System.Threading;
 
 namespace EntityCache.Cache.Repository.Accounting.Details

@@ -4,10 +4,8 @@ using EntityCache.Core.Repository.Accounting.Details;
 using EntityCache.Business;
 using PacketParser.Entities;
 using PacketParser.BusinessLayer;
-using PacketParser.Entities.Accounting.Details;
 using System;
 using System.Threading.Tasks;
-using EntityCache.Cache.Repository.Accounting.Master;
 
 namespace EntityCache.Cache.Repository.Accounting.Details
 {

@@ -2,9 +2,6 @@ using Entities.Interfaces.Accounting.Cheque.Receptioncheque;
 using PacketParser.Entities;
 using SQLite;
 using System;
-using static PacketParser.Entities.PAConstants;
-using static PacketParser.Entities.PPConstants;
-using static PacketParser.Entities.Globals;
 
 namespace EntityCache.Entities.Accounting.Cheque.Receptioncheque
 {

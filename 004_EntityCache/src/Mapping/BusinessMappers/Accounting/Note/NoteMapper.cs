@@ -1,5 +1,4 @@
 using EntityCache.Business.Accounting.Note;
-using EntityCache.Mapping.BasicMappers.Accounting.Note;
 using PacketParser.Entities;
 using PacketParser.Mapping;
 using System;

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using EntityCache.Business.Bases;
 using EntityCache.Business.Crm;
-using EntityCache.Enums;
 using EntityCache.Mapping;
 using PacketParser.Entities;
 using PacketParser.Mapping;

@@ -1,11 +1,6 @@
 using EntityCache.Business.Accounting.Aghsat;
-using EntityCache.Business.Accounting.Reception;
 using EntityCache.Core.Repository.Accounting.Aghsat;
-using EntityCache.Core.Repository.Accounting.BankPardakht;
-using EntityCache.Core.Repository.Accounting.Moein;
-using EntityCache.Core.Repository.Accounting.Tafsil;
 using EntityCache.Entities;
-using EntityCache.Entities.Accounting.Reception;
 using PacketParser.Entities;
 using PacketParser.Mapping;
 using SQLite;

@@ -1,8 +1,5 @@
 using EntityCache.Business.Accounting.Aghsat;
 using EntityCache.Core.Repository.Accounting.Aghsat;
-using EntityCache.Core.Repository.Accounting.BankPardakht;
-using EntityCache.Core.Repository.Accounting.Moein;
-using EntityCache.Core.Repository.Accounting.Tafsil;
 using PacketParser.Entities;
 using PacketParser.Mapping;
 using SQLite;

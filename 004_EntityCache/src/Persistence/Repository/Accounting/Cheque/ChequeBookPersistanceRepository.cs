@@ -1,8 +1,6 @@
 using EntityCache.Business.Accounting.Cheque;
 using EntityCache.Core.Repository.Accounting.Cheque;
 using EntityCache.Entities.Accounting.Cheque;
-using EntityCache.Persistence.Models.Bank;
-using EntityCache.Tools;
 using PacketParser;
 using PacketParser.BusinessLayer;
 using PacketParser.Entities;
