@@ -4,6 +4,7 @@ using Nito.AsyncEx;
 using PacketParser;
 using PacketParser.BusinessLayer;
 using PacketParser.Entities;
+using PacketParser.Entities.Interfaces;
 using PacketParser.EventArgs;
 using System;
 using System.Collections.Generic;

@@ -6,6 +6,7 @@ using Nito.AsyncEx;
 using PacketParser.DalInterfaces;
 using PacketParser.Entities;
 using PacketParser.Entities.Accounting;
+using GardeshHesab = PacketParser.Entities.Accounting.GardeshHesab;
 
 namespace EntityCache.Business
 {

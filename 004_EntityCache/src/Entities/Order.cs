@@ -161,5 +161,19 @@ namespace EntityCache.Entities
         /// </summary>
         public bool? DeliveryStatus { get; set; }
         public PacketParser.Entities.ENSource Source { get; set; }
+
+        /// <summary>
+        /// Delivery and save callbacks throw NotSupportedException, so sync code must not call them
+        /// for this type.
+        /// </summary>
+        public System.Threading.Tasks.Task<PacketParser.BusinessLayer.ReturnedSaveFuncInfo> SetDeliveryAsync(PacketParser.Entities.WebDelivery del, System.Threading.CancellationToken token, short tryCount, string tranName)
+        {
+            throw new System.NotSupportedException();
+        }
+
+        public System.Threading.Tasks.Task<PacketParser.BusinessLayer.ReturnedSaveFuncInfo> SetSaveResultAsync(PacketParser.EventArgs.SaveResponse item, System.Threading.CancellationToken token, short tryCount, string tranName)
+        {
+            throw new System.NotSupportedException();
+        }
     }
 }

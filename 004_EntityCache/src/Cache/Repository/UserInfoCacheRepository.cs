@@ -8,6 +8,7 @@ using PacketParser.Entities;
 using EntityCache.Business;
 using EntityCache.Business.Accounting;
 using PacketParser.Caching;
+using PacketParser.Mapping;
 using EntityCache.Mapping.BusinessMappers;
 using Newtonsoft.Json;
 

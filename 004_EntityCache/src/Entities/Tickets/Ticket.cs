@@ -85,5 +85,19 @@ namespace EntityCache.Entities.Tickets
         public string DescSecondSide { get ; set ; }
         public DateTime Modified { get ; set ; }
         public string LastConversation { get; set; }
+
+        /// <summary>
+        /// Delivery and save callbacks throw NotSupportedException, so sync code must not call them
+        /// for this type.
+        /// </summary>
+        public System.Threading.Tasks.Task<PacketParser.BusinessLayer.ReturnedSaveFuncInfo> SetDeliveryAsync(PacketParser.Entities.WebDelivery del, System.Threading.CancellationToken token, short tryCount, string tranName)
+        {
+            throw new System.NotSupportedException();
+        }
+
+        public System.Threading.Tasks.Task<PacketParser.BusinessLayer.ReturnedSaveFuncInfo> SetSaveResultAsync(PacketParser.EventArgs.SaveResponse item, System.Threading.CancellationToken token, short tryCount, string tranName)
+        {
+            throw new System.NotSupportedException();
+        }
     }
 }

@@ -1,6 +1,7 @@
 using EntityCache.Business.Crm;
 using EntityCache.Core.Repository.Accounting.Crm;
 using EntityCache.Mapping.BusinessMappers.Crm.Calling;
+using PacketParser;
 using PacketParser.BusinessLayer;
 using PacketParser.Caching;
 using PacketParser.Entities;

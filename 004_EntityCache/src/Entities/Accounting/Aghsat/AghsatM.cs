@@ -62,5 +62,19 @@ namespace EntityCache.Entities.Accounting.Aghsat
         public string DeliveryMessage { get; set; }
         public string DeliveryShortMessage { get; set; }
         public string HostRefrenced { get; set; }
+
+        /// <summary>
+        /// Delivery and save callbacks throw NotSupportedException, so sync code must not call them
+        /// for this type.
+        /// </summary>
+        public System.Threading.Tasks.Task<PacketParser.BusinessLayer.ReturnedSaveFuncInfo> SetDeliveryAsync(PacketParser.Entities.WebDelivery del, System.Threading.CancellationToken token, short tryCount, string tranName)
+        {
+            throw new System.NotSupportedException();
+        }
+
+        public System.Threading.Tasks.Task<PacketParser.BusinessLayer.ReturnedSaveFuncInfo> SetSaveResultAsync(PacketParser.EventArgs.SaveResponse item, System.Threading.CancellationToken token, short tryCount, string tranName)
+        {
+            throw new System.NotSupportedException();
+        }
     }
 }
