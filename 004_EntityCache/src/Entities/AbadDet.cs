@@ -7,7 +7,7 @@ namespace EntityCache.Entities
     /// Shape dimensions and count for a detail row, keyed by its own Guid and linked to a parent
     /// through MasterGuid.
     /// </summary>
-    public class AbadDet : IAbadDet
+    public class AbadDet : IAbadDet, PacketParser.Entities.IHasGuid, PacketParser.Entities.Interfaces.IHasMasterGuid
     {
 
         public double X { get; set; }

@@ -5,7 +5,7 @@ using PacketParser.Entities.Interfaces;
 
 namespace EntityCache.Entities
 {
-    public partial class SyncFromClient2ServerBusiness : ISyncFromClient2Server<SyncFromClient2ServerBusiness>
+    public partial class SyncFromClient2ServerBusiness : PacketParser.Entities.IHasGuid, ISyncFromClient2Server<SyncFromClient2ServerBusiness>
     {
         /// <summary>
         /// No PrimaryKey here, unlike the other sync entities, so this type is not keyed by Guid in

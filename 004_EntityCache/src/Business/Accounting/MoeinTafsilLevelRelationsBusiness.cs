@@ -9,7 +9,7 @@ using static EntityCache.ClsCache;
 
 namespace EntityCache.Business.Accounting
 {
-    public class MoeinTafsilLevelRelationsBusiness : IMoeinTafsilLevelRelations
+    public class MoeinTafsilLevelRelationsBusiness : IMoeinTafsilLevelRelations, PacketParser.Entities.IHasGuid
     {
         #region Properties
         public Guid MoeinGuid { get; set; }

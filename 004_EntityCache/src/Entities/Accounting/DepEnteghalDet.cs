@@ -12,7 +12,7 @@ namespace EntityCache.Entities.Accounting
     /// Stock transfer detail row. MasterGuid points to a DepEnteghal header, and Src and Dst are
     /// the source and destination depots.
     /// </summary>
-    public class DepEnteghalDet : IDepEnteghalDet
+    public class DepEnteghalDet : IDepEnteghalDet, PacketParser.Entities.Interfaces.IHasMasterGuid
     {
         [PrimaryKey]
         public Guid Guid { get; set; }

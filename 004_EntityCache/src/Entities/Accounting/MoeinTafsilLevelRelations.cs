@@ -9,7 +9,7 @@ namespace EntityCache.Entities.Accounting
     /// Link row pairing a Moein with a TafsilLevel. No unique index stops the same pair from being
     /// stored twice.
     /// </summary>
-    public class MoeinTafsilLevelRelations : IMoeinTafsilLevelRelations
+    public class MoeinTafsilLevelRelations : IMoeinTafsilLevelRelations, PacketParser.Entities.IHasGuid
     {
         [PrimaryKey]
         public Guid Guid { get; set; }

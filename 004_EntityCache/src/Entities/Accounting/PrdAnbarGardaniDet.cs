@@ -10,7 +10,7 @@ namespace EntityCache.Entities.Accounting
     /// <summary>
     /// Stock count detail row. MasterGuid points to a PrdAnbarGardani header.
     /// </summary>
-    public class PrdAnbarGardaniDet : IPrdAnbarGardaniDet
+    public class PrdAnbarGardaniDet : IPrdAnbarGardaniDet, PacketParser.Entities.Interfaces.IHasMasterGuid
     {
         public Guid MasterGuid { get; set; }
         public Guid PrdGuid { get; set; }

@@ -11,7 +11,7 @@ namespace EntityCache.Entities.Crm
     /// <summary>
     /// Cached call log entry. The class is internal and Guid is its primary key.
     /// </summary>
-    class CallingLog : ICallingLog
+    class CallingLog : ICallingLog, PacketParser.Entities.Interfaces.ISyncFromClient2Server<CallingLog>
     {
         [PrimaryKey]
         public Guid Guid { get; set; }
@@ -51,6 +51,20 @@ namespace EntityCache.Entities.Crm
         public string DeliveryShortMessage { get; set; }
         public string HostRefrenced { get; set; }
         public int Version { get; set; }
+
+        /// <summary>
+        /// Delivery and save callbacks throw NotSupportedException, so sync code must not call them
+        /// for this type.
+        /// </summary>
+        public System.Threading.Tasks.Task<PacketParser.BusinessLayer.ReturnedSaveFuncInfo> SetDeliveryAsync(PacketParser.Entities.WebDelivery del, System.Threading.CancellationToken token, short tryCount, string tranName)
+        {
+            throw new System.NotSupportedException();
+        }
+
+        public System.Threading.Tasks.Task<PacketParser.BusinessLayer.ReturnedSaveFuncInfo> SetSaveResultAsync(PacketParser.EventArgs.SaveResponse item, System.Threading.CancellationToken token, short tryCount, string tranName)
+        {
+            throw new System.NotSupportedException();
+        }
     }
     #endregion
 }

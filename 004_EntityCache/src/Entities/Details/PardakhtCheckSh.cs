@@ -10,7 +10,7 @@ namespace EntityCache.Entities.Details
     /// <summary>
     /// Cheque payment row with its own due date, status and bank reference.
     /// </summary>
-    public class PardakhtCheckSh : IPardakhtCheckSh, IParDarDet
+    public class PardakhtCheckSh : IPardakhtCheckSh, IParDarDet, PacketParser.Entities.Interfaces.IHasMasterGuid
     {
         [PrimaryKeyAttribute]
         public Guid Guid { get; set; }

@@ -10,7 +10,7 @@ namespace EntityCache.Entities.Details
     /// <summary>
     /// Cash payment row belonging to a master document through MasterGuid.
     /// </summary>
-    public class PardakhtNaghd : IPardakhtNaghd, IParDarDet
+    public class PardakhtNaghd : IPardakhtNaghd, IParDarDet, PacketParser.Entities.Interfaces.IHasMasterGuid
     {
         [PrimaryKeyAttribute]
         public Guid Guid { get; set; }

@@ -10,7 +10,7 @@ namespace EntityCache.Entities.Details
     /// <summary>
     /// Received cheque row, indexed by its owning document through MasterGuid.
     /// </summary>
-    public class ReceptionCheck : IReceptionCheck, IParDarDet
+    public class ReceptionCheck : IReceptionCheck, IParDarDet, PacketParser.Entities.Interfaces.IHasMasterGuid
     {
         [PrimaryKeyAttribute]
         public Guid Guid { get; set; }

@@ -10,7 +10,7 @@ namespace EntityCache.Entities.Details
     /// <summary>
     /// Received transfer row carrying terminal and card transaction fields alongside the amount.
     /// </summary>
-    public class ReceptionHavale : IReceptionHavale, IParDarDet
+    public class ReceptionHavale : IReceptionHavale, IParDarDet, PacketParser.Entities.Interfaces.IHasMasterGuid
     {
         [PrimaryKeyAttribute]
         public Guid Guid { get; set; }

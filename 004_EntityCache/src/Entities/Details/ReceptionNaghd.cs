@@ -10,7 +10,7 @@ namespace EntityCache.Entities.Details
     /// <summary>
     /// Cash receipt row belonging to a master document through MasterGuid.
     /// </summary>
-    public class ReceptionNaghd : IReceptionNaghd, IParDarDet
+    public class ReceptionNaghd : IReceptionNaghd, IParDarDet, PacketParser.Entities.Interfaces.IHasMasterGuid
     {
         [PrimaryKeyAttribute]
         public Guid Guid { get; set; }
