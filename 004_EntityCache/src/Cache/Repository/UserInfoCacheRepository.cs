@@ -8,8 +8,8 @@ using PacketParser.Entities;
 using EntityCache.Business;
 using EntityCache.Business.Accounting;
 using PacketParser.Caching;
+using PacketParser.Mapping;
 using EntityCache.Mapping.BusinessMappers;
-using EntityCache.Configuration;
 using Newtonsoft.Json;
 
 namespace EntityCache.Cache.Repository
