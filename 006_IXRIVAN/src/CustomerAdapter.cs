@@ -14,7 +14,6 @@ using AndroidX.RecyclerView.Widget;
 using EntityCache.Business;
 using IXRIVAN.Activities;
 using IXRIVAN.Adapters;
-using IXRIVAN.Planing;
 using IXRIVAN.ViewAux;
 using PacketParser.Entities;
 

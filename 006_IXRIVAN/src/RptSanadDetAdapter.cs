@@ -7,7 +7,6 @@ using Android.Widget;
 using AndroidX.AppCompat.App;
 using AndroidX.RecyclerView.Widget;
 using EntityCache.Business;
-using IXRIVAN.Extention;
 using PacketParser;
 using PacketParser.Entities;
 

@@ -6,7 +6,6 @@ using AndroidX.Fragment.App;
 using AndroidX.ViewPager.Widget;
 using Google.Android.Material.Tabs;
 using IXRIVAN.Adapters;
-using IXRIVAN.Classes.Internet;
 using IXRIVAN.Classes.Misc;
 using IXRIVAN.Classes.ViewModels;
 using IXRIVAN.DAL;

@@ -20,7 +20,6 @@ using EntityCache.Business.Sender;
 using PacketParser;
 using PacketParser.DTO;
 using EntityCache.Markazi.Proxy;
-using IXRIVAN.Dialogs;
 using IXRIVAN.DAL;
 using Toolbar = AndroidX.AppCompat.Widget.Toolbar;
 using SearchView = AndroidX.AppCompat.Widget.SearchView;

@@ -10,7 +10,6 @@ using IXRIVAN.Info;
 using Nito.AsyncEx;
 using IXRIVAN.Services;
 using IXRIVAN.Services.Misc;
-using IXRIVAN.Utilities.ViewOperation;
 using IXRIVAN.ViewAux.Guillotine.Animation;
 using System;
 using System.Collections.Generic;
@@ -45,7 +44,6 @@ using System.Net.Http;
 using EntityCache.Entity.Command.Permission;
 using Application = IXRIVAN.Info.Application;
 using AlertDialog = AndroidX.AppCompat.App.AlertDialog;
-using IXRIVAN.Views;
 using System.IO;
 using Environment = Android.OS.Environment;
 using Uri = Android.Net.Uri;
@@ -61,9 +59,6 @@ using PacketParser.Assistance;
 using Java.Interop;
 using TicketLib;
 using Android.Runtime;
-using IXRIVAN.Utilities;
-using IXRIVAN.Utilities.Converters;
-using IXRIVAN.Utilities.Notification.Dialogs;
 
 namespace IXRIVAN.Activities
 {

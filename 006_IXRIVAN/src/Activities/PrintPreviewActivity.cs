@@ -23,10 +23,8 @@ using Exception = System.Exception;
 using IOException = Java.IO.IOException;
 
 using IXRIVAN.Adapters;
-using IXRIVAN.Dialogs;
 using IXRIVAN.DAL;
 using IXRIVAN.Fragments;
-using IXRIVAN.Helpers;
 using IXRIVAN.Services;
 
 using Newtonsoft.Json;

@@ -11,7 +11,6 @@ using Android.Widget;
 using AndroidX.Core.App;
 using EntityCache.Business;
 using EntityCache.Business.Accounting;
-using IXRIVAN.UpdateClasses;
 using PacketParser.Entities;
 using ClientHub;
 using EntityCache;

@@ -17,7 +17,6 @@ using IXRIVAN.DAL;
 using IXRIVAN.Classes.ViewModels;
 using EntityCache.Caching;
 using IXRIVAN.ViewAux;
-using IXRIVAN.Misc;
 using PacketParser.Entities;
 using PacketParser.BusinessLayer;
 using IXRIVAN.Services.Misc;

@@ -15,7 +15,6 @@ using EntityCache.Markazi.Proxy;
 using PacketParser.DTO.Packets;
 using AndroidX.AppCompat.App;
 using IXRIVAN.Interfaces;
-using IXRIVAN.Dialogs;
 using IXRIVAN.Activities;
 using AndroidX.AppCompat.Widget;
 using AndroidX.Fragment.App;

@@ -9,7 +9,6 @@ using AndroidX.Core.Content;
 using AndroidX.RecyclerView.Widget;
 using EntityCache.Business;
 using IXRIVAN.Activities;
-using IXRIVAN.Entities;
 using IXRIVAN.Fragments;
 using PacketParser;
 using PacketParser.Entities;

@@ -5,7 +5,6 @@ using AndroidX.RecyclerView.Widget;
 using AndroidX.ViewPager.Widget;
 using EntityCache.Business;
 using Kotlin;
-using IXRIVAN.Classes.Constants;
 using IXRIVAN.Classes.Misc;
 using IXRIVAN.Fragments;
 using IXRIVAN.ViewAux;
@@ -21,7 +20,6 @@ using Android.Media;
 using Android.Webkit;
 using Java.Interop;
 using Newtonsoft.Json.Serialization;
-using IXRIVAN.Classes.Adapters;
 using PacketParser.Classes;
 
 namespace IXRIVAN.Fragments

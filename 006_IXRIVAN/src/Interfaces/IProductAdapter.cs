@@ -4,7 +4,6 @@ using Android.Widget;
 using AndroidX.RecyclerView.Widget;
 using EntityCache.Business;
 using IXRIVAN.Activities;
-using IXRIVAN.WELVIVIKHandler;
 using System.Collections.Generic;
 
 namespace IXRIVAN.Interfaces

@@ -12,7 +12,6 @@ using EntityCache.Business;
 using IXRIVAN.Adapters;
 using IXRIVAN.Classes;
 using IXRIVAN.Classes.Misc;
-using IXRIVAN.Fragments.Product;
 using IXRIVAN.Interfaces;
 using PacketParser.Entities;
 using SupportFragment = AndroidX.Fragment.App.Fragment;

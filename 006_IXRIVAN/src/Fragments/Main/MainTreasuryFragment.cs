@@ -9,7 +9,6 @@ using AndroidX.Fragment.App;
 using AndroidX.RecyclerView.Widget;
 using Google.Android.Material.BottomSheet;
 using IXRIVAN.Activities;
-using IXRIVAN.Activities.Management;
 using IXRIVAN.Adapters;
 using IXRIVAN.Fragments.PaymentAndReception;
 using IXRIVAN.ViewAux;

@@ -9,7 +9,6 @@ using EntityCache.Business;
 using EntityCache.Business.Accounting;
 using ExtensionMethods;
 using IXRIVAN.ViewAux;
-using IXRIVAN.ViewAux.Adapters;
 using PacketParser.Entities;
 using System;
 
