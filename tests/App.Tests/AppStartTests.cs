@@ -1,0 +1,69 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Threading.Tasks;
+using Android.App;
+using Android.Runtime;
+using Android.Widget;
+using Google.Android.Material.Tabs;
+using Hub;
+using IXRIVAN.Activities;
+using Xunit;
+
+namespace App.Tests
+{
+    /// <summary>
+    /// The app's start as the phone does it: GlobalApplication, then the launcher activity.
+    /// </summary>
+    [Collection("phone")]
+    public class AppStartTests
+    {
+        static void StartApp()
+        {
+            AndroidHost.DataDir = Path.Combine(Path.GetTempPath(), "ixrivan-" + Guid.NewGuid());
+            var appType = typeof(DatabaseManagerActivity).Assembly.GetTypes().First(t => t.GetCustomAttribute<ApplicationAttribute>() != null);
+            AndroidHost.Start((Application)Activator.CreateInstance(appType, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null,
+                new object[] { IntPtr.Zero, JniHandleOwnership.DoNotTransfer }, null));
+            AndroidHost.Launch(typeof(DatabaseManagerActivity));
+        }
+
+        static async Task<bool> WaitFor(Func<bool> condition, int seconds)
+        {
+            for (int i = 0; i < seconds * 10 && !condition(); i++)
+                await Task.Delay(100);
+            return condition();
+        }
+
+        [Fact]
+        public void Launcher_opens_with_the_saved_and_add_tabs()
+        {
+            StartApp();
+            Assert.IsType<DatabaseManagerActivity>(AndroidHost.CurrentActivity);
+            Assert.Equal(2, ((TabLayout)AndroidHost.FindByIdName("tabLayout")).TabCount);
+        }
+
+        [Fact]
+        public async Task Adding_a_database_for_a_hub_user_reaches_the_home_screen()
+        {
+            var hub = HubServer.Create(0, Path.Combine(AppContext.BaseDirectory, "hubdata.json"));
+            await hub.StartAsync();
+            try
+            {
+                Environment.SetEnvironmentVariable("IXRIVAN_HUB_URL", hub.Urls.First() + "/hubCore");
+                StartApp();
+                ((TextView)AndroidHost.FindByIdName("username")).Text = "demo";
+                ((TextView)AndroidHost.FindByIdName("password")).Text = "demo";
+                AndroidHost.FindByIdName("login").PerformClick();
+
+                Assert.True(await WaitFor(() => AndroidHost.Activities.Any(a => a is SplashActivity), 30), "splash");
+                Assert.True(await WaitFor(() => AndroidHost.CurrentActivity is MainActivity, 60), string.Join("\n", AndroidHost.Messages));
+            }
+            finally
+            {
+                await hub.StopAsync();
+            }
+        }
+    }
+}
