@@ -802,7 +802,7 @@ namespace ClientHub
                 line = 2;
 
                 line = 3;
-                Packet pack = _config.ToLoginExtention().GenerateLoginPacket();
+                Packet pack = LoginExtention.GenerateLoginPacket(_config.ToLoginExtention());
                 line = 4;
                 line = 5;
                 if (!await WaitForConnection())

@@ -1,4 +1,5 @@
 using Microsoft.AspNetCore.SignalR.Client;
+using PacketParser;
 using PacketParser.BusinessLayer;
 using PacketParser.Connection.LowLevel;
 using PacketParser.Entities;

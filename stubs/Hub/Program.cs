@@ -4,6 +4,7 @@
 // its data file (hubdata.json), stores what clients save and syncs all it holds to clients that ask.
 // Start: dotnet run --project stubs/Hub -- [--port 8040] [--data path/to/hubdata.json]
 using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Hosting;
 using Microsoft.Extensions.DependencyInjection;
 using System;
 using System.IO;
