@@ -35,7 +35,7 @@ namespace IXRIVAN.Services.Receivers
                     // Waits up to 20000 for the cache; the connect itself is given 30000 and is
                     // not awaited.
                     var cache = await Cache.GetInstance(context,20000);
-                    _ = cache?.Buffer?.ConnectAsync(token: token, dbGuid: await LocalSettingBusiness.GetDbGuidAsync(), timeout: 30000);
+                    _ = cache?.Buffer?.ConnectAsync(null, cancellationToken: token, dbGuid: await LocalSettingBusiness.GetDbGuidAsync(), timeout: 30000);
                 }
             }
             catch (Exception ex)
