@@ -26,6 +26,8 @@ namespace ClientHub
         readonly List<Client> clients = new List<Client>();
         readonly ConcurrentDictionary<string, Buffer> customerBuffers = new ConcurrentDictionary<string, Buffer>();
         readonly SemaphoreSlim connectLock = new SemaphoreSlim(1, 1);
+        readonly List<KeyValuePair<Priority, TaskCompletionSource<bool>>> sendTurns = new List<KeyValuePair<Priority, TaskCompletionSource<bool>>>();
+        bool sendBusy;
         LoginResponseEventArgs lastLogin = new LoginResponseEventArgs() { Status = EnLoginResult.NotSet };
         bool isDisposed;
 
@@ -137,7 +139,8 @@ namespace ClientHub
         }
 
         /// <summary>
-        /// Sends through the logged-in client without waiting for the server's delivery ack.
+        /// Sends through the logged-in client without waiting for the server's delivery ack. One
+        /// SendData goes out at a time; of those waiting, the highest priority goes next.
         /// </summary>
         public Task<ReturnedSaveFuncInfo> SendData(Packet packet, Priority priority = Priority.Normal)
             => SendData(new List<Packet>() { packet }, priority);
@@ -152,8 +155,16 @@ namespace ClientHub
                     var client = LoggedInClient;
                     if (client == null)
                         return ret.AddError("No logged in connection!");
-                    if (!await client.Send(packets))
-                        ret.AddError("Send failed!");
+                    await WaitSendTurn(priority);
+                    try
+                    {
+                        if (!await client.Send(packets))
+                            ret.AddError("Send failed!");
+                    }
+                    finally
+                    {
+                        EndSendTurn();
+                    }
                 }
                 catch (Exception ex)
                 {
@@ -162,6 +173,37 @@ namespace ClientHub
                 }
             }
             return ret;
+        }
+
+        async Task WaitSendTurn(Priority priority)
+        {
+            TaskCompletionSource<bool> turn;
+            lock (sendTurns)
+            {
+                if (!sendBusy)
+                {
+                    sendBusy = true;
+                    return;
+                }
+                turn = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
+                sendTurns.Add(new KeyValuePair<Priority, TaskCompletionSource<bool>>(priority, turn));
+            }
+            await turn.Task;
+        }
+
+        void EndSendTurn()
+        {
+            lock (sendTurns)
+            {
+                var next = sendTurns.OrderByDescending(t => t.Key).FirstOrDefault();
+                if (next.Value == null)
+                {
+                    sendBusy = false;
+                    return;
+                }
+                sendTurns.Remove(next);
+                next.Value.SetResult(true);
+            }
         }
 
         Task ISender.SendData(Packet Data, string guid)
