@@ -9,9 +9,12 @@
 // - every data packet that asks for delivery gets its delivery ack first.
 // - Login request: checked against the data file's users (and a customer login against the held
 //   customers); the answer carries what that check gives. A successful login that asked for sync
-//   gets all held data pushed as synced read responses, each type followed by a reset that lists
-//   the Guids held; when the client has reported every type done, a sync-done response follows.
+//   gets all held data pushed as synced read responses; when the client has reported every type
+//   done, a sync-done response follows.
 // - Save request: the items are stored and answered with a save response per item.
+// - HTTP DELETE /data/{PacketType}/{guid}: the item is dropped and a delete request for it goes to
+//   every logged-in client. HTTP POST /reset/{EntityPart}: every logged-in client gets a sync
+//   reset listing the Guids held for that part, and keeps only those.
 using Microsoft.AspNetCore.SignalR;
 using Newtonsoft.Json.Linq;
 using PacketParser;
@@ -139,9 +142,26 @@ namespace Hub
                 partition++;
                 foreach (var part in Utilities.GeneratePackets(set.Value, set.Key, ReadResponseAction(set.Key), isSync: true, partition: partition))
                     await SendPacket(Clients.Caller, session, part);
-                if (Enum.TryParse<EntityPart>(set.Key.ToString(), out var entityPart))
-                    await SendPacket(Clients.Caller, session, Sync.GenerateSyncReset(entityPart, set.Value.Select(i => new SyncResetItem() { Guid = (Guid)i["Guid"] }).ToList()));
             }
+        }
+
+        static async Task SendToLoggedIn(IHubContext<CoreHub> hub, List<Packet> packets)
+        {
+            foreach (var session in sessions.Where(s => s.Value.LoggedIn))
+                foreach (var packet in packets)
+                    await SendPacket(hub.Clients.Client(session.Key), session.Value, packet);
+        }
+
+        /// <summary>
+        /// Sends every logged-in client a sync reset of the entity part that lists the Guids held
+        /// under the PacketType of the same name; the client keeps only those.
+        /// </summary>
+        public static async Task<bool> ResetAsync(HubStore store, IHubContext<CoreHub> hub, string entityPart)
+        {
+            var part = Enum.Parse<EntityPart>(entityPart);
+            var held = Enum.TryParse<PacketType>(entityPart, out var type) ? store.Items(type) : new List<JObject>();
+            await SendToLoggedIn(hub, new List<Packet>() { Sync.GenerateSyncReset(part, held.Select(i => new SyncResetItem() { Guid = (Guid)i["Guid"] }).ToList()) });
+            return true;
         }
 
         /// <summary>
@@ -152,10 +172,7 @@ namespace Hub
             var type = Enum.Parse<PacketType>(packetType);
             if (!store.Delete(type, guid))
                 return false;
-            var packets = Utilities.GeneratePackets(new List<Guid>() { guid }, type, DeleteRequestAction(type));
-            foreach (var session in sessions.Where(s => s.Value.LoggedIn))
-                foreach (var packet in packets)
-                    await SendPacket(hub.Clients.Client(session.Key), session.Value, packet);
+            await SendToLoggedIn(hub, Utilities.GeneratePackets(new List<Guid>() { guid }, type, DeleteRequestAction(type)));
             return true;
         }
 

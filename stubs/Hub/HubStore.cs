@@ -47,6 +47,9 @@ namespace Hub
         public IEnumerable<KeyValuePair<PacketType, List<JObject>>> All()
             => items.Select(s => new KeyValuePair<PacketType, List<JObject>>(s.Key, s.Value.Values.ToList()));
 
+        public List<JObject> Items(PacketType packetType)
+            => items.TryGetValue(packetType, out var set) ? set.Values.ToList() : new List<JObject>();
+
         public HubUser FindUser(string userName, string password)
             => Users.FirstOrDefault(u => u.UserName == userName && u.Password == password);
 

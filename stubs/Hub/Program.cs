@@ -29,6 +29,8 @@ namespace Hub
             app.MapHub<CoreHub>("/hubCore");
             app.MapDelete("/data/{packetType}/{guid}", (string packetType, Guid guid, HubStore store, Microsoft.AspNetCore.SignalR.IHubContext<CoreHub> hub)
                 => CoreHub.DeleteAsync(store, hub, packetType, guid));
+            app.MapPost("/reset/{entityPart}", (string entityPart, HubStore store, Microsoft.AspNetCore.SignalR.IHubContext<CoreHub> hub)
+                => CoreHub.ResetAsync(store, hub, entityPart));
             return app;
         }
 
