@@ -7,8 +7,7 @@
 //   gzipped to a client that logged in with CompressedMode Gzip.
 // - Ping: answered with pongExists.
 // - every data packet that asks for delivery gets its delivery ack first.
-// - Login request: checked against the data file's users (and a customer login against the held
-//   customers); the answer carries what that check gives. A successful login that asked for sync
+// - Login request: answered with what HubStore.SignIn gives. A successful login that asked for sync
 //   gets all held data pushed as synced read responses; when the client has reported every type
 //   done, a sync-done response follows.
 // - Save request: the items are stored and answered with a save response per item.
@@ -125,12 +124,9 @@ namespace Hub
 
         async Task LoginAsync(HubSession session, LoginExtention request)
         {
-            var user = store.FindUser(request.Username, request.Password);
-            var status = user == null ? EnLoginResult.NotExists
-                : !string.IsNullOrEmpty(request.CustomerUsername) && !store.CustomerExists(request.CustomerUsername, request.CustomerPassword) ? EnLoginResult.CustomerNotExists
-                : EnLoginResult.Success;
-            session.LoggedIn = status == EnLoginResult.Success;
-            var answer = new LoginExtention(status, status.ToString(), session.LoggedIn ? user.UserInfo : null, request.CustomerUsername, request.CustomerPassword);
+            var result = store.SignIn(request);
+            session.LoggedIn = result.Status == EnLoginResult.Success;
+            var answer = new LoginExtention(result.Status, result.LoginResultMessage, result.UserInfo, result.CustomerUserName, result.CustomerPassword);
             await SendPacket(Clients.Caller, session, answer.GenerateLoginStatusPacket(null));
             if (!session.LoggedIn || !request.SyncRequested)
                 return;

@@ -3,7 +3,9 @@
 // the data file and from clients' save requests, and live as long as the process.
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using PacketParser;
 using PacketParser.Entities;
+using PacketParser.EventArgs;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -50,11 +52,28 @@ namespace Hub
         public List<JObject> Items(PacketType packetType)
             => items.TryGetValue(packetType, out var set) ? set.Values.ToList() : new List<JObject>();
 
-        public HubUser FindUser(string userName, string password)
-            => Users.FirstOrDefault(u => u.UserName == userName && u.Password == password);
+        /// <summary>
+        /// The sign-in check: the user and password must be one of the data file's users, and a
+        /// customer login must match the User/Password fields of a held Customer item. The answer
+        /// carries that user's UserInfo only when the check passes.
+        /// </summary>
+        public LoginResponseEventArgs SignIn(LoginExtention request)
+        {
+            var user = Users.FirstOrDefault(u => u.UserName == request.Username && u.Password == request.Password);
+            var status = user == null ? EnLoginResult.NotExists
+                : !string.IsNullOrEmpty(request.CustomerUsername) && !CustomerExists(request.CustomerUsername, request.CustomerPassword) ? EnLoginResult.CustomerNotExists
+                : EnLoginResult.Success;
+            return new LoginResponseEventArgs()
+            {
+                Status = status,
+                LoginResultMessage = status.GetDisplay(),
+                UserInfo = status == EnLoginResult.Success ? user.UserInfo : null,
+                CustomerUserName = request.CustomerUsername,
+                CustomerPassword = request.CustomerPassword
+            };
+        }
 
-        /// <summary>A customer signs in with the User/Password fields of a held Customer item.</summary>
-        public bool CustomerExists(string userName, string password)
+        bool CustomerExists(string userName, string password)
             => items.TryGetValue(PacketType.Customer, out var set)
                && set.Values.Any(c => (string)c["User"] == userName && (string)c["Password"] == password);
     }

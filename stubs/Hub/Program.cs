@@ -2,9 +2,11 @@
 // server is not available here; this small ASP.NET Core server on 127.0.0.1 plays its part of the
 // protocol (see CoreHub.cs) with PacketParser's own packet classes. It signs in the users listed in
 // its data file (hubdata.json), stores what clients save and syncs all it holds to clients that ask.
+// It also answers the web service's HTTP login (POST /Webservice/User/Login) with the same check.
 // Start: dotnet run --project stubs/Hub -- [--port 8040] [--data path/to/hubdata.json]
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Hosting;
+using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.DependencyInjection;
 using System;
 using System.IO;
@@ -29,6 +31,13 @@ namespace Hub
             app.MapHub<CoreHub>("/hubCore");
             app.MapDelete("/data/{packetType}/{guid}", (string packetType, Guid guid, HubStore store, Microsoft.AspNetCore.SignalR.IHubContext<CoreHub> hub)
                 => CoreHub.DeleteAsync(store, hub, packetType, guid));
+            // The web service's HTTP login (WebServiceRequest<LoginExtention> in, LoginResponseEventArgs out).
+            app.MapPost("/Webservice/User/Login", async (HttpRequest http, HubStore store) =>
+            {
+                var request = Newtonsoft.Json.Linq.JObject.Parse(await new StreamReader(http.Body).ReadToEndAsync());
+                var answer = store.SignIn(request["ConnectionData"].ToObject<PacketParser.Entities.LoginExtention>());
+                return Results.Text(Newtonsoft.Json.JsonConvert.SerializeObject(answer), "application/json");
+            });
             app.MapPost("/reset/{entityPart}", (string entityPart, HubStore store, Microsoft.AspNetCore.SignalR.IHubContext<CoreHub> hub)
                 => CoreHub.ResetAsync(store, hub, entityPart));
             return app;
