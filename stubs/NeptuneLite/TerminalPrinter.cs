@@ -1,6 +1,6 @@
 // Stand-in for the terminal's built-in printer (IPrinter): Init starts a page, PrintBitmap puts a
 // bitmap on it and Start "prints" the page by writing each bitmap as a PNG file to
-// <app files folder>/NeptuneLite/.
+// <app files folder (Context.FilesDir)>/NeptuneLite/.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -43,7 +43,7 @@ namespace Com.Jalrera.Neptunelite.Api
         {
             lock (page)
             {
-                var folder = System.IO.Path.Combine(context.GetExternalFilesDir(null).AbsolutePath, "NeptuneLite");
+                var folder = System.IO.Path.Combine(context.FilesDir.AbsolutePath, "NeptuneLite");
                 Directory.CreateDirectory(folder);
                 var stamp = DateTime.Now.ToString("yyyyMMdd-HHmmss-fff");
                 for (int i = 0; i < page.Count; i++)
