@@ -2,11 +2,14 @@
 // point, zoom, bearing) as plain state and passes map clicks from the host to its listener. No tiles
 // are drawn and camera animations end at once.
 using System;
+using System.Linq;
 using Android.Content;
 using Android.Runtime;
 using Android.Util;
 using Android.Views;
 using Org.Welvoza.Core;
+using Org.Welvoza.Services;
+using Org.Welvoza.Vectorelements;
 
 namespace Org.Welvoza.UI
 {
@@ -55,6 +58,18 @@ namespace Org.Welvoza.UI
         public void PerformMapClick(ClickType clickType, double lng, double lat)
         {
             MapEventListener?.OnMapClicked(new MapClickData(clickType, new LngLat(lng, lat)));
+        }
+
+        /// <summary>
+        /// The map on the host's screen: camera and, layer by layer, the tile layers and the markers and lines.
+        /// </summary>
+        protected override string Describe()
+        {
+            string At(LngLat p) => p == null ? "-" : p.GetX() + "," + p.GetY();
+            var layers = ((MapLayers)Layers).All.Select(l => l is ElementLayer e
+                ? "[" + string.Join(" ", e.Elements.Select(el => el is Marker m ? "marker " + At(m.Pos) : "line")) + "]"
+                : (l as TileLayer)?.Kind);
+            return base.Describe() + " center " + At(FocalPointPosition) + " zoom " + Zoom + " bearing " + Bearing + " layers: " + string.Join(" ", layers);
         }
     }
 
