@@ -2,6 +2,7 @@
 // There is no Java VM here: a peer gets a handle of its own that maps back to the managed object.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using Android.Runtime;
@@ -17,6 +18,7 @@ namespace Java.Lang
 		// Peers made for handles handed out by the Java side (static fields); Java keeps those alive.
 		static readonly List<IJavaObject> kept = new List<IJavaObject> ();
 		static readonly JniPeerMembers _members = new XAPeerMembers ("java/lang/Object", typeof (Object));
+		static int pruneAt = 1024;
 
 		internal static IntPtr NewHandle () => new IntPtr (Interlocked.Increment (ref lastHandle));
 
@@ -24,8 +26,15 @@ namespace Java.Lang
 		{
 			if (handle == IntPtr.Zero)
 				return;
-			lock (peers)
+			lock (peers) {
 				peers [handle] = new WeakReference<IJavaObject> (peer);
+				if (peers.Count < pruneAt)
+					return;
+				// Drops the entries of peers the GC has taken.
+				foreach (var dead in peers.Where (e => !e.Value.TryGetTarget (out _)).Select (e => e.Key).ToList ())
+					peers.Remove (dead);
+				pruneAt = peers.Count * 2 + 1024;
+			}
 		}
 
 		internal static void Unregister (IntPtr handle)
