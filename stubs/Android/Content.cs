@@ -216,7 +216,7 @@ namespace Android.Content
         public double GetDoubleExtra(string name, double defaultValue) => extras == null ? defaultValue : extras.GetDouble(name, defaultValue);
         public string[] GetStringArrayExtra(string name) => extras?.GetStringArray(name);
         public Bundle GetBundleExtra(string name) => extras?.GetBundle(name);
-        public Java.Lang.Object GetParcelableExtra(string name) => extras?.GetParcelable(name);
+        public IParcelable GetParcelableExtra(string name) => extras?.GetParcelable(name);
         public override string ToString() => "Intent { " + (Action ?? Component?.ShortClassName) + (Data != null ? " " + Data : "") + " }";
     }
 

@@ -43,7 +43,7 @@ namespace Android.Net
 {
     public enum TransportType { Cellular = 0, Wifi = 1, Bluetooth = 2, Ethernet = 3 }
 
-    public class Uri : Java.Lang.Object
+    public class Uri : Java.Lang.Object, Android.OS.IParcelable
     {
         readonly string s;
         Uri(string s) { this.s = s; }
@@ -308,7 +308,7 @@ namespace Android.Webkit
     public class WebView : Android.Widget.FrameLayout
     {
         WebViewClient client;
-        readonly Dictionary<string, Java.Lang.Object> jsInterfaces = new Dictionary<string, Java.Lang.Object>();
+        readonly Dictionary<string, object> jsInterfaces = new Dictionary<string, object>();
         public WebView(Context context) : base(context) { }
         public WebView(Context context, IAttributeSet attrs) : base(context, attrs) { }
         public WebView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
@@ -322,7 +322,7 @@ namespace Android.Webkit
         public void SetWebViewClient(WebViewClient c) => client = c;
         public void SetWebChromeClient(Java.Lang.Object c) { }
         public void SetInitialScale(int scaleInPercent) { }
-        public void AddJavascriptInterface(Java.Lang.Object obj, string name) => jsInterfaces[name] = obj;
+        public void AddJavascriptInterface(object obj, string name) => jsInterfaces[name] = obj;
         public void LoadUrl(string url) { Url = url; Html = null; Loaded(); }
         public void LoadData(string data, string mimeType, string encoding) { Html = data; Url = "about:blank"; Loaded(); }
         public void LoadDataWithBaseURL(string baseUrl, string data, string mimeType, string encoding, string historyUrl) { Html = data; Url = baseUrl; Loaded(); }

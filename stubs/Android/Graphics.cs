@@ -152,6 +152,7 @@ namespace Android.Graphics
         public bool IsRecycled { get; private set; }
         public int ByteCount => pixels.Length * 4;
         public static Bitmap CreateBitmap(int width, int height, Config config) => new Bitmap(width, height, config);
+        public static Bitmap CreateBitmap(Android.Util.DisplayMetrics display, int width, int height, Config config) => new Bitmap(width, height, config);
         public static Bitmap CreateBitmap(Bitmap source, int x, int y, int width, int height)
         {
             var b = new Bitmap(width, height, source.GetConfig);
@@ -425,5 +426,9 @@ namespace Android.Util
         public static int Error(string tag, string msg) => W("E", tag, msg);
         public static int Error(string tag, Java.Lang.Throwable tr, string msg) => W("E", tag, msg + " " + tr);
         public static int Verbose(string tag, string msg) => W("V", tag, msg);
+        public static int Debug(string tag, string format, params object[] args) => W("D", tag, string.Format(format, args));
+        public static int Info(string tag, string format, params object[] args) => W("I", tag, string.Format(format, args));
+        public static int Warn(string tag, string format, params object[] args) => W("W", tag, string.Format(format, args));
+        public static int Error(string tag, string format, params object[] args) => W("E", tag, string.Format(format, args));
     }
 }

@@ -53,7 +53,7 @@ namespace Android.OS
         public float GetFloat(string key) => Read(key, 0f);
         public string[] GetStringArray(string key) => Read<string[]>(key, null);
         public Bundle GetBundle(string key) => Read<Bundle>(key, null);
-        public Java.Lang.Object GetParcelable(string key) => Read<object>(key, null) as Java.Lang.Object;
+        public IParcelable GetParcelable(string key) => Read<object>(key, null) as IParcelable;
     }
 
     public enum BuildVersionCodes
@@ -136,11 +136,6 @@ namespace Android.OS
         }
     }
 
-    public class OperationCanceledException : Exception
-    {
-        public OperationCanceledException() { }
-        public OperationCanceledException(string message) : base(message) { }
-    }
 
     public static class Process
     {

@@ -414,6 +414,8 @@ namespace MikePhil.Charting.Data
         public void SetColors(params int[] colors) { }
         public void SetColors(IList<Java.Lang.Integer> colors) { }
         public void SetCircleColors(params int[] colors) { }
+        public void SetCircleColors(int[] colors, Context c) { }
+        public void SetColors(int[] colors, Context c) { }
         public void SetCircleColors(IList<Java.Lang.Integer> colors) { }
         public void SetValueTextColors(IList<Java.Lang.Integer> colors) { }
         public sealed class Mode : Java.Lang.Object
