@@ -216,10 +216,10 @@ namespace ClientHub
 
         /// <summary>
         /// Sends each packet and waits for the server's delivery ack: up to timeout seconds per
-        /// try, retryCount tries nextRetrySeconds apart. With no logged-in client it first waits
-        /// up to waitForLoginSeconds.
+        /// try, tryCount tries spanSecond seconds apart. With no logged-in client it first checks
+        /// once a second, secondTryCount times.
         /// </summary>
-        public async Task<ReturnedSaveFuncInfo> SendAndWaitForResponse(List<Packet> packets, CancellationToken token, int timeout = 20, int retryCount = 2, int nextRetrySeconds = 10, int waitForLoginSeconds = 10)
+        public async Task<ReturnedSaveFuncInfo> SendAndWaitForResponse(List<Packet> packets, CancellationToken token, int timeout = 20, short spanSecond = 2, short tryCount = 10, short secondTryCount = 10)
         {
             var ret = new ReturnedSaveFuncInfo();
             using (var perfMonitor = new PerfMonitor())
@@ -227,9 +227,9 @@ namespace ClientHub
                 try
                 {
                     var client = LoggedInClient;
-                    for (int i = 0; client == null && i < waitForLoginSeconds * 10; i++)
+                    for (int i = 0; client == null && i < secondTryCount; i++)
                     {
-                        await Task.Delay(100, token);
+                        await Task.Delay(1000, token);
                         client = LoggedInClient;
                     }
                     if (client == null)
@@ -238,7 +238,7 @@ namespace ClientHub
                     {
                         if (token.IsCancellationRequested)
                             return ret.AddErrorTokenIsCancelled("token is Cancelled!");
-                        if (!await PacketDeliveryManager.Send(this, packet, Context, timeout, (short)retryCount, (short)nextRetrySeconds, client.ConnectionId))
+                        if (!await PacketDeliveryManager.Send(this, packet, Context, timeout, tryCount, spanSecond, client.ConnectionId))
                             ret.AddError($"No delivery for {packet?.PacketType} {packet?.PacketReferenceId}");
                     }
                 }
