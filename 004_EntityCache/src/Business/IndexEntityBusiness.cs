@@ -16,5 +16,10 @@ namespace EntityCache.Business
         public int WordId { get; set; }
 
         public Guid EntityGuid { get; set; }
+
+        public virtual string TableName()
+        {
+            return GetType().Name;
+        }
     }
 }

@@ -75,5 +75,7 @@ namespace EntityCache.Cache.Repository
                 return;
             }
         }
+
+        public System.Threading.Tasks.Task<PacketParser.BusinessLayer.ReturnedSaveFuncInfo> ChangeStatusAsync(Guid guid, bool status, short tryCount, string tranName) => dbRepository.ChangeStatusAsync(guid, status, tryCount, tranName);
     }
 }

@@ -36,5 +36,9 @@ namespace EntityCache.Cache.Repository
             dbRepository = null;
             base.Dispose();
         }
+
+        public System.Threading.Tasks.Task<PacketParser.BusinessLayer.ReturnedSaveFuncInfo> DeleteBySanadNoAsync(int sanadNo, Guid item, short tryCount, string tranName) => dbRepository.DeleteBySanadNoAsync(sanadNo, item, tryCount, tranName);
+        public System.Threading.Tasks.Task<System.Collections.Generic.List<Sanad_DetBusiness>> GetAllAsync(Guid masterGuid, PacketParser.Entities.Document type, Guid moeinGuid, Guid tafsilGuid) => dbRepository.GetAllAsync(masterGuid, type, moeinGuid, tafsilGuid);
+        public System.Threading.Tasks.Task<PacketParser.BusinessLayer.ReturnedSaveFuncInfo> SaveListToSanadDetAsync(int sanadNo, PacketParser.Entities.Document type, System.Collections.Generic.List<Sanad_DetBusiness> items, Guid masterGuid, Guid userGuid, short tryCount, string tranName) => dbRepository.SaveListToSanadDetAsync(sanadNo, type, items, masterGuid, userGuid, tryCount, tranName);
     }
 }

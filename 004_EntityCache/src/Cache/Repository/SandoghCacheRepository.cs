@@ -85,5 +85,7 @@ namespace EntityCache.Cache.Repository
                 return;
             }
         }
+
+        public System.Threading.Tasks.Task<PacketParser.BusinessLayer.ReturnedSaveFuncInfo> ChecngeStatusAsync(Guid guid, bool status, short tryCount, string tranName) => dbRepository.ChecngeStatusAsync(guid, status, tryCount, tranName);
     }
 }

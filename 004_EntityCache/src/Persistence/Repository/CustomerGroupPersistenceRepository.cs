@@ -140,7 +140,9 @@ namespace EntityCache.Persistence.Repository
             }
         }
 
-
-
+        public async System.Threading.Tasks.Task<CusGroupBusiness> GetAsync(string name)
+        {
+            return (await GetAllAsync())?.FirstOrDefault(x => x.Name == name);
+        }
     }
 }

@@ -133,5 +133,10 @@ namespace EntityCache.Persistence.Repository
                 return MapperUtilities.MapList(source, this, destination);
             }
         }
+
+        public async System.Threading.Tasks.Task<CusTitleBusiness> GetAsync(string name)
+        {
+            return (await GetAllAsync())?.FirstOrDefault(x => x.Name == name);
+        }
     }
 }

@@ -212,5 +212,23 @@ namespace EntityCache.Persistence.Repository
             }
         }
         #endregion
+
+        /// <summary>
+        /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
+        /// throws NotSupportedException rather than answer wrongly.
+        /// </summary>
+        public System.Threading.Tasks.Task FlushAsync()
+        {
+            throw new System.NotSupportedException();
+        }
+
+        /// <summary>
+        /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
+        /// throws NotSupportedException rather than answer wrongly.
+        /// </summary>
+        public System.Threading.Tasks.Task<int> SaveAsync(string word, int count)
+        {
+            throw new System.NotSupportedException();
+        }
     }
 }

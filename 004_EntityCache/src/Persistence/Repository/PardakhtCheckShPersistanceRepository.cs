@@ -176,5 +176,14 @@ namespace EntityCache.Persistence.Repository
                 return MapperUtilities.MapList(source, this, destination);
             }
         }
+
+        /// <summary>
+        /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
+        /// throws NotSupportedException rather than answer wrongly.
+        /// </summary>
+        public System.Threading.Tasks.Task<System.Collections.Generic.List<PardakhtCheckShBusiness>> GetAllAsync(string search, System.Threading.CancellationTokenSource token, short? st)
+        {
+            throw new System.NotSupportedException();
+        }
     }
 }

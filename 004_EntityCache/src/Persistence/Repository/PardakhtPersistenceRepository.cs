@@ -848,5 +848,12 @@ namespace EntityCache.Persistence.Repository
         public IItemMapper<PardakhtBusiness, Pardakht> MapToDatabase => Mapper;
         private mapper Mapper { get; set; }
         #endregion
+
+        /// <summary>
+        /// This store keeps no cache of its own, so the cache calls do nothing.
+        /// </summary>
+        public Task Add2CacheAsync(PardakhtBusiness item) => Task.CompletedTask;
+        public Task ClearCachedItemAsync(Guid guid) => Task.CompletedTask;
+        public Task ClearCachedAsync() => Task.CompletedTask;
     }
 }

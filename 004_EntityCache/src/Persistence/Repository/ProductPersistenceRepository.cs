@@ -706,5 +706,9 @@ namespace EntityCache.Persistence.Repository
 
         #endregion
 
+        public async System.Threading.Tasks.Task<System.Collections.Generic.List<ProductBusiness>> GetAllAsync()
+        {
+            return MapFromDatabase.MapList(await AsyncConnection.Table<Product>().ToListAsync());
+        }
     }
 }

@@ -121,5 +121,10 @@ namespace EntityCache.Persistence.Repository
                 return MapperUtilities.MapList(source, this, destination);
             }
         }
+
+        public async System.Threading.Tasks.Task<PrdVahedBusiness> GetAsync(string name)
+        {
+            return (await GetAllAsync())?.FirstOrDefault(x => x.Name == name);
+        }
     }
 }

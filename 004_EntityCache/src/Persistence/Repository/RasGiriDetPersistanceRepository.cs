@@ -149,5 +149,19 @@ namespace EntityCache.Persistence.Repository
                 return MapperUtilities.MapList(source, this, destination);
             }
         }
+
+        /// <summary>
+        /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
+        /// throws NotSupportedException rather than answer wrongly.
+        /// </summary>
+        public System.Threading.Tasks.Task<PacketParser.BusinessLayer.ReturnedSaveFuncInfo> RemoveAllByMasterGuidAsync(Guid masterGuid, short tryCount, string tranName)
+        {
+            throw new System.NotSupportedException();
+        }
+
+        public System.Threading.Tasks.Task<PacketParser.BusinessLayer.ReturnedSaveFuncInfo> SaveRangeAsync(System.Collections.Generic.List<RasGiriDetBusiness> items, short tryCount, string tranName)
+        {
+            return base.SaveRangeAsync(items, tryCount, tranName);
+        }
     }
 }

@@ -555,5 +555,95 @@ namespace EntityCache.Persistence.Repository
             #endregion
         }
         #endregion
+
+        /// <summary>
+        /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
+        /// throws NotSupportedException rather than answer wrongly.
+        /// </summary>
+        public System.Threading.Tasks.Task<PacketParser.BusinessLayer.ReturnedSaveFuncInfo> ChangeSanadStAsync(string SanadNOs, SanadSt ST, short tryCount, string tranName)
+        {
+            throw new System.NotSupportedException();
+        }
+
+        /// <summary>
+        /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
+        /// throws NotSupportedException rather than answer wrongly.
+        /// </summary>
+        public System.Threading.Tasks.Task<System.Collections.Generic.List<SanadReportBusiness>> GetAllAsync(long number_1, long number_2, string numbers, decimal sum1, decimal sum2, Guid userGuid, DateTime date1, DateTime date2, short sanadST, string description, decimal debit_Min, decimal debit_Max, decimal credit_Min, decimal credit_Max, string rowDescription, Guid tafsilGuid, Guid moeinGuid, long tafsilCode1, long tafsilCode2, long moeinCode1, long moeinCode2)
+        {
+            throw new System.NotSupportedException();
+        }
+
+        /// <summary>
+        /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
+        /// throws NotSupportedException rather than answer wrongly.
+        /// </summary>
+        public System.Threading.Tasks.Task<System.Collections.Generic.List<SanadDetReportBusiness>> GetAllRoznameSanadDetAsync(DateTime date1, DateTime date2)
+        {
+            throw new System.NotSupportedException();
+        }
+
+        /// <summary>
+        /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
+        /// throws NotSupportedException rather than answer wrongly.
+        /// </summary>
+        public System.Threading.Tasks.Task<System.Collections.Generic.List<SanadDetRoznameKolBusiness>> GetAllSanadDetRoznameKolAsync(DateTime date1, DateTime date2)
+        {
+            throw new System.NotSupportedException();
+        }
+
+        /// <summary>
+        /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
+        /// throws NotSupportedException rather than answer wrongly.
+        /// </summary>
+        public System.Threading.Tasks.Task<System.Collections.Generic.List<SanadDetReportBusiness>> GetMoein2TafsilsRptAsync(DateTime date1, DateTime date2, Guid moeinGuid)
+        {
+            throw new System.NotSupportedException();
+        }
+
+        /// <summary>
+        /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
+        /// throws NotSupportedException rather than answer wrongly.
+        /// </summary>
+        public System.Threading.Tasks.Task<System.Collections.Generic.List<SanadDetReportBusiness>> GetTafsil2MoeinsRptAsync(DateTime date1, DateTime date2, Guid tafsilGuid)
+        {
+            throw new System.NotSupportedException();
+        }
+
+        /// <summary>
+        /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
+        /// throws NotSupportedException rather than answer wrongly.
+        /// </summary>
+        public System.Threading.Tasks.Task<System.Collections.Generic.List<SanadDetRoznameKolBusiness>> GetTestTarazNameAsync(DateTime date)
+        {
+            throw new System.NotSupportedException();
+        }
+
+        /// <summary>
+        /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
+        /// throws NotSupportedException rather than answer wrongly.
+        /// </summary>
+        public System.Threading.Tasks.Task<bool> IsVSanadDetailAsync(int SanadNo)
+        {
+            throw new System.NotSupportedException();
+        }
+
+        /// <summary>
+        /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
+        /// throws NotSupportedException rather than answer wrongly.
+        /// </summary>
+        public System.Threading.Tasks.Task<bool> SanadSortAsync()
+        {
+            throw new System.NotSupportedException();
+        }
+
+        /// <summary>
+        /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
+        /// throws NotSupportedException rather than answer wrongly.
+        /// </summary>
+        public System.Threading.Tasks.Task<int> UpdateVSanadDetailAsync(short Mode, int ID, int SanadNO, int OLDSanadNO, short tryCount, string tranName)
+        {
+            throw new System.NotSupportedException();
+        }
     }
 }

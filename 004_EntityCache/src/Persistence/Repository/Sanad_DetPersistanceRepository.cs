@@ -340,5 +340,14 @@ namespace EntityCache.Persistence.Repository
                 return MapperUtilities.MapList(source, this, destination);
             }
         }
+
+        /// <summary>
+        /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
+        /// throws NotSupportedException rather than answer wrongly.
+        /// </summary>
+        public System.Threading.Tasks.Task<PacketParser.BusinessLayer.ReturnedSaveFuncInfo> SaveListToSanadDetAsync(int sanadNo, PacketParser.Entities.Document type, System.Collections.Generic.List<Sanad_DetBusiness> items, Guid masterGuid, Guid userGuid, short tryCount, string tranName)
+        {
+            throw new System.NotSupportedException();
+        }
     }
 }

@@ -152,5 +152,10 @@ namespace EntityCache.Persistence.Repository.Accounting
                 return source.MapList(this, destination);
             }
         }
+
+        public async System.Threading.Tasks.Task<System.Collections.Generic.List<DecimalUpdatesBusiness>> GetAllByDecimalGuidAsync(Guid decimalGuid)
+        {
+            return (await GetAllAsync())?.Where(x => x.DecimalGuid == decimalGuid).ToList();
+        }
     }
 }

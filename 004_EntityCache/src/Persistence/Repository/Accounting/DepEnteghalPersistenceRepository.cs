@@ -158,5 +158,39 @@ namespace EntityCache.Persistence.Repository.Accounting
         }
 		#endregion
 
-	}//Eof DepEnteghalPersistenceRepository
+        public async System.Threading.Tasks.Task<System.Collections.Generic.List<DepEnteghalBusiness>> GetAllAsync(string search, System.Threading.CancellationTokenSource token, bool getStatusFalse = false)
+        {
+            search = PacketParser.Text.FixString(search ?? "");
+            var all = await GetAllAsync();
+            token?.Token.ThrowIfCancellationRequested();
+            return all?.Where(x => search == "" || (x.Description ?? "").Contains(search)).ToList();
+        }
+
+        /// <summary>
+        /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
+        /// throws NotSupportedException rather than answer wrongly.
+        /// </summary>
+        public System.Threading.Tasks.Task<int> CountQtByMasterGuidAsync(Guid masterGuid)
+        {
+            throw new System.NotSupportedException();
+        }
+
+        /// <summary>
+        /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
+        /// throws NotSupportedException rather than answer wrongly.
+        /// </summary>
+        public System.Threading.Tasks.Task<DepEnteghalBusiness> GetAsync(int no)
+        {
+            throw new System.NotSupportedException();
+        }
+
+        /// <summary>
+        /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
+        /// throws NotSupportedException rather than answer wrongly.
+        /// </summary>
+        public System.Threading.Tasks.Task<int> SelectLastIdGAsync()
+        {
+            throw new System.NotSupportedException();
+        }
+    }//Eof DepEnteghalPersistenceRepository
 }//end SN

@@ -433,5 +433,14 @@ namespace EntityCache.Persistence.Repository.Accounting
         }
 
         #endregion
+
+        /// <summary>
+        /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
+        /// throws NotSupportedException rather than answer wrongly.
+        /// </summary>
+        public System.Threading.Tasks.Task<PacketParser.BusinessLayer.ReturnedSaveFuncInfo> SaveMoeinRelationTafsilLevelAsync(Guid moeinGuid, System.Collections.Generic.List<TafsilLevelBusiness> levels, short tryCount, string tranName)
+        {
+            throw new System.NotSupportedException();
+        }
     }
 }

@@ -184,5 +184,22 @@ namespace EntityCache.Persistence.Repository.Accounting
 
         #endregion
 
+        /// <summary>
+        /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
+        /// throws NotSupportedException rather than answer wrongly.
+        /// </summary>
+        public System.Threading.Tasks.Task<System.Collections.Generic.List<MoeinBusiness>> GetInRelMoeinsAsync(Guid tafsilLevelGuid)
+        {
+            throw new System.NotSupportedException();
+        }
+
+        /// <summary>
+        /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
+        /// throws NotSupportedException rather than answer wrongly.
+        /// </summary>
+        public System.Threading.Tasks.Task<System.Collections.Generic.List<TafsilLevelBusiness>> GetInRelTafsilLevelsAsync(Guid moeinGuid)
+        {
+            throw new System.NotSupportedException();
+        }
     }
 }

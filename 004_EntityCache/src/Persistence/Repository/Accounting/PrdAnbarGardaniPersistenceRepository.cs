@@ -276,5 +276,23 @@ namespace EntityCache.Persistence.Repository.Accounting
             }
         }
         #endregion
+
+        public async System.Threading.Tasks.Task<System.Collections.Generic.List<PrdAnbarGardaniBusiness>> GetAllAsync(string search, System.Threading.CancellationTokenSource token, bool getStatusFalse = false)
+        {
+            search = PacketParser.Text.FixString(search ?? "");
+            var all = await GetAllAsync();
+            token?.Token.ThrowIfCancellationRequested();
+            return all?.Where(x => search == "" || (x.Description ?? "").Contains(search)).ToList();
+        }
+
+        public async System.Threading.Tasks.Task<PrdAnbarGardaniBusiness> GetByNumberAsync(int number)
+        {
+            return (await GetAllAsync())?.FirstOrDefault(x => x.Number == number);
+        }
+
+        public async System.Threading.Tasks.Task<int> NextNumberAsync()
+        {
+            return ((await GetAllAsync())?.Select(x => x.Number).DefaultIfEmpty(0).Max() ?? 0) + 1;
+        }
     }
 }

@@ -429,6 +429,13 @@ namespace EntityCache.Persistence.Repository.Accounting
 
         #endregion
 
+        public async System.Threading.Tasks.Task<System.Collections.Generic.List<PrdSerialBusiness>> GetAllAsync(string search, System.Threading.CancellationTokenSource token, bool getStatusFalse = false)
+        {
+            search = PacketParser.Text.FixString(search ?? "");
+            var all = await GetAllAsync();
+            token?.Token.ThrowIfCancellationRequested();
+            return all?.Where(x => search == "" || (x.Serial ?? "").Contains(search)).ToList();
+        }
     }
 
 

@@ -650,5 +650,32 @@ namespace EntityCache.Persistence.Repository.Accounting
                 }
             }
         }
+
+        /// <summary>
+        /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
+        /// throws NotSupportedException rather than answer wrongly.
+        /// </summary>
+        public System.Threading.Tasks.Task<System.Collections.Generic.List<GardeshTafsilBusiness>> GetAllGardeshSanadAsync(DateTime date1, DateTime date2, string a, string b, string c, string d)
+        {
+            throw new System.NotSupportedException();
+        }
+
+        /// <summary>
+        /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
+        /// throws NotSupportedException rather than answer wrongly.
+        /// </summary>
+        public System.Threading.Tasks.Task<bool> IsCodeTafsilInRangeAsync(string code, Guid tafsilLevelGuid)
+        {
+            throw new System.NotSupportedException();
+        }
+
+        /// <summary>
+        /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
+        /// throws NotSupportedException rather than answer wrongly.
+        /// </summary>
+        public System.Threading.Tasks.Task<string> NextTafsilSayerAsync(Guid parentGuid)
+        {
+            throw new System.NotSupportedException();
+        }
     }
 }

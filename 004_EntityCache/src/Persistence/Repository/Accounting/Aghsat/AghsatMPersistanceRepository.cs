@@ -222,5 +222,45 @@ namespace EntityCache.Persistence.Repository.Accounting.Aghsat
                 return MapperUtilities.MapList<Entities.Accounting.Aghsat.AghsatM, AghsatMBusiness>(source, this, destination);
             }
         }
+
+        public async System.Threading.Tasks.Task<int> NextId2Async()
+        {
+            return ((await GetAllAsync())?.Select(x => x.Id2).DefaultIfEmpty(0).Max() ?? 0) + 1;
+        }
+
+        public async System.Threading.Tasks.Task<System.Collections.Generic.List<AghsatMBusiness>> GetAllAsync(string search, short pardakhtType, System.Threading.CancellationTokenSource token, bool getStatusFalse = false)
+        {
+            search = PacketParser.Text.FixString(search ?? "");
+            var all = await GetAllAsync();
+            token?.Token.ThrowIfCancellationRequested();
+            return all?.Where(x => search == "" || (x.Description ?? "").Contains(search)).ToList();
+        }
+
+        /// <summary>
+        /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
+        /// throws NotSupportedException rather than answer wrongly.
+        /// </summary>
+        public System.Threading.Tasks.Task<System.Collections.Generic.List<AghsatMBusiness>> GetAllAsync(Guid groupGuid)
+        {
+            throw new System.NotSupportedException();
+        }
+
+        /// <summary>
+        /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
+        /// throws NotSupportedException rather than answer wrongly.
+        /// </summary>
+        public System.Threading.Tasks.Task<System.Collections.Generic.List<AghsatMBusiness>> GetAllNotPayedAsync(Guid hGuid, PacketParser.Entities.HesabType hesabType)
+        {
+            throw new System.NotSupportedException();
+        }
+
+        /// <summary>
+        /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
+        /// throws NotSupportedException rather than answer wrongly.
+        /// </summary>
+        public System.Threading.Tasks.Task<AghsatMBusiness> GetByGroupGuidAsync(Guid groupGuid)
+        {
+            throw new System.NotSupportedException();
+        }
     }
 }

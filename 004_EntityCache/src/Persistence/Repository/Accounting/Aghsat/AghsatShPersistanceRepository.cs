@@ -173,5 +173,22 @@ namespace EntityCache.Persistence.Repository.Accounting.Aghsat
                 return MapperUtilities.MapList<Entities.Accounting.Aghsat.AghsatSh, AghsatShBusiness>(source, this, destination);
             }
         }
+
+        public async System.Threading.Tasks.Task<System.Collections.Generic.List<AghsatShBusiness>> GetAllAsync(string search, System.Threading.CancellationTokenSource token, bool getStatusFalse = false)
+        {
+            search = PacketParser.Text.FixString(search ?? "");
+            var all = await GetAllAsync();
+            token?.Token.ThrowIfCancellationRequested();
+            return all?.Where(x => search == "" || (x.Description ?? "").Contains(search)).ToList();
+        }
+
+        /// <summary>
+        /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
+        /// throws NotSupportedException rather than answer wrongly.
+        /// </summary>
+        public System.Threading.Tasks.Task<int> NextId2Async()
+        {
+            throw new System.NotSupportedException();
+        }
     }
 }

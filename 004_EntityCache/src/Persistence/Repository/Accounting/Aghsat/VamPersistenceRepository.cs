@@ -163,5 +163,27 @@ namespace EntityCache.Persistence.Repository.Accounting.Aghsat
                 return MapperUtilities.MapList<Vam, VamBusiness>(source, this, destination);
             }
         }
+
+        public async System.Threading.Tasks.Task<int> NextId2Async()
+        {
+            return ((await GetAllAsync())?.Select(x => x.Id2).DefaultIfEmpty(0).Max() ?? 0) + 1;
+        }
+
+        public async System.Threading.Tasks.Task<System.Collections.Generic.List<VamBusiness>> GetAllAsync(string search, System.Threading.CancellationTokenSource token, bool getStatusFalse = false)
+        {
+            search = PacketParser.Text.FixString(search ?? "");
+            var all = await GetAllAsync();
+            token?.Token.ThrowIfCancellationRequested();
+            return all?.Where(x => search == "" || (x.Description ?? "").Contains(search)).ToList();
+        }
+
+        /// <summary>
+        /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
+        /// throws NotSupportedException rather than answer wrongly.
+        /// </summary>
+        public System.Threading.Tasks.Task<PacketParser.BusinessLayer.ReturnedSaveFuncInfo> ChangeStatusAsync(Guid guid, bool status, short tryCount, string tranName)
+        {
+            throw new System.NotSupportedException();
+        }
     }
 }

@@ -206,5 +206,23 @@ namespace EntityCache.Persistence.Repository.Accounting.Cheque
             }
         }
         #endregion
+
+        /// <summary>
+        /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
+        /// throws NotSupportedException rather than answer wrongly.
+        /// </summary>
+        public System.Threading.Tasks.Task<PacketParser.BusinessLayer.ReturnedSaveFuncInfo> RemoveAllAsync(Guid? bankGuid, short tryCount, string tranName)
+        {
+            throw new System.NotSupportedException();
+        }
+
+        /// <summary>
+        /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
+        /// throws NotSupportedException rather than answer wrongly.
+        /// </summary>
+        public System.Threading.Tasks.Task<PacketParser.BusinessLayer.ReturnedSaveFuncInfo> SaveRangeAsync(long from, long to, Guid bankGuid, bool isSaderShode, short tryCount, string tranName)
+        {
+            throw new System.NotSupportedException();
+        }
     }
 }

@@ -322,6 +322,15 @@ namespace EntityCache.Persistence.Repository.Accounting.Details
                 return PacketParser.Mapping.MapperUtilities.MapList(source, this, destination);
             }
         }
+
+        /// <summary>
+        /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
+        /// throws NotSupportedException rather than answer wrongly.
+        /// </summary>
+        public System.Threading.Tasks.Task<bool> CheckA2reIsEnteghaliAsync(Guid guid)
+        {
+            throw new System.NotSupportedException();
+        }
     }
     #endregion
 
