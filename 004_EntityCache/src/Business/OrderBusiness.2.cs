@@ -701,5 +701,18 @@ namespace EntityCache.Business
             foreach (var p in ListKala)
                 p.PrdInfo.Sell(level);
         }
+
+        /// <summary>
+        /// The title and the total barcode are built by the web order the invoice maps to.
+        /// </summary>
+        public string AutoTitle(ENAction act)
+        {
+            return toWebItem().AutoTitle(act);
+        }
+
+        public string TotalBarcode(bool BarcodeTotalEnable, string format, string Contorol, double ZaribRial)
+        {
+            return toWebItem().TotalBarcode(BarcodeTotalEnable, format, Contorol, ZaribRial);
+        }
     }
     }

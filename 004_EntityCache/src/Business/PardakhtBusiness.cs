@@ -398,5 +398,10 @@ namespace EntityCache.Business
                 }
             }
         }
+
+        public string AutoTitle(ENAction act)
+        {
+            return PacketParser.Utilities.GetDisplay<ENAction>(act);
+        }
     }
 }

@@ -400,5 +400,10 @@ namespace EntityCache.Business
             return ret;
 
         }
+
+        public string AutoTitle(ENAction act)
+        {
+            return PacketParser.Utilities.GetDisplay<ENAction>(act);
+        }
     }
 }

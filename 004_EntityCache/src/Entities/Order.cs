@@ -175,5 +175,15 @@ namespace EntityCache.Entities
         {
             throw new System.NotSupportedException();
         }
+
+        public string AutoTitle(ENAction act)
+        {
+            return "";
+        }
+
+        public string TotalBarcode(bool BarcodeTotalEnable, string format, string Contorol, double ZaribRial)
+        {
+            return "";
+        }
     }
 }

@@ -113,5 +113,51 @@ namespace EntityCache.Persistence
                 ex.SaveToWebErrorLog();
             }
         }
+
+        public async System.Threading.Tasks.Task<PacketParser.BusinessLayer.ReturnedSaveFuncInfo> KeepRangeAsync(IEnumerable<Guid> items, short tryCount, string tranName)
+        {
+            var ret = new PacketParser.BusinessLayer.ReturnedSaveFuncInfo();
+            try
+            {
+                await Locks.DbSemaphore.WaitAsync();
+                try
+                {
+                    await AsyncConnection.Table<U>().DeleteAsync(x => !items.Contains(x.Guid));
+                }
+                finally
+                {
+                    Locks.DbSemaphore.Release();
+                }
+            }
+            catch (Exception e)
+            {
+                WebErrorLog.ErrorLogInstance.StartLog(e);
+                ret.AddReturnedValue(e);
+            }
+            return ret;
+        }
+
+        public async System.Threading.Tasks.Task<PacketParser.BusinessLayer.ReturnedSaveFuncInfo> RemoveRangeFromEntitiesAsync(IEnumerable<Guid> items, short tryCount, string tranName)
+        {
+            var ret = new PacketParser.BusinessLayer.ReturnedSaveFuncInfo();
+            try
+            {
+                await Locks.DbSemaphore.WaitAsync();
+                try
+                {
+                    await AsyncConnection.Table<U>().DeleteAsync(x => items.Contains(x.Guid));
+                }
+                finally
+                {
+                    Locks.DbSemaphore.Release();
+                }
+            }
+            catch (Exception e)
+            {
+                WebErrorLog.ErrorLogInstance.StartLog(e);
+                ret.AddReturnedValue(e);
+            }
+            return ret;
+        }
     }
 }

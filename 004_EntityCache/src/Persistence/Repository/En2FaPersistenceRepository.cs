@@ -8,6 +8,7 @@ using PacketParser.Mapping;
 using SQLite;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace EntityCache.Persistence.Repository
 {
@@ -119,6 +120,80 @@ namespace EntityCache.Persistence.Repository
             {
                 return MapperUtilities.MapList(source, this, destination);
             }
+        }
+
+        public async System.Threading.Tasks.Task<En2FaBusiness> GetAsync(Guid guid)
+        {
+            return (await GetAllAsync())?.FirstOrDefault(x => x.Guid == guid);
+        }
+
+        public async System.Threading.Tasks.Task<PacketParser.BusinessLayer.ReturnedSaveFuncInfo> RemoveAsync(Guid guid, short tryCount, string tranName)
+        {
+            var ret = new PacketParser.BusinessLayer.ReturnedSaveFuncInfo();
+            try
+            {
+                await Locks.DbSemaphore.WaitAsync();
+                try
+                {
+                    await AsyncConnection.Table<En2Fa>().DeleteAsync(x => x.Guid == guid);
+                }
+                finally
+                {
+                    Locks.DbSemaphore.Release();
+                }
+            }
+            catch (Exception e)
+            {
+                WebErrorLog.ErrorLogInstance.StartLog(e);
+                ret.AddReturnedValue(e);
+            }
+            return ret;
+        }
+
+        public async System.Threading.Tasks.Task<PacketParser.BusinessLayer.ReturnedSaveFuncInfo> DeleteRangeAsync(System.Collections.Generic.IEnumerable<Guid> items, short tryCount, string tranName)
+        {
+            var ret = new PacketParser.BusinessLayer.ReturnedSaveFuncInfo();
+            try
+            {
+                await Locks.DbSemaphore.WaitAsync();
+                try
+                {
+                    await AsyncConnection.Table<En2Fa>().DeleteAsync(x => items.Contains(x.Guid));
+                }
+                finally
+                {
+                    Locks.DbSemaphore.Release();
+                }
+            }
+            catch (Exception e)
+            {
+                WebErrorLog.ErrorLogInstance.StartLog(e);
+                ret.AddReturnedValue(e);
+            }
+            return ret;
+        }
+
+        public async System.Threading.Tasks.Task<PacketParser.BusinessLayer.ReturnedSaveFuncInfo> KeepRangeAsync(System.Collections.Generic.IEnumerable<Guid> items, short tryCount, string tranName)
+        {
+            var ret = new PacketParser.BusinessLayer.ReturnedSaveFuncInfo();
+            try
+            {
+                await Locks.DbSemaphore.WaitAsync();
+                try
+                {
+                    await AsyncConnection.Table<En2Fa>().DeleteAsync(x => !items.Contains(x.Guid));
+                }
+                finally
+                {
+                    Locks.DbSemaphore.Release();
+                }
+            }
+            catch (Exception e)
+            {
+                WebErrorLog.ErrorLogInstance.StartLog(e);
+                ret.AddReturnedValue(e);
+            }
+            return ret;
         }
     }
 }

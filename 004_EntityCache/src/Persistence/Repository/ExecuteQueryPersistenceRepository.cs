@@ -54,5 +54,10 @@ namespace EntityCache.Persistence.Repository
         {
             return null;
         }
+
+        public Task<List<List<string>>> executeAsync(string query)
+        {
+            return executeAsync(query, false);
+        }
     }
 }

@@ -226,7 +226,7 @@ namespace EntityCache.Persistence.Repository
         /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
         /// throws NotSupportedException rather than answer wrongly.
         /// </summary>
-        public System.Threading.Tasks.Task<int> SaveAsync(string word, int count)
+        public System.Threading.Tasks.Task<PacketParser.BusinessLayer.ReturnedSaveFuncInfo> SaveAsync(string word, int id)
         {
             throw new System.NotSupportedException();
         }

@@ -71,6 +71,72 @@ namespace EntityCache.Persistence.Repository
             {
                 return MapperUtilities.MapList(source, this, destination);
             }
+            public OrderService Map(OrderServiceBusiness source, OrderService destination = null)
+            {
+                try
+                {
+                    if (source == null)
+                        return null;
+                    destination = destination ?? new OrderService();
+                    destination.Guid = source.Guid;
+                    destination.Modified = source.Modified;
+                    destination.ServiceGuid = source.ServiceGuid;
+                    destination.ServiceMoeinGuid = source.ServiceMoeinGuid;
+                    destination.ServiceTafsilGuid = source.ServiceTafsilGuid;
+                    destination.Quantity = source.Quantity;
+                    destination.Price = source.Price;
+                    destination.Description = source.Description;
+                    destination.Discount = source.Discount;
+                    destination.Tax = source.Tax;
+                    destination.VisitorPrice1 = source.VisitorPrice1;
+                    destination.VisitorPrice2 = source.VisitorPrice2;
+                    destination.VisitorPrice3 = source.VisitorPrice3;
+                    destination.VisitorPrice4 = source.VisitorPrice4;
+                    destination.Avarez = source.Avarez;
+                    destination.DecimalGuid = source.DecimalGuid;
+                    destination.DecimalQt = source.DecimalQt;
+                    destination.DecimalPrice = source.DecimalPrice;
+                    destination.RowSum = source.RowSum;
+                }
+                catch (Exception ex)
+                {
+                    WebErrorLog.ErrorLogInstance.StartLog(ex);
+                }
+                return destination;
+            }
+
+            public OrderServiceBusiness Map(OrderService source, OrderServiceBusiness destination = null)
+            {
+                try
+                {
+                    if (source == null)
+                        return null;
+                    destination = destination ?? new OrderServiceBusiness();
+                    destination.Guid = source.Guid;
+                    destination.Modified = source.Modified;
+                    destination.ServiceGuid = source.ServiceGuid;
+                    destination.ServiceMoeinGuid = source.ServiceMoeinGuid;
+                    destination.ServiceTafsilGuid = source.ServiceTafsilGuid;
+                    destination.Quantity = source.Quantity;
+                    destination.Price = source.Price;
+                    destination.Description = source.Description;
+                    destination.Discount = source.Discount;
+                    destination.Tax = source.Tax;
+                    destination.VisitorPrice1 = source.VisitorPrice1;
+                    destination.VisitorPrice2 = source.VisitorPrice2;
+                    destination.VisitorPrice3 = source.VisitorPrice3;
+                    destination.VisitorPrice4 = source.VisitorPrice4;
+                    destination.Avarez = source.Avarez;
+                    destination.DecimalGuid = source.DecimalGuid;
+                    destination.DecimalQt = source.DecimalQt;
+                    destination.DecimalPrice = source.DecimalPrice;
+                }
+                catch (Exception ex)
+                {
+                    WebErrorLog.ErrorLogInstance.StartLog(ex);
+                }
+                return destination;
+            }
         }
 
     }

@@ -560,7 +560,7 @@ namespace EntityCache.Persistence.Repository
         /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
         /// throws NotSupportedException rather than answer wrongly.
         /// </summary>
-        public System.Threading.Tasks.Task<PacketParser.BusinessLayer.ReturnedSaveFuncInfo> ChangeSanadStAsync(string SanadNOs, SanadSt ST, short tryCount, string tranName)
+        public System.Threading.Tasks.Task<bool> ChangeSanadStAsync(string SanadNOs, SanadSt ST, short tryCount, string tranName)
         {
             throw new System.NotSupportedException();
         }

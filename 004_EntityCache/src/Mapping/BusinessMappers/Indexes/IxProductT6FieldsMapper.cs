@@ -47,5 +47,20 @@ namespace EntityCache.Mapping.BusinessMappers.Indexes
         {
             return MapperUtilities.MapList(source, this, destination);
         }
+
+        public override IndexEntityBusiness Map(IndexEntityBusiness source, IndexEntityBusiness destination = null)
+        {
+            if (source == null)
+                return null;
+            destination = destination ?? new IndexEntityBusiness();
+            destination.EntityGuid = source.EntityGuid;
+            destination.WordId = source.WordId;
+            return destination;
+        }
+
+        public override List<IndexEntityBusiness> MapList(IEnumerable<IndexEntityBusiness> source, List<IndexEntityBusiness> destination = null)
+        {
+            return MapperUtilities.MapList(source, this, destination);
+        }
     }
 }

@@ -188,7 +188,7 @@ namespace EntityCache.Persistence.Repository.Accounting
         /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
         /// throws NotSupportedException rather than answer wrongly.
         /// </summary>
-        public System.Threading.Tasks.Task<System.Collections.Generic.List<MoeinBusiness>> GetInRelMoeinsAsync(Guid tafsilLevelGuid)
+        public System.Threading.Tasks.Task<System.Collections.Generic.List<Guid>> GetInRelMoeinsAsync(Guid tafsilLevelGuid)
         {
             throw new System.NotSupportedException();
         }
@@ -197,7 +197,7 @@ namespace EntityCache.Persistence.Repository.Accounting
         /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
         /// throws NotSupportedException rather than answer wrongly.
         /// </summary>
-        public System.Threading.Tasks.Task<System.Collections.Generic.List<TafsilLevelBusiness>> GetInRelTafsilLevelsAsync(Guid moeinGuid)
+        public System.Threading.Tasks.Task<System.Collections.Generic.List<Guid>> GetInRelTafsilLevelsAsync(Guid moeinGuid)
         {
             throw new System.NotSupportedException();
         }
