@@ -41,6 +41,7 @@ using PacketParser.Entities;
 using SQLite;
 using System.Diagnostics;
 using System.IO;
+using static PacketParser.Entities.WebErrorLog;
 using Kol = EntityCache.Entities.Accounting.Kol;
 using Moein = EntityCache.Entities.Accounting.Moein;
 using Tafsil = EntityCache.Entities.Accounting.Tafsil;

@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Threading.Tasks;
+using static PacketParser.Entities.WebErrorLog;
 
 namespace EntityCache.Business
 {

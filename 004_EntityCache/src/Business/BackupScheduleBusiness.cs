@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Threading.Tasks;
+using static PacketParser.Entities.WebErrorLog;
 
 namespace EntityCache.Business
 {

@@ -5,6 +5,7 @@ using PacketParser.Entities.Interfaces;
 using System;
 using System.Linq;
 using System.Threading.Tasks;
+using static PacketParser.Entities.WebErrorLog;
 
 namespace EntityCache.Business
 {

@@ -1,3 +1,4 @@
+using static PacketParser.Entities.WebErrorLog;
 using EntityCache.Entities;
 using Newtonsoft.Json;
 using Nito.AsyncEx;

@@ -9,6 +9,7 @@ using PacketParser.Entities;
 using PacketParser.Entities.Interfaces;
 using PacketParser.Settings.Accounting;
 using PacketParser.Print;
+using static PacketParser.Entities.WebErrorLog;
 
 namespace EntityCache.Business
 {

@@ -9,6 +9,7 @@ using Nito.AsyncEx;
 using PacketParser.Entities;
 using PacketParser.Entities.Interfaces;
 using static EntityCache.ClsCache;
+using static PacketParser.Entities.WebErrorLog;
 
 namespace EntityCache.Business
 {

@@ -8,6 +8,7 @@ using Newtonsoft.Json;
 using SQLite;
 using System.Threading.Tasks;
 using PacketParser;
+using static PacketParser.Entities.WebErrorLog;
 
 namespace EntityCache.Business.Accounting
 {

@@ -8,6 +8,7 @@ using Newtonsoft.Json.Converters;
 using Newtonsoft.Json;
 using PacketParser;
 using System.Threading;
+using static PacketParser.Entities.WebErrorLog;
 
 namespace EntityCache.Business.Accounting
 {

@@ -6,6 +6,7 @@ using Newtonsoft.Json.Converters;
 using PacketParser.Entities;
 using System.Threading;
 using PacketParser;
+using static PacketParser.Entities.WebErrorLog;
 
 namespace EntityCache.Business.Accounting
 {

@@ -1,3 +1,4 @@
+using static PacketParser.Entities.WebErrorLog;
 using EntityCache.Core;
 using Newtonsoft.Json;
 using PacketParser.BusinessLayer;

@@ -1,3 +1,4 @@
+using static PacketParser.Entities.WebErrorLog;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,3 +1,4 @@
+using static PacketParser.Entities.WebErrorLog;
 using EntityCache.Business.Tickets;
 using EntityCache.Mapping.BusinessMappers.Crm.Ticket;
 using Newtonsoft.Json;

@@ -1,3 +1,4 @@
+using static PacketParser.Entities.WebErrorLog;
 using EntityCache.Business;
 using EntityCache.Mapping.BusinessMappers;
 using Newtonsoft.Json;
