@@ -36,6 +36,8 @@ using PacketParser.Entities;
 using AndroidX.RecyclerView.Widget;
 using AndroidX.Fragment.App;
 using Math = System.Math;
+using ValidationErrorViewerDialogFragment = TicketLib.Fragments.ValidationErrorViewerDialogFragment;
+using PickType = TicketLib.Fragments.PickType;
 
 namespace IXRIVAN.Activities
 {
