@@ -18,6 +18,7 @@ using IXRIVAN.ViewAux;
 using PacketParser.Entities;
 
 using static Android.Views.View;
+using PacketParser;
 
 namespace IXRIVAN
 {

@@ -5,6 +5,7 @@ using Android.Widget;
 using AndroidX.AppCompat.App;
 using EntityCache.Business;
 using PacketParser.Entities;
+using PacketParser;
 
 namespace IXRIVAN
 {

@@ -16,6 +16,7 @@ using IXRIVAN.Interfaces;
 using IXRIVAN.ViewAux;
 using PacketParser.Entities;
 using PacketParser.Entities.Interfaces;
+using PacketParser;
 
 using Color = Android.Graphics.Color;
 

@@ -5,6 +5,7 @@ using AndroidX.AppCompat.App;
 using AndroidX.RecyclerView.Widget;
 using IXRIVAN.Interfaces;
 using PacketParser.Entities;
+using PacketParser;
 
 namespace IXRIVAN.Adapters
 {

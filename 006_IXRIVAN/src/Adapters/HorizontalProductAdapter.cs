@@ -12,6 +12,7 @@ using IXRIVAN.Fragments;
 using IXRIVAN.Interfaces;
 using IXRIVAN.ViewAux;
 using PacketParser.Entities;
+using PacketParser;
 
 namespace IXRIVAN.Adapters
 {

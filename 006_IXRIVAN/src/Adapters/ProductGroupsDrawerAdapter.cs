@@ -15,6 +15,7 @@ using EntityCache.Business;
 using IXRIVAN.Classes.Models;
 using IXRIVAN.Interfaces;
 using PacketParser.Entities;
+using PacketParser;
 
 namespace IXRIVAN.Adapters
 {

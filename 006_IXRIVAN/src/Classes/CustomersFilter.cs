@@ -8,6 +8,7 @@ using EntityCache.Business.Accounting;
 using IXRIVAN.Adapters;
 using IXRIVAN.Interfaces;
 using PacketParser.Entities;
+using PacketParser;
 
 namespace IXRIVAN.Classes
 {

@@ -5,6 +5,7 @@ using Android.Content;
 using EntityCache;
 using IXRIVAN.Info;
 using PacketParser.Entities;
+using PacketParser;
 
 namespace IXRIVAN.DAL
 {

@@ -17,6 +17,7 @@ using IXRIVAN.Info;
 using IXRIVAN.Services;
 using Nito.AsyncEx;
 using PacketParser.Entities;
+using PacketParser;
 
 namespace IXRIVAN.DAL
 {

@@ -7,6 +7,7 @@ using Android.Locations;
 using IXRIVAN.Classes.Misc;
 using PacketParser.BusinessLayer;
 using PacketParser.Entities;
+using PacketParser;
 
 namespace IXRIVAN.DAL
 {

@@ -16,6 +16,7 @@ using IXRIVAN.ViewAux;
 using PacketParser.Entities;
 using TicketLib.Classes;
 using TicketLib.Fragments;
+using PacketParser;
 
 namespace TicketLib.Activities
 {

@@ -12,6 +12,7 @@ using IXRIVAN.ViewAux;
 using PacketParser.Entities;
 using TicketLib.Adapters;
 using TicketLib.Classes;
+using PacketParser;
 
 namespace TicketLib.Activities
 {

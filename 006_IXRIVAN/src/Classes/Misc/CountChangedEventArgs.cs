@@ -1,5 +1,6 @@
 using System;
 using PacketParser.Entities;
+using PacketParser;
 
 namespace IXRIVAN.Classes.Misc
 {

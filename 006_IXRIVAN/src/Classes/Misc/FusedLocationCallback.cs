@@ -10,6 +10,7 @@ using EntityCache.Business.Accounting;
 using IXRIVAN.DAL;
 using IXRIVAN.Services;
 using PacketParser.Entities;
+using PacketParser;
 using Application = Android.App.Application;
 
 namespace IXRIVAN.Classes.Misc

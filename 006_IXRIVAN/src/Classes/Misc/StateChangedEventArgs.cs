@@ -1,6 +1,7 @@
 using System;
 using IXRIVAN.Enum;
 using PacketParser.Entities;
+using PacketParser;
 
 namespace IXRIVAN.Classes.Misc
 {

@@ -14,6 +14,7 @@ using AlertDialog = Android.App.AlertDialog;
 using File = Java.IO.File;
 using Uri = Android.Net.Uri;
 using PacketParser.Entities;
+using PacketParser;
 
 namespace IXRIVAN.Classes.Misc
 {

@@ -4,6 +4,7 @@ using Android.Graphics;
 using AndroidX.Core.Content;
 using EntityCache.Business;
 using PacketParser.Entities;
+using PacketParser;
 
 namespace IXRIVAN.Classes.Models
 {

@@ -11,6 +11,7 @@ using IXRIVAN.Interfaces;
 using IXRIVAN.ViewAux;
 using PacketParser.Entities;
 using PacketParser.EventArgs;
+using PacketParser;
 
 namespace IXRIVAN.Fragments.DatabaseMagement
 {

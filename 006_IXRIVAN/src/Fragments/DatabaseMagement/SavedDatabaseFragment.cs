@@ -7,6 +7,7 @@ using AndroidX.RecyclerView.Widget;
 using IXRIVAN.Adapters;
 using IXRIVAN.Classes.ViewModels;
 using PacketParser.Entities;
+using PacketParser;
 
 namespace IXRIVAN.Fragments.DatabaseMagement
 {

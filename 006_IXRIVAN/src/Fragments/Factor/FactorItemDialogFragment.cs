@@ -16,6 +16,7 @@ using PacketParser.BusinessLayer;
 using PacketParser.Entities;
 using System;
 using System.Threading.Tasks;
+using PacketParser;
 
 namespace IXRIVAN.Fragments.Factor
 {

@@ -13,6 +13,7 @@ using IXRIVAN.Adapters;
 using IXRIVAN.Fragments.PaymentAndReception;
 using IXRIVAN.ViewAux;
 using PacketParser.Entities;
+using PacketParser;
 
 namespace IXRIVAN.Fragments.Main
 {
