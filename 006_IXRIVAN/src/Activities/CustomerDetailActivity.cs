@@ -1091,7 +1091,7 @@ namespace IXRIVAN.Activities
                 // The width and height come from the measured ImageView, which is why this runs
                 // from a global-layout callback rather than from OnCreate, where both would still
                 // be zero.
-                url = "https://api.welvoza.org/v2/static?key=" + mapKey + "&type=standard-day&zoom=17&center=" + latitude + "," + longitude + "&width=" + mapImage.Width + "&height=" + mapImage.Height + "&marker=red";
+                url = Info.UserInfo.MapApiUrl + "/v2/static?key=" + mapKey + "&type=standard-day&zoom=17&center=" + latitude + "," + longitude + "&width=" + mapImage.Width + "&height=" + mapImage.Height + "&marker=red";
                 Glide.With(this)
                              .Load(url)
                              .Into(mapImage);

@@ -271,7 +271,7 @@ namespace IXRIVAN.Activities
         private string BuildUrl()
         {
             StringBuilder url = new StringBuilder();
-            url.Append("https://api.welvoza.org/v2/direction?");
+            url.Append(Info.UserInfo.MapApiUrl + "/v2/direction?");
 
             // Points go into the URL in stored order, latitude then longitude; with one point
             // origin and destination are the same.

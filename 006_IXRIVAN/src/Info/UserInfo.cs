@@ -22,6 +22,8 @@ namespace IXRIVAN.Info
         public static string ImagePath { get; set; }
         // Hub address: the IXRIVAN_HUB_URL setting, else the hub stand-in on this machine.
         public static string HubUrl => System.Environment.GetEnvironmentVariable("IXRIVAN_HUB_URL") ?? "http://127.0.0.1:8040/hubCore";
+        // Map web API address: the IXRIVAN_MAP_API_URL setting, else the map API stand-in on this machine.
+        public static string MapApiUrl => System.Environment.GetEnvironmentVariable("IXRIVAN_MAP_API_URL") ?? "http://127.0.0.1:8041";
         
         static long s_ime;
         public static long Ime
