@@ -25,7 +25,7 @@ namespace EntityCache.Business
                                                      )
         {
             ReturnedSaveFuncInfo returnedValue = new ReturnedSaveFuncInfo();
-            PerfMonitor pm = new PerfMonitor(methodName: nameof(this.SetSaveResult));
+            PerfMonitor pm = new PerfMonitor(funcName: nameof(this.SetSaveResult));
 
             // Decide this before tranName is replaced below, because the finally block uses it to
             // know whether this call owns the transaction.

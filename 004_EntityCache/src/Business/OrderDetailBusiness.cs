@@ -183,7 +183,7 @@ namespace EntityCache.Business
 
                     // The line counter in the log message shows which step failed; the exception
                     // is swallowed and the line is left partly updated.
-                    WebErrorLog.ErrorLogInstance.StartLog(ex, message: $"line={line}");
+                    WebErrorLog.ErrorLogInstance.StartLog(ex, msg: $"line={line}");
                 }
             }
         }
@@ -474,7 +474,7 @@ namespace EntityCache.Business
                 catch (Exception ex)
                 {
 
-                    WebErrorLog.ErrorLogInstance.StartLog(ex, message: $"line={line}");
+                    WebErrorLog.ErrorLogInstance.StartLog(ex, msg: $"line={line}");
                 }
             }
         }
@@ -604,7 +604,7 @@ namespace EntityCache.Business
                 catch (Exception ex)
                 {
 
-                    WebErrorLog.ErrorLogInstance.StartLog(ex, message: $"line={line}");
+                    WebErrorLog.ErrorLogInstance.StartLog(ex, msg: $"line={line}");
                 }
             }
         }
@@ -750,7 +750,7 @@ namespace EntityCache.Business
                 catch (Exception ex)
                 {
 
-                    WebErrorLog.ErrorLogInstance.StartLog(ex, message: $"line={line}");
+                    WebErrorLog.ErrorLogInstance.StartLog(ex, msg: $"line={line}");
                 }
             }
         }
@@ -812,7 +812,7 @@ namespace EntityCache.Business
                 catch (Exception ex)
                 {
 
-                    WebErrorLog.ErrorLogInstance.StartLog(ex, message: $"line={line}");
+                    WebErrorLog.ErrorLogInstance.StartLog(ex, msg: $"line={line}");
                 }
             }
         }

@@ -55,7 +55,7 @@ namespace EntityCache.Persistence.Repository
                 throw new ObjectDisposedException(this.GetType().Name);
             // The monitor is disposed in finally, so timing ends on success, on error and on early
             // return alike.
-            var monitor = new PerfMonitor(CallerName: nameof(GetAllAsync));
+            var monitor = new PerfMonitor(funcName: nameof(GetAllAsync));
 
             try
             {
@@ -85,7 +85,7 @@ namespace EntityCache.Persistence.Repository
         {
             if (IsDisposed)
                 throw new ObjectDisposedException(this.GetType().Name);
-            var monitor = new PerfMonitor(CallerName: nameof(GetByCodeAsync));
+            var monitor = new PerfMonitor(funcName: nameof(GetByCodeAsync));
 
             try
             {
@@ -109,7 +109,7 @@ namespace EntityCache.Persistence.Repository
         {
             if (IsDisposed)
                 throw new ObjectDisposedException(this.GetType().Name);
-            var monitor = new PerfMonitor(CallerName: nameof(GetByIdProductAsync));
+            var monitor = new PerfMonitor(funcName: nameof(GetByIdProductAsync));
 
             try
             {
@@ -150,7 +150,7 @@ namespace EntityCache.Persistence.Repository
         {
             if (IsDisposed)
                 throw new ObjectDisposedException(this.GetType().Name);
-            var monitor = new PerfMonitor(CallerName: nameof(UpdateAccountAsync));
+            var monitor = new PerfMonitor(funcName: nameof(UpdateAccountAsync));
 
             try
             {
@@ -233,7 +233,7 @@ namespace EntityCache.Persistence.Repository
         {
             if (IsDisposed)
                 throw new ObjectDisposedException(this.GetType().Name);
-            var monitor = new PerfMonitor(CallerName: nameof(SaveRangeAsync));
+            var monitor = new PerfMonitor(funcName: nameof(SaveRangeAsync));
 
             try
             {
@@ -270,7 +270,7 @@ namespace EntityCache.Persistence.Repository
         {
             if (IsDisposed)
                 throw new ObjectDisposedException(this.GetType().Name);
-            var monitor = new PerfMonitor(CallerName: nameof(SetSaveResultAsync));
+            var monitor = new PerfMonitor(funcName: nameof(SetSaveResultAsync));
 
             try
             {
@@ -636,7 +636,7 @@ namespace EntityCache.Persistence.Repository
         {
             if (IsDisposed)
                 throw new ObjectDisposedException(this.GetType().Name);
-            var monitor = new PerfMonitor(CallerName: nameof(SetDelivery));
+            var monitor = new PerfMonitor(funcName: nameof(SetDelivery));
 
             // This result is returned only on the error path. A successful call returns whatever
             // the base class produces.

@@ -78,7 +78,7 @@ namespace EntityCache.WebService.Repository
             {
                 try
                 {
-                    LogBusiness.CreateLogAndSave($"AghsatShakhsiInstance_OnDeletedRequest with Count {e.ConnectionData?.Count} Part:{e.Part} TotalPart:{e.TotalParts}  ", part: LogPartEnum.Loan);
+                    LogBusiness.CreateLogAndSave($"AghsatShakhsiInstance_OnDeletedRequest with Count {e.ConnectionData?.Count} Part:{e.Part} TotalPart:{e.TotalParts}  ", Part: LogPartEnum.Loan);
                     if (e.ConnectionData == null || e.ConnectionData?.Any() != true)
                         return;
 
@@ -96,7 +96,7 @@ namespace EntityCache.WebService.Repository
                     {
                         var result = PacketParser.Entities.Sync.GenerateDeleteResponse(EntityPart.AghsatShakhsi, e.PartitionId);
                         await cpm.Buffer.SendData(result, Priority.HIGH);
-                        LogBusiness.CreateLogAndSave("AghsatShakhsiInstance_OnDeletedRequest Send SyncDone ", part: LogPartEnum.Loan);
+                        LogBusiness.CreateLogAndSave("AghsatShakhsiInstance_OnDeletedRequest Send SyncDone ", Part: LogPartEnum.Loan);
                     }
                 }
                 catch (Exception ex)
@@ -116,7 +116,7 @@ namespace EntityCache.WebService.Repository
             {
                 try
                 {
-                    LogBusiness.CreateLogAndSave($"AghsatShakhsiInstance_OnSaveResponse with Count {e.SaveResponses?.Count} ", part: LogPartEnum.Loan);
+                    LogBusiness.CreateLogAndSave($"AghsatShakhsiInstance_OnSaveResponse with Count {e.SaveResponses?.Count} ", Part: LogPartEnum.Loan);
                     if (e?.SaveResponses?.Count > 0)
                     {
                         foreach (var item in e.SaveResponses)
@@ -152,7 +152,7 @@ namespace EntityCache.WebService.Repository
             {
                 try
                 {
-                    LogBusiness.CreateLogAndSave($"AghsatShakhsiInstance_OnSync with Count {e.ConnectionData?.Count} Part:{e.Part} TotalPart:{e.TotalParts}  ", part: LogPartEnum.Loan);
+                    LogBusiness.CreateLogAndSave($"AghsatShakhsiInstance_OnSync with Count {e.ConnectionData?.Count} Part:{e.Part} TotalPart:{e.TotalParts}  ", Part: LogPartEnum.Loan);
                     if (e.ConnectionData == null || e.ConnectionData.Any() != true)
                         return;
 
@@ -170,7 +170,7 @@ namespace EntityCache.WebService.Repository
                     {
                         var result = PacketParser.Entities.Sync.GenerateSyncDone(EntityPart.AghsatShakhsi, e.PartitionId);
                         await cpm.Buffer.SendData(result, Priority.HIGH);
-                        LogBusiness.CreateLogAndSave($"AghsatShakhsiInstance_OnSync Send SyncDone{e.ConnectionData?.Count} ", part: LogPartEnum.Loan);
+                        LogBusiness.CreateLogAndSave($"AghsatShakhsiInstance_OnSync Send SyncDone{e.ConnectionData?.Count} ", Part: LogPartEnum.Loan);
                         // Listeners are notified only after the sync-done message has been sent.
                         ClientSyncDoneResponse?.Invoke(this, EventArgs.Empty);
                     }
@@ -193,7 +193,7 @@ namespace EntityCache.WebService.Repository
                 try
                 {
 
-                    LogBusiness.CreateLogAndSave($"AghsatShakhsiInstance_OnReadResponse with Count {e.ConnectionData?.Count} ", part: LogPartEnum.Loan);
+                    LogBusiness.CreateLogAndSave($"AghsatShakhsiInstance_OnReadResponse with Count {e.ConnectionData?.Count} ", Part: LogPartEnum.Loan);
                     if (e.ConnectionData == null || e.ConnectionData.Any() != true)
                         return;
 

@@ -171,7 +171,7 @@ namespace EntityCache.WebService.Repository
         /// </summary>
         private async Task DeliveryInstance_OnReadResponse(object sender, ConnectionEventArgs<WebDelivery> e)
         {
-            LogBusiness.CreateLogAndSave($"DeliveryInstance_OnReadResponse with Count {e.ConnectionData?.Count}  ", part: LogPartEnum.Delivery);
+            LogBusiness.CreateLogAndSave($"DeliveryInstance_OnReadResponse with Count {e.ConnectionData?.Count}  ", Part: LogPartEnum.Delivery);
 
             await SaveDeliveryAsync(e, e.Connection.cancellationToken);
 
@@ -186,7 +186,7 @@ namespace EntityCache.WebService.Repository
             int line = 0;
             try
             {
-                LogBusiness.CreateLogAndSave($"DeliveryInstance_OnSync with Count {e.ConnectionData?.Count} Part:{e.Part} TotalPart:{e.TotalParts}  ", part: LogPartEnum.Delivery);
+                LogBusiness.CreateLogAndSave($"DeliveryInstance_OnSync with Count {e.ConnectionData?.Count} Part:{e.Part} TotalPart:{e.TotalParts}  ", Part: LogPartEnum.Delivery);
 
                 line = 10;
                 ReturnedSaveFuncInfo ret = await SaveDeliveryAsync(e, e.Connection.cancellationToken);

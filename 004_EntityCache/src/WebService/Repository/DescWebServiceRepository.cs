@@ -99,7 +99,7 @@ namespace EntityCache.WebService.Repository
 
             try
             {
-                LogBusiness.CreateLogAndSave($"DescInstance_OnSync with Count {e.ConnectionData?.Count} Part:{e.Part} TotalPart:{e.TotalParts}  ", part: LogPartEnum.Desc);
+                LogBusiness.CreateLogAndSave($"DescInstance_OnSync with Count {e.ConnectionData?.Count} Part:{e.Part} TotalPart:{e.TotalParts}  ", Part: LogPartEnum.Desc);
 
                 if (e.ConnectionData == null) return;
                 if (e.ConnectionData?.Any() != true) return;
@@ -118,7 +118,7 @@ namespace EntityCache.WebService.Repository
                     {
                         Packet packet = Sync.GenerateSyncDone(EntityPart.Desc, e.PartitionId);
                         await cpm.Buffer.SendData(packet, Priority.Normal);
-                        LogBusiness.CreateLogAndSave($"DescInstance_OnSync Send SyncDone Part:{e.Part} TotalPart:{e.TotalParts}  ", part: LogPartEnum.Desc);
+                        LogBusiness.CreateLogAndSave($"DescInstance_OnSync Send SyncDone Part:{e.Part} TotalPart:{e.TotalParts}  ", Part: LogPartEnum.Desc);
                     }
                 }
 
@@ -136,7 +136,7 @@ namespace EntityCache.WebService.Repository
             {
                 try
                 {
-                    LogBusiness.CreateLogAndSave($"DescInstance_OnReadResponse with Count {e.ConnectionData?.Count} ", part: LogPartEnum.Desc);
+                    LogBusiness.CreateLogAndSave($"DescInstance_OnReadResponse with Count {e.ConnectionData?.Count} ", Part: LogPartEnum.Desc);
                     if (e.ConnectionData == null) return;
                     if (e.ConnectionData?.Any() != true) return;
                     var connData = e.ConnectionData.ToList();
@@ -158,7 +158,7 @@ namespace EntityCache.WebService.Repository
 
             try
             {
-                LogBusiness.CreateLogAndSave($"DescInstance_OnSaveResponse with Count {e.SaveResponses?.Count} ", part: LogPartEnum.Desc);
+                LogBusiness.CreateLogAndSave($"DescInstance_OnSaveResponse with Count {e.SaveResponses?.Count} ", Part: LogPartEnum.Desc);
 
                 if (e?.SaveResponses?.Count > 0)
                 {

@@ -67,7 +67,7 @@ namespace EntityCache.WebService.Repository
             {
                 try
                 {
-                    LogBusiness.CreateLogAndSave($"PrdGroupDelete with Count {e.ConnectionData?.Count} Part:{e.Part} TotalPart:{e.TotalParts}  ", part: LogPartEnum.Genral);
+                    LogBusiness.CreateLogAndSave($"PrdGroupDelete with Count {e.ConnectionData?.Count} Part:{e.Part} TotalPart:{e.TotalParts}  ", Part: LogPartEnum.Genral);
                     // A null or empty batch returns before PacketManager is called, so that part
                     // is never counted toward completion.
                     if (e.ConnectionData == null || e.ConnectionData?.Any() != true)
@@ -90,7 +90,7 @@ namespace EntityCache.WebService.Repository
                     {
                         var result = PacketParser.Entities.Sync.GenerateDeleteResponse(EntityPart.PrdGroup, e.PartitionId);
                         await cpm.Buffer.SendData(result, Priority.HIGH);
-                        LogBusiness.CreateLogAndSave("PrdGroup_Ondelete Send SyncDone ", part: LogPartEnum.Genral);
+                        LogBusiness.CreateLogAndSave("PrdGroup_Ondelete Send SyncDone ", Part: LogPartEnum.Genral);
                     }
                 }
                 catch (Exception ex)
@@ -110,7 +110,7 @@ namespace EntityCache.WebService.Repository
             {
                 try
                 {
-                    LogBusiness.CreateLogAndSave($"PrdGroupInstance_OnSync with Count {e.ConnectionData?.Count} Part:{e.Part} TotalPart:{e.TotalParts}  ", part: LogPartEnum.Genral);
+                    LogBusiness.CreateLogAndSave($"PrdGroupInstance_OnSync with Count {e.ConnectionData?.Count} Part:{e.Part} TotalPart:{e.TotalParts}  ", Part: LogPartEnum.Genral);
                     if (e.ConnectionData == null || e.ConnectionData.Any() != true)
                         return;
 
@@ -129,7 +129,7 @@ namespace EntityCache.WebService.Repository
                     {
                         var result = PacketParser.Entities.Sync.GenerateSyncDone(EntityPart.PrdGroup, e.PartitionId);
                         await cpm.Buffer.SendData(result, Priority.HIGH);
-                        LogBusiness.CreateLogAndSave($"PrdGroupInstance_OnSync Send SyncDone {e.ConnectionData?.Count} ", part: LogPartEnum.Genral);
+                        LogBusiness.CreateLogAndSave($"PrdGroupInstance_OnSync Send SyncDone {e.ConnectionData?.Count} ", Part: LogPartEnum.Genral);
                         // Listeners are notified only after the sync-done message has been sent.
                         ClientSyncDoneResponse?.Invoke(this, EventArgs.Empty);
                     }
@@ -150,7 +150,7 @@ namespace EntityCache.WebService.Repository
             {
                 try
                 {
-                    LogBusiness.CreateLogAndSave($"PrdGroupInstance_OnReadResponse with Count {e.ConnectionData?.Count} ", part: LogPartEnum.Genral);
+                    LogBusiness.CreateLogAndSave($"PrdGroupInstance_OnReadResponse with Count {e.ConnectionData?.Count} ", Part: LogPartEnum.Genral);
                     if (e.ConnectionData == null || e.ConnectionData.Any() != true)
                         return;
 

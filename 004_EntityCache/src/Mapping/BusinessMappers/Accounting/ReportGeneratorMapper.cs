@@ -84,7 +84,7 @@ namespace EntityCache.Mapping.BusinessMappers.Accounting
 			{
 				// Exceptions are logged and swallowed. The destination is still returned, possibly
 				// with only the fields set before the failure.
-				WebErrorLog.ErrorLogInstance.StartLog(exception: exp);
+				WebErrorLog.ErrorLogInstance.StartLog(ex: exp);
 			}
 
 			return destination;
@@ -158,7 +158,7 @@ namespace EntityCache.Mapping.BusinessMappers.Accounting
 			{
 				// A failure here can leave scalar fields copied but DetList unset, because the
 				// rows are assigned last.
-				WebErrorLog.ErrorLogInstance.StartLog(exception: exp);
+				WebErrorLog.ErrorLogInstance.StartLog(ex: exp);
 			}
 
 			return destination;
@@ -227,7 +227,7 @@ namespace EntityCache.Mapping.BusinessMappers.Accounting
 			{
 				// Errors are logged only. The caller receives a partly filled object and gets no
 				// exception.
-				WebErrorLog.ErrorLogInstance.StartLog(exception: exp);
+				WebErrorLog.ErrorLogInstance.StartLog(ex: exp);
 			}
 
 			return destination;

@@ -59,7 +59,7 @@ namespace EntityCache.Mapping.BusinessMappers.Accounting
 			{
 				// Exceptions are logged and not rethrown. The returned destination may hold only
 				// the fields set before the failure.
-				WebErrorLog.ErrorLogInstance.StartLog(exception: exp);
+				WebErrorLog.ErrorLogInstance.StartLog(ex: exp);
 			}
 
 			return destination;
@@ -106,7 +106,7 @@ namespace EntityCache.Mapping.BusinessMappers.Accounting
 			}
 			catch (Exception exp)
 			{
-				WebErrorLog.ErrorLogInstance.StartLog(exception: exp);
+				WebErrorLog.ErrorLogInstance.StartLog(ex: exp);
 			}
 
 			return destination;
@@ -154,7 +154,7 @@ namespace EntityCache.Mapping.BusinessMappers.Accounting
 			catch (Exception exp)
 			{
 				// Failures are logged only, so callers must tolerate a partly copied receipt.
-				WebErrorLog.ErrorLogInstance.StartLog(exception: exp);
+				WebErrorLog.ErrorLogInstance.StartLog(ex: exp);
 			}
 
 			return destination;

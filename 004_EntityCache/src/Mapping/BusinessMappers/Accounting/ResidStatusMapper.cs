@@ -43,7 +43,7 @@ namespace EntityCache.Mapping.BusinessMappers.Accounting
 			{
 				// Errors are logged and swallowed. The possibly incomplete destination is still
 				// returned.
-				WebErrorLog.ErrorLogInstance.StartLog(exception: exp);
+				WebErrorLog.ErrorLogInstance.StartLog(ex: exp);
 			}
 
 			return destination;
@@ -77,7 +77,7 @@ namespace EntityCache.Mapping.BusinessMappers.Accounting
 			}
 			catch (Exception exp)
 			{
-				WebErrorLog.ErrorLogInstance.StartLog(exception: exp);
+				WebErrorLog.ErrorLogInstance.StartLog(ex: exp);
 			}
 
 			return destination;
@@ -114,7 +114,7 @@ namespace EntityCache.Mapping.BusinessMappers.Accounting
 			catch (Exception exp)
 			{
 				// Logged, not thrown. The caller gets whatever was copied before the failure.
-				WebErrorLog.ErrorLogInstance.StartLog(exception: exp);
+				WebErrorLog.ErrorLogInstance.StartLog(ex: exp);
 			}
 
 			return destination;

@@ -44,7 +44,7 @@ namespace EntityCache.Mapping.BusinessMappers.Accounting
 			catch (Exception exp)
 			{
 				// Exceptions are logged only. The returned object may be partly filled.
-				WebErrorLog.ErrorLogInstance.StartLog(exception: exp);
+				WebErrorLog.ErrorLogInstance.StartLog(ex: exp);
 			}
 
 			return destination;
@@ -76,7 +76,7 @@ namespace EntityCache.Mapping.BusinessMappers.Accounting
 			}
 			catch (Exception exp)
 			{
-				WebErrorLog.ErrorLogInstance.StartLog(exception: exp);
+				WebErrorLog.ErrorLogInstance.StartLog(ex: exp);
 			}
 
 			return destination;
@@ -109,7 +109,7 @@ namespace EntityCache.Mapping.BusinessMappers.Accounting
 			}
 			catch (Exception exp)
 			{
-				WebErrorLog.ErrorLogInstance.StartLog(exception: exp);
+				WebErrorLog.ErrorLogInstance.StartLog(ex: exp);
 			}
 
 			return destination;

@@ -36,7 +36,7 @@ namespace EntityCache.Persistence.Repository.Accounting
             {
                 throw new ObjectDisposedException(GetType().Name);
             }
-            using PerfMonitor monitor = new PerfMonitor(methodName: nameof(GetAsync));
+            using PerfMonitor monitor = new PerfMonitor(funcName: nameof(GetAsync));
             try
             {
                 // Code is compared as a string, so the caller must pass the code in exactly the
@@ -62,7 +62,7 @@ namespace EntityCache.Persistence.Repository.Accounting
             {
                 throw new ObjectDisposedException(GetType().Name);
             }
-            using PerfMonitor monitor = new PerfMonitor(methodName: nameof(GetAllAsync));
+            using PerfMonitor monitor = new PerfMonitor(funcName: nameof(GetAllAsync));
             try
             {
                 // Only rows whose KolGuid equals kolGuid are returned; an unknown guid gives an
@@ -87,7 +87,7 @@ namespace EntityCache.Persistence.Repository.Accounting
             {
                 throw new ObjectDisposedException(GetType().Name);
             }
-            using PerfMonitor monitor = new PerfMonitor(methodName: nameof(SaveRangeAsync));
+            using PerfMonitor monitor = new PerfMonitor(funcName: nameof(SaveRangeAsync));
             try
             {
                 List<MoeinBusiness> lstTemp = lstHesabsListMoein?.ToList();
@@ -133,7 +133,7 @@ namespace EntityCache.Persistence.Repository.Accounting
             {
                 throw new ObjectDisposedException(GetType().Name);
             }
-            using PerfMonitor monitor = new PerfMonitor(methodName: nameof(UpdateAccountAsync));
+            using PerfMonitor monitor = new PerfMonitor(funcName: nameof(UpdateAccountAsync));
             try
             {
                 await Locks.DbSemaphore.WaitAsync();
@@ -177,7 +177,7 @@ namespace EntityCache.Persistence.Repository.Accounting
             {
                 throw new ObjectDisposedException(GetType().Name);
             }
-            using PerfMonitor monitor = new PerfMonitor(methodName: nameof(GetAllAsync));
+            using PerfMonitor monitor = new PerfMonitor(funcName: nameof(GetAllAsync));
 
             try
             {
@@ -231,7 +231,7 @@ namespace EntityCache.Persistence.Repository.Accounting
             {
                 throw new ObjectDisposedException(GetType().Name);
             }
-            using PerfMonitor monitor = new PerfMonitor(methodName: nameof(NextCodeInGroupAsync));
+            using PerfMonitor monitor = new PerfMonitor(funcName: nameof(NextCodeInGroupAsync));
             try
             {
                 // Returns the largest Code across the whole table, not the next code and not
@@ -253,7 +253,7 @@ namespace EntityCache.Persistence.Repository.Accounting
             {
                 throw new ObjectDisposedException(GetType().Name);
             }
-            using PerfMonitor monitor = new PerfMonitor(methodName: nameof(GetAsync));
+            using PerfMonitor monitor = new PerfMonitor(funcName: nameof(GetAsync));
             try
             {
                 // Both codes are compared as strings, so each must match the exact ToString() form
@@ -276,7 +276,7 @@ namespace EntityCache.Persistence.Repository.Accounting
             {
                 throw new ObjectDisposedException(GetType().Name);
             }
-            using PerfMonitor monitor = new PerfMonitor(methodName: nameof(ChangeStatusAsync));
+            using PerfMonitor monitor = new PerfMonitor(funcName: nameof(ChangeStatusAsync));
             try
             {
                 var result = await AsyncConnection.Table<Moein>().FirstOrDefaultAsync(x => x.Guid == guid);

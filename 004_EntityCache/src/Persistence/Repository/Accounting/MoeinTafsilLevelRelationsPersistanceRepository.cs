@@ -41,7 +41,7 @@ namespace EntityCache.Persistence.Repository.Accounting
             // ret starts as success and collects at most one error. Only the outer call's outcome
             // is recorded in it.
             ReturnedSaveFuncInfo ret = new ReturnedSaveFuncInfo();
-            using PerfMonitor monitor = new PerfMonitor(methodName: nameof(RemoveByMoeinGuidAsync));
+            using PerfMonitor monitor = new PerfMonitor(funcName: nameof(RemoveByMoeinGuidAsync));
             try
             {
                 await Locks.DbSemaphore.WaitAsync();

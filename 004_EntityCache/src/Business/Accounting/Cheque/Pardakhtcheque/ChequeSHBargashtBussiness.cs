@@ -47,7 +47,7 @@ namespace EntityCache.Business.Accounting.Cheque.Pardakhtcheque
             try
             {
                 if (autoTran)
-                    await ClsCache.StaticCache.DatabaseManager.BeginTransactionAsync(name: tranName);
+                    await ClsCache.StaticCache.DatabaseManager.BeginTransactionAsync(tranName: tranName);
                 ret.AddReturnedValue(await ClsCache.StaticCache.CacheRepository.IChequeShBargasht.RemoveAsync(
                        Guid,
                        tryCount: tryCount, tranName: tranName));
@@ -86,7 +86,7 @@ namespace EntityCache.Business.Accounting.Cheque.Pardakhtcheque
             try
             {
                 if (autoTran)
-                    await ClsCache.StaticCache.DatabaseManager.BeginTransactionAsync(name: tranName);
+                    await ClsCache.StaticCache.DatabaseManager.BeginTransactionAsync(tranName: tranName);
                 ret.AddReturnedValue(await ClsCache.StaticCache.CacheRepository.IChequeShBargasht.SaveAsync(
                         this,
                         tryCount: tryCount, tranName: tranName));

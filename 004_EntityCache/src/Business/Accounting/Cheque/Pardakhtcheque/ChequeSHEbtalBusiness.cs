@@ -45,7 +45,7 @@ namespace EntityCache.Business.Accounting.Cheque.Pardakhtcheque
             try
             {
                 if (autoTran)
-                    await ClsCache.StaticCache.DatabaseManager.BeginTransactionAsync(name: tranName);
+                    await ClsCache.StaticCache.DatabaseManager.BeginTransactionAsync(tranName: tranName);
                 ret.AddReturnedValue(await ClsCache.StaticCache.CacheRepository.IChequeShEbtal.RemoveAsync(
                        Guid,
                        tryCount: tryCount, tranName: tranName));
@@ -84,7 +84,7 @@ namespace EntityCache.Business.Accounting.Cheque.Pardakhtcheque
             try
             {
                 if (autoTran)
-                    await ClsCache.StaticCache.DatabaseManager.BeginTransactionAsync(name: tranName);
+                    await ClsCache.StaticCache.DatabaseManager.BeginTransactionAsync(tranName: tranName);
                 // The current instance is stored with all its values as they are now.
                 ret.AddReturnedValue(await ClsCache.StaticCache.CacheRepository.IChequeShEbtal.SaveAsync(
                         this,

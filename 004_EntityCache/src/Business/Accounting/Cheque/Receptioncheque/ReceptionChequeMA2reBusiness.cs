@@ -61,7 +61,7 @@ namespace EntityCache.Business.Accounting.Cheque.Receptioncheque
                 // The transaction is begun inside the try so a failure to begin is logged and
                 // returned instead of thrown.
                 if (autoTran)
-                    await ClsCache.StaticCache.DatabaseManager.BeginTransactionAsync(name: tranName);
+                    await ClsCache.StaticCache.DatabaseManager.BeginTransactionAsync(tranName: tranName);
                 ret.AddReturnedValue(await ClsCache.StaticCache.CacheRepository.IReceptionChequeMa2Re.RemoveAsync(
                        Guid,
                        tryCount: tryCount, tranName: tranName));
@@ -103,7 +103,7 @@ namespace EntityCache.Business.Accounting.Cheque.Receptioncheque
             try
             {
                 if (autoTran)
-                    await ClsCache.StaticCache.DatabaseManager.BeginTransactionAsync(name: tranName);
+                    await ClsCache.StaticCache.DatabaseManager.BeginTransactionAsync(tranName: tranName);
                 // The whole object is handed to the repository, so every property value at this
                 // moment is what gets saved.
                 ret.AddReturnedValue(await ClsCache.StaticCache.CacheRepository.IReceptionChequeMa2Re.SaveAsync(

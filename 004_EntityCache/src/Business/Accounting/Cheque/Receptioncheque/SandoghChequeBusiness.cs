@@ -52,7 +52,7 @@ namespace EntityCache.Business.Accounting.Cheque.Receptioncheque
             try
             {
                 if (autoTran)
-                    await ClsCache.StaticCache.DatabaseManager.BeginTransactionAsync(name: tranName);
+                    await ClsCache.StaticCache.DatabaseManager.BeginTransactionAsync(tranName: tranName);
                 ret.AddReturnedValue(await ClsCache.StaticCache.CacheRepository.ISandoghCheque.RemoveAsync(
                        Guid,
                        tryCount: tryCount, tranName: tranName));
@@ -91,7 +91,7 @@ namespace EntityCache.Business.Accounting.Cheque.Receptioncheque
             try
             {
                 if (autoTran)
-                    await ClsCache.StaticCache.DatabaseManager.BeginTransactionAsync(name: tranName);
+                    await ClsCache.StaticCache.DatabaseManager.BeginTransactionAsync(tranName: tranName);
                 // Passes this instance as is, with all its current field values.
                 ret.AddReturnedValue(await ClsCache.StaticCache.CacheRepository.ISandoghCheque.SaveAsync(
                         this,
