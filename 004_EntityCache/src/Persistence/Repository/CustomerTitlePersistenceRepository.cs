@@ -1,5 +1,6 @@
 using SQLite;
 using System;
+using System.Linq;
 using PacketParser.Entities;
 using PacketParser.Mapping;
 using System.Linq.Expressions;

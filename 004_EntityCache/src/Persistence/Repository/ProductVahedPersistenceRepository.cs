@@ -4,6 +4,7 @@ namespace EntityCache.Persistence.Repository
     using PacketParser.Mapping;
     using SQLite;
     using System;
+    using System.Linq;
     using EntityCache.Core.Repository;
     using EntityCache.Entities;
     using EntityCache.Business;

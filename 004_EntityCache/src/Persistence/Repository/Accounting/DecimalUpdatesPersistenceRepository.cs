@@ -7,6 +7,7 @@ using PacketParser.Mapping;
 using PacketParser.Entities;
 using SQLite;
 using System;
+using System.Linq;
 using System.Collections.Generic;
 
 namespace EntityCache.Persistence.Repository.Accounting

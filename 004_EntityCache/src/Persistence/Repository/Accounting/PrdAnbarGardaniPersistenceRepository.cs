@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Collections.Generic;
 using EntityCache.Business.Accounting;
 using EntityCache.Core;

@@ -4,6 +4,7 @@ using PacketParser.Entities;
 using PacketParser.Mapping;
 using SQLite;
 using System;
+using System.Linq;
 using System.Collections.Generic;
 
 namespace EntityCache.Persistence.Repository.Accounting.Aghsat

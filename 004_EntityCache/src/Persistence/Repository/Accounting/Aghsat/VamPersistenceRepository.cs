@@ -7,6 +7,7 @@ using PacketParser.Entities;
 using PacketParser.Mapping;
 using SQLite;
 using System;
+using System.Linq;
 using System.Collections.Generic;
 using static PacketParser.Entities.WebErrorLog;
 
