@@ -150,7 +150,7 @@ namespace EntityCache.Business
             {
                 if (token.IsCancellationRequested)
                     return ret.AddErrorTokenIsCancelled("token is Cancelled!");
-                var packs = WebDesc.GenerateSaveRequest(new List<WebDesc> { toWebItem() });
+                var packs = WebDesc.GenerateSaveRequest(new List<WebDesc> { toWebItem() }, 0);
                 if (token.IsCancellationRequested)
                     return ret.AddErrorTokenIsCancelled("token is Cancelled!");
                 ret.AddReturnedValue(await ClsCache.StaticCache.Buffer.SendAndWaitForResponse(packs, token));

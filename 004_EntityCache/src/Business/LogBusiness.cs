@@ -234,7 +234,7 @@ namespace EntityCache.Business
         /// Runs on the thread pool. The returned bool is true when validation failed, and false on
         /// success or on an exception.
         /// </summary>
-        public static Task<bool> CreateLogAndSave(string message, string UserDescription, LogPartEnum Part)
+        public static Task<bool> CreateLogAndSave(string message, string UserDescription = "", LogPartEnum Part = default)
         {
             return Task.Run(() => CreateLogAndSave_(message, UserDescription, Part));
         }

@@ -344,7 +344,7 @@ namespace EntityCache.Download
                 {
                     return;
                 }
-                if ((await FileUtility.Instance.WaitForFileAsync(downloadPathTemp)).HasError)
+                if ((await FileUtility.Instance.WaitForFileAsync(downloadPathTemp, CancellationToken.None)).HasError)
                 {
                     return;
                 }

@@ -108,7 +108,7 @@ namespace EntityCache.Business.Accounting
             var ret = new ReturnedSaveFuncInfo();
             try
             {
-                if (autoTran) await DatabaseManager.BeginTransactionAsync(tranName, "RemoveAsync");
+                if (autoTran) await StaticCache.DatabaseManager.BeginTransactionAsync(tranName, "RemoveAsync");
                 ret.AddReturnedValue(await StaticCache.CacheRepository.IPrdSerial.RemoveAsync(guid, tryCount, tranName));
             }
             catch (Exception c)
@@ -121,8 +121,8 @@ namespace EntityCache.Business.Accounting
                 // Commit or rollback runs only for a transaction this method opened, and its
                 // result is added to ret so a failed commit also shows as an error.
                 if (autoTran)
-                    if (ret.HasError) ret.AddReturnedValue(await DatabaseManager.RollBackTransactionAsync(tranName));
-                    else ret.AddReturnedValue(await DatabaseManager.CommitTransactionAsync(tranName));
+                    if (ret.HasError) ret.AddReturnedValue(await StaticCache.DatabaseManager.RollBackTransactionAsync(tranName));
+                    else ret.AddReturnedValue(await StaticCache.DatabaseManager.CommitTransactionAsync(tranName));
             }
             return ret;
         }
@@ -137,7 +137,7 @@ namespace EntityCache.Business.Accounting
             var ret = new ReturnedSaveFuncInfo();
             try
             {
-                if (autoTran) await DatabaseManager.BeginTransactionAsync(tranName, "RemoveByOrderGuidAsync");
+                if (autoTran) await StaticCache.DatabaseManager.BeginTransactionAsync(tranName, "RemoveByOrderGuidAsync");
                 ret.AddReturnedValue(await StaticCache.CacheRepository.IPrdSerial.RemoveByOrderGuidAsync(orderGuid, tryCount, tranName));
             }
             catch (Exception c)
@@ -148,8 +148,8 @@ namespace EntityCache.Business.Accounting
             finally
             {
                 if (autoTran)
-                    if (ret.HasError) ret.AddReturnedValue(await DatabaseManager.RollBackTransactionAsync(tranName));
-                    else ret.AddReturnedValue(await DatabaseManager.CommitTransactionAsync(tranName));
+                    if (ret.HasError) ret.AddReturnedValue(await StaticCache.DatabaseManager.RollBackTransactionAsync(tranName));
+                    else ret.AddReturnedValue(await StaticCache.DatabaseManager.CommitTransactionAsync(tranName));
             }
             return ret;
         }
@@ -163,7 +163,7 @@ namespace EntityCache.Business.Accounting
             var ret = new ReturnedSaveFuncInfo();
             try
             {
-                if (autoTran) await DatabaseManager.BeginTransactionAsync(tranName, "RemoveByPrdGuidAsync");
+                if (autoTran) await StaticCache.DatabaseManager.BeginTransactionAsync(tranName, "RemoveByPrdGuidAsync");
                 ret.AddReturnedValue(await StaticCache.CacheRepository.IPrdSerial.RemoveByPrdGuidAsync(prdGuid, tryCount, tranName));
             }
             catch (Exception c)
@@ -174,8 +174,8 @@ namespace EntityCache.Business.Accounting
             finally
             {
                 if (autoTran)
-                    if (ret.HasError) ret.AddReturnedValue(await DatabaseManager.RollBackTransactionAsync(tranName));
-                    else ret.AddReturnedValue(await DatabaseManager.CommitTransactionAsync(tranName));
+                    if (ret.HasError) ret.AddReturnedValue(await StaticCache.DatabaseManager.RollBackTransactionAsync(tranName));
+                    else ret.AddReturnedValue(await StaticCache.DatabaseManager.CommitTransactionAsync(tranName));
             }
             return ret;
         }
@@ -190,7 +190,7 @@ namespace EntityCache.Business.Accounting
             var ret = new ReturnedSaveFuncInfo();
             try
             {
-                if (autoTran) await DatabaseManager.BeginTransactionAsync(tranName, "SaveRangeAsync");
+                if (autoTran) await StaticCache.DatabaseManager.BeginTransactionAsync(tranName, "SaveRangeAsync");
                 ret.AddReturnedValue(await StaticCache.CacheRepository.IPrdSerial.SaveRangeAsync(list, tryCount, tranName));
             }
             catch (Exception c)
@@ -201,8 +201,8 @@ namespace EntityCache.Business.Accounting
             finally
             {
                 if (autoTran)
-                    if (ret.HasError) ret.AddReturnedValue(await DatabaseManager.RollBackTransactionAsync(tranName));
-                    else ret.AddReturnedValue(await DatabaseManager.CommitTransactionAsync(tranName));
+                    if (ret.HasError) ret.AddReturnedValue(await StaticCache.DatabaseManager.RollBackTransactionAsync(tranName));
+                    else ret.AddReturnedValue(await StaticCache.DatabaseManager.CommitTransactionAsync(tranName));
             }
             return ret;
         }

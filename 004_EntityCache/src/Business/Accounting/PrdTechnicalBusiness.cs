@@ -46,7 +46,7 @@ namespace EntityCache.Business.Accounting
             var ret = new ReturnedSaveFuncInfo();
             try
             {
-                if (autoCommit) await DatabaseManager.BeginTransactionAsync(tranName, "RemoveAsync");
+                if (autoCommit) await StaticCache.DatabaseManager.BeginTransactionAsync(tranName, "RemoveAsync");
                 ret.AddReturnedValue(await StaticCache.CacheRepository.IPrdTechnical.RemoveAsync(guid, tryCount, tranName));
             }
             catch (Exception c)
@@ -57,8 +57,8 @@ namespace EntityCache.Business.Accounting
             finally
             {
                 if (autoCommit)
-                    if (ret.HasError) ret.AddReturnedValue(await DatabaseManager.RollBackTransactionAsync(tranName));
-                    else ret.AddReturnedValue(await DatabaseManager.CommitTransactionAsync(tranName));
+                    if (ret.HasError) ret.AddReturnedValue(await StaticCache.DatabaseManager.RollBackTransactionAsync(tranName));
+                    else ret.AddReturnedValue(await StaticCache.DatabaseManager.CommitTransactionAsync(tranName));
             }
             return ret;
         }
@@ -77,7 +77,7 @@ namespace EntityCache.Business.Accounting
             var autoCommit = string.IsNullOrEmpty(tranName); if (autoCommit) tranName = Guid.NewGuid().ToString();
             try
             {
-                if (autoCommit) await DatabaseManager.BeginTransactionAsync(tranName, "SaveAsync");
+                if (autoCommit) await StaticCache.DatabaseManager.BeginTransactionAsync(tranName, "SaveAsync");
                 ret.AddReturnedValue(await StaticCache.CacheRepository.IPrdTechnical.SaveAsync(this, tryCount, tranName));
             }
             catch (Exception c)
@@ -90,8 +90,8 @@ namespace EntityCache.Business.Accounting
                 // Unlike RemoveAsync, the commit or rollback result is not added to ret, so a
                 // failed commit still returns without an error.
                 if (autoCommit)
-                    if (ret.HasError) await DatabaseManager.RollBackTransactionAsync(tranName);
-                    else await DatabaseManager.CommitTransactionAsync(tranName);
+                    if (ret.HasError) await StaticCache.DatabaseManager.RollBackTransactionAsync(tranName);
+                    else await StaticCache.DatabaseManager.CommitTransactionAsync(tranName);
             }
             return ret;
         }

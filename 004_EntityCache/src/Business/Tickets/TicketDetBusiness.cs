@@ -378,7 +378,7 @@ namespace EntityCache.Business.Tickets
         /// Reports messages as seen to the server. Guids saved under the "Ticket" local setting
         /// while offline are merged in, so an earlier batch is sent with the next call.
         /// </summary>
-        public static async Task<ReturnedSaveFuncInfo> SendSeen(List<TicketDetBusiness> ticketDetBusinesses, CancellationToken token)
+        public static async Task<ReturnedSaveFuncInfo> SendSeen(List<TicketDetBusiness> ticketDetBusinesses = null, CancellationToken token = default)
         {
             var mon = new PerfMonitor();
             var ret = new ReturnedSaveFuncInfo();

@@ -231,7 +231,7 @@ namespace EntityCache.Business.Tickets
 
                 // The part is mapped to its web form and wrapped in a one-item list, so each call
                 // produces packets for this part alone.
-                List<Packet> packets = WebTicketPart.GenerateSaveRequest(new List<WebTicketPart>() { TicketPartMapper.Instance.Map(this, new WebTicketPart()) });
+                List<Packet> packets = WebTicketPart.GenerateSaveRequest(new List<WebTicketPart>() { TicketPartMapper.Instance.Map(this, new WebTicketPart()) }, 0);
 
                 if (token.IsCancellationRequested)
                     return ret.AddError("token cancelled!");

@@ -357,7 +357,7 @@ namespace EntityCache.Business.Accounting.Aghsat
             return SetDeliveryAsync(del, token,  tryCount, tranName);
         }
 
-        public static async Task<ReturnedSaveFuncInfo> SetDeliveryAsync(WebDelivery del, CancellationToken token, short tryCount, string tranName)
+        public static async Task<ReturnedSaveFuncInfo> SetDeliveryAsync(WebDelivery del, CancellationToken token, short tryCount = 10, string tranName = "")
         {
             var autoTran = string.IsNullOrEmpty(tranName);
             if (autoTran)
@@ -389,7 +389,7 @@ namespace EntityCache.Business.Accounting.Aghsat
             return ret;
         }
 
-        public async Task<ReturnedSaveFuncInfo> SetSaveResultAsync(SaveResponse item, CancellationToken token, short tryCount, string tranName)
+        public async Task<ReturnedSaveFuncInfo> SetSaveResultAsync(SaveResponse item, CancellationToken token, short tryCount = 10, string tranName = "")
         {
             var autoTran = string.IsNullOrEmpty(tranName);
             if (autoTran)
@@ -440,7 +440,7 @@ namespace EntityCache.Business.Accounting.Aghsat
                 {
                     AghsatMMapper.Instance.Map(this, new WebAghsatAshkhas())
                 };
-                var data = WebAghsatAshkhas.GenerateSaveRequest(lst);
+                var data = WebAghsatAshkhas.GenerateSaveRequest(lst, 0);
                 // Checked after building the request so a cancelled save does not reach the
                 // buffer.
                 if (token.IsCancellationRequested)

@@ -319,7 +319,7 @@ namespace EntityCache.Business.Accounting.Aghsat
   /// Writes the server's delivery result for a record; a cancellation is swallowed, leaving ret
   /// without an error, so an owned transaction commits.
   /// </summary>
-  public static async Task<ReturnedSaveFuncInfo> SetDeliveryAsync(WebDelivery del, CancellationToken token, short tryCount, string tranName)
+  public static async Task<ReturnedSaveFuncInfo> SetDeliveryAsync(WebDelivery del, CancellationToken token, short tryCount = 10, string tranName = "")
   {
    bool autoTran = string.IsNullOrEmpty(tranName);
    if (autoTran)
@@ -358,7 +358,7 @@ namespace EntityCache.Business.Accounting.Aghsat
   /// Writes the server's save response under the same cancellation and transaction rules as
   /// SetDeliveryAsync.
   /// </summary>
-  public async Task<ReturnedSaveFuncInfo> SetSaveResultAsync(SaveResponse item, CancellationToken token, short tryCount, string tranName)
+  public async Task<ReturnedSaveFuncInfo> SetSaveResultAsync(SaveResponse item, CancellationToken token, short tryCount = 10, string tranName = "")
   {
    bool autoTran = string.IsNullOrEmpty(tranName);
    if (autoTran)
@@ -407,7 +407,7 @@ namespace EntityCache.Business.Accounting.Aghsat
    {
 
     // Builds the save request packets from the web-shaped copy of this record.
-    List<Packet> packets = WebAghsatShakhsi.GenerateSaveRequest(new List<WebAghsatShakhsi>() { toWebItem() });
+    List<Packet> packets = WebAghsatShakhsi.GenerateSaveRequest(new List<WebAghsatShakhsi>() { toWebItem() }, 0);
 
     if (token.IsCancellationRequested)
      return ret.AddErrorTokenIsCancelled("token is Cancelled!");
@@ -433,7 +433,7 @@ namespace EntityCache.Business.Accounting.Aghsat
 
   public PacketParser.Entities.WebAghsatShakhsi toWebItem() => AghsatShMapper.Instance.Map(this, new PacketParser.Entities.WebAghsatShakhsi());
 
-  public static async Task<ReturnedSaveFuncInfo> DeleteRangeAsync(List<Guid> eConnectionData) => await StaticCache.CacheRepository.AghsatShRepository.DeleteRangeAsync(eConnectionData);
+  public static async Task<ReturnedSaveFuncInfo> DeleteRangeAsync(List<Guid> eConnectionData) => await StaticCache.CacheRepository.AghsatShRepository.DeleteRangeAsync(eConnectionData, 10, "");
   /// <summary>
   /// Resends every record the repository lists as not sent, keeping at most about ten sends in
   /// flight; the line value tags the logged exception with the last step reached.

@@ -165,7 +165,7 @@ namespace EntityCache.WebService.Repository.Tickets
                 var needDeliverd = items.Where(w => w.ServerStatus != ServerStatusForClient.NeedToDelete && w.ServerStatus != ServerStatusForClient.Deleted)?.Select(s => s.Guid);
                 if (needDeliverd != null && needDeliverd.Any())
                 {
-                    var packetsd = WebTicketDet.GenerateDeliverdRequest(needDeliverd);
+                    var packetsd = WebTicketDet.GenerateDeliverdRequest(needDeliverd, 0);
                     // Not awaited; the delivery confirmation goes out at high priority without
                     // delaying the handler.
                     cpm.Buffer.SendData(packetsd, Priority.High);
