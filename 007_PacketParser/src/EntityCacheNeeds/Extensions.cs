@@ -1,8 +1,8 @@
-using PacketParser.Entities;
+using PacketParser.BusinessLayer;
 using System;
 using System.Collections.Generic;
 
-namespace PacketParser.BusinessLayer
+namespace PacketParser.Entities
 {
     /// <summary>
     /// Reports a failed result to the error log, as the sync handlers do when a save fails.
@@ -26,7 +26,7 @@ namespace PacketParser
         /// </summary>
         public static void AddErrorLog(this Exception ex)
         {
-            WebErrorLog.ErrorLogInstance.StartLog(ex);
+            PacketParser.Entities.WebErrorLog.ErrorLogInstance.StartLog(ex);
         }
     }
 }

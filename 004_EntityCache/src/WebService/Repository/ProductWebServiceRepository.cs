@@ -14,6 +14,7 @@ namespace EntityCache.WebService.Repository
     using System.Linq;
     using System.Threading;
     using System.Threading.Tasks;
+using PacketParser.Entities;
 using static PacketParser.Entities.WebErrorLog;
 
 	public class ProductWebServiceRepository : WebServiceDetailRepository<ProductBusiness>

@@ -75,7 +75,7 @@ namespace EntityCache.Persistence.Repository.Accounting
         /// round trip keeps all of them, including LastPrice and LastUpdate. A new field must be
         /// added to both Map methods.
         /// </summary>
-        class mapper : IItemMapper<DecimalBusiness, DecimalEntity>
+        class mapper : IItemMapper<DecimalBusiness, DecimalEntity>, IItemMapper<DecimalEntity, DecimalBusiness>
         {
             /// <summary>
             /// A null source gives null. If a destination is given it is updated in place;

@@ -73,7 +73,7 @@ namespace EntityCache.Persistence.Repository.Accounting
         /// Copies the same five fields in both directions, so the stored row and the business
         /// object stay symmetric. A field added to one side must be copied in both Map methods.
         /// </summary>
-        class mapper : IItemMapper<DecimalUpdatesBusiness, DecimalUpdates>
+        class mapper : IItemMapper<DecimalUpdatesBusiness, DecimalUpdates>, IItemMapper<DecimalUpdates, DecimalUpdatesBusiness>
         {
             /// <summary>
             /// A null source gives null. A supplied destination is overwritten field by field;

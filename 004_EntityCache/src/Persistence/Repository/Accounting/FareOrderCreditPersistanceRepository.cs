@@ -74,7 +74,7 @@ namespace EntityCache.Persistence.Repository.Accounting
         /// and MoeinName, but stored-to-business does not, so on a read those three stay at their
         /// defaults or keep what a reused destination already held.
         /// </summary>
-        class mapper : IItemMapper<FareOrderCreditBusiness, FareOrderCredit>
+        class mapper : IItemMapper<FareOrderCreditBusiness, FareOrderCredit>, IItemMapper<FareOrderCredit, FareOrderCreditBusiness>
         {
             /// <summary>
             /// A null source gives null. A supplied destination is filled in place; otherwise a new

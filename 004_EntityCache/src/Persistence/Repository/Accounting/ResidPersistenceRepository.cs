@@ -157,7 +157,7 @@ namespace EntityCache.Persistence.Repository.Accounting
         /// ResidBusiness. A field added to one side must be added to both Map methods, or it will
         /// be lost on a round trip.
         /// </summary>
-        class mapper : IItemMapper<ResidBusiness, Resid>
+        class mapper : IItemMapper<ResidBusiness, Resid>, IItemMapper<Resid, ResidBusiness>
         {
             /// <summary>
             /// A null source gives null, whatever destination was passed. If a destination is given

@@ -52,7 +52,7 @@ namespace EntityCache.Persistence.Repository.Accounting.Aghsat
             {
                 // Disposal failures are logged and swallowed, so callers never see an exception
                 // from Dispose.
-                Entities.WebErrorLog.ErrorLogInstance.StartLog(ex);
+                PacketParser.Entities.WebErrorLog.ErrorLogInstance.StartLog(ex);
             }
         }
 
@@ -143,7 +143,7 @@ namespace EntityCache.Persistence.Repository.Accounting.Aghsat
                 {
                     // If a copy throws, the error is logged and the partly filled destination is
                     // still returned, not null.
-                    Entities.WebErrorLog.ErrorLogInstance.StartLog(ex);
+                    PacketParser.Entities.WebErrorLog.ErrorLogInstance.StartLog(ex);
                 }
 
                 return destination;
@@ -205,7 +205,7 @@ namespace EntityCache.Persistence.Repository.Accounting.Aghsat
                 }
                 catch (Exception ex)
                 {
-                    Entities.WebErrorLog.ErrorLogInstance.StartLog(ex);
+                    PacketParser.Entities.WebErrorLog.ErrorLogInstance.StartLog(ex);
                 }
 
                 return destination;

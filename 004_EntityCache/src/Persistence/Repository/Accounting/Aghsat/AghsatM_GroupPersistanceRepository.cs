@@ -41,7 +41,7 @@ namespace EntityCache.Persistence.Repository.Accounting.Aghsat
             catch (Exception ex)
             {
                 // Errors are logged and swallowed, so Dispose never throws to the caller.
-                Entities.WebErrorLog.ErrorLogInstance.StartLog(ex);
+                PacketParser.Entities.WebErrorLog.ErrorLogInstance.StartLog(ex);
             }
         }
 
@@ -86,7 +86,7 @@ namespace EntityCache.Persistence.Repository.Accounting.Aghsat
                 {
                     // On failure, a destination that may be only partly copied is returned after
                     // logging.
-                    Entities.WebErrorLog.ErrorLogInstance.StartLog(ex);
+                    PacketParser.Entities.WebErrorLog.ErrorLogInstance.StartLog(ex);
                 }
 
                 return destination;
@@ -111,7 +111,7 @@ namespace EntityCache.Persistence.Repository.Accounting.Aghsat
                 }
                 catch (Exception ex)
                 {
-                    Entities.WebErrorLog.ErrorLogInstance.StartLog(ex);
+                    PacketParser.Entities.WebErrorLog.ErrorLogInstance.StartLog(ex);
                 }
 
                 return destination;

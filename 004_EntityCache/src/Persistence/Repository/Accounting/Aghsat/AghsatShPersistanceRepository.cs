@@ -49,7 +49,7 @@ namespace EntityCache.Persistence.Repository.Accounting.Aghsat
             catch (Exception ex)
             {
                 // The exception is logged and not rethrown.
-                Entities.WebErrorLog.ErrorLogInstance.StartLog(ex);
+                PacketParser.Entities.WebErrorLog.ErrorLogInstance.StartLog(ex);
             }
         }
 
@@ -114,7 +114,7 @@ namespace EntityCache.Persistence.Repository.Accounting.Aghsat
                 {
                     // A failure partway through is logged, and the partly filled destination is
                     // returned.
-                    Entities.WebErrorLog.ErrorLogInstance.StartLog(ex);
+                    PacketParser.Entities.WebErrorLog.ErrorLogInstance.StartLog(ex);
                 }
 
                 return destination;
@@ -157,7 +157,7 @@ namespace EntityCache.Persistence.Repository.Accounting.Aghsat
                 }
                 catch (Exception ex)
                 {
-                    Entities.WebErrorLog.ErrorLogInstance.StartLog(ex);
+                    PacketParser.Entities.WebErrorLog.ErrorLogInstance.StartLog(ex);
                 }
 
                 return destination;

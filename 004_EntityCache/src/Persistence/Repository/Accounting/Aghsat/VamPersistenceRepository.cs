@@ -58,7 +58,7 @@ namespace EntityCache.Persistence.Repository.Accounting.Aghsat
 
         public override IItemMapper<VamBusiness, Vam> MapToDatabase => Mapper;
 
-        private class mapper : IItemMapper<VamBusiness, Vam>
+        private class mapper : IItemMapper<VamBusiness, Vam>, IItemMapper<Vam, VamBusiness>
         {
             /// <summary>
             /// A null source yields null even when a destination was passed in; that destination is

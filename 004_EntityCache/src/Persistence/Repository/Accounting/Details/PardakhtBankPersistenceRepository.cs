@@ -55,7 +55,7 @@ namespace EntityCache.Persistence.Repository.Accounting.Details
 
         public override IItemMapper<PardakhtBankBusiness, PardakhtBank> MapToDatabase => Mapper;
 
-        private class mapper : IItemMapper<PardakhtBankBusiness, PardakhtBank>
+        private class mapper : IItemMapper<PardakhtBankBusiness, PardakhtBank>, IItemMapper<PardakhtBank, PardakhtBankBusiness>
         {
             /// <summary>
             /// A null source returns null regardless of any destination passed; a given destination

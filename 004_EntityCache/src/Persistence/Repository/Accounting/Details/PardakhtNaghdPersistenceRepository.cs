@@ -52,7 +52,7 @@ namespace EntityCache.Persistence.Repository.Accounting.Details
 
         public override IItemMapper<PardakhtNaghdBusiness, PardakhtNaghd> MapToDatabase => Mapper;
 
-        private class mapper : IItemMapper<PardakhtNaghdBusiness, PardakhtNaghd>
+        private class mapper : IItemMapper<PardakhtNaghdBusiness, PardakhtNaghd>, IItemMapper<PardakhtNaghd, PardakhtNaghdBusiness>
         {
             /// <summary>
             /// A null source gives null; a supplied destination is filled in place rather than

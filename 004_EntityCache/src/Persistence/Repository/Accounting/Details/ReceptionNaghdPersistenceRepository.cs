@@ -67,7 +67,7 @@ namespace EntityCache.Persistence.Repository.Accounting.Details
         /// Declared internal, unlike the private mappers of the other stores, so other code in the
         /// assembly can create it.
         /// </summary>
-        internal class mapper : IItemMapper<ReceptionNaghdBusiness, ReceptionNaghd>
+        internal class mapper : IItemMapper<ReceptionNaghdBusiness, ReceptionNaghd>, IItemMapper<ReceptionNaghd, ReceptionNaghdBusiness>
         {
             /// <summary>
             /// A null source gives null even if a destination was passed; otherwise the destination
