@@ -9,6 +9,7 @@ using Ninject;
 using PacketParser;
 using PacketParser.BusinessLayer;
 using PacketParser.Entities;
+using static PacketParser.Entities.Sync;
 using PacketParser.EventArgs;
 using Nito.AsyncEx;
 using SharedPerformanceEntites.Entities.Interfaces;

@@ -258,7 +258,7 @@ namespace EntityCache.Business
         {
             // The name passes through FixString before the lookup, so callers can pass it
             // unnormalized.
-            return StaticCache.CacheRepository.ICustomerTitle.GetAsync(FixString(Name));
+            return StaticCache.CacheRepository.ICustomerTitle.GetAsync(PacketParser.Text.FixString(Name));
         }
         public Guid Guid { get; set; }
         public string Name { get; set; }

@@ -423,7 +423,7 @@ namespace EntityCache.Business
         public async Task<ReturnedSaveFuncInfo> SetSaveResult(PacketParser.EventArgs.SaveResponse item,
             CancellationToken token, short tryCount = 10, string tranName = "")
         {
-            return await SetDeliveryAsync(item, token, tryCount, tranName);
+            return await SetSaveResult(item, tranName, tryCount, token);
         }
 
         /// <summary>

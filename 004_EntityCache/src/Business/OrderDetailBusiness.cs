@@ -352,6 +352,12 @@ namespace EntityCache.Business
         }
         public bool TaxChecked => LocalSettingBusiness.Settings.Factors.MaliatVisible || Tax > 0 || Avarez > 0;
 
+        /// <summary>
+        /// Tax and levy apply to the line when its product is taxable.
+        /// </summary>
+        public bool TaxEnable => PrdInfo?.IsTax ?? false;
+        public bool AvarezEnable => TaxEnable;
+
         public double Quantity
         {
             get { return _quantity ?? LocalSettingBusiness.Settings.Sells.OrderSellDefaultQT; }

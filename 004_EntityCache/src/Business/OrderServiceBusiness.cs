@@ -429,6 +429,8 @@ namespace EntityCache.Business
                     return false;
             }
         }
+        public bool TaxEnable => TaxVisible;
+
         public bool TaxChecked
         {
             get

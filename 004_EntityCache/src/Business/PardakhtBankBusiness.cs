@@ -53,7 +53,7 @@ namespace EntityCache.Business
                 // back, so it stays fixed from then on.
                 if (moeinGuid == Guid.Empty)
                 {
-                    moeinGuid = DefaultsCoding.ParentDefaults.MoeinCoding.CLSMoein4;
+                    moeinGuid = PacketParser.DefaultsCoding.ParentDefaults.MoeinCoding.CLSMoein4;
                 }
                 return moeinGuid;
             }

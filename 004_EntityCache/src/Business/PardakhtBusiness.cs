@@ -197,6 +197,14 @@ namespace EntityCache.Business
             return AsyncContext.Run(() => GetAsync(guid));
         }
 
+        /// <summary>
+        /// With fromDb the payment is read from the database rather than the cache.
+        /// </summary>
+        public static PardakhtBusiness Get(Guid guid, bool fromDb)
+        {
+            return fromDb ? AsyncContext.Run(() => StaticCache.CacheRepository.IPardakht.GetFromDbAsync(guid)) : Get(guid);
+        }
+
         public static Task<PardakhtBusiness> GetAsync(Guid guid)
         {
             return StaticCache.CacheRepository.IPardakht.GetAsync(guid);

@@ -129,7 +129,7 @@ namespace EntityCache.Business
                 // An unset moein defaults to the CLSMoein7 coding on first read and is stored, so
                 // later reads return that stored value even if the default changes.
                 if (moeinGuid == Guid.Empty)
-                    moeinGuid = DefaultsCoding.ParentDefaults.MoeinCoding.CLSMoein7;
+                    moeinGuid = PacketParser.DefaultsCoding.ParentDefaults.MoeinCoding.CLSMoein7;
                 return moeinGuid;
             }
         }

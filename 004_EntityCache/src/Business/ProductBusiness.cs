@@ -237,7 +237,7 @@ namespace EntityCache.Business
             return ret;
         }
 
-        public Task<ReturnedSaveFuncInfo> SaveAsync(short tryCount = 10, string tranName = "")
+        public Task<ReturnedSaveFuncInfo> SaveAsync(bool sendToServer = true, CancellationToken token = default, short tryCount = 10, string tranName = "")
         {
             return TranRunner.RunAsync(tranName, async tran =>
             {
@@ -249,8 +249,8 @@ namespace EntityCache.Business
                 Modified = DateTime.Now;
                 ServerStatus = ServerStatusForClient.NotSent;
                 ret.AddReturnedValue(await StaticCache.CacheRepository.IProduct.SaveAsync(this, tryCount, tran));
-                if (!ret.HasError && StaticCache.Source != ENSource.WebApp)
-                    _ = Task.Run(() => ResentNotSents(StaticCache?.Buffer?.CancellationToken ?? CancellationToken.None));
+                if (!ret.HasError && sendToServer && StaticCache.Source != ENSource.WebApp)
+                    _ = Task.Run(() => ResentNotSents(token));
                 return ret;
             });
         }

@@ -719,7 +719,7 @@ namespace EntityCache.Business
             return AsyncContext.Run(()=> GetAsync(prdGuid, order, tranName));
         }
 
-        public static ProductCompactBusiness Get(string code, string tranName, OrderBusiness order = null)
+        public static ProductCompactBusiness Get(string code, string tranName = "", OrderBusiness order = null)
         {
             return AsyncContext.Run(() => GetAsync(code, tranName, order));
         }
@@ -728,7 +728,7 @@ namespace EntityCache.Business
         /// The order is attached to the returned record so that price and order-quantity properties
         /// resolve against it. Any failure is logged and yields null.
         /// </summary>
-        public static async Task<ProductCompactBusiness> GetAsync(Guid guid, OrderBusiness order, string tranName)
+        public static async Task<ProductCompactBusiness> GetAsync(Guid guid, OrderBusiness order = null, string tranName = "")
         {
             int line = 0;
             try

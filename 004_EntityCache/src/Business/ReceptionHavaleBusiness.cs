@@ -1,3 +1,4 @@
+using static PacketParser.DefaultsCoding.ParentDefaults;
 using PacketParser;
 using PacketParser.Entities;
 using PacketParser.Entities.Interfaces;

@@ -340,7 +340,7 @@ namespace EntityCache.Business.Tickets
                         return ret;
                     }
                     ret.AddReturnedValue(await customerBuffer.value.SendAndWaitForResponse(
-                        paks, token,timeout, spanSecond: (short)2, tryCount: (short)10, secondTryCount:(short)10));
+                        paks, token, timeout, 2, 10, 10));
 
                     ret.AddReturnedValue(ReturnedState.Error, "خطا در ارسال");
                 }
@@ -486,7 +486,7 @@ namespace EntityCache.Business.Tickets
                     return ret;
                 }
 
-                var wTicketDets = TicketDetMapper.Instance.MapList(ticketDetBusinesses);
+                var wTicketDets = TicketDetMapper.Instance.MapList(ticketDetBusinesses, new List<WebTicketDet>());
 
                 var paks = WebTicketDet.GenerateSeenRequest(wTicketDets, 0);
                 if (token.IsCancellationRequested && token.IsCancellationRequested)
