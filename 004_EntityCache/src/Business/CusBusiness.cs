@@ -130,7 +130,7 @@ namespace EntityCache.Business
             return TranRunner.RunAsync(tranName, tran => StaticCache.CacheRepository.ICustomer.KeepRangeAsync(items, tryCount, tran));
         }
 
-        public static Task<ReturnedSaveFuncInfo> SetDeliveryAsync(WebDelivery del, CancellationToken token, short tryCount = 10, string tranName = "", string CurrentShadow = "")
+        public static Task<ReturnedSaveFuncInfo> SetDeliveryAsync(WebDelivery del, CancellationToken token, short tryCount = 10, string tranName = "")
         {
             return TranRunner.RunAsync(tranName, tran => StaticCache.CacheRepository.ICustomer.SetDeliveryAsync(del, token, tryCount, tran));
         }

@@ -1,3 +1,4 @@
+using Force.Crc32;
 using EntityCache.Core;
 using EntityCache.Mapping.BusinessMappers;
 using EntityCache.WebService.Repository.Files;

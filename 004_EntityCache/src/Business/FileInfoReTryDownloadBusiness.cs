@@ -1,3 +1,5 @@
+using EntityCache.Download;
+using Force.Crc32;
 using System;
 using System.Collections.Generic;
 using System.IO;

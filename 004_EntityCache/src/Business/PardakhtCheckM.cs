@@ -34,6 +34,15 @@ namespace EntityCache.Business
     }
     public class PardakhtCheckShBusiness : Serializable<PardakhtCheckShBusiness>, IPardakhtCheckSh,IParDarDet,IHasGuid
     {
+        /// <summary>
+        /// The cheque line with this Guid, read from the database (the lines have no cache of
+        /// their own, so fromDb changes nothing).
+        /// </summary>
+        public static PardakhtCheckShBusiness Get(Guid guid, bool fromDb)
+        {
+            return Nito.AsyncEx.AsyncContext.Run(() => ClsCache.StaticCache.CacheRepository.IPardakhtCheckSh.GetAsync(guid));
+        }
+
         public Guid Guid { get; set; } = Guid.NewGuid();
         public DateTime Modified { get; set; } = DateTime.Now;
         private string _description;

@@ -1,5 +1,6 @@
 #region using
 
+using Force.Crc32;
 using EntityCache.Core;
 
 

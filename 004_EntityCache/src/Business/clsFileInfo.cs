@@ -20,16 +20,28 @@ namespace EntityCache.Business
         /// </summary>
         public static List<FileInfoBusiness> ServerFiles { get; set; } = new List<FileInfoBusiness>();
 
-        public static Task<string> GetDirectoryAsync(FileManagement_Parts part, ClsCache cache, string subDirectory = "")
+        /// <summary>
+        /// The local folder of a part, made when missing.
+        /// </summary>
+        public static Task<ReturnedSaveFuncInfoWithValue<string>> GetDirectoryAsync(FileManagement_Parts part, ClsCache cache, string subDirectory = "")
         {
-            var path = Path.Combine(cache.imagePath, part.ToString(), subDirectory ?? "");
-            Directory.CreateDirectory(path);
-            return Task.FromResult(path);
+            var ret = new ReturnedSaveFuncInfoWithValue<string>();
+            try
+            {
+                ret.value = Path.Combine(cache.imagePath, part.ToString(), subDirectory ?? "");
+                Directory.CreateDirectory(ret.value);
+            }
+            catch (Exception ex)
+            {
+                WebErrorLog.ErrorLogInstance.StartLog(ex);
+                ret.AddReturnedValue(ex);
+            }
+            return Task.FromResult(ret);
         }
 
         public static async Task<string> GetFilePathAsync(FileManagement_Parts part, string fileName, ClsCache cache, string subDirectory = "")
         {
-            return Path.Combine(await GetDirectoryAsync(part, cache, subDirectory), fileName ?? "");
+            return Path.Combine((await GetDirectoryAsync(part, cache, subDirectory)).value ?? "", fileName ?? "");
         }
 
         /// <summary>

@@ -24,6 +24,8 @@
          Task<ReturnedSaveFuncInfo> SetDeliveryAsync(WebDelivery item, System.Threading.CancellationToken token, short tryCount, string tranName);
          //! GetAll Custom
          Task<List<T>> GetAllNotSentAsync();
+         List<K> GetAllByDeliveryStatus(bool isDelivered);
+         Task<List<K>> GetAllByDeliveryStatusAsync(bool isDelivered);
          /// <summary>
          /// Add2CacheAsync and the two Clear methods work on the in-memory cache only; they take no
          /// transaction.

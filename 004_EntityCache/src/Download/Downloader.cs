@@ -1,3 +1,4 @@
+using Force.Crc32;
 using EntityCache.Business;
 using PacketParser;
 using PacketParser.Assistance;

@@ -51,7 +51,7 @@ namespace EntityCache.Entities
                 // returned instead of a size.
                 if (PathExists)
                 {
-                    FileInfo info = new FileInfo(Path);
+                    System.IO.FileInfo info = new System.IO.FileInfo(Path);
                     return info.Length.FormatFileSize();
                 }
                 else

@@ -23,6 +23,8 @@ namespace EntityCache.Business.Advertise
 		public Guid CityGuid { get; set; }
 		public bool IsChecked { get; set; }
 
+		public CityBusiness City => CityBusiness.Get(CityGuid);
+
 		/// <summary>
 		/// Cities of one visitor.
 		/// </summary>

@@ -334,6 +334,34 @@ namespace EntityCache.Business.Tickets
             }
 
         }
+        /// <summary>
+        /// Sends every ticket not yet sent, like TicketDetBusiness.ResentNotSents. Returns false
+        /// when the buffer is missing or cancelled, or an exception is caught.
+        /// </summary>
+        internal static async Task<bool> ResentNotSents(CancellationToken token)
+        {
+            using var mon = new PerfMonitor();
+            try
+            {
+                var buffer = ClsCache.StaticCache?.Buffer;
+                if (buffer == null || buffer.CancellationToken.IsCancellationRequested)
+                    return false;
+                var tickets = await ClsCache.StaticCache.CacheRepository.ITicket.GetAllNotSentAsync();
+                foreach (var t in tickets ?? new List<TicketBusiness>())
+                {
+                    if (buffer.CancellationToken.IsCancellationRequested)
+                        return false;
+                    await t.Send2ServerAsync("", "", 60000, token);
+                }
+                return true;
+            }
+            catch (Exception e)
+            {
+                WebErrorLog.ErrorLogInstance.StartLog(e);
+                return false;
+            }
+        }
+
         private async Task<ReturnedSaveFuncInfo> Send2ServerAsync
         (string customerUserName, string customerPassword, int timeout, CancellationToken token)
         {

@@ -37,6 +37,15 @@ namespace EntityCache.Cache.Repository
             return _dbRepository.GetAllAsync(guid, number);
         }
 
+        public Task<PardakhtCheckShBusiness> GetAsync(Guid guid)
+        {
+            if (IsDisposed)
+            {
+                throw new ObjectDisposedException(this.GetType().Name);
+            }
+            return _dbRepository.GetAsync(guid);
+        }
+
         public Task<List<PardakhtCheckShBusiness>> GetAllAsync(string search, CancellationTokenSource token, short? Status = null)
         {
             if (IsDisposed)

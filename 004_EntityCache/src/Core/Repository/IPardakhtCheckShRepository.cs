@@ -13,6 +13,7 @@
      public interface IPardakhtCheckShRepository : IPersistenceMasterRepository<PardakhtCheckShBusiness>
      {
          Task<List<PardakhtCheckShBusiness>> GetAllAsync(Guid guid, string number);
+        Task<PardakhtCheckShBusiness> GetAsync(Guid guid);
          /// <summary>
          /// A null Status leaves status out of the filter.
          /// </summary>

@@ -48,10 +48,10 @@ namespace EntityCache.Mapping.BusinessMappers
                 destination.AsGuid = source.AsGuid;
                 destination.AsType = source.AsType;
 
-                // The detail-account lines are mapped into a fresh list by a new
-                // GardeshTafsilMapper. The web record therefore never holds the business record's
-                // own list object.
-                destination.LstTafsiliItems = new GardeshTafsilMapper().MapList(source?.LstTafsiliItems, new List<GardeshTafsil>());
+                // The detail-account lines are mapped into a fresh list by a new GardeshTafsil, which
+                // is its own mapper. The web record therefore never holds the business record's own
+                // list object.
+                destination.LstTafsiliItems = new GardeshTafsil().MapList(source?.LstTafsiliItems, new List<GardeshTafsil>());
 
                 destination.IsFactor = source.IsFactor;
                 destination.AutoDescriptionShort = source.AutoDescriptionShort;

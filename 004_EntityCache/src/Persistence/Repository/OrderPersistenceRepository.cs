@@ -1458,5 +1458,18 @@ namespace EntityCache.Persistence.Repository
         }
 
         #endregion LocationMapper
+
+        /// <summary>
+        /// Reports of the rows the server has (or has not) confirmed delivering.
+        /// </summary>
+        public List<OrderReportBusiness> GetAllByDeliveryStatus(bool isDelivered)
+        {
+            return Nito.AsyncEx.AsyncContext.Run(() => GetAllByDeliveryStatusAsync(isDelivered));
+        }
+
+        public async Task<List<OrderReportBusiness>> GetAllByDeliveryStatusAsync(bool isDelivered)
+        {
+            return MapFromDatabaseToReport.MapList(await AsyncConnection.Table<Order>().Where(x => (x.DeliveryId > 0) == isDelivered).ToListAsync());
+        }
     }
 }

@@ -185,5 +185,10 @@ namespace EntityCache.Persistence.Repository
         {
             throw new System.NotSupportedException();
         }
+
+        public async Task<PardakhtCheckShBusiness> GetAsync(Guid guid)
+        {
+            return MapFromDatabase.Map(await AsyncConnection.Table<PardakhtCheckSh>().FirstOrDefaultAsync(x => x.Guid == guid));
+        }
     }
 }

@@ -855,5 +855,18 @@ namespace EntityCache.Persistence.Repository
         public Task Add2CacheAsync(PardakhtBusiness item) => Task.CompletedTask;
         public Task ClearCachedItemAsync(Guid guid) => Task.CompletedTask;
         public Task ClearCachedAsync() => Task.CompletedTask;
+
+        /// <summary>
+        /// Reports of the rows the server has (or has not) confirmed delivering.
+        /// </summary>
+        public List<PardakhtReportBusiness> GetAllByDeliveryStatus(bool isDelivered)
+        {
+            return Nito.AsyncEx.AsyncContext.Run(() => GetAllByDeliveryStatusAsync(isDelivered));
+        }
+
+        public async Task<List<PardakhtReportBusiness>> GetAllByDeliveryStatusAsync(bool isDelivered)
+        {
+            return MapFromDatabaseToReport.MapList(await AsyncConnection.Table<Pardakht>().Where(x => (x.DeliveryId > 0) == isDelivered).ToListAsync());
+        }
     }
 }

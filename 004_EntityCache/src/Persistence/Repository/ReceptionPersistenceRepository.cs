@@ -841,5 +841,18 @@ namespace EntityCache.Persistence.Repository
         public IItemMapper<ReceptionBusiness, Reception> MapToDatabase => Mapper;
         private mapper Mapper { get; set; }
         #endregion
+
+        /// <summary>
+        /// Reports of the rows the server has (or has not) confirmed delivering.
+        /// </summary>
+        public List<ReceptionReportBusiness> GetAllByDeliveryStatus(bool isDelivered)
+        {
+            return Nito.AsyncEx.AsyncContext.Run(() => GetAllByDeliveryStatusAsync(isDelivered));
+        }
+
+        public async Task<List<ReceptionReportBusiness>> GetAllByDeliveryStatusAsync(bool isDelivered)
+        {
+            return MapFromDatabaseToReport.MapList(await AsyncConnection.Table<Reception>().Where(x => (x.DeliveryId > 0) == isDelivered).ToListAsync());
+        }
     }
 }

@@ -95,7 +95,7 @@ namespace EntityCache.WebService.Repository
                     switch (d.Part)
                     {
                         case EntityPart.Customer:
-                            tasks.Add(CusBusiness.SetDeliveryAsync(d, token, CurrentShadow:  string.Empty));
+                            tasks.Add(CusBusiness.SetDeliveryAsync(d, token));
                             break;
                         case EntityPart.Product:
                             tasks.Add(ProductBusiness.SetDeliveryAsync(d, token));
@@ -197,7 +197,7 @@ namespace EntityCache.WebService.Repository
 
                 // SyncDone is sent only when every item saved without error and PacketManager
                 // reports the batch complete, using Part, TotalParts and PacketReferenceId.
-                if (!ret.HasError && InstanceOnSyncManagement.PacketManager(e.Part, e.TotalParts, e.PacketReferenceId, _iscurrentUserIdMatchSyncMode: true))
+                if (!ret.HasError && InstanceOnSyncManagement.PacketManager(e.Part, e.TotalParts, e.PacketReferenceId))
                 {
                     line = 12;
                     await Cache.Buffer.SendData(Sync.GenerateSyncDone(EntityPart.delivery, e.PartitionId), Priority.Normal);

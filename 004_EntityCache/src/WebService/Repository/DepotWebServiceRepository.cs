@@ -65,7 +65,7 @@ namespace EntityCache.WebService.Repository
             using var monitor = new PerfMonitor(nameof(DepotInstance_OnReadResponse));
             try
             {
-                LogBusiness.CreateLogAndSave($"DepotInstance_OnReadResponse with Count {e.ConnectionData?.Count}  ",part:LogPartEnum.Depot);
+                LogBusiness.CreateLogAndSave($"DepotInstance_OnReadResponse with Count {e.ConnectionData?.Count}  ", Part: LogPartEnum.Depot);
 
                 if (e.ConnectionData == null) return;
                 // The Any check also returns early on an empty list, so no save is attempted and
@@ -76,7 +76,7 @@ namespace EntityCache.WebService.Repository
                 // range is still saved.
                 var connData = e.ConnectionData.Where(x => x.Status).ToList();
 
-                var retVal = await DepotBusiness.SaveRangeAsync(DepotMapper.Instance.MapList(connData), CurrentShadow: string.Empty);
+                var retVal = await DepotBusiness.SaveRangeAsync(DepotMapper.Instance.MapList(connData));
                 if (retVal.HasError)
                     retVal.SendError();
             }
@@ -92,7 +92,7 @@ namespace EntityCache.WebService.Repository
 
             try
             {
-                LogBusiness.CreateLogAndSave($"DepotInstance_OnSync with Count {e.ConnectionData?.Count} Part:{e.Part} TotalPart:{e.TotalParts}  ",part:LogPartEnum.Depot);
+                LogBusiness.CreateLogAndSave($"DepotInstance_OnSync with Count {e.ConnectionData?.Count} Part:{e.Part} TotalPart:{e.TotalParts}  ", Part: LogPartEnum.Depot);
 
                     if (e.ConnectionData == null) return;
                     if (e.ConnectionData?.Any() != true) return;
@@ -101,16 +101,16 @@ namespace EntityCache.WebService.Repository
 
                     // Unlike the read path, the save result is ignored here, so SyncDone can be
                     // sent even if the save failed.
-                    await DepotBusiness.SaveRangeAsync(DepotMapper.Instance.MapList(connData), CurrentShadow: string.Empty);
+                    await DepotBusiness.SaveRangeAsync(DepotMapper.Instance.MapList(connData));
 
                     // An empty or null packet returned earlier, so a batch whose last part is
                     // empty never reaches PacketManager.
-                    if (InstanceOnSyncManagement.PacketManager(e.Part, e.TotalParts, e.PacketReferenceId , _iscurrentUserIdMatchSyncMode: true))
+                    if (InstanceOnSyncManagement.PacketManager(e.Part, e.TotalParts, e.PacketReferenceId ))
                     {
                        Packet packet = Sync.GenerateSyncDone(EntityPart.Depot, e.PartitionId);
                         await cpm.Buffer.SendData(packet, Priority.Normal);
 
-                        LogBusiness.CreateLogAndSave($"DepotInstance_OnSync Send SyncDone",part:LogPartEnum.Depot);
+                        LogBusiness.CreateLogAndSave($"DepotInstance_OnSync Send SyncDone", Part: LogPartEnum.Depot);
                 }
             }
             catch (Exception ex)

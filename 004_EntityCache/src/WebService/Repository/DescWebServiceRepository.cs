@@ -114,7 +114,7 @@ namespace EntityCache.WebService.Repository
                 {
                     // SyncDone depends on a successful save and on PacketManager confirming the
                     // last part of the batch.
-                    if (InstanceOnSyncManagement.PacketManager(e.Part, e.TotalParts, e.PacketReferenceId, _iscurrentUserIdMatchSyncMode: true))
+                    if (InstanceOnSyncManagement.PacketManager(e.Part, e.TotalParts, e.PacketReferenceId))
                     {
                         Packet packet = Sync.GenerateSyncDone(EntityPart.Desc, e.PartitionId);
                         await cpm.Buffer.SendData(packet, Priority.Normal);

@@ -57,8 +57,8 @@ namespace EntityCache.WebService.Repository
             var monitor = new PerfMonitor(nameof(ResendAllNotSent));
             try
             {
-                // ActiveState false selects the payments treated as not yet sent.
-                var first = await Cache.CacheRepository.IPardakht.GetAllAsync(ActiveState: false);
+                // IsSent false selects the payments treated as not yet sent.
+                var first = await Cache.CacheRepository.IPardakht.GetAllAsync(IsSent: false);
                 List<Task> tasks = new List<Task>();
                 if (first?.Count > 0)
                 {

@@ -80,7 +80,7 @@ namespace EntityCache.WebService.Repository
                     return ret.AddErrorTokenIsCancelled("token is Cancelled!");
 
 
-                var lstPns = WebReception.GenerateSaveRequest(new()
+                var lstPns = WebReception.GenerateSaveRequest(new List<WebReception>()
                 {
                     item
                 });
@@ -134,7 +134,7 @@ namespace EntityCache.WebService.Repository
 
 
 
-                var lstPns = WebReception.GenerateSaveRequest(new()
+                var lstPns = WebReception.GenerateSaveRequest(new List<WebReception>()
                 {
                     item
                 });
@@ -187,9 +187,9 @@ namespace EntityCache.WebService.Repository
                 
                 foreach (var rpt in rptList)
                 {
-                    var lstPns = WebReception.GenerateSaveRequest(new()
+                    var lstPns = WebReception.GenerateSaveRequest(new List<WebReception>()
                             {
-                                ReceptionMapper.Instance.Map(ReceptionBusiness.Get(rpt.Guid), new())
+                                ReceptionMapper.Instance.Map(ReceptionBusiness.Get(rpt.Guid), new WebReception())
                             });
                         
                         // All sends start together and are awaited at once; one failure sends the

@@ -152,7 +152,7 @@ namespace EntityCache.WebService.Repository
 
                 }
                 if (token.IsCancellationRequested) return ret.AddErrorTokenIsCancelled("token is Cancelled!");
-                var bufferTmp = new Buffer(Cache.Source, DI.Kernel, context);
+                var bufferTmp = new ClientHub.Buffer(Cache.Source, DI.Kernel, context);
                 if (token.IsCancellationRequested) return ret.AddErrorTokenIsCancelled("token is Cancelled!");
                 await bufferTmp.ConnectAsync(configTmp, token,  await LocalSettingBusiness.GetDbGuidAsync());
                 if (token.IsCancellationRequested) return ret.AddErrorTokenIsCancelled("token is Cancelled!");

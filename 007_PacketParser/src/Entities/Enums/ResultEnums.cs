@@ -69,6 +69,7 @@ namespace PacketParser.Entities
     {
         Low = 0,
         Normal,
+        Medium,
         High,
         VeryHigh,
         HIGH = High,

@@ -24,6 +24,7 @@ namespace EntityCache.Core.Repository.Accounting
         /// <summary>
         /// Saves the tafsil levels linked to one Moein account.
         /// </summary>
+        Task<List<TafsilLevelBusiness>> GetAllMoeinRelationTafsilLevelAsync(Guid moeinGuid);
         Task<ReturnedSaveFuncInfo> SaveMoeinRelationTafsilLevelAsync(Guid moeinGuid, List<TafsilLevelBusiness> lst, short tryCount, string tranName);
         Task<ReturnedSaveFuncInfo> SaveRangeAsync(List<MoeinBusiness> lstHesabsListMoein, short tryCount, string tranName);
         /// <summary>

@@ -79,7 +79,7 @@ namespace EntityCache.Persistence.Repository.Accounting
                     // The whole filtered set is loaded into memory and summed there, not inside
                     // SQLite.
                     var temp = await connectionAync.Table<Tafsil>()?.
-                         Where(x => x.HType == TafsilLevel.BankAccount)?.ToListAsync();
+                         Where(x => x.HType == HesabType.Bank)?.ToListAsync();
                     // Sum over decimal throws OverflowException when the total goes past decimal
                     // range. The catch then turns that into 0.
                     total = temp.Sum(p => p.Account);

@@ -434,13 +434,45 @@ namespace EntityCache.Persistence.Repository.Accounting
 
         #endregion
 
-        /// <summary>
-        /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
-        /// throws NotSupportedException rather than answer wrongly.
-        /// </summary>
-        public System.Threading.Tasks.Task<PacketParser.BusinessLayer.ReturnedSaveFuncInfo> SaveMoeinRelationTafsilLevelAsync(Guid moeinGuid, System.Collections.Generic.List<TafsilLevelBusiness> levels, short tryCount, string tranName)
+        public async System.Threading.Tasks.Task<PacketParser.BusinessLayer.ReturnedSaveFuncInfo> SaveMoeinRelationTafsilLevelAsync(Guid moeinGuid, System.Collections.Generic.List<TafsilLevelBusiness> levels, short tryCount, string tranName)
         {
-            throw new System.NotSupportedException();
+            var ret = new PacketParser.BusinessLayer.ReturnedSaveFuncInfo();
+            try
+            {
+                await Locks.DbSemaphore.WaitAsync();
+                try
+                {
+                    await AsyncConnection.Table<MoeinTafsilLevelRelations>().DeleteAsync(x => x.MoeinGuid == moeinGuid);
+                    foreach (var level in levels ?? new List<TafsilLevelBusiness>())
+                        await AsyncConnection.InsertAsync(new MoeinTafsilLevelRelations { Guid = Guid.NewGuid(), Modified = DateTime.Now, MoeinGuid = moeinGuid, TafsilLevelGuid = level.Guid });
+                }
+                finally
+                {
+                    Locks.DbSemaphore.Release();
+                }
+            }
+            catch (Exception e)
+            {
+                WebErrorLog.ErrorLogInstance.StartLog(e);
+                ret.AddReturnedValue(e);
+            }
+            return ret;
+        }
+
+        /// <summary>
+        /// The tafsil levels related to a moein (account), as stored by SaveMoeinRelationTafsilLevelAsync.
+        /// </summary>
+        public async Task<List<TafsilLevelBusiness>> GetAllMoeinRelationTafsilLevelAsync(Guid moeinGuid)
+        {
+            var levels = new TafsilLevelPersistanceRepository(AsyncConnection, Context);
+            var ret = new List<TafsilLevelBusiness>();
+            foreach (var rel in await AsyncConnection.Table<MoeinTafsilLevelRelations>().Where(x => x.MoeinGuid == moeinGuid).ToListAsync())
+            {
+                var level = await levels.GetAsync(rel.TafsilLevelGuid);
+                if (level != null)
+                    ret.Add(level);
+            }
+            return ret;
         }
     }
 }

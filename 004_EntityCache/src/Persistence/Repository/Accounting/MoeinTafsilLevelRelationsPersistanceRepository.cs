@@ -8,6 +8,7 @@ using PacketParser.Entities;
 using PacketParser.Mapping;
 using SQLite;
 using System;
+using System.Linq;
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
@@ -184,22 +185,14 @@ namespace EntityCache.Persistence.Repository.Accounting
 
         #endregion
 
-        /// <summary>
-        /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
-        /// throws NotSupportedException rather than answer wrongly.
-        /// </summary>
-        public System.Threading.Tasks.Task<System.Collections.Generic.List<Guid>> GetInRelMoeinsAsync(Guid tafsilLevelGuid)
+        public async System.Threading.Tasks.Task<System.Collections.Generic.List<Guid>> GetInRelMoeinsAsync(Guid tafsilLevelGuid)
         {
-            throw new System.NotSupportedException();
+            return (await AsyncConnection.Table<MoeinTafsilLevelRelations>().Where(x => x.TafsilLevelGuid == tafsilLevelGuid).ToListAsync()).Select(x => x.MoeinGuid).ToList();
         }
 
-        /// <summary>
-        /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
-        /// throws NotSupportedException rather than answer wrongly.
-        /// </summary>
-        public System.Threading.Tasks.Task<System.Collections.Generic.List<Guid>> GetInRelTafsilLevelsAsync(Guid moeinGuid)
+        public async System.Threading.Tasks.Task<System.Collections.Generic.List<Guid>> GetInRelTafsilLevelsAsync(Guid moeinGuid)
         {
-            throw new System.NotSupportedException();
+            return (await AsyncConnection.Table<MoeinTafsilLevelRelations>().Where(x => x.MoeinGuid == moeinGuid).ToListAsync()).Select(x => x.TafsilLevelGuid).ToList();
         }
     }
 }

@@ -203,7 +203,7 @@ namespace EntityCache.WebService.Repository.Files
             {
                 // The line marker records how far the handler got, narrowing down where the logged
                 // error arose.
-                PacketParser.Entities.WebErrorLog.ErrorLogInstance.StartLog(ex, extraData: $"Line:{line}");
+                PacketParser.Entities.WebErrorLog.ErrorLogInstance.StartLog(ex, msg: $"Line:{line}");
             }
             finally
             {
@@ -213,7 +213,7 @@ namespace EntityCache.WebService.Repository.Files
 
         private async Task FileInfoInstance_OnReadResponse(object sender, ConnectionEventArgs<WebFileInfo> e)
         {
-            var monitor = new PacketParser.Entities.PerfMonitor(memberName: nameof(FileInfoInstance_OnReadResponse));
+            var monitor = new PacketParser.Entities.PerfMonitor(funcName: nameof(FileInfoInstance_OnReadResponse));
             try
             {
                 LogBusiness.CreateLogAndSave($"FileInfoInstance_OnReadResponse with Count:{e.ConnectionData?.Count}", "", PacketParser.Entities.LogPartEnum.FileData);
