@@ -183,7 +183,7 @@ namespace EntityCache.Business
 
                     // The line counter in the log message shows which step failed; the exception
                     // is swallowed and the line is left partly updated.
-                    WebErrorLog.ErrorLogInstance.StartLog(ex, message: $"line={line}");
+                    WebErrorLog.ErrorLogInstance.StartLog(ex, msg: $"line={line}");
                 }
             }
         }
@@ -352,6 +352,12 @@ namespace EntityCache.Business
         }
         public bool TaxChecked => LocalSettingBusiness.Settings.Factors.MaliatVisible || Tax > 0 || Avarez > 0;
 
+        /// <summary>
+        /// Tax and levy apply to the line when its product is taxable.
+        /// </summary>
+        public bool TaxEnable => PrdInfo?.IsTax ?? false;
+        public bool AvarezEnable => TaxEnable;
+
         public double Quantity
         {
             get { return _quantity ?? LocalSettingBusiness.Settings.Sells.OrderSellDefaultQT; }
@@ -474,7 +480,7 @@ namespace EntityCache.Business
                 catch (Exception ex)
                 {
 
-                    WebErrorLog.ErrorLogInstance.StartLog(ex, message: $"line={line}");
+                    WebErrorLog.ErrorLogInstance.StartLog(ex, msg: $"line={line}");
                 }
             }
         }
@@ -604,7 +610,7 @@ namespace EntityCache.Business
                 catch (Exception ex)
                 {
 
-                    WebErrorLog.ErrorLogInstance.StartLog(ex, message: $"line={line}");
+                    WebErrorLog.ErrorLogInstance.StartLog(ex, msg: $"line={line}");
                 }
             }
         }
@@ -750,7 +756,7 @@ namespace EntityCache.Business
                 catch (Exception ex)
                 {
 
-                    WebErrorLog.ErrorLogInstance.StartLog(ex, message: $"line={line}");
+                    WebErrorLog.ErrorLogInstance.StartLog(ex, msg: $"line={line}");
                 }
             }
         }
@@ -812,7 +818,7 @@ namespace EntityCache.Business
                 catch (Exception ex)
                 {
 
-                    WebErrorLog.ErrorLogInstance.StartLog(ex, message: $"line={line}");
+                    WebErrorLog.ErrorLogInstance.StartLog(ex, msg: $"line={line}");
                 }
             }
         }

@@ -95,7 +95,7 @@ namespace EntityCache.WebService.Repository
                     switch (d.Part)
                     {
                         case EntityPart.Customer:
-                            tasks.Add(CusBusiness.SetDeliveryAsync(d, token, CurrentShadow:  string.Empty));
+                            tasks.Add(CusBusiness.SetDeliveryAsync(d, token));
                             break;
                         case EntityPart.Product:
                             tasks.Add(ProductBusiness.SetDeliveryAsync(d, token));
@@ -171,7 +171,7 @@ namespace EntityCache.WebService.Repository
         /// </summary>
         private async Task DeliveryInstance_OnReadResponse(object sender, ConnectionEventArgs<WebDelivery> e)
         {
-            LogBusiness.CreateLogAndSave($"DeliveryInstance_OnReadResponse with Count {e.ConnectionData?.Count}  ", part: LogPartEnum.Delivery);
+            LogBusiness.CreateLogAndSave($"DeliveryInstance_OnReadResponse with Count {e.ConnectionData?.Count}  ", Part: LogPartEnum.Delivery);
 
             await SaveDeliveryAsync(e, e.Connection.cancellationToken);
 
@@ -186,7 +186,7 @@ namespace EntityCache.WebService.Repository
             int line = 0;
             try
             {
-                LogBusiness.CreateLogAndSave($"DeliveryInstance_OnSync with Count {e.ConnectionData?.Count} Part:{e.Part} TotalPart:{e.TotalParts}  ", part: LogPartEnum.Delivery);
+                LogBusiness.CreateLogAndSave($"DeliveryInstance_OnSync with Count {e.ConnectionData?.Count} Part:{e.Part} TotalPart:{e.TotalParts}  ", Part: LogPartEnum.Delivery);
 
                 line = 10;
                 ReturnedSaveFuncInfo ret = await SaveDeliveryAsync(e, e.Connection.cancellationToken);
@@ -197,7 +197,7 @@ namespace EntityCache.WebService.Repository
 
                 // SyncDone is sent only when every item saved without error and PacketManager
                 // reports the batch complete, using Part, TotalParts and PacketReferenceId.
-                if (!ret.HasError && InstanceOnSyncManagement.PacketManager(e.Part, e.TotalParts, e.PacketReferenceId, _iscurrentUserIdMatchSyncMode: true))
+                if (!ret.HasError && InstanceOnSyncManagement.PacketManager(e.Part, e.TotalParts, e.PacketReferenceId))
                 {
                     line = 12;
                     await Cache.Buffer.SendData(Sync.GenerateSyncDone(EntityPart.delivery, e.PartitionId), Priority.Normal);

@@ -5,6 +5,7 @@ using PacketParser.Entities;
 using PacketParser.Mapping;
 using SQLite;
 using System;
+using System.Linq;
 using System.Collections.Generic;
 
 namespace EntityCache.Persistence.Repository.Accounting.Aghsat
@@ -51,7 +52,7 @@ namespace EntityCache.Persistence.Repository.Accounting.Aghsat
             {
                 // Disposal failures are logged and swallowed, so callers never see an exception
                 // from Dispose.
-                Entities.WebErrorLog.ErrorLogInstance.StartLog(ex);
+                PacketParser.Entities.WebErrorLog.ErrorLogInstance.StartLog(ex);
             }
         }
 
@@ -142,7 +143,7 @@ namespace EntityCache.Persistence.Repository.Accounting.Aghsat
                 {
                     // If a copy throws, the error is logged and the partly filled destination is
                     // still returned, not null.
-                    Entities.WebErrorLog.ErrorLogInstance.StartLog(ex);
+                    PacketParser.Entities.WebErrorLog.ErrorLogInstance.StartLog(ex);
                 }
 
                 return destination;
@@ -204,7 +205,7 @@ namespace EntityCache.Persistence.Repository.Accounting.Aghsat
                 }
                 catch (Exception ex)
                 {
-                    Entities.WebErrorLog.ErrorLogInstance.StartLog(ex);
+                    PacketParser.Entities.WebErrorLog.ErrorLogInstance.StartLog(ex);
                 }
 
                 return destination;

@@ -4,6 +4,7 @@ using PacketParser.Entities;
 using PacketParser.Mapping;
 using SQLite;
 using System;
+using System.Linq;
 using System.Collections.Generic;
 
 namespace EntityCache.Persistence.Repository.Accounting.Aghsat
@@ -48,7 +49,7 @@ namespace EntityCache.Persistence.Repository.Accounting.Aghsat
             catch (Exception ex)
             {
                 // The exception is logged and not rethrown.
-                Entities.WebErrorLog.ErrorLogInstance.StartLog(ex);
+                PacketParser.Entities.WebErrorLog.ErrorLogInstance.StartLog(ex);
             }
         }
 
@@ -113,7 +114,7 @@ namespace EntityCache.Persistence.Repository.Accounting.Aghsat
                 {
                     // A failure partway through is logged, and the partly filled destination is
                     // returned.
-                    Entities.WebErrorLog.ErrorLogInstance.StartLog(ex);
+                    PacketParser.Entities.WebErrorLog.ErrorLogInstance.StartLog(ex);
                 }
 
                 return destination;
@@ -156,7 +157,7 @@ namespace EntityCache.Persistence.Repository.Accounting.Aghsat
                 }
                 catch (Exception ex)
                 {
-                    Entities.WebErrorLog.ErrorLogInstance.StartLog(ex);
+                    PacketParser.Entities.WebErrorLog.ErrorLogInstance.StartLog(ex);
                 }
 
                 return destination;
