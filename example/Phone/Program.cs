@@ -57,7 +57,7 @@ namespace Phone
                             AndroidHost.Back();
                             break;
                         case "gps":
-                            AndroidHost.SetLocation(double.Parse(parts[1]), double.Parse(parts[2]));
+                            Android.Locations.LocationManager.SetFix(double.Parse(parts[1]), double.Parse(parts[2]));
                             break;
                         case "wait":
                             wait = double.Parse(parts[1]);
