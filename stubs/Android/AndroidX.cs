@@ -44,7 +44,7 @@ namespace AndroidX.Fragment.App
         }
     }
 
-    internal enum FragmentState { Initial, Created, Started, Resumed, Destroyed }
+    internal enum FragmentState { Destroyed = -1, Initial = 0, Created, Started, Resumed }
 
     public class Fragment : Java.Lang.Object
     {
@@ -67,7 +67,7 @@ namespace AndroidX.Fragment.App
         public Fragment ParentFragment => manager?.parent;
         public string Tag { get; internal set; }
         public int Id { get; internal set; }
-        public bool IsAdded => manager != null && state > FragmentState.Initial && state < FragmentState.Destroyed;
+        public bool IsAdded => manager != null && state > FragmentState.Initial;
         public bool IsDetached => manager == null;
         public bool IsRemoving { get; internal set; }
         public bool IsResumed => state == FragmentState.Resumed;
@@ -153,6 +153,7 @@ namespace AndroidX.Fragment.App
                         OnDestroy();
                         OnDetach();
                         break;
+                    case FragmentState.Initial: state = FragmentState.Destroyed; break;
                     default: return;
                 }
             }
@@ -304,7 +305,6 @@ namespace AndroidX.Fragment.App
                 }
             }
             if (addToBackStack) backStack.Add(record);
-            LayoutPass.Run();
         }
 
         /// <summary>Undoes the last transaction put on the back stack.</summary>

@@ -256,7 +256,7 @@ namespace Android.App
             IsShowing = true;
             lock (AndroidHost.Sync) AndroidHost.Dialogs.Add(this);
             OnShowing();
-            AndroidHost.Message("dialog: " + Describe().Trim().Replace(System.Environment.NewLine, " | "));
+            AndroidHost.Message("dialog: " + Summary());
             ShowEvent?.Invoke(this, EventArgs.Empty);
         }
 
@@ -280,6 +280,15 @@ namespace Android.App
             if (!Cancelable) return;
             CancelEvent?.Invoke(this, EventArgs.Empty);
             Dismiss();
+        }
+
+        /// <summary>The dialog's texts on one line (buttons in brackets).</summary>
+        public string Summary()
+        {
+            var texts = ContentView?.Flatten().OfType<TextView>().Where(t => t.IsShown && t.Text.Length > 0)
+                .Select(t => t is Button ? "[" + t.Text + "]" : t.Text).ToList() ?? new List<string>();
+            if (Title != null && (texts.Count == 0 || texts[0] != Title)) texts.Insert(0, Title);
+            return string.Join(" | ", texts);
         }
 
         /// <summary>The dialog as text for the host's screen dump.</summary>

@@ -81,13 +81,19 @@ namespace Android.App
                 Activities.Add(act);
             }
             var previous = act.caller;
-            act.OnCreate(null);
-            if (!act.IsFinishing)
+            LayoutPass.Holds++;
+            try
             {
-                act.OnStart();
-                act.OnResume();
+                act.OnCreate(null);
+                if (!act.IsFinishing)
+                {
+                    act.OnStart();
+                    act.OnResume();
+                }
+                if (previous != null && !previous.IsFinishing && CurrentActivity == act) { previous.OnPause(); previous.OnStop(); }
             }
-            if (previous != null && !previous.IsFinishing && CurrentActivity == act) { previous.OnPause(); previous.OnStop(); }
+            finally { LayoutPass.Holds--; }
+            LayoutPass.Run();
             return act;
         }
 
@@ -107,6 +113,7 @@ namespace Android.App
                 top.OnStart();
                 top.OnResume();
             }
+            LayoutPass.Run();
         }
 
         /// <summary>The back key on the top activity.</summary>
@@ -118,6 +125,7 @@ namespace Android.App
             if (act == null) return;
             if (!act.OnKeyDown(Keycode.Back, new KeyEvent(KeyEventActions.Down, Keycode.Back)))
                 act.OnBackPressed();
+            LayoutPass.Run();
         }
 
         internal static ComponentName StartService(Context from, Intent intent)
@@ -160,11 +168,13 @@ namespace Android.App
         /// <summary>A view of the open dialog or the current activity, by its id name (as in Resource.Id).</summary>
         public static View FindByIdName(string idName)
         {
-            foreach (var root in Roots())
-            {
-                var v = root.Find(x => x.Id != View.NoId && ResourceTable.NameOf(x.Id) == idName);
-                if (v != null) return v;
-            }
+            LayoutPass.Run();
+            foreach (var cmp in new[] { StringComparison.Ordinal, StringComparison.OrdinalIgnoreCase })
+                foreach (var root in Roots())
+                {
+                    var v = root.Find(x => x.Id != View.NoId && x.IsShown && string.Equals(ResourceTable.NameOf(x.Id), idName, cmp));
+                    if (v != null) return v;
+                }
             return null;
         }
 
@@ -184,6 +194,7 @@ namespace Android.App
         /// <summary>The screen as text: dialogs and the current activity's view tree.</summary>
         public static string DumpScreen()
         {
+            LayoutPass.Run();
             var sb = new StringBuilder();
             var act = CurrentActivity;
             sb.AppendLine("[" + (act?.GetType().Name ?? "no activity") + "]" + (act?.Title != null ? " " + act.Title : ""));
@@ -197,17 +208,31 @@ namespace Android.App
         public static string Dump(View root)
         {
             var sb = new StringBuilder();
-            Dump(root, 0, sb);
+            if (root.Id == Android.Resource.Id.Content && root is ViewGroup decor)
+                foreach (var c in Snapshot(decor)) Dump(c, 0, sb);
+            else
+                Dump(root, 0, sb);
             return sb.ToString();
+        }
+
+        // Other threads may change the tree while the host reads it.
+        static List<View> Snapshot(ViewGroup g)
+        {
+            for (int i = 0; ; i++)
+                try { return g.Children.ToList(); }
+                catch (ArgumentException) when (i < 5) { }
+                catch (InvalidOperationException) when (i < 5) { }
         }
 
         static void Dump(View v, int depth, StringBuilder sb)
         {
             if (v.Visibility != ViewStates.Visible) return;
             var line = v.Describe();
-            if (line != null) sb.Append(new string(' ', depth * 2)).AppendLine(line);
+            if (line != null)
+                foreach (var l in line.Split('\n'))
+                    sb.Append(new string(' ', depth * 2)).AppendLine(l.TrimEnd('\r'));
             if (v is ViewGroup g && v.DumpChildren)
-                foreach (var c in g.Children.ToList()) Dump(c, line != null ? depth + 1 : depth, sb);
+                foreach (var c in Snapshot(g)) Dump(c, line != null ? depth + 1 : depth, sb);
         }
     }
 

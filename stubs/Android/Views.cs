@@ -130,6 +130,7 @@ namespace Android.Views
             bool handled = false;
             if (clickListener != null) { clickListener.OnClick(this); handled = true; }
             if (Click != null) { Click(this, EventArgs.Empty); handled = true; }
+            LayoutPass.Run();
             return handled;
         }
 
@@ -221,7 +222,7 @@ namespace Android.Views
         protected internal virtual string Describe()
         {
             var name = Id != NoId ? ResourceTable.NameOf(Id) : null;
-            if (name == null && !(Click != null || clickListener != null)) return GetType().Name;
+            if (name == null && !(Click != null || clickListener != null)) return this is ViewGroup ? null : GetType().Name;
             return GetType().Name + (name != null ? " #" + name : "") + (Enabled ? "" : " (disabled)") + (Click != null || clickListener != null ? " [tap]" : "");
         }
 
@@ -264,9 +265,12 @@ namespace Android.Views
     public static class LayoutPass
     {
         static readonly List<View> pending = new List<View>();
+        /// <summary>While above 0 (a lifecycle step is running) the pass waits.</summary>
+        internal static int Holds;
         public static void Request(View v) { lock (pending) if (!pending.Contains(v)) pending.Add(v); }
         public static void Run()
         {
+            if (Holds > 0) return;
             for (int guard = 0; guard < 100; guard++)
             {
                 View[] now;

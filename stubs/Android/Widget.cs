@@ -554,6 +554,7 @@ namespace Android.Widget
             bool handled = false;
             if (itemClickListener != null) { itemClickListener.OnItemClick(this, view, position, id); handled = true; }
             if (ItemClick != null) { ItemClick(this, new ItemClickEventArgs(this, view, position, id)); handled = true; }
+            LayoutPass.Run();
             return handled;
         }
         public bool PerformItemClick(int position) => PerformItemClick(GetChildAt(position), position, position);
