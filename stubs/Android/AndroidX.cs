@@ -478,7 +478,7 @@ namespace AndroidX.ViewPager.Widget
         internal override bool DumpChildren => false;
         protected internal override string Describe()
             => "ViewPager page " + (current + 1) + "/" + (adapter?.Count ?? 0) + System.Environment.NewLine
-               + (pageViews.TryGetValue(current, out var v) ? AndroidHost.Dump(v).TrimEnd() : "");
+               + (pageViews.TryGetValue(current, out var v) ? "  " + AndroidHost.Dump(v).TrimEnd().Replace("\n", "\n  ") : "");
 
         public interface IOnPageChangeListener : IJavaObject
         {
