@@ -74,12 +74,16 @@ namespace Android.App
             act.intent = intent;
             act.caller = from as Activity ?? (from as ContextWrapper)?.BaseContext as Activity;
             act.requestCode = requestCode;
+            List<Activity> cleared;
             lock (Sync)
             {
-                if ((intent.Flags & ActivityFlags.ClearTop) != 0)
-                    foreach (var old in Activities.Where(a => a.GetType() == type).ToList()) old.Finish();
+                // ClearTask empties the task; ClearTop finishes an earlier instance and all above it.
+                int first = (intent.Flags & ActivityFlags.ClearTask) != 0 && (intent.Flags & ActivityFlags.NewTask) != 0 ? 0
+                    : (intent.Flags & ActivityFlags.ClearTop) != 0 ? Activities.FindIndex(a => a.GetType() == type) : -1;
+                cleared = first < 0 ? new List<Activity>() : Activities.Skip(first).Reverse().ToList();
                 Activities.Add(act);
             }
+            foreach (var old in cleared) old.Finish();
             var previous = act.caller;
             LayoutPass.Holds++;
             try
@@ -163,7 +167,15 @@ namespace Android.App
                     r.Receiver.OnReceive(AppContext, intent);
             if (intent.Component?.Type != null && typeof(BroadcastReceiver).IsAssignableFrom(intent.Component.Type))
                 ((BroadcastReceiver)Activator.CreateInstance(intent.Component.Type, true)).OnReceive(AppContext, intent);
+            else if (intent.Action != null)
+                foreach (var t in ManifestReceivers().Where(t => t.GetCustomAttributes(typeof(IntentFilterAttribute), false).Cast<IntentFilterAttribute>().Any(f => f.Actions.Contains(intent.Action))))
+                    ((BroadcastReceiver)Activator.CreateInstance(t, true)).OnReceive(AppContext, intent);
         }
+
+        // Receivers declared with [BroadcastReceiver] + [IntentFilter] (the manifest's receivers).
+        static IEnumerable<Type> ManifestReceivers()
+            => AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic).SelectMany(a => { try { return a.GetTypes(); } catch (ReflectionTypeLoadException e) { return e.Types.Where(t => t != null); } })
+                .Where(t => !t.IsAbstract && typeof(BroadcastReceiver).IsAssignableFrom(t) && t.IsDefined(typeof(IntentFilterAttribute), false));
 
         /// <summary>A view of the open dialog or the current activity, by its id name (as in Resource.Id).</summary>
         public static View FindByIdName(string idName)
