@@ -1,3 +1,4 @@
+using static PacketParser.Entities.WebErrorLog;
 using EntityCache.Entities;
 using Newtonsoft.Json;
 using Nito.AsyncEx;
@@ -700,6 +701,19 @@ namespace EntityCache.Business
         {
             foreach (var p in ListKala)
                 p.PrdInfo.Sell(level);
+        }
+
+        /// <summary>
+        /// The title and the total barcode are built by the web order the invoice maps to.
+        /// </summary>
+        public string AutoTitle(ENAction act)
+        {
+            return toWebItem().AutoTitle(act);
+        }
+
+        public string TotalBarcode(bool BarcodeTotalEnable, string format, string Contorol, double ZaribRial)
+        {
+            return toWebItem().TotalBarcode(BarcodeTotalEnable, format, Contorol, ZaribRial);
         }
     }
     }
