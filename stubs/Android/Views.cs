@@ -306,8 +306,12 @@ namespace Android.Views
         {
             if (child.parent != null) throw new InvalidOperationException("The specified child already has a parent. You must call removeView() on the child's parent first.");
             child.parent = this;
+            if (child.LayoutParameters == null) child.LayoutParameters = GenerateLayoutParams(LayoutParams.WrapContent, LayoutParams.WrapContent);
             if (index < 0 || index > children.Count) children.Add(child); else children.Insert(index, child);
         }
+
+        /// <summary>Layout params of this layout's kind, as a child inflated into it gets them.</summary>
+        protected internal virtual LayoutParams GenerateLayoutParams(int width, int height) => new MarginLayoutParams(width, height);
 
         public virtual void RemoveView(View child) { if (children.Remove(child)) child.parent = null; }
         public void RemoveViewAt(int index) => RemoveView(children[index]);
@@ -394,7 +398,7 @@ namespace Android.Views
                 foreach (var el in doc.Root.Elements()) AddChild(root, el, entry.ResourceClass);
                 return root;
             }
-            else view = Build(doc.Root, entry.ResourceClass);
+            else view = Build(doc.Root, entry.ResourceClass, root);
             if (root != null && attachToRoot) { root.AddView(view); return root; }
             return view;
         }
@@ -413,10 +417,17 @@ namespace Android.Views
                 parent.AddView(v);
             }
             else if (tag == "requestFocus") { }
-            else parent.AddView(Build(el, rc));
+            else parent.AddView(Build(el, rc, parent));
         }
 
-        View Build(XElement el, Type rc)
+        static int Dimension(string v)
+        {
+            if (v == null || v == "wrap_content") return ViewGroup.LayoutParams.WrapContent;
+            if (v == "match_parent" || v == "fill_parent") return ViewGroup.LayoutParams.MatchParent;
+            return int.TryParse(new string(v.TakeWhile(char.IsDigit).ToArray()), out var n) ? n : ViewGroup.LayoutParams.WrapContent;
+        }
+
+        View Build(XElement el, Type rc, ViewGroup parent)
         {
             var tag = el.Name.LocalName;
             if (tag == "view") tag = (string)el.Attribute("class");
@@ -431,6 +442,7 @@ namespace Android.Views
             }
             view.resourceClass = rc;
             view.ApplyAttributes(attrs);
+            if (parent != null) view.LayoutParameters = parent.GenerateLayoutParams(Dimension(attrs.Get("layout_width")), Dimension(attrs.Get("layout_height")));
             if (view is ViewGroup g)
                 foreach (var c in el.Elements()) AddChild(g, c, rc);
             if (tag == "fragment" && context is AndroidX.Fragment.App.FragmentActivity fa)
