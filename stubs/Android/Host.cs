@@ -11,6 +11,7 @@
 //   AndroidHost.Dialogs                  dialogs now showing (AlertDialog/Dialog/DialogFragment dialogs)
 //   AndroidHost.Dump(view)               the view tree as indented text (type, id name, text, state)
 //   AndroidHost.FindByIdName(name)       a view of the current screen (or open dialog) by its id name
+//   AndroidHost.Tap(name)                taps that view, or selects that item of the options/toolbar menu
 //   AndroidHost.Services / Broadcast()   started services; send an intent to registered receivers
 using System;
 using System.Collections.Generic;
@@ -188,6 +189,19 @@ namespace Android.App
                     if (v != null) return v;
                 }
             return null;
+        }
+
+        /// <summary>The host's tap on a view by id name, or on an item of the current activity's menu.</summary>
+        public static bool Tap(string idName)
+        {
+            var v = FindByIdName(idName);
+            if (v != null) return v.PerformClick();
+            var act = CurrentActivity;
+            var item = act?.OptionsMenu?.Items.FirstOrDefault(i => string.Equals(ResourceTable.NameOf(i.ItemId), idName, StringComparison.OrdinalIgnoreCase));
+            if (item == null) return false;
+            var handled = act.SelectMenuItem(item.ItemId);
+            LayoutPass.Run();
+            return handled;
         }
 
         /// <summary>The roots shown now: open dialogs first, then the current activity's content.</summary>
