@@ -224,6 +224,8 @@ namespace Android.App
             var sb = new StringBuilder();
             var act = CurrentActivity;
             sb.AppendLine("[" + (act?.GetType().Name ?? "no activity") + "]" + (act?.Title != null ? " " + act.Title : ""));
+            if (act?.OptionsMenu != null && act.OptionsMenu.Items.Count > 0 && !(act is AndroidX.AppCompat.App.AppCompatActivity c && c.SupportActionBar != null))
+                sb.AppendLine("menu: " + string.Join(", ", act.OptionsMenu.Items.Where(i => i.IsVisible).Select(i => ResourceTable.NameOf(i.ItemId))));
             if (act?.Window?.DecorView != null) sb.Append(Dump(act.Window.DecorView));
             List<Dialog> dlgs;
             lock (Sync) dlgs = Dialogs.ToList();
