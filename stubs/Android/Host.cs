@@ -11,6 +11,7 @@
 //   AndroidHost.Dialogs                  dialogs now showing (AlertDialog/Dialog/DialogFragment dialogs)
 //   AndroidHost.Dump(view)               the view tree as indented text (type, id name, text, state)
 //   AndroidHost.FindByIdName(name)       a view of the current screen (or open dialog) by its id name
+//   AndroidHost.Tap(name)                taps that view, or selects that item of the options/toolbar menu
 //   AndroidHost.Services / Broadcast()   started services; send an intent to registered receivers
 using System;
 using System.Collections.Generic;
@@ -74,20 +75,30 @@ namespace Android.App
             act.intent = intent;
             act.caller = from as Activity ?? (from as ContextWrapper)?.BaseContext as Activity;
             act.requestCode = requestCode;
+            List<Activity> cleared;
             lock (Sync)
             {
-                if ((intent.Flags & ActivityFlags.ClearTop) != 0)
-                    foreach (var old in Activities.Where(a => a.GetType() == type).ToList()) old.Finish();
+                // ClearTask empties the task; ClearTop finishes an earlier instance and all above it.
+                int first = (intent.Flags & ActivityFlags.ClearTask) != 0 && (intent.Flags & ActivityFlags.NewTask) != 0 ? 0
+                    : (intent.Flags & ActivityFlags.ClearTop) != 0 ? Activities.FindIndex(a => a.GetType() == type) : -1;
+                cleared = first < 0 ? new List<Activity>() : Activities.Skip(first).Reverse().ToList();
                 Activities.Add(act);
             }
+            foreach (var old in cleared) old.Finish();
             var previous = act.caller;
-            act.OnCreate(null);
-            if (!act.IsFinishing)
+            LayoutPass.Holds++;
+            try
             {
-                act.OnStart();
-                act.OnResume();
+                act.OnCreate(null);
+                if (!act.IsFinishing)
+                {
+                    act.OnStart();
+                    act.OnResume();
+                }
+                if (previous != null && !previous.IsFinishing && CurrentActivity == act) { previous.OnPause(); previous.OnStop(); }
             }
-            if (previous != null && !previous.IsFinishing && CurrentActivity == act) { previous.OnPause(); previous.OnStop(); }
+            finally { LayoutPass.Holds--; }
+            LayoutPass.Run();
             return act;
         }
 
@@ -107,6 +118,7 @@ namespace Android.App
                 top.OnStart();
                 top.OnResume();
             }
+            LayoutPass.Run();
         }
 
         /// <summary>The back key on the top activity.</summary>
@@ -118,6 +130,7 @@ namespace Android.App
             if (act == null) return;
             if (!act.OnKeyDown(Keycode.Back, new KeyEvent(KeyEventActions.Down, Keycode.Back)))
                 act.OnBackPressed();
+            LayoutPass.Run();
         }
 
         internal static ComponentName StartService(Context from, Intent intent)
@@ -155,17 +168,40 @@ namespace Android.App
                     r.Receiver.OnReceive(AppContext, intent);
             if (intent.Component?.Type != null && typeof(BroadcastReceiver).IsAssignableFrom(intent.Component.Type))
                 ((BroadcastReceiver)Activator.CreateInstance(intent.Component.Type, true)).OnReceive(AppContext, intent);
+            else if (intent.Action != null)
+                foreach (var t in ManifestReceivers().Where(t => t.GetCustomAttributes(typeof(IntentFilterAttribute), false).Cast<IntentFilterAttribute>().Any(f => f.Actions.Contains(intent.Action))))
+                    ((BroadcastReceiver)Activator.CreateInstance(t, true)).OnReceive(AppContext, intent);
         }
+
+        // Receivers declared with [BroadcastReceiver] + [IntentFilter] (the manifest's receivers).
+        static IEnumerable<Type> ManifestReceivers()
+            => AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic).SelectMany(a => { try { return a.GetTypes(); } catch (ReflectionTypeLoadException e) { return e.Types.Where(t => t != null); } })
+                .Where(t => !t.IsAbstract && typeof(BroadcastReceiver).IsAssignableFrom(t) && t.IsDefined(typeof(IntentFilterAttribute), false));
 
         /// <summary>A view of the open dialog or the current activity, by its id name (as in Resource.Id).</summary>
         public static View FindByIdName(string idName)
         {
-            foreach (var root in Roots())
-            {
-                var v = root.Find(x => x.Id != View.NoId && ResourceTable.NameOf(x.Id) == idName);
-                if (v != null) return v;
-            }
+            LayoutPass.Run();
+            foreach (var cmp in new[] { StringComparison.Ordinal, StringComparison.OrdinalIgnoreCase })
+                foreach (var root in Roots())
+                {
+                    var v = root.Find(x => x.Id != View.NoId && x.IsShown && string.Equals(ResourceTable.NameOf(x.Id), idName, cmp));
+                    if (v != null) return v;
+                }
             return null;
+        }
+
+        /// <summary>The host's tap on a view by id name, or on an item of the current activity's menu.</summary>
+        public static bool Tap(string idName)
+        {
+            var v = FindByIdName(idName);
+            if (v != null) return v.PerformClick();
+            var act = CurrentActivity;
+            var item = act?.OptionsMenu?.Items.FirstOrDefault(i => string.Equals(ResourceTable.NameOf(i.ItemId), idName, StringComparison.OrdinalIgnoreCase));
+            if (item == null) return false;
+            var handled = act.SelectMenuItem(item.ItemId);
+            LayoutPass.Run();
+            return handled;
         }
 
         /// <summary>The roots shown now: open dialogs first, then the current activity's content.</summary>
@@ -184,9 +220,12 @@ namespace Android.App
         /// <summary>The screen as text: dialogs and the current activity's view tree.</summary>
         public static string DumpScreen()
         {
+            LayoutPass.Run();
             var sb = new StringBuilder();
             var act = CurrentActivity;
             sb.AppendLine("[" + (act?.GetType().Name ?? "no activity") + "]" + (act?.Title != null ? " " + act.Title : ""));
+            if (act?.OptionsMenu != null && act.OptionsMenu.Items.Count > 0 && !(act is AndroidX.AppCompat.App.AppCompatActivity c && c.SupportActionBar != null))
+                sb.AppendLine("menu: " + string.Join(", ", act.OptionsMenu.Items.Where(i => i.IsVisible).Select(i => ResourceTable.NameOf(i.ItemId))));
             if (act?.Window?.DecorView != null) sb.Append(Dump(act.Window.DecorView));
             List<Dialog> dlgs;
             lock (Sync) dlgs = Dialogs.ToList();
@@ -197,17 +236,31 @@ namespace Android.App
         public static string Dump(View root)
         {
             var sb = new StringBuilder();
-            Dump(root, 0, sb);
+            if (root.Id == Android.Resource.Id.Content && root is ViewGroup decor)
+                foreach (var c in Snapshot(decor)) Dump(c, 0, sb);
+            else
+                Dump(root, 0, sb);
             return sb.ToString();
+        }
+
+        // Other threads may change the tree while the host reads it.
+        static List<View> Snapshot(ViewGroup g)
+        {
+            for (int i = 0; ; i++)
+                try { return g.Children.ToList(); }
+                catch (ArgumentException) when (i < 5) { }
+                catch (InvalidOperationException) when (i < 5) { }
         }
 
         static void Dump(View v, int depth, StringBuilder sb)
         {
             if (v.Visibility != ViewStates.Visible) return;
             var line = v.Describe();
-            if (line != null) sb.Append(new string(' ', depth * 2)).AppendLine(line);
+            if (line != null)
+                foreach (var l in line.Split('\n'))
+                    sb.Append(new string(' ', depth * 2)).AppendLine(l.TrimEnd('\r'));
             if (v is ViewGroup g && v.DumpChildren)
-                foreach (var c in g.Children.ToList()) Dump(c, line != null ? depth + 1 : depth, sb);
+                foreach (var c in Snapshot(g)) Dump(c, line != null ? depth + 1 : depth, sb);
         }
     }
 

@@ -130,6 +130,7 @@ namespace Android.Views
             bool handled = false;
             if (clickListener != null) { clickListener.OnClick(this); handled = true; }
             if (Click != null) { Click(this, EventArgs.Empty); handled = true; }
+            LayoutPass.Run();
             return handled;
         }
 
@@ -221,7 +222,7 @@ namespace Android.Views
         protected internal virtual string Describe()
         {
             var name = Id != NoId ? ResourceTable.NameOf(Id) : null;
-            if (name == null && !(Click != null || clickListener != null)) return GetType().Name;
+            if (name == null && !(Click != null || clickListener != null)) return this is ViewGroup ? null : GetType().Name;
             return GetType().Name + (name != null ? " #" + name : "") + (Enabled ? "" : " (disabled)") + (Click != null || clickListener != null ? " [tap]" : "");
         }
 
@@ -264,9 +265,12 @@ namespace Android.Views
     public static class LayoutPass
     {
         static readonly List<View> pending = new List<View>();
+        /// <summary>While above 0 (a lifecycle step is running) the pass waits.</summary>
+        internal static int Holds;
         public static void Request(View v) { lock (pending) if (!pending.Contains(v)) pending.Add(v); }
         public static void Run()
         {
+            if (Holds > 0) return;
             for (int guard = 0; guard < 100; guard++)
             {
                 View[] now;
@@ -302,8 +306,12 @@ namespace Android.Views
         {
             if (child.parent != null) throw new InvalidOperationException("The specified child already has a parent. You must call removeView() on the child's parent first.");
             child.parent = this;
+            if (child.LayoutParameters == null) child.LayoutParameters = GenerateLayoutParams(LayoutParams.WrapContent, LayoutParams.WrapContent);
             if (index < 0 || index > children.Count) children.Add(child); else children.Insert(index, child);
         }
+
+        /// <summary>Layout params of this layout's kind, as a child inflated into it gets them.</summary>
+        protected internal virtual LayoutParams GenerateLayoutParams(int width, int height) => new MarginLayoutParams(width, height);
 
         public virtual void RemoveView(View child) { if (children.Remove(child)) child.parent = null; }
         public void RemoveViewAt(int index) => RemoveView(children[index]);
@@ -390,7 +398,7 @@ namespace Android.Views
                 foreach (var el in doc.Root.Elements()) AddChild(root, el, entry.ResourceClass);
                 return root;
             }
-            else view = Build(doc.Root, entry.ResourceClass);
+            else view = Build(doc.Root, entry.ResourceClass, root);
             if (root != null && attachToRoot) { root.AddView(view); return root; }
             return view;
         }
@@ -409,10 +417,17 @@ namespace Android.Views
                 parent.AddView(v);
             }
             else if (tag == "requestFocus") { }
-            else parent.AddView(Build(el, rc));
+            else parent.AddView(Build(el, rc, parent));
         }
 
-        View Build(XElement el, Type rc)
+        static int Dimension(string v)
+        {
+            if (v == null || v == "wrap_content") return ViewGroup.LayoutParams.WrapContent;
+            if (v == "match_parent" || v == "fill_parent") return ViewGroup.LayoutParams.MatchParent;
+            return int.TryParse(new string(v.TakeWhile(char.IsDigit).ToArray()), out var n) ? n : ViewGroup.LayoutParams.WrapContent;
+        }
+
+        View Build(XElement el, Type rc, ViewGroup parent)
         {
             var tag = el.Name.LocalName;
             if (tag == "view") tag = (string)el.Attribute("class");
@@ -427,6 +442,7 @@ namespace Android.Views
             }
             view.resourceClass = rc;
             view.ApplyAttributes(attrs);
+            if (parent != null) view.LayoutParameters = parent.GenerateLayoutParams(Dimension(attrs.Get("layout_width")), Dimension(attrs.Get("layout_height")));
             if (view is ViewGroup g)
                 foreach (var c in el.Elements()) AddChild(g, c, rc);
             if (tag == "fragment" && context is AndroidX.Fragment.App.FragmentActivity fa)
