@@ -15,6 +15,11 @@ namespace EntityCache.Business
 {
     public partial class OrderBusiness : PacketParser.Entities.Serializable<OrderBusiness>, PacketParser.Entities.IOrder, PacketParser.Entities.IHasGuid, PacketParser.Entities.Interfaces.IEntityCache, System.IDisposable, EntityCache.Interfaces.ISanadBusiness, EntityCache.Entities.IChangeIntegrity
     {
+        /// <summary>
+        /// This file's path, for the performance monitor and the error log.
+        /// </summary>
+        private static readonly string filePath = PerfMonitor.GetCallerFile();
+
         #region ctor & Dispose    & Helper
         public void Join(WebOrder order)
         {

@@ -23,6 +23,11 @@ namespace EntityCache.Persistence
         PersistenceNoGuidRepository<LastPriceBusiness, LastPrice>,
         Core.Repository.Accounting.ILastPriceRepository
     {
+        /// <summary>
+        /// This file's path, for the performance monitor and the error log.
+        /// </summary>
+        private static string Sourcefile() => PerfMonitor.GetCallerFile();
+
         SQLiteAsyncConnection _asyncConnection;
         CollectionWatcher<string, LastPriceBusiness> _collectionWatcher;
         /// <summary>

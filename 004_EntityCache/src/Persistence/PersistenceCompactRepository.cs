@@ -22,6 +22,11 @@ namespace EntityCache.Persistence
                     where T : class, IHasGuid, new()
                     where U : class, IHasGuid, new()
     {
+        /// <summary>
+        /// This file's path, for the performance monitor and the error log.
+        /// </summary>
+        private static string Sourcefile() => PerfMonitor.GetCallerFile();
+
         public abstract IItemMapper<U, T> MapFromDatabase { get; }
 
         protected SQLiteAsyncConnection AsyncConnection { get; private set; }

@@ -17,6 +17,11 @@ namespace EntityCache.Persistence.Repository
     /// </summary>
     internal class En2FaPersistenceRepository : PersistenceNoGuidRepository<En2FaBusiness, En2Fa>, IEn2FaRepositpry,IDisposable
     {
+        /// <summary>
+        /// This file's path, for the performance monitor and the error log.
+        /// </summary>
+        private static readonly string SrcFileName = PerfMonitor.GetCallerFile();
+
         mapper Mapper { get; set; } = new mapper();
 
         public En2FaPersistenceRepository(SQLiteAsyncConnection asyncConnection, WebContextHolder context) : base(asyncConnection, context)
@@ -45,7 +50,7 @@ namespace EntityCache.Persistence.Repository
             catch (Exception e)
             {
                 WebErrorLog.ErrorLogInstance.StartLog(e,
-                  functionAtSource: nameof(Dispose), sourceFilePath: SrcFileName);
+                  memberName: nameof(Dispose), sourceFilePath: SrcFileName);
             }
         }
 
@@ -79,7 +84,7 @@ namespace EntityCache.Persistence.Repository
                 catch (Exception e)
                 {
                     WebErrorLog.ErrorLogInstance.StartLog(e,
-                      functionAtSource: nameof(Map), sourceFilePath: SrcFileName);
+                      memberName: nameof(Map), sourceFilePath: SrcFileName);
                 }
                 return destination;
             }
@@ -103,7 +108,7 @@ namespace EntityCache.Persistence.Repository
                 catch (Exception e)
                 {
                     WebErrorLog.ErrorLogInstance.StartLog(e,
-                      functionAtSource: nameof(Map), sourceFilePath: SrcFileName);
+                      memberName: nameof(Map), sourceFilePath: SrcFileName);
                 }
                 return destination;
             }

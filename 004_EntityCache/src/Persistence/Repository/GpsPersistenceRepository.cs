@@ -19,6 +19,11 @@ namespace EntityCache.Persistence.Repository
     internal class GpsPersistenceRepository : PersistenceSyncRepository<GPSBusiness, Gps>, IGpsRepository,IDisposable
     {
         /// <summary>
+        /// This file's path, for the performance monitor and the error log.
+        /// </summary>
+        private static readonly string SrcFileName = PerfMonitor.GetCallerFile();
+
+        /// <summary>
         /// Kept as its own field so the queries below use the connection handed to the constructor.
         /// </summary>
         SQLiteAsyncConnection AsyncConnection;
@@ -52,7 +57,7 @@ namespace EntityCache.Persistence.Repository
                 catch (Exception e)
                 {
                     WebErrorLog.ErrorLogInstance.StartLog(e,
-                      functionAtSource: nameof(GetAllNotSentAsync), sourceFilePath: SrcFileName);
+                      memberName: nameof(GetAllNotSentAsync), sourceFilePath: SrcFileName);
                     return null;
                 }
         }
@@ -94,7 +99,7 @@ namespace EntityCache.Persistence.Repository
                     {
                         ret.AddReturnedValue(e);
                         WebErrorLog.ErrorLogInstance.StartLog(e,
-                          functionAtSource: nameof(RemoveAllAsync), sourceFilePath: SrcFileName);
+                          memberName: nameof(RemoveAllAsync), sourceFilePath: SrcFileName);
                     }
                 }
             return ret;
@@ -121,7 +126,7 @@ namespace EntityCache.Persistence.Repository
             catch (Exception e)
             {
                 WebErrorLog.ErrorLogInstance.StartLog(e,
-                  functionAtSource: nameof(Dispose), sourceFilePath: SrcFileName);
+                  memberName: nameof(Dispose), sourceFilePath: SrcFileName);
             }
         }
 
@@ -182,7 +187,7 @@ namespace EntityCache.Persistence.Repository
                 catch (Exception e)
                 {
                     WebErrorLog.ErrorLogInstance.StartLog(e,
-                      functionAtSource: nameof(Map), sourceFilePath: SrcFileName);
+                      memberName: nameof(Map), sourceFilePath: SrcFileName);
                 }
                 return destination;
             }
@@ -230,7 +235,7 @@ namespace EntityCache.Persistence.Repository
                 catch (Exception e)
                 {
                     WebErrorLog.ErrorLogInstance.StartLog(e,
-                      functionAtSource: nameof(Map), sourceFilePath: SrcFileName);
+                      memberName: nameof(Map), sourceFilePath: SrcFileName);
                 }
                 return destination;
             }

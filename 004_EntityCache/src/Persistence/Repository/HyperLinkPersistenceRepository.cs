@@ -16,6 +16,11 @@ namespace EntityCache.Persistence.Repository
     /// </summary>
     internal class HyperLinkPersistenceRepository : PersistenceRepository<HyperLinkBusiness, HyperLink>, IHyperLinkRepository,IDisposable
     {
+        /// <summary>
+        /// This file's path, for the performance monitor and the error log.
+        /// </summary>
+        private static readonly string SrcFileName = PerfMonitor.GetCallerFile();
+
         mapper Mapper { get; set; } = new mapper();
         public HyperLinkPersistenceRepository(SQLiteAsyncConnection asyncConnection, WebContextHolder context) : base(asyncConnection, context)
         {
@@ -40,7 +45,7 @@ namespace EntityCache.Persistence.Repository
                 catch (Exception e)
                 {
                     WebErrorLog.ErrorLogInstance.StartLog(e,
-                      functionAtSource: nameof(GetByCategoryAsync), sourceFilePath: SrcFileName);
+                      memberName: nameof(GetByCategoryAsync), sourceFilePath: SrcFileName);
                     return null;
                 }
         }
@@ -66,7 +71,7 @@ namespace EntityCache.Persistence.Repository
             catch (Exception e)
             {
                 WebErrorLog.ErrorLogInstance.StartLog(e,
-                  functionAtSource: nameof(Dispose), sourceFilePath: SrcFileName);
+                  memberName: nameof(Dispose), sourceFilePath: SrcFileName);
             }
         }
         public override IItemMapper<HyperLink, HyperLinkBusiness> MapFromDatabase => Mapper;
@@ -105,7 +110,7 @@ namespace EntityCache.Persistence.Repository
                 catch (Exception e)
                 {
                     WebErrorLog.ErrorLogInstance.StartLog(e,
-                      functionAtSource: nameof(Map), sourceFilePath: SrcFileName);
+                      memberName: nameof(Map), sourceFilePath: SrcFileName);
                 }
                 return destination;
             }
@@ -136,7 +141,7 @@ namespace EntityCache.Persistence.Repository
                 catch (Exception e)
                 {
                     WebErrorLog.ErrorLogInstance.StartLog(e,
-                      functionAtSource: nameof(Map), sourceFilePath: SrcFileName);
+                      memberName: nameof(Map), sourceFilePath: SrcFileName);
                 }
                 return destination;
             }
