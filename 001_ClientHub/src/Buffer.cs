@@ -26,6 +26,8 @@ namespace ClientHub
         readonly List<Client> clients = new List<Client>();
         readonly ConcurrentDictionary<string, Buffer> customerBuffers = new ConcurrentDictionary<string, Buffer>();
         readonly SemaphoreSlim connectLock = new SemaphoreSlim(1, 1);
+        readonly List<KeyValuePair<Priority, TaskCompletionSource<bool>>> sendTurns = new List<KeyValuePair<Priority, TaskCompletionSource<bool>>>();
+        bool sendBusy;
         LoginResponseEventArgs lastLogin = new LoginResponseEventArgs() { Status = EnLoginResult.NotSet };
         bool isDisposed;
 
@@ -137,7 +139,8 @@ namespace ClientHub
         }
 
         /// <summary>
-        /// Sends through the logged-in client without waiting for the server's delivery ack.
+        /// Sends through the logged-in client without waiting for the server's delivery ack. One
+        /// SendData goes out at a time; of those waiting, the highest priority goes next.
         /// </summary>
         public Task<ReturnedSaveFuncInfo> SendData(Packet packet, Priority priority = Priority.Normal)
             => SendData(new List<Packet>() { packet }, priority);
@@ -152,8 +155,16 @@ namespace ClientHub
                     var client = LoggedInClient;
                     if (client == null)
                         return ret.AddError("No logged in connection!");
-                    if (!await client.Send(packets))
-                        ret.AddError("Send failed!");
+                    await WaitSendTurn(priority);
+                    try
+                    {
+                        if (!await client.Send(packets))
+                            ret.AddError("Send failed!");
+                    }
+                    finally
+                    {
+                        EndSendTurn();
+                    }
                 }
                 catch (Exception ex)
                 {
@@ -162,6 +173,37 @@ namespace ClientHub
                 }
             }
             return ret;
+        }
+
+        async Task WaitSendTurn(Priority priority)
+        {
+            TaskCompletionSource<bool> turn;
+            lock (sendTurns)
+            {
+                if (!sendBusy)
+                {
+                    sendBusy = true;
+                    return;
+                }
+                turn = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
+                sendTurns.Add(new KeyValuePair<Priority, TaskCompletionSource<bool>>(priority, turn));
+            }
+            await turn.Task;
+        }
+
+        void EndSendTurn()
+        {
+            lock (sendTurns)
+            {
+                var next = sendTurns.OrderByDescending(t => t.Key).FirstOrDefault();
+                if (next.Value == null)
+                {
+                    sendBusy = false;
+                    return;
+                }
+                sendTurns.Remove(next);
+                next.Value.SetResult(true);
+            }
         }
 
         Task ISender.SendData(Packet Data, string guid)
@@ -174,10 +216,10 @@ namespace ClientHub
 
         /// <summary>
         /// Sends each packet and waits for the server's delivery ack: up to timeout seconds per
-        /// try, retryCount tries nextRetrySeconds apart. With no logged-in client it first waits
-        /// up to waitForLoginSeconds.
+        /// try, tryCount tries spanSecond seconds apart. With no logged-in client it first checks
+        /// once a second, secondTryCount times.
         /// </summary>
-        public async Task<ReturnedSaveFuncInfo> SendAndWaitForResponse(List<Packet> packets, CancellationToken token, int timeout = 20, int retryCount = 2, int nextRetrySeconds = 10, int waitForLoginSeconds = 10)
+        public async Task<ReturnedSaveFuncInfo> SendAndWaitForResponse(List<Packet> packets, CancellationToken token, int timeout = 20, short spanSecond = 2, short tryCount = 10, short secondTryCount = 10)
         {
             var ret = new ReturnedSaveFuncInfo();
             using (var perfMonitor = new PerfMonitor())
@@ -185,9 +227,9 @@ namespace ClientHub
                 try
                 {
                     var client = LoggedInClient;
-                    for (int i = 0; client == null && i < waitForLoginSeconds * 10; i++)
+                    for (int i = 0; client == null && i < secondTryCount; i++)
                     {
-                        await Task.Delay(100, token);
+                        await Task.Delay(1000, token);
                         client = LoggedInClient;
                     }
                     if (client == null)
@@ -196,7 +238,7 @@ namespace ClientHub
                     {
                         if (token.IsCancellationRequested)
                             return ret.AddErrorTokenIsCancelled("token is Cancelled!");
-                        if (!await PacketDeliveryManager.Send(this, packet, Context, timeout, (short)retryCount, (short)nextRetrySeconds, client.ConnectionId))
+                        if (!await PacketDeliveryManager.Send(this, packet, Context, timeout, tryCount, spanSecond, client.ConnectionId))
                             ret.AddError($"No delivery for {packet?.PacketType} {packet?.PacketReferenceId}");
                     }
                 }
