@@ -1,3 +1,4 @@
+using PacketParser;
 using PacketParser.Entities;
 using System;
 using PacketParser.BusinessLayer;

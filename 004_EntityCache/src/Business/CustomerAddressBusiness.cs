@@ -1,3 +1,4 @@
+using PacketParser;
 using System;
 using PacketParser.BusinessLayer;
 using Nito.AsyncEx;

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using EntityCache.Business;
 using EntityCache.Mapping.BusinessMappers;
+using PacketParser;
 using PacketParser.Assistance;
 using PacketParser.Entities;
 using System.Threading.Tasks;

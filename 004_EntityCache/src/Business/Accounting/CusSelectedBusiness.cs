@@ -1,6 +1,7 @@
 using static EntityCache.ClsCache;
 namespace EntityCache.Business.Accounting
 {
+    using PacketParser;
     using System;
     using System.Collections.Generic;
     using System.Linq;

@@ -1,3 +1,4 @@
+using PacketParser;
 using System;
 using System.Collections.Generic;
 using PacketParser.BusinessLayer;

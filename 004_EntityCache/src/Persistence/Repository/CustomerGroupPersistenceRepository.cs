@@ -1,3 +1,4 @@
+using PacketParser;
 using SQLite;
 using EntityCache.Core;
 using EntityCache.Core.Repository;

@@ -1,4 +1,5 @@
 using static PacketParser.Entities.WebErrorLog;
+using PacketParser;
 using EntityCache.Business.Tickets;
 using EntityCache.Mapping.BusinessMappers.Crm.Ticket;
 using Newtonsoft.Json;

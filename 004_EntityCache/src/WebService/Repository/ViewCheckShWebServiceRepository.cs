@@ -1,3 +1,4 @@
+using PacketParser;
 using EntityCache.Business;
 using EntityCache.Business.Accounting;
 using EntityCache.Mapping.BusinessMappers.Accounting;

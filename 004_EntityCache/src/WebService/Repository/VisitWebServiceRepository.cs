@@ -1,4 +1,5 @@
 using static PacketParser.Entities.WebErrorLog;
+using PacketParser;
 using EntityCache.Business;
 using EntityCache.Mapping.BusinessMappers;
 using Newtonsoft.Json;

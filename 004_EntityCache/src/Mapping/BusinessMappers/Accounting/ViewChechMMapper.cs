@@ -1,3 +1,4 @@
+using PacketParser;
 using EntityCache.Business.Accounting;
 using PacketParser.Entities;
 using PacketParser.Mapping;
