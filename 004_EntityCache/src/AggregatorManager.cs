@@ -734,7 +734,38 @@ namespace EntityCache
                         asyncConnection.CreateTableAsync<Sanad>(),
                         asyncConnection.CreateTableAsync<Naghz>(),
                         asyncConnection.CreateTableAsync<EntityCache.Entities.Crm.CallingLog>(),
-                        asyncConnection.CreateTableAsync<EntityCache.Entities.Crm.CallingLine>());
+                        asyncConnection.CreateTableAsync<EntityCache.Entities.Crm.CallingLine>(),
+                        asyncConnection.CreateTableAsync<CashierLogs>(),
+                        asyncConnection.CreateTableAsync<DecimalEntity>(),
+                        asyncConnection.CreateTableAsync<DecimalUpdates>(),
+                        asyncConnection.CreateTableAsync<DepEnteghal>(),
+                        asyncConnection.CreateTableAsync<DepEnteghalDet>(),
+                        asyncConnection.CreateTableAsync<En2Fa>(),
+                        asyncConnection.CreateTableAsync<PrdAnbarGardani>(),
+                        asyncConnection.CreateTableAsync<PrdAnbarGardaniDet>(),
+                        asyncConnection.CreateTableAsync<PrdSerial>(),
+                        asyncConnection.CreateTableAsync<PrdTechnical>(),
+                        asyncConnection.CreateTableAsync<Resid>());
+                    // Some of the repositories' queries read these tables under an "Acc_" name
+                    // (select * from Acc_Kol ...). Each such name is a view of the table the entity
+                    // is stored in, so those queries and the ones using the entity's own name
+                    // (Moein) read the same rows.
+                    foreach (var (view, mapping) in new[]
+                    {
+                        ("Acc_Kol", await asyncConnection.GetMappingAsync<Kol>()),
+                        ("Acc_Moein", await asyncConnection.GetMappingAsync<Moein>()),
+                        ("Acc_Tafsil", await asyncConnection.GetMappingAsync<Tafsil>()),
+                        ("Acc_TafsilLevel", await asyncConnection.GetMappingAsync<TafsilLevel>()),
+                        ("Acc_Service", await asyncConnection.GetMappingAsync<Service>()),
+                        ("Acc_ReceptionCheck", await asyncConnection.GetMappingAsync<ReceptionCheck>()),
+                        ("Acc_ProductType", await asyncConnection.GetMappingAsync<ProductType>()),
+                        ("Acc_Order", await asyncConnection.GetMappingAsync<Order>()),
+                        ("Acc_CusCard", await asyncConnection.GetMappingAsync<CusCard>()),
+                        ("Acc_Desc", await asyncConnection.GetMappingAsync<Desc>()),
+                    })
+                    {
+                        await asyncConnection.ExecuteAsync($"CREATE VIEW IF NOT EXISTS \"{view}\" AS SELECT * FROM \"{mapping.TableName}\"");
+                    }
                     line = 3000;
 
                     sw.Stop();
