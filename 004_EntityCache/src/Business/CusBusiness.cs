@@ -221,6 +221,9 @@ namespace EntityCache.Business
                 ret.AddReturnedValue(await StaticCache.CacheRepository.ICustomer.SaveAsync(this, tryCount, tran));
                 if (ret.HasError)
                     return ret;
+                ret.AddReturnedValue(await StaticCache.CacheRepository.ITafsil.SaveAsync(ToTafsil(), tryCount, tran));
+                if (ret.HasError)
+                    return ret;
                 if (numbers != null)
                     ret.AddReturnedValue(await TafsilNumberBusiness.SaveRangeAsync(numbers, Guid, tryCount, tran));
                 if (ret.HasError || !sendToServer || StaticCache.Source == ENSource.WebApp)
@@ -231,6 +234,23 @@ namespace EntityCache.Business
                     _ = Task.Run(() => Send2Server(customerUserName, customerPassword, timeout, CancellationToken.None));
                 return ret;
             });
+        }
+
+        /// <summary>
+        /// The customer's account (tafsil) row, under the customer's Guid. Like a bank's, it
+        /// follows the customer: code, name, status and description are taken from it.
+        /// </summary>
+        private TafsilBusiness ToTafsil()
+        {
+            var tafsil = TafsilBusiness.Get(Guid) ?? new TafsilBusiness { DateM = DateTime.Now };
+            tafsil.Guid = Guid;
+            tafsil.Code = Utilities.ParseToLong(Code);
+            tafsil.HType = HesabType.Customers;
+            tafsil.Modified = DateTime.Now;
+            tafsil.Name = FullName;
+            tafsil.Status = Status;
+            tafsil.Description = Description;
+            return tafsil;
         }
 
         private async Task<ReturnedSaveFuncInfo> Send2Server(string customerUserName, string customerPassword, int timeout, CancellationToken token)

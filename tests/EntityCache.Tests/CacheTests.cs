@@ -1,0 +1,107 @@
+using EntityCache;
+using EntityCache.Business;
+using EntityCache.Business.Accounting;
+using PacketParser.Entities;
+using System;
+using System.IO;
+using System.Threading.Tasks;
+using Xunit;
+
+namespace EntityCache.Tests
+{
+    /// <summary>
+    /// The cache opened on a temporary SQLite file, as the app opens it.
+    /// </summary>
+    public class CacheFixture : IDisposable
+    {
+        public string Folder { get; } = Path.Combine(Path.GetTempPath(), "ec-tests-" + Guid.NewGuid().ToString("N"));
+
+        public ClsCache Cache { get; }
+
+        public CacheFixture()
+        {
+            Directory.CreateDirectory(Folder);
+            // wsISysMobile is the phone client's source, the one WebServiceHandlers wires the sync
+            // handlers for.
+            Cache = new ClsCache(Path.Combine(Folder, "cache.db"), Folder, 60, ENSource.wsISysMobile);
+            UserAccBusiness.SetCurrentUser(new UserAccBusiness { DepotGuid = Guid.NewGuid() });
+        }
+
+        public void Dispose()
+        {
+            Cache.Dispose();
+            try { Directory.Delete(Folder, true); } catch (IOException) { }
+        }
+    }
+
+    [CollectionDefinition("cache")]
+    public class CacheCollection : ICollectionFixture<CacheFixture> { }
+
+    [Collection("cache")]
+    public class CacheTests
+    {
+        private readonly CacheFixture _fixture;
+
+        public CacheTests(CacheFixture fixture)
+        {
+            _fixture = fixture;
+        }
+
+        [Fact]
+        public async Task CustomerIsSavedAndReadBack()
+        {
+            Assert.True(_fixture.Cache.Initialized);
+            var cus = new CusBusiness { Name = "Ali", Family = "Rezaei", Code = "1001", Status = true };
+            var ret = await cus.SaveAsync(false);
+            Assert.False(ret.HasError, ret.ErrorMessage);
+
+            var back = await CusBusiness.GetAsync(cus.Guid);
+            Assert.Equal("Ali Rezaei", back.FullName);
+            Assert.Equal(ServerStatusForClient.NotSent, back.ServerStatus);
+            // A second customer under the same code is refused.
+            var twin = new CusBusiness { Name = "Reza", Code = "1001", Status = true };
+            Assert.True((await twin.SaveAsync(false)).HasError);
+        }
+
+        [Fact]
+        public async Task OrderLinesGiveTheTotalsAndAnEmptyOrderIsRefused()
+        {
+            var cus = new CusBusiness { Name = "Sara", Family = "Karimi", Code = "2001", Status = true };
+            Assert.False((await cus.SaveAsync(false)).HasError);
+            var prd = new ProductBusiness { Name = "Tea", IdProduct = "501", Sell1 = 1000, Status = true };
+            Assert.False((await prd.SaveAsync(false)).HasError);
+
+            var order = new OrderBusiness { FactorType = Document.OrderSell, TafsilGuid = cus.Guid, Date = DateTime.Now };
+            Assert.True((await order.CheckValidationAsync()).HasError);
+
+            order.AddDet(new OrderDetailBusiness { Quantity = 3, ProductGuid = prd.Guid });
+            order.AddDet(new OrderDetailBusiness { Quantity = 2, ProductGuid = prd.Guid, ChangeInPrice = true, Price = 250 });
+            Assert.Equal(3500m, order.SumKala);
+            Assert.Equal(3500m, order.Sum);
+            var ret = await order.CheckValidationAsync();
+            Assert.False(ret.HasError, ret.ErrorMessage);
+        }
+
+        [Fact]
+        public async Task ReceiptWithCashAndChequeLinesIsSaved()
+        {
+            var cus = new CusBusiness { Name = "Nima", Code = "3001", Status = true };
+            Assert.False((await cus.SaveAsync(false)).HasError);
+            var rec = new ReceptionBusiness { TafsilGuid = cus.Guid, Date = DateTime.Now };
+            rec.AddToDetList(new ReceptionNaghdBusiness { Price = 1000 });
+            rec.AddToDetList(new ReceptionCheckBusiness { Price = 500, Date = DateTime.Now.AddDays(30) });
+            var ret = await rec.SaveAsync(false);
+            Assert.False(ret.HasError, ret.ErrorMessage);
+
+            var back = await StaticCacheGetFromDb(rec.Guid);
+            Assert.Equal(1500m, back.Sum);
+            Assert.Single(back.ListNaghd);
+            Assert.Single(back.ListCheck);
+        }
+
+        private static Task<ReceptionBusiness> StaticCacheGetFromDb(Guid guid)
+        {
+            return ClsCache.StaticCache.CacheRepository.IReception.GetFromDbAsync(guid);
+        }
+    }
+}
