@@ -9,6 +9,7 @@ using AndroidX.RecyclerView.Widget;
 using EntityCache.Business;
 using PacketParser;
 using PacketParser.Entities;
+using TicketLib.Classes;
 
 namespace IXRIVAN
 {

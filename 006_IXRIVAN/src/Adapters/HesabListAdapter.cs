@@ -19,6 +19,8 @@ using System.Linq;
 using System.Threading;
 using AndroidX.ConstraintLayout.Solver.Widgets;
 using IXRIVAN.ViewAux;
+using Android.Runtime;
+using TicketLib.Classes;
 
 namespace IXRIVAN.Adapters
 {

@@ -9,7 +9,6 @@ using Android.Widget;
 using AndroidX.RecyclerView.Widget;
 using Android.Content;
 using EntityCache.Business.Tickets;
-using PacketParser.Tables.Tickets;
 using TicketLib.Classes;
 using AndroidX.ConstraintLayout.Widget;
 using Android.App;

@@ -5,21 +5,20 @@ using System.Linq;
 using Android.Views;
 using AndroidX.RecyclerView.Widget;
 using EntityCache.Business.Tickets;
-using PacketParser.Tables.Tickets;
 using Android.App;
 using PacketParser;
 using Java.Lang;
 using PacketParser.Entities;
 using static Android.Widget.Filter;
 using Android.Widget;
-using PacketParser.Tables.Shares;
-using PacketParser.Tables.Persons;
 using Nito.AsyncEx;
 using TicketLib.Activities;
 using De.Hdodenhof.CircleImageView;
 using AndroidX.ConstraintLayout.Widget;
 using Android.Content;
 using Java.Interop;
+using Android.Runtime;
+using TicketLib.Classes;
 
 namespace TicketLib.Adapters
 {

@@ -1,4 +1,3 @@
-using PacketParser.BusinessLayer.DataManagers;
 using Java.Lang;
 using Action = System.Action;
 using String = Java.Lang.String;
@@ -18,6 +17,17 @@ namespace TicketLib.Classes
         }
     }
     
+    /// <summary>
+    /// Wraps .NET objects in JavaHolder to pass them where Java objects are required (filter
+    /// results), and unwraps them again.
+    /// </summary>
+    public static class JavaHolderExtensions
+    {
+        public static JavaHolder ToJavaObject<T>(this T value) => new JavaHolder(value);
+
+        public static T ToNetObject<T>(this Object value) => (T)((JavaHolder)value).Instance;
+    }
+
     public class Parameters
     {
         public const string SelectedGuid = "SelectedGuid";

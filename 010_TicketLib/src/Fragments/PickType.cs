@@ -17,7 +17,6 @@ using PacketParser.Entities;
 using IXRIVAN.ViewAux;
 
 using Google.Android.Material.FloatingActionButton;
-using Google.Android.Material.TextField;
 
 namespace TicketLib.Fragments
 {
