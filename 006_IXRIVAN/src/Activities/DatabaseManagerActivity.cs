@@ -13,7 +13,6 @@ using IXRIVAN.Fragments;
 using IXRIVAN.Fragments.DatabaseMagement;
 using IXRIVAN.Interfaces;
 using IXRIVAN.ViewAux;
-using PacketParser.DataBaseEntities;
 using PacketParser.Entities;
 using static IXRIVAN.Classes.Misc.PermissionsHelper;
 

@@ -17,7 +17,6 @@ using Google.Android.Material.FloatingActionButton;
 using MikePhil.Charting.Components;
 using MikePhil.Charting.Data;
 using MikePhil.Charting.Formatter;
-using MikePhil.Charting.Interfaces.Datasets;
 using IXRIVAN.Classes;
 using IXRIVAN.Classes.Misc;
 using IXRIVAN.DAL;

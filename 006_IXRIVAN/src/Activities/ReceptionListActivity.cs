@@ -8,7 +8,6 @@ using Android.Graphics;
 using System;
 using System.Linq;
 using PacketParser.Entities;
-using EntityCache.Business.Sender;
 using AndroidX.AppCompat.App;
 using IXRIVAN.Services;
 using IXRIVAN.ViewAux;

@@ -7,7 +7,6 @@ using Android.Widget;
 using Android.OS;
 using Toolbar = AndroidX.AppCompat.Widget.Toolbar;
 using PacketParser.Entities;
-using EntityCache.Business.Sender;
 using AndroidX.AppCompat.App;
 using AndroidX.ViewPager.Widget;
 using Google.Android.Material.Tabs;

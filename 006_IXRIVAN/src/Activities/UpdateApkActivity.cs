@@ -14,7 +14,6 @@ using Android.Provider;
 using AndroidX.Core.App;
 using Android.Views;
 using Android.Graphics;
-using EntityCache.Enums;
 using IXRIVAN.Services;
 using Android.Webkit;
 using IXRIVAN.Services.Misc;

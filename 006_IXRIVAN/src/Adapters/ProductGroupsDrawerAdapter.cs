@@ -9,7 +9,6 @@ using Android.Views;
 using Android.Widget;
 using AndroidX.AppCompat.App;
 using AndroidX.Core.Content;
-using AndroidX.Core.Graphics;
 using AndroidX.RecyclerView.Widget;
 using EntityCache.Business;
 using IXRIVAN.Classes.Models;

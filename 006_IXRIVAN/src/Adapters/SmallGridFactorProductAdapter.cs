@@ -10,7 +10,6 @@ using AndroidX.ConstraintLayout.Widget;
 using AndroidX.Fragment.App;
 using AndroidX.RecyclerView.Widget;
 using Bumptech.Glide;
-using Bumptech.Glide.Request;
 using EntityCache.Business;
 using EntityCache.Business.Accounting;
 using IXRIVAN.Classes;

@@ -1,5 +1,4 @@
 using EntityCache.Business.Accounting;
-using EntityCache.Business.Group;
 using System.Collections.Generic;
 
 namespace IXRIVAN.Classes

@@ -14,7 +14,6 @@ using Android.Graphics;
 using Android.Bluetooth;
 using System.Net.Sockets;
 using System.Threading;
-using Android.Net.Wifi;
 using Android.Net;
 using Android.OS;
 using PacketParser.Entities;

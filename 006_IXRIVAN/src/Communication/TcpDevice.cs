@@ -1,4 +1,3 @@
-using EntityCache.Entity;
 using PacketParser;
 using PacketParser.Entities;
 using System;

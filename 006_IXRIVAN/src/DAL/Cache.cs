@@ -9,7 +9,6 @@ using Android.OS;
 using EntityCache;
 using EntityCache.Business;
 using EntityCache.Business.Accounting;
-using EntityCache.Business.Dashboard;
 using IXRIVAN.Activities;
 using IXRIVAN.Classes.Misc;
 using IXRIVAN.Classes.ViewModels;

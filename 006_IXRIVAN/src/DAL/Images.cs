@@ -1,10 +1,8 @@
 using Android.Content;
-using Java.Security;
 using System;
 using PacketParser.Entities;
 using System.IO;
 using System.Threading.Tasks;
-using Android.Media;
 
 namespace IXRIVAN.DAL
 {

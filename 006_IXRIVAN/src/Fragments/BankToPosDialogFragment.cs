@@ -13,7 +13,6 @@ using IXRIVAN.Classes.PosToPc;
 using IXRIVAN.Enum;
 using IXRIVAN.ViewAux;
 using PacketParser.Entities;
-using PacketParser.Entities.Packets;
 using static Android.Views.View;
 
 namespace IXRIVAN.Fragments

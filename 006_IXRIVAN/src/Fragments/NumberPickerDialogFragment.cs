@@ -1,5 +1,4 @@
 using EntityCache.Business;
-using Kotlin;
 using AndroidX.Fragment.App;
 using Android.Content;
 using Android.OS;

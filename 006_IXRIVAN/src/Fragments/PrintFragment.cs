@@ -4,23 +4,16 @@ using AndroidX.Fragment.App;
 using AndroidX.RecyclerView.Widget;
 using AndroidX.ViewPager.Widget;
 using EntityCache.Business;
-using Kotlin;
 using IXRIVAN.Classes.Misc;
 using IXRIVAN.Fragments;
 using IXRIVAN.ViewAux;
 using PacketParser;
-using PacketParser.Constants;
-using PacketParser.DataPacket;
-using PacketParser.DataPacket.ObjectPacket;
 using PacketParser.Entities;
-using PacketParser.Processes;
 using System;
 using Android.Graphics;
-using Android.Media;
 using Android.Webkit;
 using Java.Interop;
 using Newtonsoft.Json.Serialization;
-using PacketParser.Classes;
 
 namespace IXRIVAN.Fragments
 {

@@ -15,7 +15,6 @@ using IXRIVAN.Classes;
 using PacketParser.Entities;
 using PacketParser.Entities.Accounting;
 using IXRIVAN.ViewAux;
-using EntityCache.UtilityClasses;
 
 namespace IXRIVAN.Fragments
 {

@@ -21,7 +21,6 @@ using Newtonsoft.Json;
 using AndroidX.AppCompat.App;
 using PacketParser;
 using Android.Text;
-using Android.Text.Style;
 using Bumptech.Glide;
 using AndroidX.ConstraintLayout.Widget;
 using EntityCache.Business;

@@ -1,11 +1,9 @@
 using EntityCache.Business;
-using Kotlin;
 using AndroidX.Fragment.App;
 using IXRIVAN.Classes.Misc;
 using IXRIVAN.ViewAux;
 using PacketParser;
 using PacketParser.Entities;
-using PacketParser.Processes;
 using System;
 using System.Runtime.InteropServices;
 using System.Text;

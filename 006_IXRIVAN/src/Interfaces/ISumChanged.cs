@@ -1,4 +1,3 @@
-using PacketParser.Template.Print;
 
 namespace IXRIVAN.Interfaces
 {

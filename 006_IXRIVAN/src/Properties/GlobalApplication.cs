@@ -1,23 +1,16 @@
+using static PacketParser.Entities.WebErrorLog;
 using System;
 using Android.App;
 using Android.Content;
 using Android.OS;
 using Android.Runtime;
 using IXRIVAN.Parameters;
-using PacketParser.DB;
 using PacketParser.Entities;
-using PacketParser.Entities.WebErrorLog;
-using PacketParser.NetTools;
 using PerformanceEntities;
 using PerformanceEntities.Monitor;
 using System.Runtime.ExceptionServices;
 using System.Threading.Tasks;
 using PacketParser.Assistance;
-using PacketParser.Entities.Dashboard;
-using PacketParser.Entities.Packets;
-using PacketParser.Interface;
-using PacketParser.NetTools.Http;
-using PacketParser.NetTools.Packet;
 
 namespace IXRIVAN.Properties {
     [Application(Debuggable = false, RoundIcon = "@mipmap/icon_round", UsesCleartextTraffic = true, AllowBackup = false, Icon = "@mipmap/ic_launcher", FullBackupContent = false)]

@@ -1,6 +1,5 @@
 using Android.Content;
 using Android.Locations;
-using Android.Preferences;
 namespace IXRIVAN.Services
 {
     class Utils

@@ -5,7 +5,6 @@ using Android.Content;
 using Android.Graphics;
 using IXRIVAN.DAL;
 using PacketParser.Entities;
-using PacketParser.Entities.Packets;
 
 namespace IXRIVAN.Services
 {

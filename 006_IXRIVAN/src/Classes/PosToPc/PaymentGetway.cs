@@ -1,5 +1,5 @@
 using PacketParser.Entities;
-using PacketParser.PersianNameAttribute;
+using static PacketParser.PersianNameAttribute;
 
 namespace IXRIVAN.Classes.PosToPc
 {

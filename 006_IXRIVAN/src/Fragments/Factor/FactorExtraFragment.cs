@@ -8,15 +8,11 @@ using AndroidX.Fragment.App;
 using AndroidX.RecyclerView.Widget;
 using EntityCache.Business;
 using EntityCache.Business.Accounting;
-using EntityCache.Business.Article;
-using EntityCache.DataTemplate;
-using ModelEntites;
 using IXRIVAN.Adapters;
 using IXRIVAN.Interfaces;
 using IXRIVAN.ViewAux;
 using PacketParser;
 using PacketParser.Entities;
-using PacketParser.Serilogger;
 
 namespace IXRIVAN.Fragments.Factor
 {

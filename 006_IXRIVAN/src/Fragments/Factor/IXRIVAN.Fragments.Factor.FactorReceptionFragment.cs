@@ -22,7 +22,6 @@ using AndroidX.RecyclerView.Widget;
 using AndroidX.Fragment.App;
 using AndroidX.CardView.Widget;
 using Google.Android.Material.AppBar;
-using AndroidX.Core.View.Accessibility;
 
 namespace IXRIVAN.Fragments.Factor
 {

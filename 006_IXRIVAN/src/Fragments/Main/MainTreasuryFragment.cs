@@ -7,7 +7,6 @@ using Android.Widget;
 using AndroidX.ConstraintLayout.Widget;
 using AndroidX.Fragment.App;
 using AndroidX.RecyclerView.Widget;
-using Google.Android.Material.BottomSheet;
 using IXRIVAN.Activities;
 using IXRIVAN.Adapters;
 using IXRIVAN.Fragments.PaymentAndReception;

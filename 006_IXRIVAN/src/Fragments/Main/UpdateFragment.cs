@@ -6,7 +6,6 @@ using Android.Content;
 using Android.Graphics.Drawables;
 using Android.Net;
 using Android.OS;
-using Android.Preferences;
 using Android.Views;
 using Android.Views.InputMethods;
 using Android.Widget;
@@ -14,15 +13,12 @@ using AndroidX.AppCompat.App;
 using AndroidX.ConstraintLayout.Widget;
 using AndroidX.Fragment.App;
 using Com.Bumptech.Glide;
-using Com.Bumptech.Glide.Request.Transition;
 using EntityCache;
 using EntityCache.Business;
-using EntityCache.DataModel;
 using IXRIVAN.DAL;
 using PacketParser;
 using PacketParser.Entities;
 using PacketParser.EventArgs;
-using PacketParser.Models.App.Account;
 using PerformanceEntities.Monitor;
 
 namespace IXRIVAN.Fragments.Main

@@ -16,7 +16,6 @@ using IXRIVAN.Classes;
 using IXRIVAN.Classes.Misc;
 using PacketParser;
 using PacketParser.Entities.Accounting;
-using PacketParser.Entities.Tables;
 using PacketParser.Entities;
 using Fragment = AndroidX.Fragment.App.Fragment;
 

@@ -5,7 +5,6 @@ using AndroidX.Fragment.App;
 using EntityCache.Business.Accounting;
 using IXRIVAN.ViewAux;
 using PacketParser.Entities;
-using PacketParser.Settings.Categories.ProductCategorySettings;
 using System;
 
 namespace IXRIVAN.Fragments.Settings
