@@ -46,7 +46,7 @@ namespace IXRIVAN.Activities
     using PacketParser.Entities;
 
     [Activity(Label = "فاکتور", Theme = "@style/AppTheme", WindowSoftInputMode = SoftInput.AdjustResize, MainLauncher = false)]
-    class FactorActivity : BaseActivity, IFactor, IEntityPickable, ICustomProductItem, IReception, IProductActivityHasGroup
+    class FactorActivity : BaseActivity, IFactor, IEntityPickable, ICustomProductItem, Interfaces.IReception, IProductActivityHasGroup
     {
         private const string receptionFragmentName = "دریافت";
         private FactorReceptionFragment factorReceptionFragment;

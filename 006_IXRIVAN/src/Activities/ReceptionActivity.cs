@@ -42,7 +42,7 @@ using PickType = TicketLib.Fragments.PickType;
 namespace IXRIVAN.Activities
 {
     [Activity(Label = "سند دریافت", MainLauncher = false, Theme = "@style/AppTheme", WindowSoftInputMode = SoftInput.AdjustResize)]
-    internal class ReceptionActivity : BaseActivity, IReception, IEntityPickable
+    internal class ReceptionActivity : BaseActivity, Interfaces.IReception, IEntityPickable
     {
         private bool isReception = true;
         private AndroidX.AppCompat.Widget.Toolbar toolbar;

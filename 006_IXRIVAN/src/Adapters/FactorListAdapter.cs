@@ -12,7 +12,6 @@ using IXRIVAN.Activities;
 using IXRIVAN.Fragments;
 using PacketParser;
 using PacketParser.Entities;
-using static PacketParser.WorkManager.AlarmReciever;
 
 namespace IXRIVAN.Adapters
 {

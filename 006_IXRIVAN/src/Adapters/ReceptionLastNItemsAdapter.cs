@@ -10,7 +10,6 @@ using PacketParser.Entities;
 using static Android.Views.ViewGroup;
 using static Android.Views.LayoutInflater;
 using EntityCache.Business;
-using Group = PacketParser.Entities.Group;
 using Android.Views;
 
 namespace IXRIVAN.Adapters

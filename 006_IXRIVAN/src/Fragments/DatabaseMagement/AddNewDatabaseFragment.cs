@@ -15,7 +15,7 @@ using PacketParser;
 
 namespace IXRIVAN.Fragments.DatabaseMagement
 {
-    public class AddNewDatabaseFragment : Fragment, IObserver<LoginRemember>
+    public class AddNewDatabaseFragment : Fragment, Interfaces.IObserver<LoginRemember>
     {
         #region Variables
 

@@ -25,7 +25,7 @@ using Google.Android.Material.AppBar;
 
 namespace IXRIVAN.Fragments.Factor
 {
-    class FactorReceptionFragment : Fragment, IReception
+    class FactorReceptionFragment : Fragment, Interfaces.IReception
     {
         PersianTextView factorSum, receptionSum, receptionPreviousRem, receptionFutureRem;
         EditText _reception_number_value; TextView _reception_date_value, _reception_time_value;
