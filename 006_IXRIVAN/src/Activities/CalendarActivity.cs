@@ -41,7 +41,7 @@ namespace IXRIVAN.Activities
 
                     Initialize();
                     // Waits for the cache before the fragment that reads it is added.
-                    Cache.AwaitForCache(this);
+                    DAL.Cache.AwaitForCache(this);
                     Populate();
                 }
                 catch (Exception ex)

@@ -106,7 +106,7 @@ namespace IXRIVAN.Activities
                     Initialize();
                     // Populate reads groups, titles and user information, so it runs after this
                     // wait.
-                    Cache.AwaitForCache(this);
+                    DAL.Cache.AwaitForCache(this);
                     Populate();
                     // A missing or unparsable extra means a new customer. A parsable but empty
                     // guid only shows the toast and leaves cus null.

@@ -141,7 +141,7 @@ namespace IXRIVAN.Activities
                 Initialize();
                 // This runs after Initialize, so all view fields are already bound when the cache
                 // wait begins.
-                Cache.AwaitForCache(this);
+                DAL.Cache.AwaitForCache(this);
                 line = 3;
 
                 appBarLayout.AddOnOffsetChangedListener(this);

@@ -54,7 +54,7 @@ namespace IXRIVAN.Activities
                     viewPager = FindViewById<ViewPager>(Resource.Id.viewPager);
                     appVersion = FindViewById<PersianTextView>(Resource.Id.appVersion);
 
-                Cache.StopLocationService(this);
+                DAL.Cache.StopLocationService(this);
 
                 // This flag is written synchronously with Commit rather than Apply, so it is
                 // stored before Populate runs.
@@ -110,7 +110,7 @@ namespace IXRIVAN.Activities
             {
                 try
                 {
-                    Cache.Dispose();
+                    DAL.Cache.Dispose();
 
                     appVersion.Text = IXRIVAN.Info.Application.VersionName;
 

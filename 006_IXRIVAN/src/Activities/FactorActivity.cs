@@ -114,7 +114,7 @@ namespace IXRIVAN.Activities
                 this.SetContentView(Resource.Layout.CP_FactorActivity);
 
                 this.Initialize();
-                Cache.AwaitForCache(this);
+                DAL.Cache.AwaitForCache(this);
                 this.SetSupportActionBar(this.toolbar);
                 await this.PopulateAsync(bundle);
             }

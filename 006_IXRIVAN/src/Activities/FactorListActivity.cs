@@ -62,9 +62,9 @@ namespace IXRIVAN.Activities
 
                 Initialize();
 
-                // Cache.AwaitForCache(this) is called before Populate and before the OnStart
+                // DAL.Cache.AwaitForCache(this) is called before Populate and before the OnStart
                 // loaders query EntityCache.
-                Cache.AwaitForCache(this);
+                DAL.Cache.AwaitForCache(this);
 
                 Populate();
                 SetFromTitle();

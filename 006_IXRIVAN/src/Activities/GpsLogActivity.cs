@@ -37,7 +37,7 @@ namespace IXRIVAN.Activities {
             SupportActionBar.SetDisplayHomeAsUpEnabled(true);
             SupportActionBar.SetDisplayShowHomeEnabled(true);
 
-            Cache.AwaitForCache(this);
+            DAL.Cache.AwaitForCache(this);
 
             _recyclerView = FindViewById<RecyclerView>(Resource.Id.log_rview);
             delete = FindViewById<PersianTextView>(Resource.Id.deletelog);

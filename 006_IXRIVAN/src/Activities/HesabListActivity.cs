@@ -50,7 +50,7 @@ namespace IXRIVAN.Activities
                 base.OnCreate(bundle);
                 SetContentView(Resource.Layout.activity_hesab_list);
                 Initialize();
-                Cache.AwaitForCache(this);
+                DAL.Cache.AwaitForCache(this);
                 SetSupportActionBar(toolbar);
                 SetupToolbar();
                 // Awaiting here ends OnCreate early, so OnCreateOptionsMenu can run before _Type

@@ -25,7 +25,7 @@ namespace IXRIVAN.Activities
                   status.Text = $"{UserInfo.Username} خوش آمدید";
                } );
             await Task.Delay ( 5000 , token );
-            string state = Cache.StaticCache?.Buffer?.LoginState.Status.GetDisplay ( ) ?? "";
+            string state = DAL.Cache.StaticCache?.Buffer?.LoginState.Status.GetDisplay ( ) ?? "";
             RunOnUiThread ( ( ) =>
                {
                if ( status != null )

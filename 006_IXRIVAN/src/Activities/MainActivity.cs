@@ -118,7 +118,7 @@ namespace IXRIVAN.Activities
 
             Initialize ( );
             
-            Cache.AwaitForCache ( this );
+            DAL.Cache.AwaitForCache ( this );
             if ( locationConnection == null )
                {
                // The connection is assigned before the first await in OnCreate. OnStart can run
@@ -127,7 +127,7 @@ namespace IXRIVAN.Activities
                }
             await Populate ( );
             await RequestAggregatedPermissions ( );
-            await Cache.StartLocationService ( this);
+            await DAL.Cache.StartLocationService ( this);
             // The connection monitor is created only on API 24 and newer. OnDestroy disposes it
             // through a null-conditional call for that reason.
             if ( (int)Build.VERSION.SdkInt >= 24 )
@@ -211,7 +211,7 @@ namespace IXRIVAN.Activities
              guillotineAnim.Close ();
              // The reset runs after the menu closes and is awaited inside the click handler, so
              // its exceptions are not caught here.
-             await Cache.ResetAsync ( this );
+             await DAL.Cache.ResetAsync ( this );
             } )
            .SetCancelable ( false ).Create ();
          dialog.Show ();
@@ -260,7 +260,7 @@ namespace IXRIVAN.Activities
             // marshal back through RunOnUiThread.
             if (Intent.GetBooleanExtra("LocationRequst",false))
             {
-               Cache.AwaitForCache(this);
+               DAL.Cache.AwaitForCache(this);
                Task.Run (()=> RequestAggregatedPermissions ());
             }
             
@@ -472,7 +472,7 @@ namespace IXRIVAN.Activities
          try
             {
             // Shows the text "null" when the cache, buffer or login state is missing.
-            string result = Cache.StaticCache?.Buffer?.LoginState.Status.GetDisplay ( ) ?? "null";
+            string result = DAL.Cache.StaticCache?.Buffer?.LoginState.Status.GetDisplay ( ) ?? "null";
             Toast.MakeText ( this , result , ToastLength.Short ).Show ( );
             }
          catch ( Exception ex )

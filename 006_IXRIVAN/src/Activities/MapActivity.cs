@@ -52,7 +52,7 @@ namespace IXRIVAN.Activities
             SetContentView(Resource.Layout.maps_activity);
 
             Initialize();
-            Cache.AwaitForCache(this);
+            DAL.Cache.AwaitForCache(this);
             PopulateMap();
             Populate();
         }

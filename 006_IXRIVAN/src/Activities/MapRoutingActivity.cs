@@ -73,7 +73,7 @@ namespace IXRIVAN.Activities
 
                 Initialize();
                 SetSupportActionBar(_Toolbar);
-                Cache.AwaitForCache(this);
+                DAL.Cache.AwaitForCache(this);
                 Populate();
             }
             catch (Exception ex)

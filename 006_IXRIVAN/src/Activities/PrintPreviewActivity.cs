@@ -72,7 +72,7 @@ namespace IXRIVAN.Activities
 				SetContentView(Resource.Layout.activity_print_preview);
 				Initialize();
 				// Waits for the cache before Populate builds the fragments.
-				Cache.AwaitForCache(this);
+				DAL.Cache.AwaitForCache(this);
 				Populate();
 			}
 			catch (Exception e)

@@ -82,7 +82,7 @@ namespace IXRIVAN.Activities {
                     Initialize();
                     // The cache must be ready before PopulateAsync queries groups, units and the
                     // product.
-                    Cache.AwaitForCache(this);
+                    DAL.Cache.AwaitForCache(this);
                     // Runs off the UI thread, so every view write below goes through
                     // RunOnUiThread. OnDestroy cancels the token, and each await is followed by a
                     // check so work stops once the activity is gone.

@@ -79,7 +79,7 @@ namespace IXRIVAN.Activities
 
                 // Waits on the cache before loading, since PopulateAsync and the group list read
                 // through EntityCache.
-                Cache.AwaitForCache(this);
+                DAL.Cache.AwaitForCache(this);
 
                 _ = Task.Run(PopulateAsync);
             }

@@ -46,7 +46,7 @@ namespace IXRIVAN.Activities
                 // Populate only sets up the layout manager and animator; the data is loaded in
                 // OnStart.
                 Populate();
-                Cache.AwaitForCache(this);
+                DAL.Cache.AwaitForCache(this);
                 SetupToolbar();
             }
             catch (System.Exception ex)

@@ -45,7 +45,7 @@ namespace IXRIVAN.Activities
                 Initialize();
                 // Runs after the views are found and before the toolbar is installed, so the
                 // toolbar field is already set when SetSupportActionBar uses it.
-                Cache.AwaitForCache(this);
+                DAL.Cache.AwaitForCache(this);
                 SetSupportActionBar(toolbar);
                 SetupToolbar();
             }

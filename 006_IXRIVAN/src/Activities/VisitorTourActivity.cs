@@ -39,7 +39,7 @@ namespace IXRIVAN.Activities
             Initialize();
             // Waits for the cache after Initialize and before Populate, following the same order
             // as the other screens.
-            Cache.AwaitForCache(this);
+            DAL.Cache.AwaitForCache(this);
             Populate();
         }
 

@@ -27,7 +27,7 @@ namespace IXRIVAN.Services
                 // checked; otherwise the receiver does nothing.
                 if (logs?.Count == 1)
                     if (logs?.FirstOrDefault()?.IsChecked == true)
-                        Cache.StartLocationService(context);
+                        DAL.Cache.StartLocationService(context);
             }
             catch (Exception ex)
             {

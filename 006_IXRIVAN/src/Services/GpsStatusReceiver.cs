@@ -27,7 +27,7 @@ namespace IXRIVAN.Services
                 notificationManager?.Cancel(10);
                 var ex = new Bundle();
                 ex.PutBoolean("FromGpsState", true);
-                await Cache.ResetService(context);
+                await DAL.Cache.ResetService(context);
             }
             catch (Exception ex)
             {

@@ -370,7 +370,7 @@ namespace IXRIVAN.Services
                     // This blocks the calling thread until the cache is ready. Because of that,
                     // the first GpsEnable read from a lifecycle callback can stall the main
                     // thread.
-                    Cache.AwaitForCache(this);
+                    DAL.Cache.AwaitForCache(this);
                     isGpsEnable = UserInformationBusiness.Get()?.GpsEnable;
                 }
                 return isGpsEnable.GetValueOrDefault();
@@ -764,7 +764,7 @@ namespace IXRIVAN.Services
                 line = 1;
                 // This waits up to 20 seconds for the cache before GpsEnable and the schedule are
                 // read.
-                await Cache.GetInstance(this, 20000);
+                await DAL.Cache.GetInstance(this, 20000);
                 line = 2;
                 if (!GpsEnable)
                 {

@@ -20,7 +20,7 @@ namespace IXRIVAN.Services
             using PerfMonitor monitor = new PerfMonitor("OnReceive");
             try
             {
-                await Cache.StartLocationService(context);
+                await DAL.Cache.StartLocationService(context);
             }
             catch (Exception ex)
             {

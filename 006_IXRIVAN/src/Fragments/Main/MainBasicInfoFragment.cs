@@ -83,7 +83,7 @@ namespace IXRIVAN.Fragments.Main
                     // OnCreate has already returned to the framework. Events raised before this
                     // point are not seen; PopulateAsync reads the starting values directly
                     // instead.
-                    var cache = await Cache.GetInstance(this.Activity.ApplicationContext, 20000);
+                    var cache = await DAL.Cache.GetInstance(this.Activity.ApplicationContext, 20000);
                     webservice = cache?.WebService;
 
                     line = 3;

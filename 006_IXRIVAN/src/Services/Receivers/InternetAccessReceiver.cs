@@ -28,13 +28,13 @@ namespace IXRIVAN.Services.Receivers
                 {
                     // Cancels any reconnect still in flight so only the newest connection attempt
                     // stays live.
-                    Cache._loginToken?.Cancel();
-                    Cache._loginToken = new CancellationTokenSource();
+                    DAL.Cache._loginToken?.Cancel();
+                    DAL.Cache._loginToken = new CancellationTokenSource();
 
-                    var token = Cache._loginToken.Token;
+                    var token = DAL.Cache._loginToken.Token;
                     // Waits up to 20000 for the cache; the connect itself is given 30000 and is
                     // not awaited.
-                    var cache = await Cache.GetInstance(context,20000);
+                    var cache = await DAL.Cache.GetInstance(context,20000);
                     _ = cache?.Buffer?.ConnectAsync(null, cancellationToken: token, dbGuid: await LocalSettingBusiness.GetDbGuidAsync(), timeout: 30000);
                 }
             }
