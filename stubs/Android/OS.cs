@@ -137,6 +137,12 @@ namespace Android.OS
     }
 
 
+    public class OperationCanceledException : Java.Lang.RuntimeException
+    {
+        public OperationCanceledException() { }
+        public OperationCanceledException(string message) : base(message) { }
+    }
+
     public static class Process
     {
         public static int MyPid() => System.Environment.ProcessId;
