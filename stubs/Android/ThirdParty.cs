@@ -108,7 +108,7 @@ namespace Google.Android.Material.AppBar
         public AppBarLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
         protected AppBarLayout(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
         public int TotalScrollRange => 0;
-        public void AddOnOffsetChangedListener(IOnOffsetChangedListener l) { listeners.Add(l); l.OnOffsetChanged(this, 0); }
+        public void AddOnOffsetChangedListener(IOnOffsetChangedListener l) { listeners.Add(l); LayoutPass.Request(l, () => l.OnOffsetChanged(this, 0)); }
         public void RemoveOnOffsetChangedListener(IOnOffsetChangedListener l) => listeners.Remove(l);
         public void SetExpanded(bool expanded) { foreach (var l in listeners.ToList()) l.OnOffsetChanged(this, 0); }
         public interface IOnOffsetChangedListener : IJavaObject { void OnOffsetChanged(AppBarLayout appBarLayout, int verticalOffset); }

@@ -264,19 +264,20 @@ namespace Android.Views
     /// </summary>
     public static class LayoutPass
     {
-        static readonly List<View> pending = new List<View>();
+        static readonly List<(object Key, Action Work)> pending = new List<(object, Action)>();
         /// <summary>While above 0 (a lifecycle step is running) the pass waits.</summary>
         internal static int Holds;
-        public static void Request(View v) { lock (pending) if (!pending.Contains(v)) pending.Add(v); }
+        public static void Request(View v) => Request(v, v.OnLayoutPass);
+        public static void Request(object key, Action work) { lock (pending) if (!pending.Any(p => p.Key == key)) pending.Add((key, work)); }
         public static void Run()
         {
             if (Holds > 0) return;
             for (int guard = 0; guard < 100; guard++)
             {
-                View[] now;
+                (object Key, Action Work)[] now;
                 lock (pending) { now = pending.ToArray(); pending.Clear(); }
                 if (now.Length == 0) return;
-                foreach (var v in now) v.OnLayoutPass();
+                foreach (var p in now) p.Work();
             }
         }
     }
@@ -347,7 +348,12 @@ namespace Android.Views
         readonly List<IOnGlobalLayoutListener> layout = new List<IOnGlobalLayoutListener>();
         public event EventHandler GlobalLayout;
         public bool IsAlive => true;
-        public void AddOnGlobalLayoutListener(IOnGlobalLayoutListener l) { layout.Add(l); l.OnGlobalLayout(); }
+        /// <summary>The listener hears the next layout pass.</summary>
+        public void AddOnGlobalLayoutListener(IOnGlobalLayoutListener l)
+        {
+            layout.Add(l);
+            LayoutPass.Request(this, () => { foreach (var x in layout.ToList()) x.OnGlobalLayout(); GlobalLayout?.Invoke(this, EventArgs.Empty); });
+        }
         public void RemoveOnGlobalLayoutListener(IOnGlobalLayoutListener l) => layout.Remove(l);
         public void RemoveGlobalOnLayoutListener(IOnGlobalLayoutListener l) => layout.Remove(l);
         public interface IOnGlobalLayoutListener : IJavaObject { void OnGlobalLayout(); }
