@@ -164,6 +164,16 @@ namespace Android.Widget
         public void SetAdapter(IListAdapter adapter) => Adapter = adapter;
         public void ShowDropDown() { }
         public void DismissDropDown() { }
+        /// <summary>The dump lists the items that contain the typed text (the drop-down).</summary>
+        protected internal override string Describe()
+        {
+            var d = base.Describe();
+            if (Adapter == null || Text.Length < Threshold) return d;
+            var hits = Enumerable.Range(0, Adapter.Count).Select(i => Adapter.GetItem(i)?.ToString() ?? "")
+                .Where(t => t.IndexOf(Text, StringComparison.OrdinalIgnoreCase) >= 0 && t != Text).Take(5).ToList();
+            return hits.Count == 0 ? d : d + " suggestions: " + string.Join(" | ", hits);
+        }
+
         /// <summary>The host picks suggestion <paramref name="position"/>.</summary>
         public void PerformCompletion(int position)
         {
