@@ -355,6 +355,8 @@ namespace Android.App
         {
             var e = Get(id);
             if (e == null) return null;
+            if (e.ResourceClass == typeof(Android.Resource) && e.Kind == "Color")
+                return e.Name == "White" ? "#FFFFFFFF" : e.Name == "Black" ? "#FF000000" : "#00000000";
             Dictionary<string, string> map;
             lock (sync)
             {
