@@ -1,9 +1,11 @@
 using EntityCache;
 using EntityCache.Business;
 using EntityCache.Business.Accounting;
+using PacketParser;
 using PacketParser.Entities;
 using System;
 using System.IO;
+using System.Threading;
 using System.Threading.Tasks;
 using Xunit;
 
@@ -97,6 +99,28 @@ namespace EntityCache.Tests
             Assert.Equal(1500m, back.Sum);
             Assert.Single(back.ListNaghd);
             Assert.Single(back.ListCheck);
+        }
+
+        [Fact]
+        public async Task ReadResponseFromTheHubUpdatesTheCache()
+        {
+            var gone = new CusBusiness { Name = "Old", Code = "5001", Status = true };
+            Assert.False((await gone.SaveAsync(false)).HasError);
+            var web = new WebCus { Guid = Guid.NewGuid(), Name = "Hub", Family = "Customer", Code = "4001", Status = true };
+            var removed = new WebCus { Guid = gone.Guid, Name = "Old", Code = "5001", Status = false };
+
+            foreach (var packet in WebCus.GenerateReadResponse(new[] { web, removed }, 0))
+                await Packet.ParsePacket(_fixture.Cache.Context, packet, "hub", new ConnectionData(CancellationToken.None));
+
+            CusBusiness back = null;
+            for (var i = 0; i < 50 && back == null; i++)
+            {
+                back = await CusBusiness.GetAsync(web.Guid);
+                if (back == null)
+                    await Task.Delay(100);
+            }
+            Assert.Equal("Hub Customer", back?.FullName);
+            Assert.Null(await CusBusiness.GetAsync(gone.Guid));
         }
 
         private static Task<ReceptionBusiness> StaticCacheGetFromDb(Guid guid)

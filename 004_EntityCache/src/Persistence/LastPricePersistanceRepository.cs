@@ -303,7 +303,7 @@ namespace EntityCache.Persistence
                 {
                     // All rows commit or none do, so on an error the whole list counts as unsaved
                     // and is queued again.
-                    await AsyncConnection.RunInTransactionAsync(tran =>
+                    await AsyncConnection.RunInSavepointAsync(tran =>
                     {
                         foreach (var item in lst)
                         {

@@ -82,7 +82,7 @@ namespace EntityCache.Persistence
 
                     // All deletes run in one transaction: either every Guid is removed or none is.
                     // Guids with no matching row are skipped silently.
-                    await AsyncConnection.RunInTransactionAsync(tran =>
+                    await AsyncConnection.RunInSavepointAsync(tran =>
                     {
                         foreach (var it
                                 in items)
@@ -177,7 +177,7 @@ namespace EntityCache.Persistence
                 try
                 {
                     // All deletes commit or roll back together.
-                    await AsyncConnection.RunInTransactionAsync(tran =>
+                    await AsyncConnection.RunInSavepointAsync(tran =>
                     {
                         foreach (var it
                                 in removeList)
@@ -255,7 +255,7 @@ namespace EntityCache.Persistence
             try
             {
                 // One transaction for the whole batch, so a failing row rolls back every insert.
-                await AsyncConnection.RunInTransactionAsync(tran =>
+                await AsyncConnection.RunInSavepointAsync(tran =>
                 {
                     foreach (var u
                             in temps) { tran.InsertOrReplace(u); }

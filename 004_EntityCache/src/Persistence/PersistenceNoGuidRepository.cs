@@ -195,7 +195,7 @@ namespace EntityCache.Persistence
                 {
                     // All rows are written in one transaction, so a failure part way leaves none
                     // of the batch stored. The semaphore is held until the whole transaction ends.
-                    await AsyncConnection.RunInTransactionAsync(tran =>
+                    await AsyncConnection.RunInSavepointAsync(tran =>
                     {
                         foreach (var entity in temps)
                             tran.InsertOrReplace(entity);

@@ -193,7 +193,7 @@ namespace EntityCache.Persistence
             {
                 // All items are written in one transaction, so either every row is inserted or
                 // replaced or none is. This method has no catch, so errors reach the caller.
-                await AsyncConnection.RunInTransactionAsync(tran =>
+                await AsyncConnection.RunInSavepointAsync(tran =>
                 {
                     foreach (var temp in temps)
                     {
@@ -294,7 +294,7 @@ namespace EntityCache.Persistence
                             line = 6;
                             // All deletions run in one transaction, so a failure part way leaves
                             // every row in place.
-                            await AsyncConnection.RunInTransactionAsync(tran =>
+                            await AsyncConnection.RunInSavepointAsync(tran =>
                             {
                                 foreach (var guid in removeList)
                                 {
@@ -347,7 +347,7 @@ namespace EntityCache.Persistence
                     await Locks.DbSemaphore.WaitAsync();
                     try
                     {
-                        await AsyncConnection.RunInTransactionAsync(tran =>
+                        await AsyncConnection.RunInSavepointAsync(tran =>
                         {
                             foreach (var guid in items)
                             {

@@ -49,7 +49,7 @@ namespace EntityCache.Persistence.Repository
                         try
                         {
                             await AsyncConnection
-                                .RunInTransactionAsync((tran) =>
+                                .RunInSavepointAsync((tran) =>
                                 {
                                     // A failing row is logged and skipped, so the remaining rows
                                     // are still written and committed.

@@ -153,7 +153,7 @@ namespace EntityCache.Persistence.Repository
                         // All rows are written in one SQLite transaction. InsertOrReplace matches
                         // on the table's primary key, so saving the same entry twice overwrites it
                         // instead of adding a duplicate.
-                        await this.connectionAync.RunInTransactionAsync((tran) =>
+                        await this.connectionAync.RunInSavepointAsync((tran) =>
                         {
                             foreach (var item in temps)
                             {

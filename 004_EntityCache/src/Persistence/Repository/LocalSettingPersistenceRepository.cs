@@ -119,7 +119,7 @@ namespace EntityCache.Persistence.Repository
                     {
                         // The lock is held for the whole transaction; the retry below re-acquires
                         // it fresh after the finally has released it.
-                        await this.AsyncConnection.RunInTransactionAsync((tran) =>
+                        await this.AsyncConnection.RunInSavepointAsync((tran) =>
                         {
                             // items is enumerated inside the transaction on each attempt, so a
                             // lazy sequence is re-evaluated on every retry.

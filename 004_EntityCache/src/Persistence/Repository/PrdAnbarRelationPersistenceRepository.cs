@@ -83,7 +83,7 @@ namespace EntityCache.Persistence.Repository
                         // All items go in one transaction, so a failure part way through leaves
                         // none of the batch saved. InsertOrReplace overwrites a row that has the
                         // same key.
-                        await AsyncConnection.RunInTransactionAsync(tran =>
+                        await AsyncConnection.RunInSavepointAsync(tran =>
                         {
                             foreach (var item in temp)
                                 tran.InsertOrReplace(item);

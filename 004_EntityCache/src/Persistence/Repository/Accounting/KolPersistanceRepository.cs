@@ -89,7 +89,7 @@ namespace EntityCache.Persistence.Repository.Accounting
                 try
                 {
 
-                    await connectionAync.RunInTransactionAsync(tran =>
+                    await connectionAync.RunInSavepointAsync(tran =>
                     {
                         foreach (var item in temps)
                             tran.InsertOrReplace(item);

@@ -101,7 +101,7 @@ namespace EntityCache.Persistence.Repository.Accounting
                     // All rows go in one transaction: either every row is inserted or replaced by
                     // its key, or none is. A null input list maps to an empty or null set before
                     // the semaphore is taken.
-                    await connectionAync.RunInTransactionAsync(tran =>
+                    await connectionAync.RunInSavepointAsync(tran =>
                     {
                         foreach (var temp in temps)
                             tran.InsertOrReplace(temp);

@@ -52,7 +52,7 @@ namespace EntityCache.Persistence.Repository.Accounting
                     {
                         // All rows are written in one transaction, so a failure part way through
                         // leaves none of them saved.
-                        await connectionAync.RunInTransactionAsync(tran =>
+                        await connectionAync.RunInSavepointAsync(tran =>
                         {
                             foreach (var temp in temps)
                             {

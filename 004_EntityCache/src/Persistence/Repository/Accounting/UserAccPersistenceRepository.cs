@@ -287,7 +287,7 @@ namespace EntityCache.Persistence.Repository.Accounting
             await Locks.DbSemaphore.WaitAsync();
             try
             {
-                await AsyncConnection.RunInTransactionAsync(tran =>
+                await AsyncConnection.RunInSavepointAsync(tran =>
                 {
                     foreach (var item in temps)
                     {

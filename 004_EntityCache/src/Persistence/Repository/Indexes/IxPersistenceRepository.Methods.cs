@@ -159,7 +159,7 @@ namespace EntityCache.Persistence.Repository.Indexes
                         await Locks.DbSemaphore.WaitAsync();
 
 
-                        await AsyncConnection.RunInTransactionAsync((tran) =>
+                        await AsyncConnection.RunInSavepointAsync((tran) =>
                         {
 
                             /*Delete*/

@@ -164,7 +164,7 @@ namespace EntityCache.Persistence.Repository.Indexes
           // itself throws.
           await Locks.DbSemaphore.WaitAsync();
 
-          await this.AsyncConnection.RunInTransactionAsync((SQLiteConnection tran) =>
+          await this.AsyncConnection.RunInSavepointAsync((SQLiteConnection tran) =>
           {
             List<string> lst = new List<string>();
             List<object> args = new List<object>();
