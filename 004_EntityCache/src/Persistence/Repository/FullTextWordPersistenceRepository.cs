@@ -213,22 +213,15 @@ namespace EntityCache.Persistence.Repository
         }
         #endregion
 
-        /// <summary>
-        /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
-        /// throws NotSupportedException rather than answer wrongly.
-        /// </summary>
-        public System.Threading.Tasks.Task FlushAsync()
+        public async System.Threading.Tasks.Task FlushAsync()
         {
-            throw new System.NotSupportedException();
+            // Words are written as they are saved, so nothing waits here.
+            await Task.CompletedTask;
         }
 
-        /// <summary>
-        /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
-        /// throws NotSupportedException rather than answer wrongly.
-        /// </summary>
-        public System.Threading.Tasks.Task<PacketParser.BusinessLayer.ReturnedSaveFuncInfo> SaveAsync(string word, int id)
+        public async System.Threading.Tasks.Task<PacketParser.BusinessLayer.ReturnedSaveFuncInfo> SaveAsync(string word, int id)
         {
-            throw new System.NotSupportedException();
+            return await SaveRangeAsync(new List<FullTextWordBusiness> { new FullTextWordBusiness { Word = word, Id = id } }, 10, "");
         }
     }
 }

@@ -4,6 +4,7 @@ using EntityCache.Entities.Details;
 using PacketParser.Entities;
 using PacketParser.Mapping;
 using System;
+using System.Linq;
 using System.Collections.Generic;
 using SQLite;
 using System.Threading.Tasks;
@@ -177,13 +178,12 @@ namespace EntityCache.Persistence.Repository
             }
         }
 
-        /// <summary>
-        /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
-        /// throws NotSupportedException rather than answer wrongly.
-        /// </summary>
-        public System.Threading.Tasks.Task<System.Collections.Generic.List<PardakhtCheckShBusiness>> GetAllAsync(string search, System.Threading.CancellationTokenSource token, short? st)
+        public async System.Threading.Tasks.Task<System.Collections.Generic.List<PardakhtCheckShBusiness>> GetAllAsync(string search, System.Threading.CancellationTokenSource token, short? st)
         {
-            throw new System.NotSupportedException();
+            search = PacketParser.Text.FixString(search ?? "");
+            var rows = await AsyncConnection.Table<PardakhtCheckSh>().ToListAsync();
+            token?.Token.ThrowIfCancellationRequested();
+            return MapFromDatabase.MapList(rows.Where(x => search == "" || (x.Number ?? "").Contains(search) || (x.Description ?? "").Contains(search)));
         }
 
         public async Task<PardakhtCheckShBusiness> GetAsync(Guid guid)

@@ -150,13 +150,27 @@ namespace EntityCache.Persistence.Repository
             }
         }
 
-        /// <summary>
-        /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
-        /// throws NotSupportedException rather than answer wrongly.
-        /// </summary>
-        public System.Threading.Tasks.Task<PacketParser.BusinessLayer.ReturnedSaveFuncInfo> RemoveAllByMasterGuidAsync(Guid masterGuid, short tryCount, string tranName)
+        public async System.Threading.Tasks.Task<PacketParser.BusinessLayer.ReturnedSaveFuncInfo> RemoveAllByMasterGuidAsync(Guid masterGuid, short tryCount, string tranName)
         {
-            throw new System.NotSupportedException();
+            var ret = new PacketParser.BusinessLayer.ReturnedSaveFuncInfo();
+            try
+            {
+                await Locks.DbSemaphore.WaitAsync();
+                try
+                {
+                    await AsyncConnection.Table<RasGiriDet>().DeleteAsync(x => x.MasterGuid == masterGuid);
+                }
+                finally
+                {
+                    Locks.DbSemaphore.Release();
+                }
+            }
+            catch (Exception e)
+            {
+                WebErrorLog.ErrorLogInstance.StartLog(e);
+                ret.AddReturnedValue(e);
+            }
+            return ret;
         }
 
         public System.Threading.Tasks.Task<PacketParser.BusinessLayer.ReturnedSaveFuncInfo> SaveRangeAsync(System.Collections.Generic.List<RasGiriDetBusiness> items, short tryCount, string tranName)

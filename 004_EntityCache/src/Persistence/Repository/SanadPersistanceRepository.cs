@@ -556,11 +556,75 @@ namespace EntityCache.Persistence.Repository
         }
         #endregion
 
+        public async System.Threading.Tasks.Task<bool> ChangeSanadStAsync(string SanadNOs, SanadSt ST, short tryCount, string tranName)
+        {
+            // The numbers come joined by commas; all of them get the same status.
+            var numbers = (SanadNOs ?? "").Split(',', StringSplitOptions.RemoveEmptyEntries).Select(int.Parse).ToList();
+            await Locks.DbSemaphore.WaitAsync();
+            try
+            {
+                foreach (var sanad in await AsyncConnection.Table<Sanad>().Where(x => numbers.Contains(x.SanadNo)).ToListAsync())
+                {
+                    sanad.SanadSt = ST;
+                    sanad.Modified = DateTime.Now;
+                    await AsyncConnection.UpdateAsync(sanad);
+                }
+                return true;
+            }
+            catch (Exception e)
+            {
+                WebErrorLog.ErrorLogInstance.StartLog(e);
+                return false;
+            }
+            finally
+            {
+                Locks.DbSemaphore.Release();
+            }
+        }
+
+        public async System.Threading.Tasks.Task<bool> IsVSanadDetailAsync(int SanadNo)
+        {
+            return await AsyncConnection.Table<Sanad_Det>().Where(x => x.SanadNo == SanadNo).CountAsync() > 0;
+        }
+
+        public async System.Threading.Tasks.Task<bool> SanadSortAsync()
+        {
+            // Vouchers are numbered 1, 2, ... by date, and their rows follow the new numbers.
+            await Locks.DbSemaphore.WaitAsync();
+            try
+            {
+                var no = 0;
+                foreach (var sanad in (await AsyncConnection.Table<Sanad>().ToListAsync()).OrderBy(x => x.DateM).ThenBy(x => x.SanadNo))
+                {
+                    no++;
+                    if (sanad.SanadNo == no)
+                        continue;
+                    foreach (var det in await AsyncConnection.Table<Sanad_Det>().Where(x => x.MasterSanad == sanad.Guid).ToListAsync())
+                    {
+                        det.SanadNo = no;
+                        await AsyncConnection.UpdateAsync(det);
+                    }
+                    sanad.SanadNo = no;
+                    await AsyncConnection.UpdateAsync(sanad);
+                }
+                return true;
+            }
+            catch (Exception e)
+            {
+                WebErrorLog.ErrorLogInstance.StartLog(e);
+                return false;
+            }
+            finally
+            {
+                Locks.DbSemaphore.Release();
+            }
+        }
+
         /// <summary>
         /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
         /// throws NotSupportedException rather than answer wrongly.
         /// </summary>
-        public System.Threading.Tasks.Task<bool> ChangeSanadStAsync(string SanadNOs, SanadSt ST, short tryCount, string tranName)
+        public System.Threading.Tasks.Task<int> UpdateVSanadDetailAsync(short Mode, int ID, int SanadNO, int OLDSanadNO, short tryCount, string tranName)
         {
             throw new System.NotSupportedException();
         }
@@ -615,33 +679,6 @@ namespace EntityCache.Persistence.Repository
         /// throws NotSupportedException rather than answer wrongly.
         /// </summary>
         public System.Threading.Tasks.Task<System.Collections.Generic.List<SanadDetRoznameKolBusiness>> GetTestTarazNameAsync(DateTime date)
-        {
-            throw new System.NotSupportedException();
-        }
-
-        /// <summary>
-        /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
-        /// throws NotSupportedException rather than answer wrongly.
-        /// </summary>
-        public System.Threading.Tasks.Task<bool> IsVSanadDetailAsync(int SanadNo)
-        {
-            throw new System.NotSupportedException();
-        }
-
-        /// <summary>
-        /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
-        /// throws NotSupportedException rather than answer wrongly.
-        /// </summary>
-        public System.Threading.Tasks.Task<bool> SanadSortAsync()
-        {
-            throw new System.NotSupportedException();
-        }
-
-        /// <summary>
-        /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
-        /// throws NotSupportedException rather than answer wrongly.
-        /// </summary>
-        public System.Threading.Tasks.Task<int> UpdateVSanadDetailAsync(short Mode, int ID, int SanadNO, int OLDSanadNO, short tryCount, string tranName)
         {
             throw new System.NotSupportedException();
         }

@@ -167,31 +167,19 @@ namespace EntityCache.Persistence.Repository.Accounting
             return all?.Where(x => search == "" || (x.Description ?? "").Contains(search)).ToList();
         }
 
-        /// <summary>
-        /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
-        /// throws NotSupportedException rather than answer wrongly.
-        /// </summary>
-        public System.Threading.Tasks.Task<int> CountQtByMasterGuidAsync(Guid masterGuid)
+        public async System.Threading.Tasks.Task<int> CountQtByMasterGuidAsync(Guid masterGuid)
         {
-            throw new System.NotSupportedException();
+            return (int)(await AsyncConnection.Table<DepEnteghalDet>().Where(x => x.MasterGuid == masterGuid).ToListAsync()).Sum(x => x.Quantity);
         }
 
-        /// <summary>
-        /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
-        /// throws NotSupportedException rather than answer wrongly.
-        /// </summary>
-        public System.Threading.Tasks.Task<DepEnteghalBusiness> GetAsync(int no)
+        public async System.Threading.Tasks.Task<DepEnteghalBusiness> GetAsync(int no)
         {
-            throw new System.NotSupportedException();
+            return MapFromDatabase.Map(await AsyncConnection.Table<DepEnteghal>().FirstOrDefaultAsync(x => x.No == no));
         }
 
-        /// <summary>
-        /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
-        /// throws NotSupportedException rather than answer wrongly.
-        /// </summary>
-        public System.Threading.Tasks.Task<int> SelectLastIdGAsync()
+        public async System.Threading.Tasks.Task<int> SelectLastIdGAsync()
         {
-            throw new System.NotSupportedException();
+            return (await AsyncConnection.Table<DepEnteghal>().OrderByDescending(x => x.No).FirstOrDefaultAsync())?.No ?? 0;
         }
     }//Eof DepEnteghalPersistenceRepository
 }//end SN

@@ -651,29 +651,25 @@ namespace EntityCache.Persistence.Repository.Accounting
             }
         }
 
+        public async System.Threading.Tasks.Task<bool> IsCodeTafsilInRangeAsync(string code, Guid tafsilLevelGuid)
+        {
+            var level = await connectionAync.Table<TafsilLevel>().FirstOrDefaultAsync(x => x.Guid == tafsilLevelGuid);
+            return level != null && long.TryParse(code, out var c) && c >= level.CodeMin && c <= level.CodeMax;
+        }
+
+        public async System.Threading.Tasks.Task<string> NextTafsilSayerAsync(Guid parentGuid)
+        {
+            // One more than the largest code at the level, and the level's first code when it has none.
+            var level = await connectionAync.Table<TafsilLevel>().FirstOrDefaultAsync(x => x.Guid == parentGuid);
+            var last = await connectionAync.Table<Tafsil>().Where(x => x.TafsilLevelGuid == parentGuid).OrderByDescending(x => x.Code).FirstOrDefaultAsync();
+            return (last != null ? last.Code + 1 : level?.CodeMin ?? 1).ToString();
+        }
+
         /// <summary>
         /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
         /// throws NotSupportedException rather than answer wrongly.
         /// </summary>
         public System.Threading.Tasks.Task<System.Collections.Generic.List<SanadDetReportBusiness>> GetAllGardeshSanadAsync(DateTime date1, DateTime date2, string a, string b, string c, string d)
-        {
-            throw new System.NotSupportedException();
-        }
-
-        /// <summary>
-        /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
-        /// throws NotSupportedException rather than answer wrongly.
-        /// </summary>
-        public System.Threading.Tasks.Task<bool> IsCodeTafsilInRangeAsync(string code, Guid tafsilLevelGuid)
-        {
-            throw new System.NotSupportedException();
-        }
-
-        /// <summary>
-        /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
-        /// throws NotSupportedException rather than answer wrongly.
-        /// </summary>
-        public System.Threading.Tasks.Task<string> NextTafsilSayerAsync(Guid parentGuid)
         {
             throw new System.NotSupportedException();
         }

@@ -237,31 +237,19 @@ namespace EntityCache.Persistence.Repository.Accounting.Aghsat
             return all?.Where(x => search == "" || (x.Description ?? "").Contains(search)).ToList();
         }
 
-        /// <summary>
-        /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
-        /// throws NotSupportedException rather than answer wrongly.
-        /// </summary>
-        public System.Threading.Tasks.Task<System.Collections.Generic.List<AghsatMBusiness>> GetAllAsync(Guid groupGuid)
+        public async System.Threading.Tasks.Task<System.Collections.Generic.List<AghsatMBusiness>> GetAllAsync(Guid groupGuid)
         {
-            throw new System.NotSupportedException();
+            return MapFromDatabase.MapList(await AsyncConnection.Table<Entities.Accounting.Aghsat.AghsatM>().Where(x => x.GuidGroup == groupGuid).ToListAsync());
         }
 
-        /// <summary>
-        /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
-        /// throws NotSupportedException rather than answer wrongly.
-        /// </summary>
-        public System.Threading.Tasks.Task<System.Collections.Generic.List<AghsatMBusiness>> GetAllNotPayedAsync(Guid hGuid, PacketParser.Entities.HesabType hesabType)
+        public async System.Threading.Tasks.Task<System.Collections.Generic.List<AghsatMBusiness>> GetAllNotPayedAsync(Guid hGuid, PacketParser.Entities.HesabType hesabType)
         {
-            throw new System.NotSupportedException();
+            return MapFromDatabase.MapList(await AsyncConnection.Table<Entities.Accounting.Aghsat.AghsatM>().Where(x => x.TafsilGuid == hGuid && x.HType == hesabType && x.PriceMande > 0).ToListAsync());
         }
 
-        /// <summary>
-        /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
-        /// throws NotSupportedException rather than answer wrongly.
-        /// </summary>
-        public System.Threading.Tasks.Task<AghsatMBusiness> GetByGroupGuidAsync(Guid groupGuid)
+        public async System.Threading.Tasks.Task<AghsatMBusiness> GetByGroupGuidAsync(Guid groupGuid)
         {
-            throw new System.NotSupportedException();
+            return MapFromDatabase.Map(await AsyncConnection.Table<Entities.Accounting.Aghsat.AghsatM>().FirstOrDefaultAsync(x => x.GuidGroup == groupGuid));
         }
     }
 }

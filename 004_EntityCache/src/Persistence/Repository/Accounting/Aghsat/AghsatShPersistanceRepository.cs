@@ -183,13 +183,9 @@ namespace EntityCache.Persistence.Repository.Accounting.Aghsat
             return all?.Where(x => search == "" || (x.Description ?? "").Contains(search)).ToList();
         }
 
-        /// <summary>
-        /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
-        /// throws NotSupportedException rather than answer wrongly.
-        /// </summary>
-        public System.Threading.Tasks.Task<int> NextId2Async()
+        public async System.Threading.Tasks.Task<int> NextId2Async()
         {
-            throw new System.NotSupportedException();
+            return ((await AsyncConnection.Table<Entities.Accounting.Aghsat.AghsatSh>().OrderByDescending(x => x.ID2).FirstOrDefaultAsync())?.ID2 ?? 0) + 1;
         }
     }
 }

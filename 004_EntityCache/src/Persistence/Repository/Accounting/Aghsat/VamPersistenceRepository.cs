@@ -178,13 +178,33 @@ namespace EntityCache.Persistence.Repository.Accounting.Aghsat
             return all?.Where(x => search == "" || (x.Description ?? "").Contains(search)).ToList();
         }
 
-        /// <summary>
-        /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
-        /// throws NotSupportedException rather than answer wrongly.
-        /// </summary>
-        public System.Threading.Tasks.Task<PacketParser.BusinessLayer.ReturnedSaveFuncInfo> ChangeStatusAsync(Guid guid, bool status, short tryCount, string tranName)
+        public async System.Threading.Tasks.Task<PacketParser.BusinessLayer.ReturnedSaveFuncInfo> ChangeStatusAsync(Guid guid, bool status, short tryCount, string tranName)
         {
-            throw new System.NotSupportedException();
+            var ret = new PacketParser.BusinessLayer.ReturnedSaveFuncInfo();
+            try
+            {
+                await Locks.DbSemaphore.WaitAsync();
+                try
+                {
+                    var vam = await AsyncConnection.Table<Vam>().FirstOrDefaultAsync(x => x.Guid == guid);
+                    if (vam != null)
+                    {
+                        vam.ST = status;
+                        vam.Modified = DateTime.Now;
+                        await AsyncConnection.UpdateAsync(vam);
+                    }
+                }
+                finally
+                {
+                    Locks.DbSemaphore.Release();
+                }
+            }
+            catch (Exception e)
+            {
+                WebErrorLog.ErrorLogInstance.StartLog(e);
+                ret.AddReturnedValue(e);
+            }
+            return ret;
         }
     }
 }

@@ -207,22 +207,52 @@ namespace EntityCache.Persistence.Repository.Accounting.Cheque
         }
         #endregion
 
-        /// <summary>
-        /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
-        /// throws NotSupportedException rather than answer wrongly.
-        /// </summary>
-        public System.Threading.Tasks.Task<PacketParser.BusinessLayer.ReturnedSaveFuncInfo> RemoveAllAsync(Guid? bankGuid, short tryCount, string tranName)
+        public async System.Threading.Tasks.Task<PacketParser.BusinessLayer.ReturnedSaveFuncInfo> RemoveAllAsync(Guid? bankGuid, short tryCount, string tranName)
         {
-            throw new System.NotSupportedException();
+            var ret = new PacketParser.BusinessLayer.ReturnedSaveFuncInfo();
+            try
+            {
+                await Locks.DbSemaphore.WaitAsync();
+                try
+                {
+                    await AsyncConnection.Table<ChequeBook>().DeleteAsync(x => bankGuid == null || x.BankGuid == bankGuid);
+                }
+                finally
+                {
+                    Locks.DbSemaphore.Release();
+                }
+            }
+            catch (Exception e)
+            {
+                WebErrorLog.ErrorLogInstance.StartLog(e);
+                ret.AddReturnedValue(e);
+            }
+            return ret;
         }
 
-        /// <summary>
-        /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
-        /// throws NotSupportedException rather than answer wrongly.
-        /// </summary>
-        public System.Threading.Tasks.Task<PacketParser.BusinessLayer.ReturnedSaveFuncInfo> SaveRangeAsync(long from, long to, Guid bankGuid, bool isSaderShode, short tryCount, string tranName)
+        public async System.Threading.Tasks.Task<PacketParser.BusinessLayer.ReturnedSaveFuncInfo> SaveRangeAsync(long from, long to, Guid bankGuid, bool isSaderShode, short tryCount, string tranName)
         {
-            throw new System.NotSupportedException();
+            var ret = new PacketParser.BusinessLayer.ReturnedSaveFuncInfo();
+            try
+            {
+                await Locks.DbSemaphore.WaitAsync();
+                try
+                {
+                    // One leaf per serial number from "from" to "to", both included.
+                    for (var n = from; n <= to; n++)
+                        await AsyncConnection.InsertOrReplaceAsync(new ChequeBook { Guid = Guid.NewGuid(), Modified = DateTime.Now, SerialNumber = n.ToString(), BankGuid = bankGuid, IsSaderShode = isSaderShode });
+                }
+                finally
+                {
+                    Locks.DbSemaphore.Release();
+                }
+            }
+            catch (Exception e)
+            {
+                WebErrorLog.ErrorLogInstance.StartLog(e);
+                ret.AddReturnedValue(e);
+            }
+            return ret;
         }
     }
 }

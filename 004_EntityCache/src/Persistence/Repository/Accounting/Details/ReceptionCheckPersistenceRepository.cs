@@ -323,13 +323,11 @@ namespace EntityCache.Persistence.Repository.Accounting.Details
             }
         }
 
-        /// <summary>
-        /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
-        /// throws NotSupportedException rather than answer wrongly.
-        /// </summary>
-        public System.Threading.Tasks.Task<bool> CheckA2reIsEnteghaliAsync(Guid guid)
+        public async System.Threading.Tasks.Task<bool> CheckA2reIsEnteghaliAsync(Guid guid)
         {
-            throw new System.NotSupportedException();
+            // A cheque passed on from someone else (aval2re false) carries the payer's account.
+            var check = await AsyncConnection.Table<ReceptionCheck>().FirstOrDefaultAsync(x => x.Guid == guid);
+            return check != null && !check.Aval2re && check.A2re_PardazandeHTreeGuid != Guid.Empty;
         }
     }
     #endregion
