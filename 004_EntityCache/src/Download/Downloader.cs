@@ -1,3 +1,4 @@
+using Force.Crc32;
 using EntityCache.Business;
 using PacketParser;
 using PacketParser.Assistance;
@@ -344,7 +345,7 @@ namespace EntityCache.Download
                 {
                     return;
                 }
-                if ((await FileUtility.Instance.WaitForFileAsync(downloadPathTemp)).HasError)
+                if ((await FileUtility.Instance.WaitForFileAsync(downloadPathTemp, CancellationToken.None)).HasError)
                 {
                     return;
                 }

@@ -23,6 +23,11 @@ namespace EntityCache.Persistence
         PersistenceNoGuidRepository<LastPriceBusiness, LastPrice>,
         Core.Repository.Accounting.ILastPriceRepository
     {
+        /// <summary>
+        /// This file's path, for the performance monitor and the error log.
+        /// </summary>
+        private static string Sourcefile() => PerfMonitor.GetCallerFile();
+
         SQLiteAsyncConnection _asyncConnection;
         CollectionWatcher<string, LastPriceBusiness> _collectionWatcher;
         /// <summary>
@@ -298,7 +303,7 @@ namespace EntityCache.Persistence
                 {
                     // All rows commit or none do, so on an error the whole list counts as unsaved
                     // and is queued again.
-                    await AsyncConnection.RunInTransactionAsync(tran =>
+                    await AsyncConnection.RunInSavepointAsync(tran =>
                     {
                         foreach (var item in lst)
                         {

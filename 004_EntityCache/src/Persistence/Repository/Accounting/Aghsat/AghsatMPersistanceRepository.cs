@@ -5,6 +5,7 @@ using PacketParser.Entities;
 using PacketParser.Mapping;
 using SQLite;
 using System;
+using System.Linq;
 using System.Collections.Generic;
 
 namespace EntityCache.Persistence.Repository.Accounting.Aghsat
@@ -51,7 +52,7 @@ namespace EntityCache.Persistence.Repository.Accounting.Aghsat
             {
                 // Disposal failures are logged and swallowed, so callers never see an exception
                 // from Dispose.
-                Entities.WebErrorLog.ErrorLogInstance.StartLog(ex);
+                PacketParser.Entities.WebErrorLog.ErrorLogInstance.StartLog(ex);
             }
         }
 
@@ -142,7 +143,7 @@ namespace EntityCache.Persistence.Repository.Accounting.Aghsat
                 {
                     // If a copy throws, the error is logged and the partly filled destination is
                     // still returned, not null.
-                    Entities.WebErrorLog.ErrorLogInstance.StartLog(ex);
+                    PacketParser.Entities.WebErrorLog.ErrorLogInstance.StartLog(ex);
                 }
 
                 return destination;
@@ -204,7 +205,7 @@ namespace EntityCache.Persistence.Repository.Accounting.Aghsat
                 }
                 catch (Exception ex)
                 {
-                    Entities.WebErrorLog.ErrorLogInstance.StartLog(ex);
+                    PacketParser.Entities.WebErrorLog.ErrorLogInstance.StartLog(ex);
                 }
 
                 return destination;
@@ -236,31 +237,19 @@ namespace EntityCache.Persistence.Repository.Accounting.Aghsat
             return all?.Where(x => search == "" || (x.Description ?? "").Contains(search)).ToList();
         }
 
-        /// <summary>
-        /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
-        /// throws NotSupportedException rather than answer wrongly.
-        /// </summary>
-        public System.Threading.Tasks.Task<System.Collections.Generic.List<AghsatMBusiness>> GetAllAsync(Guid groupGuid)
+        public async System.Threading.Tasks.Task<System.Collections.Generic.List<AghsatMBusiness>> GetAllAsync(Guid groupGuid)
         {
-            throw new System.NotSupportedException();
+            return MapFromDatabase.MapList(await AsyncConnection.Table<Entities.Accounting.Aghsat.AghsatM>().Where(x => x.GuidGroup == groupGuid).ToListAsync());
         }
 
-        /// <summary>
-        /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
-        /// throws NotSupportedException rather than answer wrongly.
-        /// </summary>
-        public System.Threading.Tasks.Task<System.Collections.Generic.List<AghsatMBusiness>> GetAllNotPayedAsync(Guid hGuid, PacketParser.Entities.HesabType hesabType)
+        public async System.Threading.Tasks.Task<System.Collections.Generic.List<AghsatMBusiness>> GetAllNotPayedAsync(Guid hGuid, PacketParser.Entities.HesabType hesabType)
         {
-            throw new System.NotSupportedException();
+            return MapFromDatabase.MapList(await AsyncConnection.Table<Entities.Accounting.Aghsat.AghsatM>().Where(x => x.TafsilGuid == hGuid && x.HType == hesabType && x.PriceMande > 0).ToListAsync());
         }
 
-        /// <summary>
-        /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
-        /// throws NotSupportedException rather than answer wrongly.
-        /// </summary>
-        public System.Threading.Tasks.Task<AghsatMBusiness> GetByGroupGuidAsync(Guid groupGuid)
+        public async System.Threading.Tasks.Task<AghsatMBusiness> GetByGroupGuidAsync(Guid groupGuid)
         {
-            throw new System.NotSupportedException();
+            return MapFromDatabase.Map(await AsyncConnection.Table<Entities.Accounting.Aghsat.AghsatM>().FirstOrDefaultAsync(x => x.GuidGroup == groupGuid));
         }
     }
 }

@@ -4,6 +4,7 @@ using PacketParser.Entities;
 using PacketParser.Mapping;
 using SQLite;
 using System;
+using System.Linq;
 using System.Collections.Generic;
 
 namespace EntityCache.Persistence.Repository.Accounting.Aghsat
@@ -48,7 +49,7 @@ namespace EntityCache.Persistence.Repository.Accounting.Aghsat
             catch (Exception ex)
             {
                 // The exception is logged and not rethrown.
-                Entities.WebErrorLog.ErrorLogInstance.StartLog(ex);
+                PacketParser.Entities.WebErrorLog.ErrorLogInstance.StartLog(ex);
             }
         }
 
@@ -113,7 +114,7 @@ namespace EntityCache.Persistence.Repository.Accounting.Aghsat
                 {
                     // A failure partway through is logged, and the partly filled destination is
                     // returned.
-                    Entities.WebErrorLog.ErrorLogInstance.StartLog(ex);
+                    PacketParser.Entities.WebErrorLog.ErrorLogInstance.StartLog(ex);
                 }
 
                 return destination;
@@ -156,7 +157,7 @@ namespace EntityCache.Persistence.Repository.Accounting.Aghsat
                 }
                 catch (Exception ex)
                 {
-                    Entities.WebErrorLog.ErrorLogInstance.StartLog(ex);
+                    PacketParser.Entities.WebErrorLog.ErrorLogInstance.StartLog(ex);
                 }
 
                 return destination;
@@ -182,13 +183,9 @@ namespace EntityCache.Persistence.Repository.Accounting.Aghsat
             return all?.Where(x => search == "" || (x.Description ?? "").Contains(search)).ToList();
         }
 
-        /// <summary>
-        /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
-        /// throws NotSupportedException rather than answer wrongly.
-        /// </summary>
-        public System.Threading.Tasks.Task<int> NextId2Async()
+        public async System.Threading.Tasks.Task<int> NextId2Async()
         {
-            throw new System.NotSupportedException();
+            return ((await AsyncConnection.Table<Entities.Accounting.Aghsat.AghsatSh>().OrderByDescending(x => x.ID2).FirstOrDefaultAsync())?.ID2 ?? 0) + 1;
         }
     }
 }

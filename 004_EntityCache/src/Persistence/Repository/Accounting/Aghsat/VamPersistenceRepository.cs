@@ -7,6 +7,7 @@ using PacketParser.Entities;
 using PacketParser.Mapping;
 using SQLite;
 using System;
+using System.Linq;
 using System.Collections.Generic;
 using static PacketParser.Entities.WebErrorLog;
 
@@ -57,7 +58,7 @@ namespace EntityCache.Persistence.Repository.Accounting.Aghsat
 
         public override IItemMapper<VamBusiness, Vam> MapToDatabase => Mapper;
 
-        private class mapper : IItemMapper<VamBusiness, Vam>
+        private class mapper : IItemMapper<VamBusiness, Vam>, IItemMapper<Vam, VamBusiness>
         {
             /// <summary>
             /// A null source yields null even when a destination was passed in; that destination is
@@ -177,13 +178,33 @@ namespace EntityCache.Persistence.Repository.Accounting.Aghsat
             return all?.Where(x => search == "" || (x.Description ?? "").Contains(search)).ToList();
         }
 
-        /// <summary>
-        /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
-        /// throws NotSupportedException rather than answer wrongly.
-        /// </summary>
-        public System.Threading.Tasks.Task<PacketParser.BusinessLayer.ReturnedSaveFuncInfo> ChangeStatusAsync(Guid guid, bool status, short tryCount, string tranName)
+        public async System.Threading.Tasks.Task<PacketParser.BusinessLayer.ReturnedSaveFuncInfo> ChangeStatusAsync(Guid guid, bool status, short tryCount, string tranName)
         {
-            throw new System.NotSupportedException();
+            var ret = new PacketParser.BusinessLayer.ReturnedSaveFuncInfo();
+            try
+            {
+                await Locks.DbSemaphore.WaitAsync();
+                try
+                {
+                    var vam = await AsyncConnection.Table<Vam>().FirstOrDefaultAsync(x => x.Guid == guid);
+                    if (vam != null)
+                    {
+                        vam.ST = status;
+                        vam.Modified = DateTime.Now;
+                        await AsyncConnection.UpdateAsync(vam);
+                    }
+                }
+                finally
+                {
+                    Locks.DbSemaphore.Release();
+                }
+            }
+            catch (Exception e)
+            {
+                WebErrorLog.ErrorLogInstance.StartLog(e);
+                ret.AddReturnedValue(e);
+            }
+            return ret;
         }
     }
 }
