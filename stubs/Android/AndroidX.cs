@@ -244,12 +244,13 @@ namespace AndroidX.Fragment.App
 
     public class FragmentManager : Java.Lang.Object
     {
-        internal readonly FragmentActivity activity;
+        readonly FragmentActivity ownActivity;
         internal readonly Fragment parent;
+        internal FragmentActivity activity => parent != null ? parent.Activity : ownActivity;
         readonly List<Fragment> added = new List<Fragment>();
         readonly List<List<(string Op, Fragment F, Fragment Removed)>> backStack = new List<List<(string, Fragment, Fragment)>>();
 
-        internal FragmentManager(FragmentActivity activity, Fragment parent) { this.activity = activity; this.parent = parent; }
+        internal FragmentManager(FragmentActivity activity, Fragment parent) { ownActivity = activity; this.parent = parent; }
 
         public IList<Fragment> Fragments => added.ToList();
         public int BackStackEntryCount => backStack.Count;
