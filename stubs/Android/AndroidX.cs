@@ -508,6 +508,7 @@ namespace AndroidX.AppCompat.App
         {
             actionBar = toolbar == null ? null : new ActionBar(toolbar, this);
             if (toolbar != null) toolbar.Title = toolbar.Title ?? Title;
+            if (menuBuilt) InvalidateOptionsMenu();
         }
         public bool SupportRequestWindowFeature(int featureId) => true;
         public void InvalidateOptionsMenuCompat() => InvalidateOptionsMenu();
