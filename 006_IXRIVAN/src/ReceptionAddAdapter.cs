@@ -89,7 +89,7 @@ namespace IXRIVAN
                     // GetChildAdapterPosition needs that row, not the button itself.
                     var vh = (sender as View).Parent as View;
                     var pos = recycler.GetChildAdapterPosition(vh);
-                    (context as IReception).EditReceptionItem(items[pos], pos);
+                    (context as Interfaces.IReception).EditReceptionItem(items[pos], pos);
                 }
                 catch(Exception ex)
                 { ex.StartLog();  }
@@ -256,7 +256,7 @@ namespace IXRIVAN
                 {
                     var vh = (sender as View).Parent as View;
                     var pos = recycler.GetChildAdapterPosition(vh);
-                    (context as IReception).RemoveReceptionItem(items[pos]);
+                    (context as Interfaces.IReception).RemoveReceptionItem(items[pos]);
                     items.RemoveAt(pos); 
                     // A full refresh is needed because every row after the removed one changes
                     // position, and with it its alternating colour.

@@ -434,7 +434,7 @@ namespace IXRIVAN.Activities
             }
             catch (Exception ex)
             {
-                WebErrorLog.ErrorLogInstance.StartLog(ex, "", line: line);
+                WebErrorLog.ErrorLogInstance.StartLog(ex, "", sourceLineNumber: line);
             }
             finally
             {

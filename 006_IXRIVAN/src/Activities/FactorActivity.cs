@@ -188,7 +188,7 @@ namespace IXRIVAN.Activities
                             // total are above zero, so an empty or all-zero invoice is never kept
                             // as a draft.
                             if (this.Factor.IsTemp && this.Factor.Sum > decimal.Zero && this.Factor.SumKala > decimal.Zero)
-                                await this.Factor.SaveAsync(true, true, (byte)ClientType.Android, "", "", "");
+                                await this.Factor.SaveAsync(true, true);
                         }
                         catch (Exception ex)
                         {
@@ -1078,7 +1078,7 @@ namespace IXRIVAN.Activities
             {
                 // A failed save turns the invoice back into a draft and clears fromCancel, so the
                 // stop handler will still keep it as a draft.
-                var result = await this.Factor.SaveAsync(true, false, (byte)ClientType.Android, "", "", "");
+                var result = await this.Factor.SaveAsync(true, false);
                 if (result.HasError)
                 {
                     this.Factor.IsTemp = true;
@@ -1117,7 +1117,7 @@ namespace IXRIVAN.Activities
             {
                 // The payment page is added first when it exists, so it is expected at index 0 for
                 // reception edits.
-                return await ((this.tabsContent.Adapter as FragmentPagerAdapter).GetItem(0) as IReception).EditReceptionItem(item, positionToEdit);
+                return await ((this.tabsContent.Adapter as FragmentPagerAdapter).GetItem(0) as Interfaces.IReception).EditReceptionItem(item, positionToEdit);
             }
             catch (Exception e)
             {
@@ -1132,7 +1132,7 @@ namespace IXRIVAN.Activities
             try
             {
                 // Same as above: removal goes to the page at index 0.
-                return await ((this.tabsContent.Adapter as FragmentPagerAdapter).GetItem(0) as IReception).RemoveReceptionItem(item);
+                return await ((this.tabsContent.Adapter as FragmentPagerAdapter).GetItem(0) as Interfaces.IReception).RemoveReceptionItem(item);
             }
             catch (Exception e)
             {
@@ -1158,7 +1158,7 @@ namespace IXRIVAN.Activities
                     if (this.Factor.SumKala > 0 && this.Factor.Sum > 0) 
                     {
                         if (this.Factor.IsTemp)
-                            await this.Factor.SaveAsync(true, true, (byte)ClientType.Android, "", "", "");
+                            await this.Factor.SaveAsync(true, true);
                     }
                 }
                 line = 5;

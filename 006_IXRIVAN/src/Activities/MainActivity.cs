@@ -109,7 +109,7 @@ namespace IXRIVAN.Activities
             try
             {
             ErrorHandler.LKSerial = UserInfo.Ime;
-            ErrorHandler.AddHandler ( new Logger ( ) , false , false , false , Application.VersionName , ENSource.NPAC , UserInfo.Username , 0 , "accountingerrorlog" , "accountingerrorlog" , 0 , 0 );
+            ErrorHandler.AddHandler ( new PacketParser.Assistance.Logger ( ) , false , false , false , Info.Application.VersionName , ENSource.NPAC , UserInfo.Username , 0 , "accountingerrorlog" , "accountingerrorlog" , 0 , 0 );
             ErrorHandler.Path = $"Manufacturer:{Android.OS.Build.Manufacturer}|Model:{Android.OS.Build.Model}|ApiLevel:{(short)Build.VERSION.SdkInt}|android:{Build.VERSION.SdkInt}";
             }
             catch
@@ -359,14 +359,14 @@ namespace IXRIVAN.Activities
             constraintLayout = guillotineMenu.FindViewById<ConstraintLayout> ( Resource.Id.guillotine_menu );
             line = 13;
             version = guillotineMenu.FindViewById<TextView> ( Resource.Id.version );
-            version.Text = $"نسخه:{Application.VersionName}";
+            version.Text = $"نسخه:{Info.Application.VersionName}";
             status = toolbar.FindViewById<TextView> ( Resource.Id.status );
             // The update check is skipped for one username, compared case-insensitively. A null
             // username is compared as an empty string.
             if ( ( UserInfo.Username?.ToLower ( ) ?? "" )  !=  "jallera" )
                {
                line = 14;
-               Application.CheckForNewVersion ( this );
+               Info.Application.CheckForNewVersion ( this );
                }
             line = 15;
             }

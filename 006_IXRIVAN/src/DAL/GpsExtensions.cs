@@ -8,6 +8,7 @@ using IXRIVAN.Classes.Misc;
 using PacketParser.BusinessLayer;
 using PacketParser.Entities;
 using PacketParser;
+using EntityCache;
 
 namespace IXRIVAN.DAL
 {
@@ -77,7 +78,7 @@ namespace IXRIVAN.DAL
             try
             {
                 if (activity >= 0 && activity <=
-                    ((EnGpsActivity[]) Enum.GetValues(typeof(EnGpsActivity))).Max(w => (int)w))
+                    ((EnGpsActivity[]) System.Enum.GetValues(typeof(EnGpsActivity))).Max(w => (int)w))
                     return (EnGpsActivity)(short) activity;
                 
                 return 0;

@@ -95,7 +95,7 @@ namespace IXRIVAN.Fragments
             }
             catch (Exception ex)
             {
-                WebErrorLog.ErrorLogInstance.StartLog(exc: ex);
+                WebErrorLog.ErrorLogInstance.StartLog(ex);
             }
             finally
             {
@@ -116,7 +116,7 @@ namespace IXRIVAN.Fragments
             }
             catch (Exception ex)
             {
-                WebErrorLog.ErrorLogInstance.StartLog(exc: ex);
+                WebErrorLog.ErrorLogInstance.StartLog(ex);
                 return null;
             }
             finally
@@ -147,7 +147,7 @@ namespace IXRIVAN.Fragments
             }
             catch (Exception ex)
             {
-                WebErrorLog.ErrorLogInstance.StartLog(exc: ex);
+                WebErrorLog.ErrorLogInstance.StartLog(ex);
                 return null;
             }
             finally
@@ -184,7 +184,7 @@ namespace IXRIVAN.Fragments
             }
             catch (Exception ex)
             {
-                WebErrorLog.ErrorLogInstance.StartLog(exc: ex);
+                WebErrorLog.ErrorLogInstance.StartLog(ex);
             }
             finally
             {
@@ -231,7 +231,7 @@ namespace IXRIVAN.Fragments
             }
             catch (Exception ex)
             {
-                WebErrorLog.ErrorLogInstance.StartLog(exc: ex);
+                WebErrorLog.ErrorLogInstance.StartLog(ex);
             }
             finally
             {
@@ -251,7 +251,7 @@ namespace IXRIVAN.Fragments
             }
             catch (Exception ex)
             {
-                WebErrorLog.ErrorLogInstance.StartLog(exc: ex);
+                WebErrorLog.ErrorLogInstance.StartLog(ex);
             }
             finally
             {
@@ -310,7 +310,7 @@ namespace IXRIVAN.Fragments
             }
             catch (Exception ex)
             {
-                WebErrorLog.ErrorLogInstance.StartLog(exc: ex);
+                WebErrorLog.ErrorLogInstance.StartLog(ex);
             }
             finally
             {
@@ -367,7 +367,7 @@ namespace IXRIVAN.Fragments
             }
             catch (Exception ex)
             {
-                WebErrorLog.ErrorLogInstance.StartLog(exc: ex);
+                WebErrorLog.ErrorLogInstance.StartLog(ex);
             }
             finally
             {
@@ -432,7 +432,7 @@ namespace IXRIVAN.Fragments
             }
             catch (Exception ex)
             {
-                WebErrorLog.ErrorLogInstance.StartLog(exc: ex);
+                WebErrorLog.ErrorLogInstance.StartLog(ex);
             }
             finally
             {
@@ -454,7 +454,7 @@ namespace IXRIVAN.Fragments
             }
             catch (Exception ex)
             {
-                WebErrorLog.ErrorLogInstance.StartLog(exc: ex);
+                WebErrorLog.ErrorLogInstance.StartLog(ex);
                 return null;
             }
             finally

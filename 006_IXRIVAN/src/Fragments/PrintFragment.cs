@@ -30,7 +30,7 @@ namespace IXRIVAN.Fragments
             }
             catch (Exception ex)
             {
-                WebErrorLog.ErrorLogInstance.StartLog(exc: ex);
+                WebErrorLog.ErrorLogInstance.StartLog(ex);
             }
 
             base.OnPageFinished(view, url);

@@ -50,7 +50,7 @@ namespace IXRIVAN.Fragments
             }
             catch (Exception ex)
             {
-                WebErrorLog.ErrorLogInstance.StartLog(exc: ex);
+                WebErrorLog.ErrorLogInstance.StartLog(ex);
             }
             finally
             {
@@ -67,7 +67,7 @@ namespace IXRIVAN.Fragments
             }
             catch (Exception ex)
             {
-                WebErrorLog.ErrorLogInstance.StartLog(exc: ex);
+                WebErrorLog.ErrorLogInstance.StartLog(ex);
             }
             finally
             {
@@ -90,7 +90,7 @@ namespace IXRIVAN.Fragments
             }
             catch (Exception ex)
             {
-                WebErrorLog.ErrorLogInstance.StartLog(exc: ex);
+                WebErrorLog.ErrorLogInstance.StartLog(ex);
                 return null;
             }
             finally
@@ -119,7 +119,7 @@ namespace IXRIVAN.Fragments
             }
             catch (Exception ex)
             {
-                WebErrorLog.ErrorLogInstance.StartLog(exc: ex);
+                WebErrorLog.ErrorLogInstance.StartLog(ex);
                 return null;
             }
             finally
@@ -144,7 +144,7 @@ namespace IXRIVAN.Fragments
             }
             catch (Exception ex)
             {
-                WebErrorLog.ErrorLogInstance.StartLog(exc: ex);
+                WebErrorLog.ErrorLogInstance.StartLog(ex);
                 return null;
             }
             finally
@@ -169,7 +169,7 @@ namespace IXRIVAN.Fragments
             }
             catch (Exception ex)
             {
-                WebErrorLog.ErrorLogInstance.StartLog(exc: ex);
+                WebErrorLog.ErrorLogInstance.StartLog(ex);
                 return null;
             }
             finally
@@ -190,7 +190,7 @@ namespace IXRIVAN.Fragments
             }
             catch (Exception ex)
             {
-                WebErrorLog.ErrorLogInstance.StartLog(exc: ex);
+                WebErrorLog.ErrorLogInstance.StartLog(ex);
             }
             finally
             {

@@ -38,7 +38,7 @@ namespace IXRIVAN.Info
             try
             {
                 WebResponse<WebFileManagement> f = await WebFileManagement.GetLastVersionByEnsourceFromApi(ENSource.Android);
-                if (f?.ResponseStatus != ResponseStatusApi.Success)
+                if (f?.ResponseStatus != ResponseStatus.Success)
                     return;
                 WebFileManagement max = f.Data;
                 if (AppVersion < max.Version)

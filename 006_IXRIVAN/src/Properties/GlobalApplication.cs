@@ -47,14 +47,14 @@ namespace IXRIVAN.Properties {
 
                 var versionCode = Info.Application.AppVersion;
                 var appVersion = Info.Application.VersionName;
-                MonitorLog.Initialize(source: ENSource.AndroidProvider,
-                        appId: (int)versionCode, appVersion: appVersion, appBuildNumber: 0);
+                MonitorLog.Initialize(isActive: false, enSource: ENSource.AndroidProvider,
+                        version: (int)versionCode, versionName: appVersion, androidIme: 0, sendCount: 0, sendDelyMinutes: 1);
 
                 DebugLoger.DebugLogerInstance.init(source:ENSource.AndroidProvider, debugMode:true, areaName:"");
 
-                // A null or empty Ime is reported as "Unknown_user".
+                // A missing (zero) Ime is reported as "Unknown_user".
                 ErrorHandler.AddHandler(new Logger(), appId: versionCode.ToString(), source: ENSource.AndroidProvider,
-                    userName: string.IsNullOrEmpty(Info.UserInfo.Ime) ? "Unknown_user" : Info.UserInfo.Ime);
+                    userName: Info.UserInfo.Ime <= 0 ? "Unknown_user" : Info.UserInfo.Ime.ToString());
 
                 ExceptionFileWriter.HandleExceptions();
 

@@ -21,6 +21,7 @@ namespace PacketParser.BusinessLayer
         public bool HasError { get => _hasError || ErrorList.Count > 0; set => _hasError = value; }
         public string ErrorMessage { get => ErrorList.Count > 0 ? string.Join(Environment.NewLine, ErrorList) : _errorMessage; set => _errorMessage = value; }
         public bool HasWarning => WarningList.Count > 0;
+        public bool HasInformation => InformationList.Count > 0;
         public string WarningMessage => string.Join(Environment.NewLine, WarningList);
 
         public ReturnedSaveFuncInfo()

@@ -212,9 +212,9 @@ namespace IXRIVAN.Fragments.Factor
                 var result = await orderBusiness.CheckValidationAsync();
 
                 if (result.HasError)
-                    SetErrorMessage(string.Join(Environment.NewLine, result.ErrorList));
+                    SetErrorMessage(string.Join(System.Environment.NewLine, result.ErrorList));
                 if (result.HasInformation)
-                    SetWarningMessage(string.Join(Environment.NewLine, result.InformationList));
+                    SetWarningMessage(string.Join(System.Environment.NewLine, result.InformationList));
 
                 // The OK text is shown only when both remaining amounts are null and no error or
                 // warning has been set yet. A remaining amount below zero is the overrun, shown as
@@ -285,7 +285,7 @@ namespace IXRIVAN.Fragments.Factor
                 message.Visibility = ViewStates.Visible;
                 if (message.Text != "")
                 {
-                    message.Text += Environment.NewLine;
+                    message.Text += System.Environment.NewLine;
                 }
                 message.Text += errorMsg;
                 message.SetTextColor(Android.Graphics.Color.DarkRed);
@@ -307,7 +307,7 @@ namespace IXRIVAN.Fragments.Factor
                 warnings.Visibility = ViewStates.Visible;
                 if (warnings.Text != "")
                 {
-                    warnings.Text += Environment.NewLine;
+                    warnings.Text += System.Environment.NewLine;
                 }
                 warnings.Text += WarningMsg;
                 warnings.SetTextColor(Android.Graphics.Color.DarkOrange);
@@ -337,7 +337,7 @@ namespace IXRIVAN.Fragments.Factor
                 }
                 if (message.Text != "")
                 {
-                    message.Text += Environment.NewLine;
+                    message.Text += System.Environment.NewLine;
                 }
                 message.Text += Message;
                 title.SetBackgroundResource(Resource.Drawable.KolBtnGreen);

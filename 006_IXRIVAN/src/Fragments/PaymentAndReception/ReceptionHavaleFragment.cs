@@ -232,7 +232,7 @@ namespace IXRIVAN.Fragments.PaymentAndReception
 			}
 			catch (Exception ex)
 			{
-				WebErrorLog.ErrorLogInstance.StartLog(ex, message: $"Line:{_lineNumber}");
+				WebErrorLog.ErrorLogInstance.StartLog(ex, $"Line:{_lineNumber}");
 			}
 			finally
 			{
@@ -739,7 +739,7 @@ namespace IXRIVAN.Fragments.PaymentAndReception
 			}
 			catch (Exception ex)
 			{
-				WebErrorLog.ErrorLogInstance.StartLog(ex, message: $"ReceptionHavaleBusiness item, int adapterPosition//Line:{_lineNumber}");
+				WebErrorLog.ErrorLogInstance.StartLog(ex, $"ReceptionHavaleBusiness item, int adapterPosition//Line:{_lineNumber}");
 			}
 			finally
 			{
@@ -774,7 +774,7 @@ namespace IXRIVAN.Fragments.PaymentAndReception
 			}
 			catch (Exception ex)
 			{
-				WebErrorLog.ErrorLogInstance.StartLog(ex, message: $"PardakhtBankBusiness item, int adapterPosition//Line{_lineNumber}");
+				WebErrorLog.ErrorLogInstance.StartLog(ex, $"PardakhtBankBusiness item, int adapterPosition//Line{_lineNumber}");
 			}
 			finally
 			{

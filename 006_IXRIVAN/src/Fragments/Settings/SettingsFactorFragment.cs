@@ -108,7 +108,7 @@ namespace IXRIVAN.Fragments.Settings
             }
             catch (Exception ex)
             {
-                PacketParser.Entities.WebErrorLog.ErrorLogInstance.StartLog($"Line:{i}", ex);
+                PacketParser.Entities.WebErrorLog.ErrorLogInstance.StartLog(ex, $"Line:{i}");
             }
         }
 
