@@ -1531,11 +1531,11 @@ namespace IXRIVAN.Activities
 
                 if (prdGroup is null)
                 {
-                    frag.ChangeItemSet(await ProductCompactBusiness.GetAllAsync(factor: this.Factor), Guid.Empty);
+                    frag.ChangeItemSet(await ProductCompactBusiness.GetAllAsync("", default, this.Factor), Guid.Empty);
                     return;
                 }
 
-                frag.ChangeItemSet(await ProductCompactBusiness.GetAllAsync(factor: this.Factor, prdGroups: new List<Guid> { prdGroup.Guid }), prdGroup.Guid);
+                frag.ChangeItemSet(await ProductCompactBusiness.GetAllAsync("", default, this.Factor, new List<Guid> { prdGroup.Guid }), prdGroup.Guid);
             }
             catch (Exception ex)
             {

@@ -323,15 +323,15 @@ namespace IXRIVAN.Activities
                 // ShowOnlyFinalizedFactors.
                 if (factor_SelectedCustomerGuid == Guid.Empty)
                 {
-                    list = EntityCache.Business.OrderBusiness.GetAll(documentType: _Type).ToList();
+                    list = EntityCache.Business.OrderBusiness.GetAll(factorType: _Type).ToList();
                 }
                 else if (onlyFinalizedFactors)
                 {
-                    list = EntityCache.Business.OrderBusiness.GetAll(documentType: _Type, customerID: factor_SelectedCustomerGuid, status: true);
+                    list = EntityCache.Business.OrderBusiness.GetAll(factorType: _Type, tafsilGuid: factor_SelectedCustomerGuid, isTemp: false);
                 }
                 else
                 {
-                    list = EntityCache.Business.OrderBusiness.GetAll(documentType: _Type, customerID: factor_SelectedCustomerGuid, status: false);
+                    list = EntityCache.Business.OrderBusiness.GetAll(factorType: _Type, tafsilGuid: factor_SelectedCustomerGuid, isTemp: true);
                 }
 
                 // Entries are sorted first by status group, then newest first inside each group.

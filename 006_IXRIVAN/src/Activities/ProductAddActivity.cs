@@ -71,7 +71,7 @@ namespace IXRIVAN.Activities {
 
         protected override void OnCreate(Android.OS.Bundle savedInstanceState)
         {
-            using (new PerfMonitor(functionName: nameof(OnCreate)))
+            using (new PerfMonitor(nameof(OnCreate)))
             {
                 try
                 {

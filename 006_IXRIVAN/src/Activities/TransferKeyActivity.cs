@@ -296,7 +296,7 @@ namespace IXRIVAN.Activities
                         AfterLogin(loginResult);
                     }
                 }
-                catch (OperationCanceledException)
+                catch (System.OperationCanceledException)
                 {
                     progressBackground.Post( () =>  progressBackground.Visibility = ViewStates.Invisible );
                 }

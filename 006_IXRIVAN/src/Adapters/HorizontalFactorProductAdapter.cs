@@ -478,7 +478,7 @@ namespace IXRIVAN.Adapters
             try
             {
                 string sellprice = "";
-                decimal discountprice = product.DiscountPrice();
+                decimal discountprice = product.DiscountPrice(0);
                 // A discount price of zero means there is no discount. In that case the
                 // struck-through style is cleared explicitly, because a recycled view may still
                 // carry it from an earlier product.
@@ -501,7 +501,7 @@ namespace IXRIVAN.Adapters
                     vh.DiscountedPrice.Text = product.IsLastPriceForCustomer || Factor.PriceType != EnPriceType.PoleDarKhastm ? sellprice : $"({sellprice})";
                 }
 
-                sellprice = product.SellPrice().ToString("N0");
+                sellprice = product.SellPrice(0).ToString("N0");
                 vh.Price.Text = product.IsLastPriceForCustomer || Factor.PriceType != EnPriceType.PoleDarKhastm ? sellprice : $"({sellprice})";
 
             }

@@ -152,7 +152,7 @@ namespace IXRIVAN.Adapters
                 // that is not in the order does nothing.
                 if (!found && (Count > 0 || Count2 > 0))
                 {
-                    OrderDepot.OrderDetModel det = cls.AddDet(true, prd.Guid);
+                    EntityCache.Business.OrderDepot.OrderDetModel det = cls.AddDet(true, prd.Guid);
                     det.orderDetBusiness.ProductGuid = prd.Guid;
                     det.Quantity = Count;
                     det.orderDetBusiness.VGuid = VGuid;
@@ -624,7 +624,7 @@ namespace IXRIVAN.Adapters
                 if (!found && Qt > 0)
                 {
                     prstep = 12;
-                    OrderDepot.OrderDetModel det = cls.AddDet(true, prd.Guid);
+                    EntityCache.Business.OrderDepot.OrderDetModel det = cls.AddDet(true, prd.Guid);
                     det.Quantity = Qt;
                     prstep = 15;
                     det.orderDetBusiness.VGuid = VGuid;

@@ -191,7 +191,7 @@ namespace IXRIVAN.Adapters
                     }
                     if (!findInsertedBefore && Count > 0)
                     {
-                        OrderDetailBusiness det = cls.AddDet(true, product.Guid);
+                        var det = cls.AddDet(true, product.Guid);
                         det.Quantity = Count;
                     }
 
@@ -446,7 +446,7 @@ namespace IXRIVAN.Adapters
                     }
                     if (!findInsertedBefore && Qt > 0)
                     {
-                        OrderDetailBusiness det = cls.AddDet(true, Product.Guid);
+                        var det = cls.AddDet(true, Product.Guid);
                         det.Quantity = Qt;
                     }
 

@@ -29,6 +29,16 @@ namespace IXRIVAN
             return PersianDayNames[(int)Calendar.ShamsiToMiladi(dateSh).DayOfWeek];
         }
 
+        /// <summary>
+        /// A copy of the bitmap turned clockwise by the given degrees.
+        /// </summary>
+        public static Android.Graphics.Bitmap RotateBimap(this Android.Graphics.Bitmap source, float degrees)
+        {
+            var matrix = new Android.Graphics.Matrix();
+            matrix.PostRotate(degrees);
+            return Android.Graphics.Bitmap.CreateBitmap(source, 0, 0, source.Width, source.Height, matrix, true);
+        }
+
         public static T CastTo<T>(this object value)
         {
             return (T)value;

@@ -58,7 +58,7 @@ namespace IXRIVAN.DAL
                 token.ThrowIfCancellationRequested();
                 await cache.Buffer.ConnectAsync(null, cancellationToken: token, dbGuid: await LocalSettingBusiness.GetDbGuidAsync());
             }
-            catch (OperationCanceledException)
+            catch (System.OperationCanceledException)
             {
                 // ignored
             }

@@ -54,7 +54,7 @@ namespace IXRIVAN.DAL
                 if (ClsCache.StaticCache != null && !ClsCache.StaticCache.IsDisposed)
                 {
                     line = 8;
-                    ret.AddReturnedValue(await gps.SaveAsync(true, cancellationToken: ClsCache.StaticCache.Buffer?.CancellationToken ?? CancellationToken.None));
+                    ret.AddReturnedValue(await gps.SaveAsync(true, token: ClsCache.StaticCache.Buffer?.CancellationToken ?? CancellationToken.None));
                 }
                 else
                 {

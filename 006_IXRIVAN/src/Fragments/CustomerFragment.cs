@@ -51,7 +51,7 @@ namespace IXRIVAN.Fragments
                         // The progress dialog is dismissed only if GetAllAsync and SetAdapter
                         // complete; a throw leaves it showing.
                         ProgressDialog.ShowProgress(Activity);
-                        customerRecycler.SetAdapter(new CustomerAdapter((AppCompatActivity)Activity, (await CusCompactBusiness.GetAllAsync()).value, customerRecycler, groupGuid));
+                        customerRecycler.SetAdapter(new CustomerAdapter((AppCompatActivity)Activity, await CusCompactBusiness.GetAllAsync(), customerRecycler, groupGuid));
                         ProgressDialog.DismissDialog();
                     });
                 }

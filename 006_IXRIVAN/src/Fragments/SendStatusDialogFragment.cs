@@ -248,7 +248,7 @@ namespace IXRIVAN.Fragments
             }
             catch (Exception ex)
             {
-                WebErrorLog.ErrorLogInstance.StartLog(exc: ex, shortDesc: $"line:{line}");
+                WebErrorLog.ErrorLogInstance.StartLog(ex, $"line:{line}");
             }
             finally
             {

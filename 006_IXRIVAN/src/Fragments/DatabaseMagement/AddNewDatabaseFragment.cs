@@ -153,7 +153,7 @@ namespace IXRIVAN.Fragments.DatabaseMagement
                         return;
                     }
 
-                    await EntityCache.Business.UserInformationBusiness.ProccessLoginResponse(res);
+                    await EntityCache.Business.UserInformationBusiness.ProccessLoginResponse(res, System.Threading.CancellationToken.None);
                     if (Activity != null && !Activity.IsFinishing)
                     {
                         await ((DatabaseManagerActivity)Activity).Login();

@@ -131,7 +131,7 @@ namespace IXRIVAN.Fragments.Factor
                 }
 
                 line = 7;
-                var temp = Factor.Get(prdGuid);
+                var temp = Factor.Get(prdGuid, decimal.Zero);
                 if (temp == null)
                 {
                     Toast.MakeText(Context, "کالایی پیدا نشد", ToastLength.Long).Show();

@@ -116,7 +116,7 @@ class FactorMainFragment : SupportFragment, ITotalSum, IDependsOnCustomer
             }
             else
             {
-                effectiveProducts = await ProductCompactBusiness.GetAllAsync("", tokenSource.Token, sort: sort);
+                effectiveProducts = await ProductCompactBusiness.GetAllAsync("", tokenSource.Token, null, sort: sort);
                 line = 3;
                 // Keeps only products that appear on the invoice, in the sorted order GetAllAsync
                 // returned.

@@ -62,7 +62,7 @@ namespace IXRIVAN.Fragments.Main
 				token = new CancellationTokenSource();
 				await Populate(token.Token);
 			}
-			catch (OperationCanceledException) { }
+			catch (System.OperationCanceledException) { }
 			catch (Exception exception)
 			{
 				WebErrorLog.ErrorLogInstance.StartLog(exception);
@@ -125,7 +125,7 @@ namespace IXRIVAN.Fragments.Main
 			try
 			{
 
-                string Version = IXRIVAN.Info.Application.AppVersion;
+                string Version = IXRIVAN.Info.Application.AppVersion.ToString();
                 string VersionName = IXRIVAN.Info.Application.VersionName;
 
                 if (PerfMonitor.IsAvtive)
@@ -219,7 +219,7 @@ namespace IXRIVAN.Fragments.Main
 				// does. Populate catches and logs its own errors.
 				_ = this.Populate(token.Token);
 			}
-			catch (OperationCanceledException) { }
+			catch (System.OperationCanceledException) { }
 			catch (Exception exception)
 			{
 				WebErrorLog.ErrorLogInstance.StartLog(exception);
@@ -399,7 +399,7 @@ namespace IXRIVAN.Fragments.Main
 						picturesDate.SetTextColor(Android.Graphics.Color.ParseColor(user.SyncInfo.SyncInfo.FileInfo.TimeDifferenceToHexColor()));
 						line = 45;
 					}
-					catch (OperationCanceledException) { }
+					catch (System.OperationCanceledException) { }
 					catch (Exception exception)
 					{
 						WebErrorLog.ErrorLogInstance.StartLog(exception, $"Line:{line}");
@@ -407,7 +407,7 @@ namespace IXRIVAN.Fragments.Main
 				});
 				line = 50;
 			}
-			catch (OperationCanceledException) { }
+			catch (System.OperationCanceledException) { }
 			catch (Exception exception)
 			{
 				WebErrorLog.ErrorLogInstance.StartLog(exception, $"2222//Line:{line}");

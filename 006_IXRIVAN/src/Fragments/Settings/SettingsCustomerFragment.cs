@@ -403,7 +403,7 @@ namespace IXRIVAN.Fragments.Settings
 				}
 				// The save is started but not awaited, so this handler returns before it
 				// completes.
-				UserAccBusiness.CurrentUser.SaveAsync();
+				UserAccBusiness.CurrentUser.SaveAsync(true);
             }
 			catch (Exception exc)
 			{
@@ -478,7 +478,7 @@ namespace IXRIVAN.Fragments.Settings
 				UserAccBusiness.CurrentUser.Settings.Modified = DateTime.Now;
 				// Saved after each single toggle; not awaited, so several quick toggles can start
 				// overlapping saves.
-				UserAccBusiness.CurrentUser.SaveAsync();
+				UserAccBusiness.CurrentUser.SaveAsync(true);
 			}
 			catch (Exception exc)
 			{

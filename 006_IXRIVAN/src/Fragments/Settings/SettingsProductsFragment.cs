@@ -425,7 +425,7 @@ namespace IXRIVAN.Fragments.Settings
                 
                 // The save call is not awaited, so its result is not observed here and an
                 // exception thrown inside the save does not reach these catch blocks.
-                UserAccBusiness.CurrentUser?.SaveAsync();
+                UserAccBusiness.CurrentUser?.SaveAsync(true);
             }
             catch (NullReferenceException)
             {
@@ -507,7 +507,7 @@ namespace IXRIVAN.Fragments.Settings
                 UserAccBusiness.CurrentUser.Settings.Modified = DateTime.Now;
                 // This is called without awaiting, so the handler returns before the save
                 // finishes.
-                UserAccBusiness.CurrentUser.SaveAsync();
+                UserAccBusiness.CurrentUser.SaveAsync(true);
             }
             catch (Exception exc)
             {
