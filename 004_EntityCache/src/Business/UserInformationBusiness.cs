@@ -271,7 +271,7 @@ namespace EntityCache.Business
                     // an Exception result.
                     WebServiceRequest<LoginExtention> request = new WebServiceRequest<LoginExtention>() { ConnectionData = configs[0].ToLoginExtention() };
                     LoginResponseEventArgs result = new LoginResponseEventArgs();
-                    var responseObject = await Utilities.PostToApi<LoginResponseEventArgs, WebServiceRequest<LoginExtention>>(request, "https://service.example/Webservice/User/Login");
+                    var responseObject = await Utilities.PostToApi<LoginResponseEventArgs, WebServiceRequest<LoginExtention>>(request, (System.Environment.GetEnvironmentVariable("IXRIVAN_WEBSERVICE_URL") ?? "http://127.0.0.1:8040") + "/Webservice/User/Login");
                     if (responseObject.ResponseStatus == ResponseStatus.Ok)
                     {
                         result = responseObject.Data;
