@@ -20,13 +20,13 @@ namespace App.Tests
     [Collection("phone")]
     public class AppStartTests
     {
-        static void StartApp()
+        static Activity StartApp()
         {
             AndroidHost.DataDir = Path.Combine(Path.GetTempPath(), "ixrivan-" + Guid.NewGuid());
             var appType = typeof(DatabaseManagerActivity).Assembly.GetTypes().First(t => t.GetCustomAttribute<ApplicationAttribute>() != null);
             AndroidHost.Start((Application)Activator.CreateInstance(appType, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null,
                 new object[] { IntPtr.Zero, JniHandleOwnership.DoNotTransfer }, null));
-            AndroidHost.Launch(typeof(DatabaseManagerActivity));
+            return AndroidHost.Launch(typeof(DatabaseManagerActivity));
         }
 
         static async Task<bool> WaitFor(Func<bool> condition, int seconds)
@@ -39,9 +39,9 @@ namespace App.Tests
         [Fact]
         public void Launcher_opens_with_the_saved_and_add_tabs()
         {
-            StartApp();
-            Assert.IsType<DatabaseManagerActivity>(AndroidHost.CurrentActivity);
-            Assert.Equal(2, ((TabLayout)AndroidHost.FindByIdName("tabLayout")).TabCount);
+            var launcher = StartApp();
+            Assert.IsType<DatabaseManagerActivity>(launcher);
+            Assert.Equal(2, launcher.FindViewById<TabLayout>(IXRIVAN.Resource.Id.tabLayout).TabCount);
         }
 
         [Fact]
@@ -52,13 +52,14 @@ namespace App.Tests
             try
             {
                 Environment.SetEnvironmentVariable("IXRIVAN_HUB_URL", hub.Urls.First() + "/hubCore");
+                Environment.SetEnvironmentVariable("IXRIVAN_WEBSERVICE_URL", hub.Urls.First());
                 StartApp();
                 ((TextView)AndroidHost.FindByIdName("username")).Text = "demo";
                 ((TextView)AndroidHost.FindByIdName("password")).Text = "demo";
                 AndroidHost.FindByIdName("login").PerformClick();
 
                 Assert.True(await WaitFor(() => AndroidHost.Activities.Any(a => a is SplashActivity), 30), "splash");
-                Assert.True(await WaitFor(() => AndroidHost.CurrentActivity is MainActivity, 60), string.Join("\n", AndroidHost.Messages));
+                Assert.True(await WaitFor(() => AndroidHost.CurrentActivity?.GetType().Name == "MainActivity", 60), string.Join("\n", AndroidHost.Messages));
             }
             finally
             {
