@@ -66,14 +66,14 @@ namespace EntityCache.Tests
         }
 
         [Fact]
-        public async Task OrderLinesGiveTheTotalsAndAnEmptyOrderIsRefused()
+        public async Task OrderWithLinesIsTotalledValidatedAndSaved()
         {
             var cus = new CusBusiness { Name = "Sara", Family = "Karimi", Code = "2001", Status = true };
             Assert.False((await cus.SaveAsync(false)).HasError);
             var prd = new ProductBusiness { Name = "Tea", IdProduct = "501", Sell1 = 1000, Status = true };
             Assert.False((await prd.SaveAsync(false)).HasError);
 
-            var order = new OrderBusiness { FactorType = Document.OrderSell, TafsilGuid = cus.Guid, Date = DateTime.Now };
+            var order = new OrderBusiness { FactorType = Document.Factor_Forosh, TafsilGuid = cus.Guid, MoeinGuid = PacketParser.DefaultsCoding.ParentDefaults.MoeinCoding.CLSMoein9, Date = DateTime.Now };
             Assert.True((await order.CheckValidationAsync()).HasError);
 
             order.AddDet(new OrderDetailBusiness { Quantity = 3, ProductGuid = prd.Guid });
@@ -82,6 +82,25 @@ namespace EntityCache.Tests
             Assert.Equal(3500m, order.Sum);
             var ret = await order.CheckValidationAsync();
             Assert.False(ret.HasError, ret.ErrorMessage);
+
+            ret = await order.SaveAsync(SendToServer: false);
+            Assert.False(ret.HasError, ret.ErrorMessage);
+            Assert.Equal(3500m, (await ClsCache.StaticCache.CacheRepository.IOrder.GetFromDbAsync(order.Guid)).Sum);
+        }
+
+        [Fact]
+        public async Task AFailedInvoiceSaveIsRolledBack()
+        {
+            var cus = new CusBusiness { Name = "Mina", Code = "6001", Status = true };
+            Assert.False((await cus.SaveAsync(false)).HasError);
+            var prd = new ProductBusiness { Name = "Rice", IdProduct = "601", Sell1 = 700, Status = true };
+            Assert.False((await prd.SaveAsync(false)).HasError);
+            // No ledger account (moein) for the party: the invoice's voucher is refused.
+            var order = new OrderBusiness { FactorType = Document.Factor_Forosh, TafsilGuid = cus.Guid, Date = DateTime.Now };
+            order.AddDet(new OrderDetailBusiness { Quantity = 1, ProductGuid = prd.Guid });
+
+            Assert.True((await order.SaveAsync(SendToServer: false)).HasError);
+            Assert.Null(await ClsCache.StaticCache.CacheRepository.IOrder.GetFromDbAsync(order.Guid));
         }
 
         [Fact]
