@@ -304,7 +304,7 @@ namespace EntityCache.Business
                 if (Guid == Guid.Empty)
                     Guid = Guid.NewGuid();
                 if (Id2 == 0)
-                    Id2 = await StaticCache.CacheRepository.IPardakht.NextId2Async() + 1;
+                    Id2 = await StaticCache.CacheRepository.IPardakht.NextId2Async();
                 if (DateSabt == default)
                     DateSabt = DateTime.Now;
                 Modified = DateTime.Now;
