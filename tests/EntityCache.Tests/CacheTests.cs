@@ -60,6 +60,8 @@ namespace EntityCache.Tests
             var back = await CusBusiness.GetAsync(cus.Guid);
             Assert.Equal("Ali Rezaei", back.FullName);
             Assert.Equal(ServerStatusForClient.NotSent, back.ServerStatus);
+            // The customer's account row, which invoices are checked against, is kept with it.
+            Assert.Equal("Ali Rezaei", (await TafsilBusiness.GetAsync(cus.Guid))?.Name);
             // A second customer under the same code is refused.
             var twin = new CusBusiness { Name = "Reza", Code = "1001", Status = true };
             Assert.True((await twin.SaveAsync(false)).HasError);
