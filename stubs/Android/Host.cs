@@ -3,7 +3,7 @@
 //
 // Host API (for a console host such as example/Phone, and for tests):
 //   AndroidHost.DataDir / AssetsDir      folders for files + SharedPreferences (default ./appdata) and Assets/
-//   AndroidHost.Start(app)               runs Application.OnCreate (optional)
+//   AndroidHost.Start(app)               a fresh process: clears the host's state, runs Application.OnCreate
 //   AndroidHost.Launch(typeof(X))        starts an activity as the launcher would (OnCreate/OnStart/OnResume)
 //   AndroidHost.CurrentActivity          the activity on top; AndroidHost.Activities: the back stack
 //   AndroidHost.Back()                   the back key (OnKeyDown(Back), else Finish)
@@ -42,8 +42,17 @@ namespace Android.App
 
         public static Activity CurrentActivity { get { lock (Sync) return Activities.LastOrDefault(a => !a.IsFinishing); } }
 
+        /// <summary>A fresh process: forgets earlier activities, dialogs, services, receivers and messages, then runs the app's OnCreate.</summary>
         public static void Start(Application app)
         {
+            lock (Sync)
+            {
+                Activities.Clear();
+                Dialogs.Clear();
+                Services.Clear();
+                Receivers.Clear();
+                Messages.Clear();
+            }
             App = app;
             app.OnCreate();
         }
