@@ -461,6 +461,11 @@ namespace Android.App
             lock (alarms) alarms.Add((op, t));
         }
 
+        internal void CancelAll()
+        {
+            lock (alarms) { foreach (var a in alarms) a.Timer.Dispose(); alarms.Clear(); }
+        }
+
         public void Cancel(PendingIntent operation)
         {
             lock (alarms)

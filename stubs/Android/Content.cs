@@ -112,6 +112,14 @@ namespace Android.Content
     internal static class SystemServices
     {
         static readonly Dictionary<string, Java.Lang.Object> services = new Dictionary<string, Java.Lang.Object>();
+        internal static void Reset()
+        {
+            lock (services)
+            {
+                (services.GetValueOrDefault(Context.AlarmService) as AlarmManager)?.CancelAll();
+                services.Clear();
+            }
+        }
         public static Java.Lang.Object Get(string name)
         {
             lock (services)

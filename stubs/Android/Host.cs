@@ -53,6 +53,7 @@ namespace Android.App
                 Receivers.Clear();
                 Messages.Clear();
             }
+            SystemServices.Reset();
             App = app;
             app.OnCreate();
         }
