@@ -171,6 +171,7 @@ namespace Android.Locations
         }
 
         public static Location Last => last;
+        internal static void Reset() { lock (listeners) listeners.Clear(); last = null; }
         public Location GetLastKnownLocation(string provider) => last;
         public bool IsProviderEnabled(string provider) => Enabled;
         public void RequestLocationUpdates(string provider, long minTime, float minDistance, ILocationListener listener) { lock (listeners) listeners.Add(listener); }

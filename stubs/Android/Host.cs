@@ -54,6 +54,8 @@ namespace Android.App
                 Messages.Clear();
             }
             SystemServices.Reset();
+            Android.Locations.LocationManager.Reset();
+            Android.Gms.Location.FusedLocationProviderClient.Reset();
             App = app;
             app.OnCreate();
         }

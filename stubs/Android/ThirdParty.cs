@@ -238,6 +238,7 @@ namespace Android.Gms.Location
     public class FusedLocationProviderClient : Java.Lang.Object
     {
         static readonly List<LocationCallback> callbacks = new List<LocationCallback>();
+        internal static void Reset() { lock (callbacks) callbacks.Clear(); lock (ActivityRecognitionClient.Requests) ActivityRecognitionClient.Requests.Clear(); }
         static FusedLocationProviderClient()
         {
             global::Android.Locations.LocationManager.Fix += l =>
