@@ -11,7 +11,7 @@
 //   AndroidHost.Dialogs                  dialogs now showing (AlertDialog/Dialog/DialogFragment dialogs)
 //   AndroidHost.Dump(view)               the view tree as indented text (type, id name, text, state)
 //   AndroidHost.FindByIdName(name)       a view of the current screen (or open dialog) by its id name
-//   AndroidHost.Tap(name)                taps that view, or selects that item of the options/toolbar menu
+//   AndroidHost.Tap(name)                taps that view (or its clickable parent / list item), or a menu item
 //   AndroidHost.Services / Broadcast()   started services; send an intent to registered receivers
 using System;
 using System.Collections.Generic;
@@ -207,7 +207,21 @@ namespace Android.App
         public static bool Tap(string idName)
         {
             var v = FindByIdName(idName);
-            if (v != null) return v.PerformClick();
+            if (v != null)
+            {
+                // As on a touch screen: a view without its own click handling passes the tap to the
+                // nearest clickable parent, or to the list whose item it is.
+                for (var x = v; x != null; x = x.Parent as View)
+                {
+                    if (x.HasClickHandlers || x is Android.Widget.CompoundButton) return x.PerformClick();
+                    if (x.Parent is Android.Widget.AdapterView list && list.HasItemClick)
+                    {
+                        int pos = list.Children.ToList().IndexOf(x);
+                        return list.PerformItemClick(x, pos, pos);
+                    }
+                }
+                return v.PerformClick();
+            }
             var act = CurrentActivity;
             var item = act?.OptionsMenu?.Items.FirstOrDefault(i => string.Equals(ResourceTable.NameOf(i.ItemId), idName, StringComparison.OrdinalIgnoreCase));
             if (item == null) return false;

@@ -122,6 +122,7 @@ namespace Android.Views
         IOnScrollChangeListener scrollListener;
 
         public void SetOnClickListener(IOnClickListener l) { clickListener = l; Clickable = true; }
+        internal bool HasClickHandlers => Click != null || clickListener != null;
         public void SetOnScrollChangeListener(IOnScrollChangeListener l) { scrollListener = l; }
 
         /// <summary>The host's tap: raises Click (and the click listener).</summary>
@@ -222,8 +223,9 @@ namespace Android.Views
         protected internal virtual string Describe()
         {
             var name = Id != NoId ? ResourceTable.NameOf(Id) : null;
-            if (name == null && !(Click != null || clickListener != null)) return this is ViewGroup ? null : GetType().Name;
-            return GetType().Name + (name != null ? " #" + name : "") + (Enabled ? "" : " (disabled)") + (Click != null || clickListener != null ? " [tap]" : "");
+            bool tap = HasClickHandlers || (parent as Android.Widget.AdapterView)?.HasItemClick == true;
+            if (name == null && !tap) return this is ViewGroup ? null : GetType().Name;
+            return GetType().Name + (name != null ? " #" + name : "") + (Enabled ? "" : " (disabled)") + (tap ? " [tap]" : "");
         }
 
         public interface IOnClickListener : IJavaObject { void OnClick(View v); }

@@ -560,6 +560,7 @@ namespace Android.Widget
         public event EventHandler<NothingSelectedEventArgs> NothingSelected;
         IOnItemClickListener itemClickListener;
         public void SetOnItemClickListener(IOnItemClickListener l) => itemClickListener = l;
+        internal bool HasItemClick => ItemClick != null || itemClickListener != null;
 
         /// <summary>The host taps item <paramref name="position"/>.</summary>
         public bool PerformItemClick(View view, int position, long id)
