@@ -10,7 +10,7 @@
 //   AndroidHost.Messages                 toasts, dialogs, snackbars, notifications as text (TakeMessages() drains)
 //   AndroidHost.Dialogs                  dialogs now showing (AlertDialog/Dialog/DialogFragment dialogs)
 //   AndroidHost.Dump(view)               the view tree as indented text (type, id name, text, state)
-//   AndroidHost.FindByIdName(name)       a view of the current screen (or open dialog) by its id name
+//   AndroidHost.FindByIdName(name)       a view of the current screen (or open dialog) by its id name ("name#2": the 2nd)
 //   AndroidHost.Tap(name)                taps that view (or its clickable parent / list item), or a menu item
 //   AndroidHost.Services / Broadcast()   started services; send an intent to registered receivers
 using System;
@@ -194,10 +194,13 @@ namespace Android.App
         public static View FindByIdName(string idName)
         {
             LayoutPass.Run();
+            // "name#3": the third view with that id (list rows repeat their ids).
+            int nth = 1, hash = idName.LastIndexOf('#');
+            if (hash > 0 && int.TryParse(idName.Substring(hash + 1), out nth)) idName = idName.Substring(0, hash); else nth = 1;
             foreach (var cmp in new[] { StringComparison.Ordinal, StringComparison.OrdinalIgnoreCase })
                 foreach (var root in Roots())
                 {
-                    var v = root.Find(x => x.Id != View.NoId && x.IsShown && string.Equals(ResourceTable.NameOf(x.Id), idName, cmp));
+                    var v = root.Flatten().Where(x => x.Id != View.NoId && x.IsShown && string.Equals(ResourceTable.NameOf(x.Id), idName, cmp)).Skip(nth - 1).FirstOrDefault();
                     if (v != null) return v;
                 }
             return null;
