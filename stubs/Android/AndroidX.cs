@@ -476,6 +476,7 @@ namespace AndroidX.ViewPager.Widget
             for (int i = 0; i < adapter.Count; i++) adapter.PageShown(i, i == current);
         }
 
+        internal override bool ChildInSight(View child) => !pageViews.TryGetValue(current, out var v) || v == child;
         internal override bool DumpChildren => false;
         protected internal override string Describe()
             => "ViewPager page " + (current + 1) + "/" + (adapter?.Count ?? 0) + System.Environment.NewLine
@@ -894,6 +895,7 @@ namespace AndroidX.DrawerLayout.Widget
         public void SetDrawerLockMode(int lockMode) { }
         public void AddDrawerListener(IDrawerListener l) { DrawerOpened += (s, e) => l.OnDrawerOpened(e.DrawerView); DrawerClosed += (s, e) => l.OnDrawerClosed(e.DrawerView); }
 
+        internal override bool ChildInSight(View child) => child == GetChildAt(0) || open.Contains(child);
         internal override bool DumpChildren => false;
         protected internal override string Describe()
         {

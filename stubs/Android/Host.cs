@@ -197,12 +197,14 @@ namespace Android.App
             // "name#3": the third view with that id (list rows repeat their ids).
             int nth = 1, hash = idName.LastIndexOf('#');
             if (hash > 0 && int.TryParse(idName.Substring(hash + 1), out nth)) idName = idName.Substring(0, hash); else nth = 1;
-            foreach (var cmp in new[] { StringComparison.Ordinal, StringComparison.OrdinalIgnoreCase })
-                foreach (var root in Roots())
-                {
-                    var v = root.Flatten().Where(x => x.Id != View.NoId && x.IsShown && string.Equals(ResourceTable.NameOf(x.Id), idName, cmp)).Skip(nth - 1).FirstOrDefault();
-                    if (v != null) return v;
-                }
+            // Views in sight first, then those on other pager pages or in closed drawers.
+            foreach (var inSight in new[] { true, false })
+                foreach (var cmp in new[] { StringComparison.Ordinal, StringComparison.OrdinalIgnoreCase })
+                    foreach (var root in Roots())
+                    {
+                        var v = root.Flatten().Where(x => x.Id != View.NoId && (inSight ? x.OnScreen : x.IsShown) && string.Equals(ResourceTable.NameOf(x.Id), idName, cmp)).Skip(nth - 1).FirstOrDefault();
+                        if (v != null) return v;
+                    }
             return null;
         }
 

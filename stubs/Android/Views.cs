@@ -109,6 +109,8 @@ namespace Android.Views
         public bool IsInEditMode => false;
         public IBinder WindowToken => new Binder();
         public View RootView { get { View v = this; while (v.parent != null) v = v.parent; return v; } }
+        /// <summary>Shown and not on a pager page or drawer that is out of sight.</summary>
+        internal bool OnScreen { get { for (View v = this; v != null; v = v.parent) if (v.Visibility != ViewStates.Visible || (v.parent != null && !v.parent.ChildInSight(v))) return false; return true; } }
         public bool IsShown { get { for (View v = this; v != null; v = v.parent) if (v.Visibility != ViewStates.Visible) return false; return true; } }
         public bool HasFocus => IsFocused;
         public bool IsFocused { get; private set; }
@@ -296,6 +298,7 @@ namespace Android.Views
         protected ViewGroup(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public IReadOnlyList<View> Children => children;
+        internal virtual bool ChildInSight(View child) => true;
         public int ChildCount => children.Count;
         public View GetChildAt(int index) => index >= 0 && index < children.Count ? children[index] : null;
         public bool ClipToPadding { get; set; }
