@@ -536,11 +536,23 @@ namespace Android.Views
             if (name == null) return null;
             lock (typeof(ViewTypes))
             {
-                Build();
-                if (byName.TryGetValue(name, out var t)) return t;
-                if (name.StartsWith("com.") && byName.TryGetValue(name.Substring(4), out t)) return t;
+                for (int attempt = 0; attempt < 2; attempt++)
+                {
+                    Build();
+                    if (byName.TryGetValue(name, out var t)) return t;
+                    if (name.StartsWith("com.") && byName.TryGetValue(name.Substring(4), out t)) return t;
+                    if (attempt == 0) LoadReferenced();
+                }
                 return null;
             }
+        }
+
+        // A layout may name a view of an assembly that no code has touched yet.
+        static void LoadReferenced()
+        {
+            foreach (var asm in AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic).ToList())
+                foreach (var r in asm.GetReferencedAssemblies())
+                    try { System.Reflection.Assembly.Load(r); } catch (Exception) { }
         }
     }
 
