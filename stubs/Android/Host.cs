@@ -312,7 +312,7 @@ namespace Android.App
             {
                 if (scanned.Contains(asm)) continue;
                 scanned.Add(asm);
-                if (asm.IsDynamic) continue;
+                if (!UsesAndroid(asm)) continue;
                 Type[] types;
                 try { types = asm.GetTypes(); } catch (ReflectionTypeLoadException e) { types = e.Types.Where(t => t != null).ToArray(); }
                 foreach (var rc in types.Where(t => t.Name == "Resource" && !t.IsNested))
@@ -325,6 +325,10 @@ namespace Android.App
                         }
             }
         }
+
+        /// <summary>This assembly or one built against it (only those hold views and Resource classes).</summary>
+        internal static bool UsesAndroid(Assembly a)
+            => !a.IsDynamic && (a == typeof(ResourceTable).Assembly || a.GetReferencedAssemblies().Any(r => r.Name == typeof(ResourceTable).Assembly.GetName().Name));
 
         public static Entry Get(int id)
         {

@@ -501,7 +501,7 @@ namespace Android.Views
             if (byName != null && asms.Length == assemblyCount) return;
             assemblyCount = asms.Length;
             var map = new Dictionary<string, Type>(StringComparer.OrdinalIgnoreCase);
-            foreach (var asm in asms.Where(a => !a.IsDynamic))
+            foreach (var asm in asms.Where(ResourceTable.UsesAndroid))
             {
                 Type[] types;
                 try { types = asm.GetTypes(); } catch (System.Reflection.ReflectionTypeLoadException e) { types = e.Types.Where(t => t != null).ToArray(); }
