@@ -331,7 +331,9 @@ namespace Android.Webkit
         public bool CanGoBack() => false;
         public void GoBack() { }
         public void EvaluateJavascript(string script, Java.Lang.Object callback) { }
-        void Loaded()
+        // Loading ends on the next layout pass, as the page loads after the calling code has run.
+        void Loaded() => LayoutPass.Request(this, Finished);
+        void Finished()
         {
             client?.OnPageFinished(this, Url);
             Picture?.Invoke(this, new PictureEventArgs(new Picture()));

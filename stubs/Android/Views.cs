@@ -92,14 +92,15 @@ namespace Android.Views
         public int BackgroundResource { get; private set; }
         public IViewParent Parent => parent;
         public Android.Content.Res.Resources Resources => Context?.Resources;
-        public int Left => 0;
-        public int Top => 0;
-        public int Right => 0;
-        public int Bottom => 0;
-        public int Width => 0;
-        public int Height => 0;
-        public int MeasuredWidth => 0;
-        public int MeasuredHeight => 0;
+        // Nothing is measured: a size is only what the code itself gives to Measure (exactly) or Layout.
+        public int Left { get; private set; }
+        public int Top { get; private set; }
+        public int Right { get; private set; }
+        public int Bottom { get; private set; }
+        public int Width => Right - Left;
+        public int Height => Bottom - Top;
+        public int MeasuredWidth { get; private set; }
+        public int MeasuredHeight { get; private set; }
         public int PaddingLeft { get; private set; }
         public int PaddingTop { get; private set; }
         public int PaddingRight { get; private set; }
@@ -178,8 +179,13 @@ namespace Android.Views
         public void Invalidate() { }
         public void PostInvalidate() { }
         public void RequestLayout() { }
-        public void Measure(int widthMeasureSpec, int heightMeasureSpec) { }
-        public void Layout(int l, int t, int r, int b) { }
+        public void Measure(int widthMeasureSpec, int heightMeasureSpec)
+        {
+            int Exact(int spec) => (spec & unchecked((int)0xC0000000)) == (int)MeasureSpecMode.Exactly ? MeasureSpec.GetSize(spec) : 0;
+            MeasuredWidth = Exact(widthMeasureSpec);
+            MeasuredHeight = Exact(heightMeasureSpec);
+        }
+        public void Layout(int l, int t, int r, int b) { Left = l; Top = t; Right = r; Bottom = b; }
         public virtual void Draw(Canvas canvas) { }
         public void StartAnimation(Animation animation) { animation?.Run(); }
         public void ClearAnimation() { }
