@@ -1,7 +1,9 @@
 // The phone's part of the start: what Android does for the app, and no more. It reads the app's
 // manifest attributes, creates the [Application] and runs OnCreate, launches the MainLauncher
 // activity, then prints the screen (view tree, toasts, dialogs) and passes typed actions on:
-//   tap <id>            tap the view with that id name (as in Resource.Id)
+//   tap <id> [n]        tap the view with that id name (as in Resource.Id); n picks the n-th
+//                       such view, the n-th item of a list or the n-th tab of a tab bar (from 0);
+//                       an id of the screen's menu taps that menu item
 //   type <id> <text>    put text into that field
 //   back                the back key
 //   gps <lat> <lng>     a GPS fix
@@ -47,7 +49,21 @@ namespace Phone
                         case "quit":
                             return 0;
                         case "tap":
-                            Find(parts[1])?.PerformClick();
+                            if (parts.Length > 2 && int.TryParse(parts[2], out var n))
+                            {
+                                var views = AndroidHost.Roots().SelectMany(r => r.Flatten())
+                                    .Where(v => v.Id != Android.Views.View.NoId && ResourceTable.NameOf(v.Id) == parts[1]).ToList();
+                                if (views.FirstOrDefault() is Google.Android.Material.Tabs.TabLayout tabs)
+                                    tabs.GetTabAt(n)?.Select();
+                                else if (views.FirstOrDefault() is AdapterView list)
+                                    list.PerformItemClick(n);
+                                else if (n < views.Count)
+                                    views[n].PerformClick();
+                                else
+                                    Console.WriteLine("! no view " + parts[1] + " " + n);
+                            }
+                            else if (!AndroidHost.Tap(parts[1]))
+                                Console.WriteLine("! nothing to tap: " + parts[1]);
                             break;
                         case "type":
                             if (Find(parts[1]) is TextView field)
