@@ -2,7 +2,8 @@
 // manifest attributes, creates the [Application] and runs OnCreate, launches the MainLauncher
 // activity, then prints the screen (view tree, toasts, dialogs) and passes typed actions on:
 //   tap <id> [n]        tap the view with that id name (as in Resource.Id); n picks the n-th
-//                       such view, the n-th item of a list or the n-th tab of a tab bar (from 0);
+//                       such view, the n-th item of a list or row of a recycler view, or the n-th
+//                       tab of a tab bar (from 0);
 //                       an id of the screen's menu taps that menu item
 //   type <id> <text>    put text into that field
 //   back                the back key
@@ -57,6 +58,8 @@ namespace Phone
                                     tabs.GetTabAt(n)?.Select();
                                 else if (views.FirstOrDefault() is AdapterView list)
                                     list.PerformItemClick(n);
+                                else if (views.FirstOrDefault() is AndroidX.RecyclerView.Widget.RecyclerView rows && n < rows.ChildCount)
+                                    rows.GetChildAt(n).PerformClick();
                                 else if (n < views.Count)
                                     views[n].PerformClick();
                                 else

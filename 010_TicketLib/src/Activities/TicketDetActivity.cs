@@ -38,16 +38,12 @@ namespace TicketLib.Activities
                 base.OnCreate(savedInstanceState);
                 Guid.TryParse(Intent.GetStringExtra("SelectedGuid"), out ticketGuid);
 
-                var root = new LinearLayout(this) { Orientation = Orientation.Vertical };
-                rcMessages = new RecyclerView(this);
+                SetContentView(Resource.Layout.ActivityTicketDet);
+                rcMessages = FindViewById<RecyclerView>(Resource.Id.RcTicketChat);
                 rcMessages.SetLayoutManager(new LinearLayoutManager(this));
-                messageEditText = new PersianEditText(this);
-                send = new PersianButton(this) { Text = "ارسال" };
+                messageEditText = FindViewById<PersianEditText>(Resource.Id.messageEditTxt);
+                send = FindViewById<PersianButton>(Resource.Id.send);
                 send.Click += Send_Click;
-                root.AddView(rcMessages);
-                root.AddView(messageEditText);
-                root.AddView(send);
-                SetContentView(root);
 
                 ticket = await TicketBusiness.GetAsync(ticketGuid);
                 Title = ticket?.Title;

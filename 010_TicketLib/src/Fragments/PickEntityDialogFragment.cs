@@ -56,17 +56,16 @@ namespace TicketLib.Fragments
             using var perfMonitor = new PerfMonitor();
             try
             {
-                var view = new LinearLayout(Activity) { Orientation = Orientation.Vertical };
-                view.AddView(new PersianTextView(Activity) { Text = entityType == PickType.Product ? "لطفا نام کالا را وارد کنید" : "لطفا طرف حساب را وارد کنید" });
-                edit = new PersianAutoCompleteTextView(Activity);
+                var view = inflater.Inflate(Resource.Layout.pick_entity_view, container, false);
+                view.FindViewById<PersianTextView>(Resource.Id.text_view_fragment_name).Text = entityType == PickType.Product ? "لطفا نام کالا را وارد کنید" : "لطفا طرف حساب را وارد کنید";
+                edit = view.FindViewById<PersianAutoCompleteTextView>(Resource.Id.edit_text_fragment_name);
                 edit.SetSingleLine(true);
-                view.AddView(edit);
-                var ok = new PersianButton(Activity) { Text = "قبول" };
-                var cancel = new PersianButton(Activity) { Text = "لغو" };
+                var ok = view.FindViewById<PersianButton>(Resource.Id.text_view_fragment_name_ok);
+                var cancel = view.FindViewById<PersianButton>(Resource.Id.text_view_fragment_name_cancel);
+                ok.Text = "قبول";
+                cancel.Text = "لغو";
                 ok.Click += Ok_Click;
                 cancel.Click += Cancel_Click;
-                view.AddView(ok);
-                view.AddView(cancel);
                 _ = PopulateAsync();
                 return view;
             }
