@@ -3,6 +3,7 @@ using System.IO;
 using System.Threading.Tasks;
 using Android.Content;
 using EntityCache;
+using EntityCache.Business;
 using IXRIVAN.Info;
 using PacketParser.Entities;
 using PacketParser;
@@ -24,7 +25,8 @@ namespace IXRIVAN.DAL
         /// <summary>
         /// Makes the cache of the last login once: its database file (named by the login) and its
         /// Images folder are in the app data folder. Later calls return the same instance until it
-        /// is disposed.
+        /// is disposed. The hub connection of a login with a password is started in the
+        /// background; SoftReset and the connectivity receivers reconnect with its configs.
         /// </summary>
         private static async Task<ClsCache> GetInstance_(Context context)
         {
@@ -41,6 +43,12 @@ namespace IXRIVAN.DAL
                 var dbPath = Path.Combine(dataDir, UserInfo.DbName);
 
                 instance = await Task.Run(() => new ClsCache(dbPath, UserInfo.ImagePath, CachingTimeSeconds, ENSource.Android));
+                if (!string.IsNullOrEmpty(UserInfo.Password))
+                {
+                    var token = _loginToken.Token;
+                    var cache = instance;
+                    _ = Task.Run(async () => await cache.Buffer.ConnectAsync(UserInfo.configs, token, await LocalSettingBusiness.GetDbGuidAsync()));
+                }
                 return instance;
             }
             catch (Exception e)
