@@ -60,6 +60,7 @@ namespace App.Tests
 
                 Assert.True(await WaitFor(() => AndroidHost.Activities.Any(a => a is SplashActivity), 30), "splash");
                 Assert.True(await WaitFor(() => AndroidHost.CurrentActivity?.GetType().Name == "MainActivity", 60), string.Join("\n", AndroidHost.Messages));
+                Assert.True(await WaitFor(() => EntityCache.ClsCache.StaticCache?.Buffer?.LoginState?.Status == PacketParser.Entities.EnLoginResult.Success, 30), "hub login");
             }
             finally
             {
