@@ -11,7 +11,7 @@
 //   AndroidHost.Dialogs                  dialogs now showing (AlertDialog/Dialog/DialogFragment dialogs)
 //   AndroidHost.Dump(view)               the view tree as indented text (type, id name, text, state)
 //   AndroidHost.FindByIdName(name)       a view of the current screen (or open dialog) by its id name ("name#2": the 2nd)
-//   AndroidHost.Tap(name)                taps that view (or its clickable parent / list item), or a menu item
+//   AndroidHost.Tap(name)                taps that view (or its clickable parent / list item), a menu item, or tab n ("tabs#n")
 //   AndroidHost.Services / Broadcast()   started services; send an intent to registered receivers
 using System;
 using System.Collections.Generic;
@@ -227,6 +227,10 @@ namespace Android.App
                 }
                 return v.PerformClick();
             }
+            // "tabs#2": the second tab of the tab layout with that id.
+            int hash = idName.LastIndexOf('#');
+            if (hash > 0 && int.TryParse(idName.Substring(hash + 1), out var n) && FindByIdName(idName.Substring(0, hash)) is Google.Android.Material.Tabs.TabLayout tabs && tabs.GetTabAt(n - 1) != null)
+                return tabs.GetTabAt(n - 1).View.PerformClick();
             var act = CurrentActivity;
             var item = act?.OptionsMenu?.Items.FirstOrDefault(i => string.Equals(ResourceTable.NameOf(i.ItemId), idName, StringComparison.OrdinalIgnoreCase));
             if (item == null) return false;

@@ -67,7 +67,7 @@ namespace Google.Android.Material.Tabs
 
         internal override bool DumpChildren => false;
         protected internal override string Describe()
-            => "Tabs" + (Id != NoId ? " #" + ResourceTable.NameOf(Id) : "") + ": " + string.Join(" | ", tabs.Select(t => (t == selected ? "[" : "") + (t.Text ?? (t.CustomView != null ? AndroidHost.Dump(t.CustomView).Trim().Replace(System.Environment.NewLine, " ") : "")) + (t == selected ? "]" : "")));
+            => "Tabs" + (Id != NoId ? " #" + ResourceTable.NameOf(Id) : "") + ": " + string.Join(" | ", tabs.Select(t => (t == selected ? "[" : "") + (t.Position + 1) + " " + (t.Text ?? (t.CustomView != null ? AndroidHost.Dump(t.CustomView).Trim().Replace(System.Environment.NewLine, " ") : "")) + (t == selected ? "]" : "")));
 
         public class Tab : Java.Lang.Object
         {
