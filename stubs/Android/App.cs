@@ -138,7 +138,7 @@ namespace Android.App
         public Application() { }
         protected Application(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
         /// <summary>The application context (the running Application, or the first activity).</summary>
-        public static new Context Context => AndroidHost.AppContext;
+        public static Context Context => AndroidHost.AppContext;
         public virtual void OnCreate() { }
         public virtual void OnTerminate() { }
         public virtual void OnLowMemory() { }
