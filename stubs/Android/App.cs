@@ -175,8 +175,10 @@ namespace Android.App
         {
             bool last;
             lock (connections) { connections.Remove(conn); last = connections.Count == 0; }
-            if (last) { unbound = OnUnbind(new Intent(this, GetType())); }
+            if (last) { unbound = OnUnbind(new Intent(this, GetType())); if (stopAsked) StopSelf(); }
         }
+
+        bool stopAsked;
 
         public void StartForeground(int id, Notification notification)
         {
@@ -187,8 +189,11 @@ namespace Android.App
         public void StopForeground(bool removeNotification) { foreground = false; }
         public void StopForeground(StopForegroundFlags flags) { foreground = false; }
 
+        /// <summary>Stops the service, or once its last client unbinds (a bound service lives on).</summary>
         public void StopSelf()
         {
+            stopAsked = true;
+            lock (connections) if (connections.Count > 0) return;
             bool had;
             lock (AndroidHost.Sync) had = AndroidHost.Services.Remove(this);
             if (had) OnDestroy();
