@@ -162,7 +162,7 @@ namespace Android.App
         public virtual void OnConfigurationChanged(Configuration newConfig) { }
         public virtual void OnTaskRemoved(Intent rootIntent) { }
 
-        internal void Dispatch(Intent intent) => OnStartCommand(intent, StartCommandFlags.None, Interlocked.Increment(ref startId));
+        internal void Dispatch(Intent intent) { stopAsked = false; OnStartCommand(intent, StartCommandFlags.None, Interlocked.Increment(ref startId)); }
 
         internal IBinder Bind(Intent intent, IServiceConnection conn)
         {
