@@ -138,7 +138,7 @@ namespace Android.App
         public Application() { }
         protected Application(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
         /// <summary>The application context (the running Application, or the first activity).</summary>
-        public static new Context Context => AndroidHost.AppContext;
+        public static Context Context => AndroidHost.AppContext;
         public virtual void OnCreate() { }
         public virtual void OnTerminate() { }
         public virtual void OnLowMemory() { }
@@ -162,7 +162,7 @@ namespace Android.App
         public virtual void OnConfigurationChanged(Configuration newConfig) { }
         public virtual void OnTaskRemoved(Intent rootIntent) { }
 
-        internal void Dispatch(Intent intent) => OnStartCommand(intent, StartCommandFlags.None, Interlocked.Increment(ref startId));
+        internal void Dispatch(Intent intent) { stopAsked = false; OnStartCommand(intent, StartCommandFlags.None, Interlocked.Increment(ref startId)); }
 
         internal IBinder Bind(Intent intent, IServiceConnection conn)
         {
@@ -175,8 +175,10 @@ namespace Android.App
         {
             bool last;
             lock (connections) { connections.Remove(conn); last = connections.Count == 0; }
-            if (last) { unbound = OnUnbind(new Intent(this, GetType())); }
+            if (last) { unbound = OnUnbind(new Intent(this, GetType())); if (stopAsked) StopSelf(); }
         }
+
+        bool stopAsked;
 
         public void StartForeground(int id, Notification notification)
         {
@@ -187,8 +189,11 @@ namespace Android.App
         public void StopForeground(bool removeNotification) { foreground = false; }
         public void StopForeground(StopForegroundFlags flags) { foreground = false; }
 
+        /// <summary>Stops the service, or once its last client unbinds (a bound service lives on).</summary>
         public void StopSelf()
         {
+            stopAsked = true;
+            lock (connections) if (connections.Count > 0) return;
             bool had;
             lock (AndroidHost.Sync) had = AndroidHost.Services.Remove(this);
             if (had) OnDestroy();
@@ -459,6 +464,11 @@ namespace Android.App
             if (due > 0x7FFFFFF0L) due = 0x7FFFFFF0L;
             var t = new Timer(_ => op.Send(), null, due, period);
             lock (alarms) alarms.Add((op, t));
+        }
+
+        internal void CancelAll()
+        {
+            lock (alarms) { foreach (var a in alarms) a.Timer.Dispose(); alarms.Clear(); }
         }
 
         public void Cancel(PendingIntent operation)

@@ -3,15 +3,15 @@
 //
 // Host API (for a console host such as example/Phone, and for tests):
 //   AndroidHost.DataDir / AssetsDir      folders for files + SharedPreferences (default ./appdata) and Assets/
-//   AndroidHost.Start(app)               runs Application.OnCreate (optional)
+//   AndroidHost.Start(app)               a fresh process: clears the host's state, runs Application.OnCreate
 //   AndroidHost.Launch(typeof(X))        starts an activity as the launcher would (OnCreate/OnStart/OnResume)
 //   AndroidHost.CurrentActivity          the activity on top; AndroidHost.Activities: the back stack
 //   AndroidHost.Back()                   the back key (OnKeyDown(Back), else Finish)
 //   AndroidHost.Messages                 toasts, dialogs, snackbars, notifications as text (TakeMessages() drains)
 //   AndroidHost.Dialogs                  dialogs now showing (AlertDialog/Dialog/DialogFragment dialogs)
 //   AndroidHost.Dump(view)               the view tree as indented text (type, id name, text, state)
-//   AndroidHost.FindByIdName(name)       a view of the current screen (or open dialog) by its id name
-//   AndroidHost.Tap(name)                taps that view, or selects that item of the options/toolbar menu
+//   AndroidHost.FindByIdName(name)       a view of the current screen (or open dialog) by its id name ("name#2": the 2nd)
+//   AndroidHost.Tap(name)                taps that view (or its clickable parent / list item), a menu item, or tab n ("tabs#n")
 //   AndroidHost.Services / Broadcast()   started services; send an intent to registered receivers
 using System;
 using System.Collections.Generic;
@@ -42,8 +42,20 @@ namespace Android.App
 
         public static Activity CurrentActivity { get { lock (Sync) return Activities.LastOrDefault(a => !a.IsFinishing); } }
 
+        /// <summary>A fresh process: forgets earlier activities, dialogs, services, receivers and messages, then runs the app's OnCreate.</summary>
         public static void Start(Application app)
         {
+            lock (Sync)
+            {
+                Activities.Clear();
+                Dialogs.Clear();
+                Services.Clear();
+                Receivers.Clear();
+                Messages.Clear();
+            }
+            SystemServices.Reset();
+            Android.Locations.LocationManager.Reset();
+            Android.Gms.Location.FusedLocationProviderClient.Reset();
             App = app;
             app.OnCreate();
         }
@@ -182,12 +194,17 @@ namespace Android.App
         public static View FindByIdName(string idName)
         {
             LayoutPass.Run();
-            foreach (var cmp in new[] { StringComparison.Ordinal, StringComparison.OrdinalIgnoreCase })
-                foreach (var root in Roots())
-                {
-                    var v = root.Find(x => x.Id != View.NoId && x.IsShown && string.Equals(ResourceTable.NameOf(x.Id), idName, cmp));
-                    if (v != null) return v;
-                }
+            // "name#3": the third view with that id (list rows repeat their ids).
+            int nth = 1, hash = idName.LastIndexOf('#');
+            if (hash > 0 && int.TryParse(idName.Substring(hash + 1), out nth)) idName = idName.Substring(0, hash); else nth = 1;
+            // Views in sight first, then those on other pager pages or in closed drawers.
+            foreach (var inSight in new[] { true, false })
+                foreach (var cmp in new[] { StringComparison.Ordinal, StringComparison.OrdinalIgnoreCase })
+                    foreach (var root in Roots())
+                    {
+                        var v = root.Flatten().Where(x => x.Id != View.NoId && (inSight ? x.OnScreen : x.IsShown) && string.Equals(ResourceTable.NameOf(x.Id), idName, cmp)).Skip(nth - 1).FirstOrDefault();
+                        if (v != null) return v;
+                    }
             return null;
         }
 
@@ -195,7 +212,25 @@ namespace Android.App
         public static bool Tap(string idName)
         {
             var v = FindByIdName(idName);
-            if (v != null) return v.PerformClick();
+            if (v != null)
+            {
+                // As on a touch screen: a view without its own click handling passes the tap to the
+                // nearest clickable parent, or to the list whose item it is.
+                for (var x = v; x != null; x = x.Parent as View)
+                {
+                    if (x.HasClickHandlers || x is Android.Widget.CompoundButton) return x.PerformClick();
+                    if (x.Parent is Android.Widget.AdapterView list && list.HasItemClick)
+                    {
+                        int pos = list.Children.ToList().IndexOf(x);
+                        return list.PerformItemClick(x, pos, pos);
+                    }
+                }
+                return v.PerformClick();
+            }
+            // "tabs#2": the second tab of the tab layout with that id.
+            int hash = idName.LastIndexOf('#');
+            if (hash > 0 && int.TryParse(idName.Substring(hash + 1), out var n) && FindByIdName(idName.Substring(0, hash)) is Google.Android.Material.Tabs.TabLayout tabs && tabs.GetTabAt(n - 1) != null)
+                return tabs.GetTabAt(n - 1).View.PerformClick();
             var act = CurrentActivity;
             var item = act?.OptionsMenu?.Items.FirstOrDefault(i => string.Equals(ResourceTable.NameOf(i.ItemId), idName, StringComparison.OrdinalIgnoreCase));
             if (item == null) return false;
@@ -281,7 +316,7 @@ namespace Android.App
             {
                 if (scanned.Contains(asm)) continue;
                 scanned.Add(asm);
-                if (asm.IsDynamic) continue;
+                if (!UsesAndroid(asm)) continue;
                 Type[] types;
                 try { types = asm.GetTypes(); } catch (ReflectionTypeLoadException e) { types = e.Types.Where(t => t != null).ToArray(); }
                 foreach (var rc in types.Where(t => t.Name == "Resource" && !t.IsNested))
@@ -294,6 +329,10 @@ namespace Android.App
                         }
             }
         }
+
+        /// <summary>This assembly or one built against it (only those hold views and Resource classes).</summary>
+        internal static bool UsesAndroid(Assembly a)
+            => !a.IsDynamic && (a == typeof(ResourceTable).Assembly || a.GetReferencedAssemblies().Any(r => r.Name == typeof(ResourceTable).Assembly.GetName().Name));
 
         public static Entry Get(int id)
         {

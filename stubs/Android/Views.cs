@@ -92,14 +92,15 @@ namespace Android.Views
         public int BackgroundResource { get; private set; }
         public IViewParent Parent => parent;
         public Android.Content.Res.Resources Resources => Context?.Resources;
-        public int Left => 0;
-        public int Top => 0;
-        public int Right => 0;
-        public int Bottom => 0;
-        public int Width => 0;
-        public int Height => 0;
-        public int MeasuredWidth => 0;
-        public int MeasuredHeight => 0;
+        // Nothing is measured: a size is only what the code itself gives to Measure (exactly) or Layout.
+        public int Left { get; private set; }
+        public int Top { get; private set; }
+        public int Right { get; private set; }
+        public int Bottom { get; private set; }
+        public int Width => Right - Left;
+        public int Height => Bottom - Top;
+        public int MeasuredWidth { get; private set; }
+        public int MeasuredHeight { get; private set; }
         public int PaddingLeft { get; private set; }
         public int PaddingTop { get; private set; }
         public int PaddingRight { get; private set; }
@@ -109,6 +110,8 @@ namespace Android.Views
         public bool IsInEditMode => false;
         public IBinder WindowToken => new Binder();
         public View RootView { get { View v = this; while (v.parent != null) v = v.parent; return v; } }
+        /// <summary>Shown and not on a pager page or drawer that is out of sight.</summary>
+        internal bool OnScreen { get { for (View v = this; v != null; v = v.parent) if (v.Visibility != ViewStates.Visible || (v.parent != null && !v.parent.ChildInSight(v))) return false; return true; } }
         public bool IsShown { get { for (View v = this; v != null; v = v.parent) if (v.Visibility != ViewStates.Visible) return false; return true; } }
         public bool HasFocus => IsFocused;
         public bool IsFocused { get; private set; }
@@ -122,6 +125,7 @@ namespace Android.Views
         IOnScrollChangeListener scrollListener;
 
         public void SetOnClickListener(IOnClickListener l) { clickListener = l; Clickable = true; }
+        internal bool HasClickHandlers => Click != null || clickListener != null;
         public void SetOnScrollChangeListener(IOnScrollChangeListener l) { scrollListener = l; }
 
         /// <summary>The host's tap: raises Click (and the click listener).</summary>
@@ -175,8 +179,13 @@ namespace Android.Views
         public void Invalidate() { }
         public void PostInvalidate() { }
         public void RequestLayout() { }
-        public void Measure(int widthMeasureSpec, int heightMeasureSpec) { }
-        public void Layout(int l, int t, int r, int b) { }
+        public void Measure(int widthMeasureSpec, int heightMeasureSpec)
+        {
+            int Exact(int spec) => (spec & unchecked((int)0xC0000000)) == (int)MeasureSpecMode.Exactly ? MeasureSpec.GetSize(spec) : 0;
+            MeasuredWidth = Exact(widthMeasureSpec);
+            MeasuredHeight = Exact(heightMeasureSpec);
+        }
+        public void Layout(int l, int t, int r, int b) { Left = l; Top = t; Right = r; Bottom = b; }
         public virtual void Draw(Canvas canvas) { }
         public void StartAnimation(Animation animation) { animation?.Run(); }
         public void ClearAnimation() { }
@@ -222,8 +231,9 @@ namespace Android.Views
         protected internal virtual string Describe()
         {
             var name = Id != NoId ? ResourceTable.NameOf(Id) : null;
-            if (name == null && !(Click != null || clickListener != null)) return this is ViewGroup ? null : GetType().Name;
-            return GetType().Name + (name != null ? " #" + name : "") + (Enabled ? "" : " (disabled)") + (Click != null || clickListener != null ? " [tap]" : "");
+            bool tap = HasClickHandlers || (parent as Android.Widget.AdapterView)?.HasItemClick == true;
+            if (name == null && !tap) return this is ViewGroup ? null : GetType().Name;
+            return GetType().Name + (name != null ? " #" + name : "") + (Enabled ? "" : " (disabled)") + (tap ? " [tap]" : "");
         }
 
         public interface IOnClickListener : IJavaObject { void OnClick(View v); }
@@ -294,6 +304,7 @@ namespace Android.Views
         protected ViewGroup(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public IReadOnlyList<View> Children => children;
+        internal virtual bool ChildInSight(View child) => true;
         public int ChildCount => children.Count;
         public View GetChildAt(int index) => index >= 0 && index < children.Count ? children[index] : null;
         public bool ClipToPadding { get; set; }
@@ -496,7 +507,7 @@ namespace Android.Views
             if (byName != null && asms.Length == assemblyCount) return;
             assemblyCount = asms.Length;
             var map = new Dictionary<string, Type>(StringComparer.OrdinalIgnoreCase);
-            foreach (var asm in asms.Where(a => !a.IsDynamic))
+            foreach (var asm in asms.Where(ResourceTable.UsesAndroid))
             {
                 Type[] types;
                 try { types = asm.GetTypes(); } catch (System.Reflection.ReflectionTypeLoadException e) { types = e.Types.Where(t => t != null).ToArray(); }
@@ -531,11 +542,23 @@ namespace Android.Views
             if (name == null) return null;
             lock (typeof(ViewTypes))
             {
-                Build();
-                if (byName.TryGetValue(name, out var t)) return t;
-                if (name.StartsWith("com.") && byName.TryGetValue(name.Substring(4), out t)) return t;
+                for (int attempt = 0; attempt < 2; attempt++)
+                {
+                    Build();
+                    if (byName.TryGetValue(name, out var t)) return t;
+                    if (name.StartsWith("com.") && byName.TryGetValue(name.Substring(4), out t)) return t;
+                    if (attempt == 0) LoadReferenced();
+                }
                 return null;
             }
+        }
+
+        // A layout may name a view of an assembly that no code has touched yet.
+        static void LoadReferenced()
+        {
+            foreach (var asm in AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic).ToList())
+                foreach (var r in asm.GetReferencedAssemblies())
+                    try { System.Reflection.Assembly.Load(r); } catch (Exception) { }
         }
     }
 
