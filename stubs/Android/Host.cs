@@ -2,17 +2,20 @@
 // the app data and assets folders, and a log of what would be shown outside the view tree.
 //
 // Host API (for a console host such as example/Phone, and for tests):
-//   AndroidHost.DataDir / AssetsDir      folders for files + SharedPreferences (default ./appdata) and Assets/
+//   AndroidHost.DataDir / AssetsDir      app data (files, shared_prefs; default ./appdata) and Assets (default <output>/Assets)
 //   AndroidHost.Start(app)               a fresh process: clears the host's state, runs Application.OnCreate
 //   AndroidHost.Launch(typeof(X))        starts an activity as the launcher would (OnCreate/OnStart/OnResume)
 //   AndroidHost.CurrentActivity          the activity on top; AndroidHost.Activities: the back stack
-//   AndroidHost.Back()                   the back key (OnKeyDown(Back), else Finish)
-//   AndroidHost.Messages                 toasts, dialogs, snackbars, notifications as text (TakeMessages() drains)
-//   AndroidHost.Dialogs                  dialogs now showing (AlertDialog/Dialog/DialogFragment dialogs)
-//   AndroidHost.Dump(view)               the view tree as indented text (type, id name, text, state)
-//   AndroidHost.FindByIdName(name)       a view of the current screen (or open dialog) by its id name ("name#2": the 2nd)
+//   AndroidHost.Back()                   the back key: cancels the top dialog, else OnKeyDown(Back)/OnBackPressed
+//   AndroidHost.DumpScreen()             the screen as text: activity, menu, view tree (type, id, text, state), dialogs
+//   AndroidHost.Messages / TakeMessages  toasts, dialogs, snackbars, notifications, implicit intents as text
+//   AndroidHost.FindByIdName(name)       a view in sight by its Resource.Id name ("name#2": the 2nd such view)
 //   AndroidHost.Tap(name)                taps that view (or its clickable parent / list item), a menu item, or tab n ("tabs#n")
-//   AndroidHost.Services / Broadcast()   started services; send an intent to registered receivers
+//   AndroidHost.Broadcast(intent)        delivers to registered and manifest receivers; Services: running services
+//   LocationManager.SetFix(lat, lng)     a GPS fix (reaches location listeners and the fused provider)
+// Typing is setting TextView.Text; Spinner.Select(n), AdapterView.PerformItemClick(n), SearchView.SetQuery
+// and ItemTouchHelper.Swipe are the other host actions. Work the device does after a frame (spinner
+// selection, pager pages, page loads, layout listeners) runs on LayoutPass.Run(), which the host calls.
 using System;
 using System.Collections.Generic;
 using System.IO;
