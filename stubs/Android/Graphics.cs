@@ -97,11 +97,16 @@ namespace Android.Graphics
         public string Name { get; }
         public byte[] Data { get; }
         public TypefaceStyle Style { get; private set; }
+        static readonly Dictionary<string, Typeface> loaded = new Dictionary<string, Typeface>();
         public static Typeface CreateFromAsset(AssetManager mgr, string path)
         {
             var file = AssetManager.PathOf(path);
-            if (!System.IO.File.Exists(file)) throw new Java.Lang.RuntimeException("Font asset not found " + path);
-            return new Typeface(path, System.IO.File.ReadAllBytes(file));
+            lock (loaded)
+            {
+                if (loaded.TryGetValue(file, out var t)) return t;
+                if (!System.IO.File.Exists(file)) throw new Java.Lang.RuntimeException("Font asset not found " + path);
+                return loaded[file] = new Typeface(path, System.IO.File.ReadAllBytes(file));
+            }
         }
         public static Typeface CreateFromFile(string path) => new Typeface(path, System.IO.File.ReadAllBytes(path));
         public static Typeface Create(Typeface family, TypefaceStyle style) => new Typeface(family?.Name, family?.Data) { Style = style };
