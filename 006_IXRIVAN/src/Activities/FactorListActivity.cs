@@ -17,7 +17,6 @@ using Google.Android.Material.FloatingActionButton;
 using MikePhil.Charting.Components;
 using MikePhil.Charting.Data;
 using MikePhil.Charting.Formatter;
-using MikePhil.Charting.Interfaces.Datasets;
 using IXRIVAN.Classes;
 using IXRIVAN.Classes.Misc;
 using IXRIVAN.DAL;
@@ -63,9 +62,9 @@ namespace IXRIVAN.Activities
 
                 Initialize();
 
-                // Cache.AwaitForCache(this) is called before Populate and before the OnStart
+                // DAL.Cache.AwaitForCache(this) is called before Populate and before the OnStart
                 // loaders query EntityCache.
-                Cache.AwaitForCache(this);
+                DAL.Cache.AwaitForCache(this);
 
                 Populate();
                 SetFromTitle();
@@ -324,15 +323,15 @@ namespace IXRIVAN.Activities
                 // ShowOnlyFinalizedFactors.
                 if (factor_SelectedCustomerGuid == Guid.Empty)
                 {
-                    list = EntityCache.Business.OrderBusiness.GetAll(documentType: _Type).ToList();
+                    list = EntityCache.Business.OrderBusiness.GetAll(factorType: _Type).ToList();
                 }
                 else if (onlyFinalizedFactors)
                 {
-                    list = EntityCache.Business.OrderBusiness.GetAll(documentType: _Type, customerID: factor_SelectedCustomerGuid, status: true);
+                    list = EntityCache.Business.OrderBusiness.GetAll(factorType: _Type, tafsilGuid: factor_SelectedCustomerGuid, isTemp: false);
                 }
                 else
                 {
-                    list = EntityCache.Business.OrderBusiness.GetAll(documentType: _Type, customerID: factor_SelectedCustomerGuid, status: false);
+                    list = EntityCache.Business.OrderBusiness.GetAll(factorType: _Type, tafsilGuid: factor_SelectedCustomerGuid, isTemp: true);
                 }
 
                 // Entries are sorted first by status group, then newest first inside each group.

@@ -16,10 +16,7 @@ using IXRIVAN.ViewAux;
 using IXRIVAN.Services.Misc;
 using IXRIVAN.Adapters;
 using AndroidX.AppCompat.Widget;
-using EntityCache.Business.Sender;
 using PacketParser;
-using PacketParser.DTO;
-using EntityCache.Markazi.Proxy;
 using IXRIVAN.DAL;
 using Toolbar = AndroidX.AppCompat.Widget.Toolbar;
 using SearchView = AndroidX.AppCompat.Widget.SearchView;
@@ -53,7 +50,7 @@ namespace IXRIVAN.Activities
                 base.OnCreate(bundle);
                 SetContentView(Resource.Layout.activity_hesab_list);
                 Initialize();
-                Cache.AwaitForCache(this);
+                DAL.Cache.AwaitForCache(this);
                 SetSupportActionBar(toolbar);
                 SetupToolbar();
                 // Awaiting here ends OnCreate early, so OnCreateOptionsMenu can run before _Type

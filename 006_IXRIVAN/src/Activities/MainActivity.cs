@@ -1,6 +1,5 @@
 using EntityCache;
 using EntityCache.Business;
-using EntityCache.Entity;
 using IXRIVAN.Adapters;
 using IXRIVAN.Classes.Misc;
 using IXRIVAN.Classes.ViewModels;
@@ -37,11 +36,9 @@ using AndroidX.ConstraintLayout.Widget;
 using AndroidX.ViewPager.Widget;
 using Google.Android.Material.Tabs;
 using PacketParser.Entities;
-using PacketParser.Utilities.Encryption;
 using PerformanceEntities;
 using TicketLib.Activities;
 using System.Net.Http;
-using EntityCache.Entity.Command.Permission;
 using Application = IXRIVAN.Info.Application;
 using AlertDialog = AndroidX.AppCompat.App.AlertDialog;
 using System.IO;
@@ -49,12 +46,8 @@ using Environment = Android.OS.Environment;
 using Uri = Android.Net.Uri;
 using PacketParser;
 using System.Net.Sockets;
-using PacketParser.Utilities.Tools;
 using ClientHub;
-using PacketParser.Entities.Server;
-using PacketParser.Entities.Packets;
 using Android.Text;
-using PacketParser.Abstractions;
 using PacketParser.Assistance;
 using Java.Interop;
 using TicketLib;
@@ -116,7 +109,7 @@ namespace IXRIVAN.Activities
             try
             {
             ErrorHandler.LKSerial = UserInfo.Ime;
-            ErrorHandler.AddHandler ( new Logger ( ) , false , false , false , Application.VersionName , ENSource.NPAC , UserInfo.Username , 0 , "accountingerrorlog" , "accountingerrorlog" , 0 , 0 );
+            ErrorHandler.AddHandler ( new PacketParser.Assistance.Logger ( ) , false , false , false , Info.Application.VersionName , ENSource.NPAC , UserInfo.Username , 0 , "accountingerrorlog" , "accountingerrorlog" , 0 , 0 );
             ErrorHandler.Path = $"Manufacturer:{Android.OS.Build.Manufacturer}|Model:{Android.OS.Build.Model}|ApiLevel:{(short)Build.VERSION.SdkInt}|android:{Build.VERSION.SdkInt}";
             }
             catch
@@ -125,7 +118,7 @@ namespace IXRIVAN.Activities
 
             Initialize ( );
             
-            Cache.AwaitForCache ( this );
+            DAL.Cache.AwaitForCache ( this );
             if ( locationConnection == null )
                {
                // The connection is assigned before the first await in OnCreate. OnStart can run
@@ -134,7 +127,7 @@ namespace IXRIVAN.Activities
                }
             await Populate ( );
             await RequestAggregatedPermissions ( );
-            await Cache.StartLocationService ( this);
+            await DAL.Cache.StartLocationService ( this);
             // The connection monitor is created only on API 24 and newer. OnDestroy disposes it
             // through a null-conditional call for that reason.
             if ( (int)Build.VERSION.SdkInt >= 24 )
@@ -218,7 +211,7 @@ namespace IXRIVAN.Activities
              guillotineAnim.Close ();
              // The reset runs after the menu closes and is awaited inside the click handler, so
              // its exceptions are not caught here.
-             await Cache.ResetAsync ( this );
+             await DAL.Cache.ResetAsync ( this );
             } )
            .SetCancelable ( false ).Create ();
          dialog.Show ();
@@ -267,7 +260,7 @@ namespace IXRIVAN.Activities
             // marshal back through RunOnUiThread.
             if (Intent.GetBooleanExtra("LocationRequst",false))
             {
-               Cache.AwaitForCache(this);
+               DAL.Cache.AwaitForCache(this);
                Task.Run (()=> RequestAggregatedPermissions ());
             }
             
@@ -366,14 +359,14 @@ namespace IXRIVAN.Activities
             constraintLayout = guillotineMenu.FindViewById<ConstraintLayout> ( Resource.Id.guillotine_menu );
             line = 13;
             version = guillotineMenu.FindViewById<TextView> ( Resource.Id.version );
-            version.Text = $"نسخه:{Application.VersionName}";
+            version.Text = $"نسخه:{Info.Application.VersionName}";
             status = toolbar.FindViewById<TextView> ( Resource.Id.status );
             // The update check is skipped for one username, compared case-insensitively. A null
             // username is compared as an empty string.
             if ( ( UserInfo.Username?.ToLower ( ) ?? "" )  !=  "jallera" )
                {
                line = 14;
-               Application.CheckForNewVersion ( this );
+               Info.Application.CheckForNewVersion ( this );
                }
             line = 15;
             }
@@ -479,7 +472,7 @@ namespace IXRIVAN.Activities
          try
             {
             // Shows the text "null" when the cache, buffer or login state is missing.
-            string result = Cache.StaticCache?.Buffer?.LoginState.Status.GetDisplay ( ) ?? "null";
+            string result = DAL.Cache.StaticCache?.Buffer?.LoginState.Status.GetDisplay ( ) ?? "null";
             Toast.MakeText ( this , result , ToastLength.Short ).Show ( );
             }
          catch ( Exception ex )

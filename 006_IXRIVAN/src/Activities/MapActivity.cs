@@ -17,10 +17,6 @@ using Org.Welvoza.Styles;
 using Org.Welvoza.UI;
 using Org.Welvoza.Utils;
 using Org.Welvoza.Vectorelements;
-using CacheStandard.MemoryService;
-using ClientHubStandard.Core;
-using ClientHubStandard.DAL;
-using ClientHubStandard.DTO;
 using IXRIVAN.Classes.Misc;
 using IXRIVAN.DAL;
 using PacketParser.Entities;
@@ -56,7 +52,7 @@ namespace IXRIVAN.Activities
             SetContentView(Resource.Layout.maps_activity);
 
             Initialize();
-            Cache.AwaitForCache(this);
+            DAL.Cache.AwaitForCache(this);
             PopulateMap();
             Populate();
         }

@@ -8,7 +8,6 @@ using Android.Graphics;
 using System;
 using System.Linq;
 using PacketParser.Entities;
-using EntityCache.Business.Sender;
 using AndroidX.AppCompat.App;
 using IXRIVAN.Services;
 using IXRIVAN.ViewAux;
@@ -47,7 +46,7 @@ namespace IXRIVAN.Activities
                 // Populate only sets up the layout manager and animator; the data is loaded in
                 // OnStart.
                 Populate();
-                Cache.AwaitForCache(this);
+                DAL.Cache.AwaitForCache(this);
                 SetupToolbar();
             }
             catch (System.Exception ex)

@@ -7,7 +7,6 @@ using Android.Widget;
 using Android.OS;
 using Toolbar = AndroidX.AppCompat.Widget.Toolbar;
 using PacketParser.Entities;
-using EntityCache.Business.Sender;
 using AndroidX.AppCompat.App;
 using AndroidX.ViewPager.Widget;
 using Google.Android.Material.Tabs;
@@ -46,7 +45,7 @@ namespace IXRIVAN.Activities
                 Initialize();
                 // Runs after the views are found and before the toolbar is installed, so the
                 // toolbar field is already set when SetSupportActionBar uses it.
-                Cache.AwaitForCache(this);
+                DAL.Cache.AwaitForCache(this);
                 SetSupportActionBar(toolbar);
                 SetupToolbar();
             }

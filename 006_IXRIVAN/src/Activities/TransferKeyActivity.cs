@@ -15,13 +15,10 @@ using AndroidX.AppCompat.App;
 using IXRIVAN.Info;
 using IXRIVAN.DAL;
 using IXRIVAN.Classes.ViewModels;
-using EntityCache.Caching;
 using IXRIVAN.ViewAux;
 using PacketParser.Entities;
 using PacketParser.BusinessLayer;
 using IXRIVAN.Services.Misc;
-using PacketParser.DataBaseEntities;
-using PacketParser.Processes;
 using AndroidX.Core.Content;
 using IXRIVAN.Classes.Misc;
 using IXRIVAN.Classes;
@@ -299,7 +296,7 @@ namespace IXRIVAN.Activities
                         AfterLogin(loginResult);
                     }
                 }
-                catch (OperationCanceledException)
+                catch (System.OperationCanceledException)
                 {
                     progressBackground.Post( () =>  progressBackground.Visibility = ViewStates.Invisible );
                 }

@@ -8,11 +8,8 @@ using Android.Runtime;
 using Java.Lang;
 using System;
 using Toolbar = AndroidX.AppCompat.Widget.Toolbar;
-using Android.App.Roles;
 using Android.Graphics;
 using PacketParser.Entities;
-using EntityCache.Markazi.Proxy;
-using PacketParser.DTO.Packets;
 using AndroidX.AppCompat.App;
 using IXRIVAN.Interfaces;
 using IXRIVAN.Activities;
@@ -42,7 +39,7 @@ namespace IXRIVAN.Activities
             Initialize();
             // Waits for the cache after Initialize and before Populate, following the same order
             // as the other screens.
-            Cache.AwaitForCache(this);
+            DAL.Cache.AwaitForCache(this);
             Populate();
         }
 

@@ -8,7 +8,6 @@ using AndroidX.AppCompat.App;
 using AndroidX.RecyclerView.Widget;
 using EntityCache.Business.Accounting;
 using Java.Lang;
-using Java.Lang.Annotation;
 using IXRIVAN.Activities;
 using IXRIVAN.Fragments;
 using IXRIVAN.Classes;
@@ -17,8 +16,9 @@ using PacketParser.Entities;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
-using AndroidX.ConstraintLayout.Solver.Widgets;
 using IXRIVAN.ViewAux;
+using Android.Runtime;
+using TicketLib.Classes;
 
 namespace IXRIVAN.Adapters
 {

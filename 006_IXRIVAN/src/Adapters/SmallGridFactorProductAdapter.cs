@@ -10,7 +10,6 @@ using AndroidX.ConstraintLayout.Widget;
 using AndroidX.Fragment.App;
 using AndroidX.RecyclerView.Widget;
 using Bumptech.Glide;
-using Bumptech.Glide.Request;
 using EntityCache.Business;
 using EntityCache.Business.Accounting;
 using IXRIVAN.Classes;
@@ -192,7 +191,7 @@ namespace IXRIVAN.Adapters
                     }
                     if (!findInsertedBefore && Count > 0)
                     {
-                        OrderDetailBusiness det = cls.AddDet(true, product.Guid);
+                        var det = cls.AddDet(true, product.Guid);
                         det.Quantity = Count;
                     }
 
@@ -447,7 +446,7 @@ namespace IXRIVAN.Adapters
                     }
                     if (!findInsertedBefore && Qt > 0)
                     {
-                        OrderDetailBusiness det = cls.AddDet(true, Product.Guid);
+                        var det = cls.AddDet(true, Product.Guid);
                         det.Quantity = Qt;
                     }
 

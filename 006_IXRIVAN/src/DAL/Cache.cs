@@ -9,7 +9,6 @@ using Android.OS;
 using EntityCache;
 using EntityCache.Business;
 using EntityCache.Business.Accounting;
-using EntityCache.Business.Dashboard;
 using IXRIVAN.Activities;
 using IXRIVAN.Classes.Misc;
 using IXRIVAN.Classes.ViewModels;
@@ -59,7 +58,7 @@ namespace IXRIVAN.DAL
                 token.ThrowIfCancellationRequested();
                 await cache.Buffer.ConnectAsync(null, cancellationToken: token, dbGuid: await LocalSettingBusiness.GetDbGuidAsync());
             }
-            catch (OperationCanceledException)
+            catch (System.OperationCanceledException)
             {
                 // ignored
             }

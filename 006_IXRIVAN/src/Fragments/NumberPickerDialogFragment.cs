@@ -1,5 +1,4 @@
 using EntityCache.Business;
-using Kotlin;
 using AndroidX.Fragment.App;
 using Android.Content;
 using Android.OS;
@@ -96,7 +95,7 @@ namespace IXRIVAN.Fragments
             }
             catch (Exception ex)
             {
-                WebErrorLog.ErrorLogInstance.StartLog(exc: ex);
+                WebErrorLog.ErrorLogInstance.StartLog(ex);
             }
             finally
             {
@@ -117,7 +116,7 @@ namespace IXRIVAN.Fragments
             }
             catch (Exception ex)
             {
-                WebErrorLog.ErrorLogInstance.StartLog(exc: ex);
+                WebErrorLog.ErrorLogInstance.StartLog(ex);
                 return null;
             }
             finally
@@ -148,7 +147,7 @@ namespace IXRIVAN.Fragments
             }
             catch (Exception ex)
             {
-                WebErrorLog.ErrorLogInstance.StartLog(exc: ex);
+                WebErrorLog.ErrorLogInstance.StartLog(ex);
                 return null;
             }
             finally
@@ -185,7 +184,7 @@ namespace IXRIVAN.Fragments
             }
             catch (Exception ex)
             {
-                WebErrorLog.ErrorLogInstance.StartLog(exc: ex);
+                WebErrorLog.ErrorLogInstance.StartLog(ex);
             }
             finally
             {
@@ -232,7 +231,7 @@ namespace IXRIVAN.Fragments
             }
             catch (Exception ex)
             {
-                WebErrorLog.ErrorLogInstance.StartLog(exc: ex);
+                WebErrorLog.ErrorLogInstance.StartLog(ex);
             }
             finally
             {
@@ -252,7 +251,7 @@ namespace IXRIVAN.Fragments
             }
             catch (Exception ex)
             {
-                WebErrorLog.ErrorLogInstance.StartLog(exc: ex);
+                WebErrorLog.ErrorLogInstance.StartLog(ex);
             }
             finally
             {
@@ -311,7 +310,7 @@ namespace IXRIVAN.Fragments
             }
             catch (Exception ex)
             {
-                WebErrorLog.ErrorLogInstance.StartLog(exc: ex);
+                WebErrorLog.ErrorLogInstance.StartLog(ex);
             }
             finally
             {
@@ -368,7 +367,7 @@ namespace IXRIVAN.Fragments
             }
             catch (Exception ex)
             {
-                WebErrorLog.ErrorLogInstance.StartLog(exc: ex);
+                WebErrorLog.ErrorLogInstance.StartLog(ex);
             }
             finally
             {
@@ -433,7 +432,7 @@ namespace IXRIVAN.Fragments
             }
             catch (Exception ex)
             {
-                WebErrorLog.ErrorLogInstance.StartLog(exc: ex);
+                WebErrorLog.ErrorLogInstance.StartLog(ex);
             }
             finally
             {
@@ -455,7 +454,7 @@ namespace IXRIVAN.Fragments
             }
             catch (Exception ex)
             {
-                WebErrorLog.ErrorLogInstance.StartLog(exc: ex);
+                WebErrorLog.ErrorLogInstance.StartLog(ex);
                 return null;
             }
             finally

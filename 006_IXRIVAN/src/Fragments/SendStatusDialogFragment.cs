@@ -1,11 +1,9 @@
 using EntityCache.Business;
-using Kotlin;
 using AndroidX.Fragment.App;
 using IXRIVAN.Classes.Misc;
 using IXRIVAN.ViewAux;
 using PacketParser;
 using PacketParser.Entities;
-using PacketParser.Processes;
 using System;
 using System.Runtime.InteropServices;
 using System.Text;
@@ -52,7 +50,7 @@ namespace IXRIVAN.Fragments
             }
             catch (Exception ex)
             {
-                WebErrorLog.ErrorLogInstance.StartLog(exc: ex);
+                WebErrorLog.ErrorLogInstance.StartLog(ex);
             }
             finally
             {
@@ -69,7 +67,7 @@ namespace IXRIVAN.Fragments
             }
             catch (Exception ex)
             {
-                WebErrorLog.ErrorLogInstance.StartLog(exc: ex);
+                WebErrorLog.ErrorLogInstance.StartLog(ex);
             }
             finally
             {
@@ -92,7 +90,7 @@ namespace IXRIVAN.Fragments
             }
             catch (Exception ex)
             {
-                WebErrorLog.ErrorLogInstance.StartLog(exc: ex);
+                WebErrorLog.ErrorLogInstance.StartLog(ex);
                 return null;
             }
             finally
@@ -121,7 +119,7 @@ namespace IXRIVAN.Fragments
             }
             catch (Exception ex)
             {
-                WebErrorLog.ErrorLogInstance.StartLog(exc: ex);
+                WebErrorLog.ErrorLogInstance.StartLog(ex);
                 return null;
             }
             finally
@@ -146,7 +144,7 @@ namespace IXRIVAN.Fragments
             }
             catch (Exception ex)
             {
-                WebErrorLog.ErrorLogInstance.StartLog(exc: ex);
+                WebErrorLog.ErrorLogInstance.StartLog(ex);
                 return null;
             }
             finally
@@ -171,7 +169,7 @@ namespace IXRIVAN.Fragments
             }
             catch (Exception ex)
             {
-                WebErrorLog.ErrorLogInstance.StartLog(exc: ex);
+                WebErrorLog.ErrorLogInstance.StartLog(ex);
                 return null;
             }
             finally
@@ -192,7 +190,7 @@ namespace IXRIVAN.Fragments
             }
             catch (Exception ex)
             {
-                WebErrorLog.ErrorLogInstance.StartLog(exc: ex);
+                WebErrorLog.ErrorLogInstance.StartLog(ex);
             }
             finally
             {
@@ -250,7 +248,7 @@ namespace IXRIVAN.Fragments
             }
             catch (Exception ex)
             {
-                WebErrorLog.ErrorLogInstance.StartLog(exc: ex, shortDesc: $"line:{line}");
+                WebErrorLog.ErrorLogInstance.StartLog(ex, $"line:{line}");
             }
             finally
             {

@@ -1,23 +1,16 @@
+using static PacketParser.Entities.WebErrorLog;
 using System;
 using Android.App;
 using Android.Content;
 using Android.OS;
 using Android.Runtime;
 using IXRIVAN.Parameters;
-using PacketParser.DB;
 using PacketParser.Entities;
-using PacketParser.Entities.WebErrorLog;
-using PacketParser.NetTools;
 using PerformanceEntities;
 using PerformanceEntities.Monitor;
 using System.Runtime.ExceptionServices;
 using System.Threading.Tasks;
 using PacketParser.Assistance;
-using PacketParser.Entities.Dashboard;
-using PacketParser.Entities.Packets;
-using PacketParser.Interface;
-using PacketParser.NetTools.Http;
-using PacketParser.NetTools.Packet;
 
 namespace IXRIVAN.Properties {
     [Application(Debuggable = false, RoundIcon = "@mipmap/icon_round", UsesCleartextTraffic = true, AllowBackup = false, Icon = "@mipmap/ic_launcher", FullBackupContent = false)]
@@ -54,14 +47,14 @@ namespace IXRIVAN.Properties {
 
                 var versionCode = Info.Application.AppVersion;
                 var appVersion = Info.Application.VersionName;
-                MonitorLog.Initialize(source: ENSource.AndroidProvider,
-                        appId: (int)versionCode, appVersion: appVersion, appBuildNumber: 0);
+                MonitorLog.Initialize(isActive: false, enSource: ENSource.AndroidProvider,
+                        version: (int)versionCode, versionName: appVersion, androidIme: 0, sendCount: 0, sendDelyMinutes: 1);
 
                 DebugLoger.DebugLogerInstance.init(source:ENSource.AndroidProvider, debugMode:true, areaName:"");
 
-                // A null or empty Ime is reported as "Unknown_user".
+                // A missing (zero) Ime is reported as "Unknown_user".
                 ErrorHandler.AddHandler(new Logger(), appId: versionCode.ToString(), source: ENSource.AndroidProvider,
-                    userName: string.IsNullOrEmpty(Info.UserInfo.Ime) ? "Unknown_user" : Info.UserInfo.Ime);
+                    userName: Info.UserInfo.Ime <= 0 ? "Unknown_user" : Info.UserInfo.Ime.ToString());
 
                 ExceptionFileWriter.HandleExceptions();
 

@@ -5,7 +5,6 @@ using Android.Content;
 using Android.Graphics;
 using IXRIVAN.DAL;
 using PacketParser.Entities;
-using PacketParser.Entities.Packets;
 
 namespace IXRIVAN.Services
 {
@@ -21,7 +20,7 @@ namespace IXRIVAN.Services
             using PerfMonitor monitor = new PerfMonitor("OnReceive");
             try
             {
-                await Cache.StartLocationService(context);
+                await DAL.Cache.StartLocationService(context);
             }
             catch (Exception ex)
             {

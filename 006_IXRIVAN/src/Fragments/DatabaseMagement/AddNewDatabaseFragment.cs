@@ -15,7 +15,7 @@ using PacketParser;
 
 namespace IXRIVAN.Fragments.DatabaseMagement
 {
-    public class AddNewDatabaseFragment : Fragment, IObserver<LoginRemember>
+    public class AddNewDatabaseFragment : Fragment, Interfaces.IObserver<LoginRemember>
     {
         #region Variables
 
@@ -153,7 +153,7 @@ namespace IXRIVAN.Fragments.DatabaseMagement
                         return;
                     }
 
-                    await EntityCache.Business.UserInformationBusiness.ProccessLoginResponse(res);
+                    await EntityCache.Business.UserInformationBusiness.ProccessLoginResponse(res, System.Threading.CancellationToken.None);
                     if (Activity != null && !Activity.IsFinishing)
                     {
                         await ((DatabaseManagerActivity)Activity).Login();

@@ -22,11 +22,10 @@ using AndroidX.RecyclerView.Widget;
 using AndroidX.Fragment.App;
 using AndroidX.CardView.Widget;
 using Google.Android.Material.AppBar;
-using AndroidX.Core.View.Accessibility;
 
 namespace IXRIVAN.Fragments.Factor
 {
-    class FactorReceptionFragment : Fragment, IReception
+    class FactorReceptionFragment : Fragment, Interfaces.IReception
     {
         PersianTextView factorSum, receptionSum, receptionPreviousRem, receptionFutureRem;
         EditText _reception_number_value; TextView _reception_date_value, _reception_time_value;

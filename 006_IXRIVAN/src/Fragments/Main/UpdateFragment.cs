@@ -6,7 +6,6 @@ using Android.Content;
 using Android.Graphics.Drawables;
 using Android.Net;
 using Android.OS;
-using Android.Preferences;
 using Android.Views;
 using Android.Views.InputMethods;
 using Android.Widget;
@@ -14,15 +13,12 @@ using AndroidX.AppCompat.App;
 using AndroidX.ConstraintLayout.Widget;
 using AndroidX.Fragment.App;
 using Com.Bumptech.Glide;
-using Com.Bumptech.Glide.Request.Transition;
 using EntityCache;
 using EntityCache.Business;
-using EntityCache.DataModel;
 using IXRIVAN.DAL;
 using PacketParser;
 using PacketParser.Entities;
 using PacketParser.EventArgs;
-using PacketParser.Models.App.Account;
 using PerformanceEntities.Monitor;
 
 namespace IXRIVAN.Fragments.Main
@@ -66,7 +62,7 @@ namespace IXRIVAN.Fragments.Main
 				token = new CancellationTokenSource();
 				await Populate(token.Token);
 			}
-			catch (OperationCanceledException) { }
+			catch (System.OperationCanceledException) { }
 			catch (Exception exception)
 			{
 				WebErrorLog.ErrorLogInstance.StartLog(exception);
@@ -129,7 +125,7 @@ namespace IXRIVAN.Fragments.Main
 			try
 			{
 
-                string Version = IXRIVAN.Info.Application.AppVersion;
+                string Version = IXRIVAN.Info.Application.AppVersion.ToString();
                 string VersionName = IXRIVAN.Info.Application.VersionName;
 
                 if (PerfMonitor.IsAvtive)
@@ -223,7 +219,7 @@ namespace IXRIVAN.Fragments.Main
 				// does. Populate catches and logs its own errors.
 				_ = this.Populate(token.Token);
 			}
-			catch (OperationCanceledException) { }
+			catch (System.OperationCanceledException) { }
 			catch (Exception exception)
 			{
 				WebErrorLog.ErrorLogInstance.StartLog(exception);
@@ -403,7 +399,7 @@ namespace IXRIVAN.Fragments.Main
 						picturesDate.SetTextColor(Android.Graphics.Color.ParseColor(user.SyncInfo.SyncInfo.FileInfo.TimeDifferenceToHexColor()));
 						line = 45;
 					}
-					catch (OperationCanceledException) { }
+					catch (System.OperationCanceledException) { }
 					catch (Exception exception)
 					{
 						WebErrorLog.ErrorLogInstance.StartLog(exception, $"Line:{line}");
@@ -411,7 +407,7 @@ namespace IXRIVAN.Fragments.Main
 				});
 				line = 50;
 			}
-			catch (OperationCanceledException) { }
+			catch (System.OperationCanceledException) { }
 			catch (Exception exception)
 			{
 				WebErrorLog.ErrorLogInstance.StartLog(exception, $"2222//Line:{line}");

@@ -4,10 +4,8 @@ using Android.Views;
 using Android.Widget;
 using AndroidX.Fragment.App;
 using AndroidX.RecyclerView.Widget;
-using Com.Google.Android.Gms.Maps.Model;
 using EntityCache.Business;
 using EntityCache.Business.Accounting;
-using ExtensionMethods;
 using IXRIVAN.ViewAux;
 using PacketParser.Entities;
 using System;
@@ -405,7 +403,7 @@ namespace IXRIVAN.Fragments.Settings
 				}
 				// The save is started but not awaited, so this handler returns before it
 				// completes.
-				UserAccBusiness.CurrentUser.SaveAsync();
+				UserAccBusiness.CurrentUser.SaveAsync(true);
             }
 			catch (Exception exc)
 			{
@@ -480,7 +478,7 @@ namespace IXRIVAN.Fragments.Settings
 				UserAccBusiness.CurrentUser.Settings.Modified = DateTime.Now;
 				// Saved after each single toggle; not awaited, so several quick toggles can start
 				// overlapping saves.
-				UserAccBusiness.CurrentUser.SaveAsync();
+				UserAccBusiness.CurrentUser.SaveAsync(true);
 			}
 			catch (Exception exc)
 			{
