@@ -499,7 +499,7 @@ namespace Android.Views
     {
         static Dictionary<string, Type> byName;
         static int assemblyCount;
-        static readonly string[] shortNamespaces = { "android.widget.", "android.view.", "android.webkit." };
+        static readonly string[] shortNamespaces = { "android.widget.", "android.views.", "android.webkit." };
 
         static void Build()
         {
