@@ -10,7 +10,8 @@ namespace PacketParser.Entities
     [Serializable]
     public class WebFileManagement : Serializable<WebFileManagement>, IFileManagement, IHasIntId
     {
-        private const string Url = "http://files.example/Department/File/";
+        // The file service: the IXRIVAN_FILES_URL setting, else this machine (127.0.0.1:8040).
+        private static readonly string Url = (System.Environment.GetEnvironmentVariable("IXRIVAN_FILES_URL") ?? "http://127.0.0.1:8040") + "/Department/File/";
 
         public int Id { get; set; }
         public int I
