@@ -417,8 +417,8 @@ namespace AndroidX.ViewPager.Widget
     }
 
     /// <summary>
-    /// A pager: on the layout pass after its adapter is set, it makes every page (the device keeps
-    /// the neighbours of the current page); the dump shows the current page only.
+    /// A pager: on the layout pass after its adapter is set, it makes the current page and its
+    /// neighbours (OffscreenPageLimit); the dump shows the current page only.
     /// </summary>
     public class ViewPager : ViewGroup
     {
@@ -468,7 +468,8 @@ namespace AndroidX.ViewPager.Widget
         {
             if (adapter == null) return;
             populated = true;
-            for (int i = 0; i < adapter.Count; i++)
+            // As the device: the current page and OffscreenPageLimit pages on each side exist.
+            for (int i = System.Math.Max(0, current - OffscreenPageLimit); i < adapter.Count && i <= current + OffscreenPageLimit; i++)
             {
                 var v = adapter.InstantiatePage(this, i);
                 if (v != null) pageViews[i] = v;
@@ -901,8 +902,9 @@ namespace AndroidX.DrawerLayout.Widget
         {
             var sb = new System.Text.StringBuilder("DrawerLayout" + (Id != NoId ? " #" + ResourceTable.NameOf(Id) : ""));
             var main = GetChildAt(0);
-            if (main != null) sb.AppendLine().Append(AndroidHost.Dump(main).TrimEnd());
-            foreach (var d in open) sb.AppendLine().Append("[drawer]").AppendLine().Append(AndroidHost.Dump(d).TrimEnd());
+            string Indent(View v) => "  " + AndroidHost.Dump(v).TrimEnd().Replace("\n", "\n  ");
+            if (main != null) sb.AppendLine().Append(Indent(main));
+            foreach (var d in open) sb.AppendLine().Append("  [drawer]").AppendLine().Append(Indent(d));
             return sb.ToString();
         }
 

@@ -293,7 +293,7 @@ namespace Android.App
             var texts = ContentView?.Flatten().OfType<TextView>().Where(t => t.IsShown && t.Text.Length > 0)
                 .Select(t => t is Button ? "[" + t.Text + "]" : t.Text).ToList() ?? new List<string>();
             if (Title != null && (texts.Count == 0 || texts[0] != Title)) texts.Insert(0, Title);
-            return string.Join(" | ", texts);
+            return texts.Count > 0 ? string.Join(" | ", texts) : "(" + GetType().Name + ")";
         }
 
         /// <summary>The dialog as text for the host's screen dump.</summary>
