@@ -42,7 +42,7 @@ namespace IXRIVAN.DAL
                 Directory.CreateDirectory(UserInfo.ImagePath);
                 var dbPath = Path.Combine(dataDir, UserInfo.DbName);
 
-                instance = await Task.Run(() => new ClsCache(dbPath, UserInfo.ImagePath, CachingTimeSeconds, ENSource.Android));
+                instance = await Task.Run(() => new ClsCache(dbPath, UserInfo.ImagePath, CachingTimeSeconds, ENSource.wsISysMobile));
                 if (!string.IsNullOrEmpty(UserInfo.Password))
                 {
                     var token = _loginToken.Token;
