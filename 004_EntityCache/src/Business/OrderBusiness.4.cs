@@ -483,8 +483,9 @@ namespace EntityCache.Business
                     line = 65;
                     // The order is sent only when the customer record has already reached the
                     // server, so the server never receives an order whose customer it does not
-                    // know. The isTemp argument is used here, not IsTemp.
-                    if (SendToServer && !isTemp && (CusInfo.FullCustomer.ServerStatus == ServerStatusForClient.SentNChanged2Server || CusInfo.FullCustomer.ServerStatus == ServerStatusForClient.Sent))
+                    // know (the server's save response marks a customer Saved). The isTemp argument
+                    // is used here, not IsTemp.
+                    if (SendToServer && !isTemp && (CusInfo.FullCustomer.ServerStatus == ServerStatusForClient.SentNChanged2Server || CusInfo.FullCustomer.ServerStatus == ServerStatusForClient.Sent || CusInfo.FullCustomer.ServerStatus == ServerStatusForClient.Saved))
                     {
                         line = 70;
                         // Cancels any send still running for this instance so that only the newest
