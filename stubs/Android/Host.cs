@@ -130,7 +130,7 @@ namespace Android.App
                 act.caller.OnActivityResult(act.requestCode, act.resultCode, act.resultData);
             if (wasTop && top != null && !top.resumed)
             {
-                top.OnStart();
+                if (!top.started) { top.OnRestart(); top.OnStart(); }
                 top.OnResume();
             }
             LayoutPass.Run();
