@@ -125,14 +125,13 @@ namespace Android.App
             if (act.started) act.OnStop();
             act.OnDestroy();
             act.destroyed = true;
+            // As the device: the activity below restarts, then gets the result, then resumes.
             var top = CurrentActivity;
+            bool back = wasTop && top != null && !top.resumed;
+            if (back && !top.started) { top.OnRestart(); top.OnStart(); }
             if (act.caller != null && act.requestCode >= 0 && !act.caller.IsFinishing)
                 act.caller.OnActivityResult(act.requestCode, act.resultCode, act.resultData);
-            if (wasTop && top != null && !top.resumed)
-            {
-                if (!top.started) { top.OnRestart(); top.OnStart(); }
-                top.OnResume();
-            }
+            if (back) top.OnResume();
             LayoutPass.Run();
         }
 
