@@ -10,7 +10,8 @@
 //   AndroidHost.DumpScreen()             the screen as text: activity, menu, view tree (type, id, text, state), dialogs
 //   AndroidHost.Messages / TakeMessages  toasts, dialogs, snackbars, notifications, implicit intents as text
 //   AndroidHost.FindByIdName(name)       a view in sight by its Resource.Id name ("name#2": the 2nd such view)
-//   AndroidHost.Tap(name)                taps that view (or its clickable parent / list item), a menu item, or tab n ("tabs#n")
+//   AndroidHost.Tap(name)                taps that view (or its clickable parent / list item), a menu item, or
+//                                        "id#n": tab n of a tab layout, item n of a spinner, row n of a list
 //   AndroidHost.Broadcast(intent)        delivers to registered and manifest receivers; Services: running services
 //   LocationManager.SetFix(lat, lng)     a GPS fix (reaches location listeners and the fused provider)
 // Typing is setting TextView.Text; Spinner.Select(n), AdapterView.PerformItemClick(n), SearchView.SetQuery
@@ -229,10 +230,22 @@ namespace Android.App
                 }
                 return v.PerformClick();
             }
-            // "tabs#2": the second tab of the tab layout with that id.
+            // "tabs#2", "spinner#2", "list#2": the second tab, spinner item or list row.
             int hash = idName.LastIndexOf('#');
-            if (hash > 0 && int.TryParse(idName.Substring(hash + 1), out var n) && FindByIdName(idName.Substring(0, hash)) is Google.Android.Material.Tabs.TabLayout tabs && tabs.GetTabAt(n - 1) != null)
-                return tabs.GetTabAt(n - 1).View.PerformClick();
+            if (hash > 0 && int.TryParse(idName.Substring(hash + 1), out var n) && n > 0)
+            {
+                var owner = FindByIdName(idName.Substring(0, hash));
+                bool done = true;
+                switch (owner)
+                {
+                    case Google.Android.Material.Tabs.TabLayout tabs when tabs.GetTabAt(n - 1) != null: tabs.GetTabAt(n - 1).View.PerformClick(); break;
+                    case Android.Widget.Spinner spinner when n <= spinner.Count: spinner.Select(n - 1); break;
+                    case Android.Widget.AdapterView list when n <= list.ChildCount: list.PerformItemClick(list.GetChildAt(n - 1), n - 1, n - 1); break;
+                    case AndroidX.RecyclerView.Widget.RecyclerView rv when n <= rv.ChildCount: rv.GetChildAt(n - 1).PerformClick(); break;
+                    default: done = false; break;
+                }
+                if (done) { LayoutPass.Run(); return true; }
+            }
             var act = CurrentActivity;
             var item = act?.OptionsMenu?.Items.FirstOrDefault(i => string.Equals(ResourceTable.NameOf(i.ItemId), idName, StringComparison.OrdinalIgnoreCase));
             if (item == null) return false;
