@@ -382,7 +382,7 @@ namespace Android.App
             int slash = r.IndexOf('/');
             if (slash < 0) return 0;
             var kind = r.Substring(0, slash);
-            kind = kind == "anim" ? "Animation" : kind == "attr" ? "Attribute" : kind;
+            kind = kind == "anim" ? "Animation" : kind == "attr" ? "Attribute" : kind == "dimen" ? "Dimension" : kind == "bool" ? "Boolean" : kind;
             return Find(resourceClass, kind, r.Substring(slash + 1));
         }
 
