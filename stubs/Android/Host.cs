@@ -433,7 +433,7 @@ namespace Android.App
                     values[e.Assembly] = map;
                 }
             }
-            var kind = e.Kind.ToLowerInvariant();
+            var kind = e.Kind == "Dimension" ? "dimen" : e.Kind == "Boolean" ? "bool" : e.Kind.ToLowerInvariant();
             if (!map.TryGetValue(kind + "/" + e.Name, out var v)) return null;
             if (v.StartsWith("@")) return Value(Resolve(e.ResourceClass, v));
             return kind == "string" ? v.Replace("\\n", "\n").Replace("\\'", "'").Replace("\\\"", "\"") : v;
