@@ -688,7 +688,8 @@ namespace Android.Widget
         public View SelectedView => GetChildAt(selected);
         public string Prompt { get; set; }
 
-        public void SetSelection(int position) { selected = position; LayoutPass.Request(this); }
+        /// <summary>A position below 0 leaves the selection as it is, as on the device.</summary>
+        public void SetSelection(int position) { if (position >= 0) selected = position; LayoutPass.Request(this); }
         public void SetSelection(int position, bool animate) => SetSelection(position);
 
         protected override void Refresh()

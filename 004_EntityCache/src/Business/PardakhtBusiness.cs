@@ -27,7 +27,7 @@ namespace EntityCache.Business
         public bool IsTemp { get; set; }
         public string AndroidIme { get; set; }
         public string CpuSerial { get; set; }
-        public DateTime Date { get; set; }
+        public DateTime Date { get; set; } = DateTime.Now;
         public DateTime DateSabt { get; set; }
         public string Description { get; set; }
         public string HddSerial { get; set; }

@@ -784,6 +784,7 @@ namespace EntityCache.Persistence.Repository
                     }
                     destination = destination ?? new PardakhtReportBusiness();
                     destination.AndroidIme = source.AndroidIme;
+                    destination.FullName = source.FullName;
                     destination.CpuSerial = source.CpuSerial;
                     destination.Date = source.Date;
                     destination.DateSabt = source.DateSabt;

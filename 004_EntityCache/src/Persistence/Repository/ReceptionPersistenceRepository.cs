@@ -778,6 +778,7 @@ namespace EntityCache.Persistence.Repository
                     }
                     destination = destination ?? new ReceptionReportBusiness();
                     destination.AndroidIme = source.AndroidIme;
+                    destination.FullName = source.FullName;
                     destination.CpuSerial = source.CpuSerial;
                     destination.Date = source.Date;
                     destination.DateSabt = source.DateSabt;
