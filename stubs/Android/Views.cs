@@ -583,6 +583,8 @@ namespace Android.Views
                     var t = ViewTypes.FindAny(actionClass);
                     if (t != null) mi.ActionView = (View)Activator.CreateInstance(t, context);
                 }
+                if (A("actionLayout") != null)
+                    mi.ActionView = LayoutInflater.From(context).Inflate(ResourceTable.Resolve(entry.ResourceClass, A("actionLayout")), null);
                 if (A("visible") == "false") mi.SetVisible(false);
                 ((Menu)menu).Items.Add(mi);
             }
