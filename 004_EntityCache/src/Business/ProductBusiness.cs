@@ -81,7 +81,7 @@ namespace EntityCache.Business
         public Guid V3Guid { get; set; }
         public Guid V4Guid { get; set; }
         public bool Special { get; set; }
-        public bool Status { get; set; }
+        public bool Status { get; set; } = true;
         public long Code { get; set; }
         public string Description { get; set; }
         public float DiscountPercent { get; set; }
