@@ -1,0 +1,54 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using Android.App;
+using Android.Widget;
+using Hub;
+using Microsoft.Extensions.DependencyInjection;
+using PacketParser.Entities;
+using Xunit;
+using static App.Tests.AppStartTests;
+
+namespace App.Tests
+{
+    /// <summary>
+    /// GPS tracking, map, support tickets and settings, driven as the phone does after a hub login.
+    /// </summary>
+    [Collection("phone")]
+    public class GpsTicketTests
+    {
+        static async Task<HubStore> LoginAsync(Microsoft.AspNetCore.Builder.WebApplication hub)
+        {
+            await hub.StartAsync();
+            Environment.SetEnvironmentVariable("IXRIVAN_HUB_URL", hub.Urls.First() + "/hubCore");
+            Environment.SetEnvironmentVariable("IXRIVAN_WEBSERVICE_URL", hub.Urls.First());
+            StartApp();
+            ((TextView)AndroidHost.FindByIdName("username")).Text = "demo";
+            ((TextView)AndroidHost.FindByIdName("password")).Text = "demo";
+            AndroidHost.FindByIdName("login").PerformClick();
+            Assert.True(await WaitFor(() => AndroidHost.CurrentActivity?.GetType().Name == "MainActivity", 60), string.Join("\n", AndroidHost.Messages));
+            Assert.True(await WaitFor(() => EntityCache.ClsCache.StaticCache?.Buffer?.LoginState?.Status == EnLoginResult.Success, 30), "hub login");
+            return hub.Services.GetRequiredService<HubStore>();
+        }
+
+        static Microsoft.AspNetCore.Builder.WebApplication NewHub() => HubServer.Create(0, Path.Combine(AppContext.BaseDirectory, "hubdata.json"));
+
+        [Fact]
+        public async Task A_gps_fix_is_saved_and_sent_to_the_hub()
+        {
+            var hub = NewHub();
+            try
+            {
+                var store = await LoginAsync(hub);
+                await Task.Delay(5000);
+                Android.Locations.LocationManager.SetFix(35.7, 51.4);
+                Assert.True(await WaitFor(() => store.Items(PacketType.Gps).Any(g => (double)g["Latitude"] == 35.7), 30), string.Join("\n", AndroidHost.Messages));
+            }
+            finally
+            {
+                await hub.StopAsync();
+            }
+        }
+    }
+}
