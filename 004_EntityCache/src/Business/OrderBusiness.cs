@@ -53,7 +53,7 @@ namespace EntityCache.Business
         [JsonIgnore]
         private List<TableRelationShipBusiness> _linkedSanad;
         private decimal keraye;
-        private SemaphoreSlim _semaphore;
+        private SemaphoreSlim _semaphore = new SemaphoreSlim(1, 1);
 
 
         #endregion Fields

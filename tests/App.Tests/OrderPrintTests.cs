@@ -1,0 +1,78 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using Android.App;
+using Android.Views;
+using Android.Widget;
+using Google.Android.Material.Tabs;
+using Hub;
+using IXRIVAN.Activities;
+using Microsoft.Extensions.DependencyInjection;
+using PacketParser.Entities;
+using Xunit;
+using static App.Tests.AppStartTests;
+
+namespace App.Tests
+{
+    /// <summary>
+    /// Orders/invoices and printing, driven as the phone does after a hub login.
+    /// </summary>
+    [Collection("phone")]
+    public class OrderPrintTests
+    {
+        static View Find(string id) => AndroidHost.FindByIdName(id);
+
+        /// <summary>
+        /// Logs in as demo, opens the orders tab and a new sell invoice for customer 1001 with one
+        /// Tea (25,000); returns the hub's store.
+        /// </summary>
+        static async Task<HubStore> OpenInvoiceAsync(Microsoft.AspNetCore.Builder.WebApplication hub)
+        {
+            await hub.StartAsync();
+            Environment.SetEnvironmentVariable("IXRIVAN_HUB_URL", hub.Urls.First() + "/hubCore");
+            Environment.SetEnvironmentVariable("IXRIVAN_WEBSERVICE_URL", hub.Urls.First());
+            StartApp();
+            ((TextView)Find("username")).Text = "demo";
+            ((TextView)Find("password")).Text = "demo";
+            Find("login").PerformClick();
+            Assert.True(await WaitFor(() => AndroidHost.CurrentActivity?.GetType().Name == "MainActivity", 60), string.Join("\n", AndroidHost.Messages));
+            Assert.True(await WaitFor(() => EntityCache.ClsCache.StaticCache?.Buffer?.LoginState?.Status == EnLoginResult.Success
+                && EntityCache.Business.CusBusiness.Get(Guid.Parse("0d9e7c1a-5b3f-4e2a-8c6d-1f2e3a4b5c61"))?.ServerStatus == ServerStatusForClient.Saved, 30), "hub sync");
+            ((TabLayout)Find("searchTabs")).GetTabAt(1).Select();
+            Assert.True(await WaitFor(() => Find("sell_add") != null, 10));
+            Find("sell_add").PerformClick();
+            Assert.True(await WaitFor(() => Find("edit_text_fragment_name") != null, 20), AndroidHost.DumpScreen());
+            ((TextView)Find("edit_text_fragment_name")).Text = "1001 Ali Rezaei";
+            Find("text_view_fragment_name_ok").PerformClick();
+            Assert.True(await WaitFor(() => AndroidHost.Roots().SelectMany(r => r.Flatten()).Any(v => (v as TextView)?.Text == "Tea"), 20), AndroidHost.DumpScreen());
+            var rows = (AndroidX.RecyclerView.Widget.RecyclerView)Find("recycleView_group");
+            var tea = Enumerable.Range(0, rows.ChildCount).Select(rows.GetChildAt).First(r => r.Flatten().Any(v => (v as TextView)?.Text == "Tea"));
+            tea.Flatten().First(v => v.Id == IXRIVAN.Resource.Id.btn_increase1).PerformClick();
+            Assert.True(await WaitFor(() => ((TextView)Find("CP_Factor_fragment_Txt_TotalAmount")).Text == "25,000", 10), AndroidHost.DumpScreen());
+            return hub.Services.GetRequiredService<HubStore>();
+        }
+
+        static Microsoft.AspNetCore.Builder.WebApplication NewHub() => HubServer.Create(0, Path.Combine(AppContext.BaseDirectory, "hubdata.json"));
+
+        [Fact]
+        public async Task A_sell_invoice_is_saved_and_sent_to_the_hub()
+        {
+            var hub = NewHub();
+            try
+            {
+                var store = await OpenInvoiceAsync(hub);
+                Find("CP_Factor_fragment_Done").PerformClick();
+                Assert.True(await WaitFor(() => Find("btnOk") != null, 10), AndroidHost.DumpScreen());
+                Find("btnOk").PerformClick();
+                Assert.True(await WaitFor(() => store.Items(PacketType.WebOrder).Any(o => (decimal)o["TotalSum"] == 25000m), 30), AndroidHost.DumpScreen());
+                // The hub's save response is kept on the local invoice.
+                Assert.True(await WaitFor(() => EntityCache.Business.OrderBusiness.GetAll(Document.Sell).Any(o => o.ServerStatus == ServerStatusForClient.InProcess), 10));
+            }
+            finally
+            {
+                await hub.StopAsync();
+            }
+        }
+    }
+}
