@@ -23,11 +23,8 @@ namespace App.Tests
     {
         static View Find(string id) => AndroidHost.FindByIdName(id);
 
-        /// <summary>
-        /// Logs in as demo, opens the orders tab and a new sell invoice for customer 1001 with one
-        /// Tea (25,000); returns the hub's store.
-        /// </summary>
-        static async Task<HubStore> OpenInvoiceAsync(Microsoft.AspNetCore.Builder.WebApplication hub)
+        /// <summary>Logs in as demo and waits for the hub's data; returns the hub's store.</summary>
+        static async Task<HubStore> LoginAsync(Microsoft.AspNetCore.Builder.WebApplication hub)
         {
             await hub.StartAsync();
             Environment.SetEnvironmentVariable("IXRIVAN_HUB_URL", hub.Urls.First() + "/hubCore");
@@ -39,6 +36,15 @@ namespace App.Tests
             Assert.True(await WaitFor(() => AndroidHost.CurrentActivity?.GetType().Name == "MainActivity", 60), string.Join("\n", AndroidHost.Messages));
             Assert.True(await WaitFor(() => EntityCache.ClsCache.StaticCache?.Buffer?.LoginState?.Status == EnLoginResult.Success
                 && EntityCache.Business.CusBusiness.Get(Guid.Parse("0d9e7c1a-5b3f-4e2a-8c6d-1f2e3a4b5c61"))?.ServerStatus == ServerStatusForClient.Saved, 30), "hub sync");
+            return hub.Services.GetRequiredService<HubStore>();
+        }
+
+        /// <summary>
+        /// Opens the orders tab and a new sell invoice for customer 1001 with one Tea (25,000),
+        /// then saves it.
+        /// </summary>
+        static async Task SaveInvoiceAsync()
+        {
             ((TabLayout)Find("searchTabs")).GetTabAt(1).Select();
             Assert.True(await WaitFor(() => Find("sell_add") != null, 10));
             Find("sell_add").PerformClick();
@@ -50,7 +56,9 @@ namespace App.Tests
             var tea = Enumerable.Range(0, rows.ChildCount).Select(rows.GetChildAt).First(r => r.Flatten().Any(v => (v as TextView)?.Text == "Tea"));
             tea.Flatten().First(v => v.Id == IXRIVAN.Resource.Id.btn_increase1).PerformClick();
             Assert.True(await WaitFor(() => ((TextView)Find("CP_Factor_fragment_Txt_TotalAmount")).Text == "25,000", 10), AndroidHost.DumpScreen());
-            return hub.Services.GetRequiredService<HubStore>();
+            Find("CP_Factor_fragment_Done").PerformClick();
+            Assert.True(await WaitFor(() => Find("btnOk") != null, 10), AndroidHost.DumpScreen());
+            Find("btnOk").PerformClick();
         }
 
         static Microsoft.AspNetCore.Builder.WebApplication NewHub() => HubServer.Create(0, Path.Combine(AppContext.BaseDirectory, "hubdata.json"));
@@ -61,13 +69,37 @@ namespace App.Tests
             var hub = NewHub();
             try
             {
-                var store = await OpenInvoiceAsync(hub);
-                Find("CP_Factor_fragment_Done").PerformClick();
-                Assert.True(await WaitFor(() => Find("btnOk") != null, 10), AndroidHost.DumpScreen());
-                Find("btnOk").PerformClick();
+                var store = await LoginAsync(hub);
+                await SaveInvoiceAsync();
                 Assert.True(await WaitFor(() => store.Items(PacketType.WebOrder).Any(o => (decimal)o["TotalSum"] == 25000m), 30), AndroidHost.DumpScreen());
                 // The hub's save response is kept on the local invoice.
                 Assert.True(await WaitFor(() => EntityCache.Business.OrderBusiness.GetAll(Document.Sell).Any(o => o.ServerStatus == ServerStatusForClient.InProcess), 10));
+            }
+            finally
+            {
+                await hub.StopAsync();
+            }
+        }
+    
+        [Fact]
+        public async Task A_saved_invoice_prints_on_the_terminal_printer()
+        {
+            var hub = NewHub();
+            try
+            {
+                await LoginAsync(hub);
+                Find("leftDrawerIcon").PerformClick();
+                Find("btnSettings").PerformClick();
+                Assert.True(await WaitFor(() => Find("tabs") is TabLayout, 10), AndroidHost.DumpScreen());
+                ((TabLayout)Find("tabs")).GetTabAt(5).Select();
+                Assert.True(await WaitFor(() => Find("settings_print_enable_behpardakht") != null, 10), AndroidHost.DumpScreen());
+                ((CheckBox)Find("settings_print_enable_behpardakht")).Checked = true;
+                AndroidHost.Back();
+                await SaveInvoiceAsync();
+                Assert.True(await WaitFor(() => AndroidHost.CurrentActivity?.GetType().Name == "PrintPreviewActivity" && Find("print") != null, 20), AndroidHost.DumpScreen());
+                Find("print").PerformClick();
+                var pages = Path.Combine(AndroidHost.DataDir, "files", "NeptuneLite");
+                Assert.True(await WaitFor(() => Directory.Exists(pages) && Directory.GetFiles(pages, "*.png").Length == 1, 20), EntityCache.Business.Accounting.UserAccBusiness.CurrentUser.Settings.Print.IsBehpardakhtPrintEnable + AndroidHost.DataDir);
             }
             finally
             {

@@ -43,7 +43,9 @@ namespace PacketParser.Entities
     public enum PrintFormat : short
     {
         Image = 0,
-        Bitmap,
+        // The app prints as Bitmap the templates the business layer fills as Image (HTML in a
+        // web view); any other value is a text template.
+        Bitmap = Image,
     }
 
     public enum ConnectoinType : short
