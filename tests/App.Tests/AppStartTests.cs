@@ -20,7 +20,7 @@ namespace App.Tests
     [Collection("phone")]
     public class AppStartTests
     {
-        static Activity StartApp()
+        internal static Activity StartApp()
         {
             AndroidHost.DataDir = Path.Combine(Path.GetTempPath(), "ixrivan-" + Guid.NewGuid());
             var appType = typeof(DatabaseManagerActivity).Assembly.GetTypes().First(t => t.GetCustomAttribute<ApplicationAttribute>() != null);
@@ -29,7 +29,7 @@ namespace App.Tests
             return AndroidHost.Launch(typeof(DatabaseManagerActivity));
         }
 
-        static async Task<bool> WaitFor(Func<bool> condition, int seconds)
+        internal static async Task<bool> WaitFor(Func<bool> condition, int seconds)
         {
             for (int i = 0; i < seconds * 10 && !condition(); i++)
                 await Task.Delay(100);

@@ -45,6 +45,8 @@ namespace IXRIVAN.DAL
                 instance = await Task.Run(() => new ClsCache(dbPath, UserInfo.ImagePath, CachingTimeSeconds, ENSource.wsISysMobile));
                 if (!string.IsNullOrEmpty(UserInfo.Password))
                 {
+                    // Dispose drops the login token with the cache it served, so a new cache takes a new one.
+                    _loginToken ??= new System.Threading.CancellationTokenSource();
                     var token = _loginToken.Token;
                     var cache = instance;
                     _ = Task.Run(async () => await cache.Buffer.ConnectAsync(UserInfo.configs, token, await LocalSettingBusiness.GetDbGuidAsync()));
