@@ -52,17 +52,7 @@ namespace Phone
                         case "tap":
                             if (parts.Length > 2 && int.TryParse(parts[2], out var n))
                             {
-                                var views = AndroidHost.Roots().SelectMany(r => r.Flatten())
-                                    .Where(v => v.Id != Android.Views.View.NoId && ResourceTable.NameOf(v.Id) == parts[1]).ToList();
-                                if (views.FirstOrDefault() is Google.Android.Material.Tabs.TabLayout tabs)
-                                    tabs.GetTabAt(n)?.Select();
-                                else if (views.FirstOrDefault() is AdapterView list)
-                                    list.PerformItemClick(n);
-                                else if (views.FirstOrDefault() is AndroidX.RecyclerView.Widget.RecyclerView rows && n < rows.ChildCount)
-                                    rows.GetChildAt(n).PerformClick();
-                                else if (n < views.Count)
-                                    views[n].PerformClick();
-                                else
+                                if (!AndroidHost.Tap(parts[1] + "#" + (n + 1)))
                                     Console.WriteLine("! no view " + parts[1] + " " + n);
                             }
                             else if (!AndroidHost.Tap(parts[1]))
