@@ -27,7 +27,7 @@ namespace App.Tests
             ((TextView)AndroidHost.FindByIdName("username")).Text = "demo";
             ((TextView)AndroidHost.FindByIdName("password")).Text = "demo";
             AndroidHost.FindByIdName("login").PerformClick();
-            Assert.True(await WaitFor(() => AndroidHost.CurrentActivity?.GetType().Name == "MainActivity", 60), string.Join("\n", AndroidHost.Messages));
+            Assert.True(await WaitFor(() => AndroidHost.CurrentActivity?.GetType().Name == "MainActivity", 60), AndroidHost.DataDir + AndroidHost.DumpScreen() + string.Join("\n", AndroidHost.Messages));
             Assert.True(await WaitFor(() => EntityCache.ClsCache.StaticCache?.Buffer?.LoginState?.Status == EnLoginResult.Success, 30), "hub login");
             return hub.Services.GetRequiredService<HubStore>();
         }
@@ -44,6 +44,24 @@ namespace App.Tests
                 await Task.Delay(5000);
                 Android.Locations.LocationManager.SetFix(35.7, 51.4);
                 Assert.True(await WaitFor(() => store.Items(PacketType.Gps).Any(g => (double)g["Latitude"] == 35.7), 30), string.Join("\n", AndroidHost.Messages));
+            }
+            finally
+            {
+                await hub.StopAsync();
+            }
+        }
+
+        [Fact]
+        public async Task A_settings_change_is_saved_and_sent_to_the_hub()
+        {
+            var hub = NewHub();
+            try
+            {
+                var store = await LoginAsync(hub);
+                AndroidHost.Tap("leftDrawerIcon");
+                AndroidHost.Tap("btnSettings");
+                ((TextView)AndroidHost.FindByIdName("settings_factor_incdec1")).Text = "5";
+                Assert.True(await WaitFor(() => store.Items(PacketType.UserAcc).Any(u => (short?)u["Settings"]?["Order"]?["First"] == 5), 30), string.Join("\n", AndroidHost.Messages));
             }
             finally
             {

@@ -45,7 +45,7 @@ namespace IXRIVAN.DAL
                 instance = await Task.Run(() => new ClsCache(dbPath, UserInfo.ImagePath, CachingTimeSeconds, ENSource.wsISysMobile));
                 if (!string.IsNullOrEmpty(UserInfo.Password))
                 {
-                    var token = _loginToken.Token;
+                    var token = (_loginToken ??= new System.Threading.CancellationTokenSource()).Token;
                     var cache = instance;
                     _ = Task.Run(async () => await cache.Buffer.ConnectAsync(UserInfo.configs, token, await LocalSettingBusiness.GetDbGuidAsync()));
                 }
