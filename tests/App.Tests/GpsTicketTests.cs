@@ -23,6 +23,7 @@ namespace App.Tests
             await hub.StartAsync();
             Environment.SetEnvironmentVariable("IXRIVAN_HUB_URL", hub.Urls.First() + "/hubCore");
             Environment.SetEnvironmentVariable("IXRIVAN_WEBSERVICE_URL", hub.Urls.First());
+            EntityCache.Business.Accounting.UserAccBusiness.SetCurrentUser(null);
             StartApp();
             ((TextView)AndroidHost.FindByIdName("username")).Text = "demo";
             ((TextView)AndroidHost.FindByIdName("password")).Text = "demo";
