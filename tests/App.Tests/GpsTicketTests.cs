@@ -69,5 +69,49 @@ namespace App.Tests
                 await hub.StopAsync();
             }
         }
+
+        [Fact]
+        public async Task A_map_click_gives_the_new_customer_its_location()
+        {
+            var hub = NewHub();
+            try
+            {
+                var store = await LoginAsync(hub);
+                AndroidHost.Tap("searchTabs#3");
+                AndroidHost.Tap("customer_add");
+                AndroidHost.Tap("map");
+                ((Org.Welvoza.UI.MapView)AndroidHost.FindByIdName("map")).PerformMapClick(Org.Welvoza.UI.ClickType.ClickTypeSingle, 51.4, 35.7);
+                AndroidHost.Tap("done");
+                ((TextView)AndroidHost.FindByIdName("code")).Text = "2001";
+                ((TextView)AndroidHost.FindByIdName("firstName")).Text = "Reza";
+                AndroidHost.Tap("ok");
+                Assert.True(await WaitFor(() => store.Items(PacketType.Customer).Any(c => (string)c["Location"] == "51.4,35.7"), 30), string.Join("\n", AndroidHost.Messages));
+            }
+            finally
+            {
+                await hub.StopAsync();
+            }
+        }
+
+        [Fact]
+        public async Task A_ticket_reply_is_saved_and_sent_to_the_hub()
+        {
+            var hub = NewHub();
+            try
+            {
+                var store = await LoginAsync(hub);
+                AndroidHost.Tap("leftDrawerIcon");
+                AndroidHost.Tap("btnTicket");
+                Assert.True(await WaitFor(() => AndroidHost.FindByIdName("rcTicketListConstraint") != null, 10), AndroidHost.DumpScreen());
+                AndroidHost.Tap("rcTicketListConstraint");
+                ((TextView)AndroidHost.FindByIdName("messageEditTxt")).Text = "Still broken";
+                AndroidHost.Tap("send");
+                Assert.True(await WaitFor(() => store.Items(PacketType.TicketDet).Any(d => (string)d["Desc"] == "Still broken"), 30), string.Join("\n", AndroidHost.Messages));
+            }
+            finally
+            {
+                await hub.StopAsync();
+            }
+        }
     }
 }
