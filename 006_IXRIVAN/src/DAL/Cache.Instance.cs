@@ -45,7 +45,9 @@ namespace IXRIVAN.DAL
                 instance = await Task.Run(() => new ClsCache(dbPath, UserInfo.ImagePath, CachingTimeSeconds, ENSource.wsISysMobile));
                 if (!string.IsNullOrEmpty(UserInfo.Password))
                 {
-                    var token = (_loginToken ??= new System.Threading.CancellationTokenSource()).Token;
+                    // Dispose drops the login token with the cache it served, so a new cache takes a new one.
+                    _loginToken ??= new System.Threading.CancellationTokenSource();
+                    var token = _loginToken.Token;
                     var cache = instance;
                     _ = Task.Run(async () => await cache.Buffer.ConnectAsync(UserInfo.configs, token, await LocalSettingBusiness.GetDbGuidAsync()));
                 }
