@@ -28,7 +28,7 @@ namespace App.Tests
             ((TextView)AndroidHost.FindByIdName("username")).Text = "demo";
             ((TextView)AndroidHost.FindByIdName("password")).Text = "demo";
             AndroidHost.FindByIdName("login").PerformClick();
-            Assert.True(await WaitFor(() => AndroidHost.CurrentActivity?.GetType().Name == "MainActivity", 60), AndroidHost.DataDir + AndroidHost.DumpScreen() + string.Join("\n", AndroidHost.Messages));
+            Assert.True(await WaitFor(() => AndroidHost.CurrentActivity?.GetType().Name == "MainActivity", 60), AndroidHost.DumpScreen() + string.Join("\n", AndroidHost.Messages));
             Assert.True(await WaitFor(() => EntityCache.ClsCache.StaticCache?.Buffer?.LoginState?.Status == EnLoginResult.Success, 30), "hub login");
             return hub.Services.GetRequiredService<HubStore>();
         }
@@ -42,7 +42,6 @@ namespace App.Tests
             try
             {
                 var store = await LoginAsync(hub);
-                await Task.Delay(5000);
                 Android.Locations.LocationManager.SetFix(35.7, 51.4);
                 Assert.True(await WaitFor(() => store.Items(PacketType.Gps).Any(g => (double)g["Latitude"] == 35.7), 30), string.Join("\n", AndroidHost.Messages));
             }
