@@ -23,11 +23,12 @@ namespace App.Tests
             await hub.StartAsync();
             Environment.SetEnvironmentVariable("IXRIVAN_HUB_URL", hub.Urls.First() + "/hubCore");
             Environment.SetEnvironmentVariable("IXRIVAN_WEBSERVICE_URL", hub.Urls.First());
+            EntityCache.Business.Accounting.UserAccBusiness.SetCurrentUser(null);
             StartApp();
             ((TextView)AndroidHost.FindByIdName("username")).Text = "demo";
             ((TextView)AndroidHost.FindByIdName("password")).Text = "demo";
             AndroidHost.FindByIdName("login").PerformClick();
-            Assert.True(await WaitFor(() => AndroidHost.CurrentActivity?.GetType().Name == "MainActivity", 60), string.Join("\n", AndroidHost.Messages));
+            Assert.True(await WaitFor(() => AndroidHost.CurrentActivity?.GetType().Name == "MainActivity", 60), AndroidHost.DumpScreen() + string.Join("\n", AndroidHost.Messages));
             Assert.True(await WaitFor(() => EntityCache.ClsCache.StaticCache?.Buffer?.LoginState?.Status == EnLoginResult.Success, 30), "hub login");
             return hub.Services.GetRequiredService<HubStore>();
         }
@@ -41,9 +42,70 @@ namespace App.Tests
             try
             {
                 var store = await LoginAsync(hub);
-                await Task.Delay(5000);
                 Android.Locations.LocationManager.SetFix(35.7, 51.4);
                 Assert.True(await WaitFor(() => store.Items(PacketType.Gps).Any(g => (double)g["Latitude"] == 35.7), 30), string.Join("\n", AndroidHost.Messages));
+            }
+            finally
+            {
+                await hub.StopAsync();
+            }
+        }
+
+        [Fact]
+        public async Task A_settings_change_is_saved_and_sent_to_the_hub()
+        {
+            var hub = NewHub();
+            try
+            {
+                var store = await LoginAsync(hub);
+                AndroidHost.Tap("leftDrawerIcon");
+                AndroidHost.Tap("btnSettings");
+                ((TextView)AndroidHost.FindByIdName("settings_factor_incdec1")).Text = "5";
+                Assert.True(await WaitFor(() => store.Items(PacketType.UserAcc).Any(u => (short?)u["Settings"]?["Order"]?["First"] == 5), 30), string.Join("\n", AndroidHost.Messages));
+            }
+            finally
+            {
+                await hub.StopAsync();
+            }
+        }
+
+        [Fact]
+        public async Task A_map_click_gives_the_new_customer_its_location()
+        {
+            var hub = NewHub();
+            try
+            {
+                var store = await LoginAsync(hub);
+                AndroidHost.Tap("searchTabs#3");
+                AndroidHost.Tap("customer_add");
+                AndroidHost.Tap("map");
+                ((Org.Welvoza.UI.MapView)AndroidHost.FindByIdName("map")).PerformMapClick(Org.Welvoza.UI.ClickType.ClickTypeSingle, 51.4, 35.7);
+                AndroidHost.Tap("done");
+                ((TextView)AndroidHost.FindByIdName("code")).Text = "2001";
+                ((TextView)AndroidHost.FindByIdName("firstName")).Text = "Reza";
+                AndroidHost.Tap("ok");
+                Assert.True(await WaitFor(() => store.Items(PacketType.Customer).Any(c => (string)c["Location"] == "51.4,35.7"), 30), string.Join("\n", AndroidHost.Messages));
+            }
+            finally
+            {
+                await hub.StopAsync();
+            }
+        }
+
+        [Fact]
+        public async Task A_ticket_reply_is_saved_and_sent_to_the_hub()
+        {
+            var hub = NewHub();
+            try
+            {
+                var store = await LoginAsync(hub);
+                AndroidHost.Tap("leftDrawerIcon");
+                AndroidHost.Tap("btnTicket");
+                Assert.True(await WaitFor(() => AndroidHost.FindByIdName("rcTicketListConstraint") != null, 10), AndroidHost.DumpScreen());
+                AndroidHost.Tap("rcTicketListConstraint");
+                ((TextView)AndroidHost.FindByIdName("messageEditTxt")).Text = "Still broken";
+                AndroidHost.Tap("send");
+                Assert.True(await WaitFor(() => store.Items(PacketType.TicketDet).Any(d => (string)d["Desc"] == "Still broken"), 30), string.Join("\n", AndroidHost.Messages));
             }
             finally
             {
