@@ -45,11 +45,10 @@ namespace PacketParser
                 return false;
             try
             {
-                // Subscribes the static response handler only once per process, using the first
-                // caller's context.
-                if (!Inited)
-                    webContext.Packet.OnResponse += PacketInstance_OnResponse;
-                Inited = true;
+                // Subscribes the static response handler once to each context it sends through
+                // (a new login's cache has a new context).
+                webContext.Packet.OnResponse -= PacketInstance_OnResponse;
+                webContext.Packet.OnResponse += PacketInstance_OnResponse;
                 packet.DeliveryRequested = true;
                 // This get-then-add is not atomic. Two concurrent sends of the same key may build
                 // separate managers, and only the one that was stored receives responses.
@@ -107,7 +106,6 @@ namespace PacketParser
             return false;
         }
 
-        static bool Inited = false;
         /// <summary>
         /// Looks up the manager by reference id and part joined as strings. This must equal
         /// Packet.UniqueKey() for the lookup to find anything.
