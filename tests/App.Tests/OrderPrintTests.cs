@@ -61,7 +61,17 @@ namespace App.Tests
             Find("btnOk").PerformClick();
         }
 
-        static Microsoft.AspNetCore.Builder.WebApplication NewHub() => HubServer.Create(0, Path.Combine(AppContext.BaseDirectory, "hubdata.json"));
+        /// <summary>The hub with its data file plus two products to sell.</summary>
+        static Microsoft.AspNetCore.Builder.WebApplication NewHub()
+        {
+            var data = Newtonsoft.Json.Linq.JObject.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "hubdata.json")));
+            data["Data"]["Product"] = Newtonsoft.Json.Linq.JArray.Parse(@"[
+                { Guid: '5a1f0c2e-7b3d-4e8a-9c1b-000000000101', IdProduct: 'P1', Code: 101, Name: 'Tea', Sell1: 25000, Amount: 100, Status: true },
+                { Guid: '5a1f0c2e-7b3d-4e8a-9c1b-000000000102', IdProduct: 'P2', Code: 102, Name: 'Sugar', Sell1: 12000, Amount: 50, Status: true } ]");
+            var file = Path.GetTempFileName();
+            File.WriteAllText(file, data.ToString());
+            return HubServer.Create(0, file);
+        }
 
         [Fact]
         public async Task A_sell_invoice_is_saved_and_sent_to_the_hub()
