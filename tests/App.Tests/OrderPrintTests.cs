@@ -106,7 +106,7 @@ namespace App.Tests
                 ((CheckBox)Find("settings_print_enable_behpardakht")).Checked = true;
                 AndroidHost.Back();
                 await SaveInvoiceAsync();
-                Assert.True(await WaitFor(() => AndroidHost.CurrentActivity?.GetType().Name == "PrintPreviewActivity" && Find("print") != null, 20), AndroidHost.DumpScreen());
+                Assert.True(await WaitFor(() => AndroidHost.CurrentActivity?.GetType().Name == "PrintPreviewActivity" && (Find("simpleTabs") as TabLayout)?.TabCount == 1, 20), AndroidHost.DumpScreen());
                 Find("print").PerformClick();
                 var pages = Path.Combine(AndroidHost.DataDir, "files", "NeptuneLite");
                 Assert.True(await WaitFor(() => Directory.Exists(pages) && Directory.GetFiles(pages, "*.png").Length == 1, 20), EntityCache.Business.Accounting.UserAccBusiness.CurrentUser.Settings.Print.IsBehpardakhtPrintEnable + AndroidHost.DataDir);
