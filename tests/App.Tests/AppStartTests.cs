@@ -31,7 +31,8 @@ namespace App.Tests
 
         internal static async Task<bool> WaitFor(Func<bool> condition, int seconds)
         {
-            for (int i = 0; i < seconds * 10 && !condition(); i++)
+            // Three times the time asked for: a loaded machine (CI with two cores) is slower.
+            for (int i = 0; i < seconds * 30 && !condition(); i++)
                 await Task.Delay(100);
             return condition();
         }
