@@ -37,6 +37,10 @@ namespace App.Tests
             return condition();
         }
 
+        /// <summary>MainActivity on top and resumed: the host puts an activity on top before its OnCreate has run.</summary>
+        internal static Task<bool> WaitForMain(int seconds) =>
+            WaitFor(() => AndroidHost.CurrentActivity is { } a && a.GetType().Name == "MainActivity" && a.OptionsMenu != null, seconds);
+
         [Fact]
         public void Launcher_opens_with_the_saved_and_add_tabs()
         {
@@ -60,7 +64,7 @@ namespace App.Tests
                 AndroidHost.FindByIdName("login").PerformClick();
 
                 Assert.True(await WaitFor(() => AndroidHost.Activities.Any(a => a is SplashActivity), 30), "splash");
-                Assert.True(await WaitFor(() => AndroidHost.CurrentActivity?.GetType().Name == "MainActivity", 60), string.Join("\n", AndroidHost.Messages));
+                Assert.True(await WaitForMain(60), string.Join("\n", AndroidHost.Messages));
                 Assert.True(await WaitFor(() => EntityCache.ClsCache.StaticCache?.Buffer?.LoginState?.Status == PacketParser.Entities.EnLoginResult.Success, 30), "hub login");
             }
             finally

@@ -27,7 +27,7 @@ namespace App.Tests
             Type("username", "demo");
             Type("password", "demo");
             AndroidHost.Tap("login");
-            Assert.True(await WaitFor(() => Screen() == "MainActivity", 60), string.Join("\n", AndroidHost.Messages));
+            Assert.True(await WaitForMain(60), string.Join("\n", AndroidHost.Messages));
             Assert.True(await WaitFor(() => EntityCache.ClsCache.StaticCache?.Buffer?.LoginState?.Status == EnLoginResult.Success, 30), "hub login");
             AndroidHost.Tap("searchTabs#3");
             // The counts are written once the tab has taken its clicks; the hub's two customers have synced in by then.
@@ -77,6 +77,8 @@ namespace App.Tests
             try
             {
                 var store = await LoginAsync(hub);
+                // The add screen reads groups and units once; the hub's come with the sync.
+                Assert.True(await WaitFor(() => EntityCache.Business.PrdGroupBusiness.GetAll(false).Count == 2 && EntityCache.Business.PrdVahedBusiness.GetAll().Count == 1, 30), "groups synced");
                 AndroidHost.Tap("product_add");
                 Assert.True(await WaitFor(() => Screen() == "ProductAddActivity" && Rows("sp_groups") == 2 && Rows("sp_units") == 1, 20), "add");
                 Type("pet_name", "Tea");

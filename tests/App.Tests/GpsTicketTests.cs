@@ -28,7 +28,7 @@ namespace App.Tests
             ((TextView)AndroidHost.FindByIdName("username")).Text = "demo";
             ((TextView)AndroidHost.FindByIdName("password")).Text = "demo";
             AndroidHost.FindByIdName("login").PerformClick();
-            Assert.True(await WaitFor(() => AndroidHost.CurrentActivity?.GetType().Name == "MainActivity", 60), AndroidHost.DumpScreen() + string.Join("\n", AndroidHost.Messages));
+            Assert.True(await WaitForMain(60), AndroidHost.DumpScreen() + string.Join("\n", AndroidHost.Messages));
             Assert.True(await WaitFor(() => EntityCache.ClsCache.StaticCache?.Buffer?.LoginState?.Status == EnLoginResult.Success, 30), "hub login");
             return hub.Services.GetRequiredService<HubStore>();
         }
@@ -60,6 +60,7 @@ namespace App.Tests
                 var store = await LoginAsync(hub);
                 AndroidHost.Tap("leftDrawerIcon");
                 AndroidHost.Tap("btnSettings");
+                Assert.True(await WaitFor(() => AndroidHost.FindByIdName("settings_factor_incdec1") != null, 10), AndroidHost.DumpScreen());
                 ((TextView)AndroidHost.FindByIdName("settings_factor_incdec1")).Text = "5";
                 Assert.True(await WaitFor(() => store.Items(PacketType.UserAcc).Any(u => (short?)u["Settings"]?["Order"]?["First"] == 5), 30), string.Join("\n", AndroidHost.Messages));
             }
@@ -102,7 +103,12 @@ namespace App.Tests
                 AndroidHost.Tap("leftDrawerIcon");
                 AndroidHost.Tap("btnTicket");
                 Assert.True(await WaitFor(() => AndroidHost.FindByIdName("rcTicketListConstraint") != null, 10), AndroidHost.DumpScreen());
-                AndroidHost.Tap("rcTicketListConstraint");
+                // A sync that reaches the list rebinds its rows; a tap on a row being rebound opens nothing, so it is tapped again.
+                Assert.True(await WaitFor(() =>
+                {
+                    if (AndroidHost.CurrentActivity?.GetType().Name != "TicketDetActivity") AndroidHost.Tap("rcTicketListConstraint");
+                    return AndroidHost.FindByIdName("messageEditTxt") != null;
+                }, 10), AndroidHost.DumpScreen());
                 ((TextView)AndroidHost.FindByIdName("messageEditTxt")).Text = "Still broken";
                 AndroidHost.Tap("send");
                 Assert.True(await WaitFor(() => store.Items(PacketType.TicketDet).Any(d => (string)d["Desc"] == "Still broken"), 30), string.Join("\n", AndroidHost.Messages));

@@ -33,7 +33,7 @@ namespace App.Tests
             ((TextView)Find("username")).Text = "demo";
             ((TextView)Find("password")).Text = "demo";
             Find("login").PerformClick();
-            Assert.True(await WaitFor(() => AndroidHost.CurrentActivity?.GetType().Name == "MainActivity", 60), string.Join("\n", AndroidHost.Messages));
+            Assert.True(await WaitForMain(60), string.Join("\n", AndroidHost.Messages));
             Assert.True(await WaitFor(() => EntityCache.ClsCache.StaticCache?.Buffer?.LoginState?.Status == EnLoginResult.Success
                 && EntityCache.Business.CusBusiness.Get(Guid.Parse("0d9e7c1a-5b3f-4e2a-8c6d-1f2e3a4b5c61"))?.ServerStatus == ServerStatusForClient.Saved, 30), "hub sync");
             return hub.Services.GetRequiredService<HubStore>();

@@ -36,7 +36,7 @@ namespace App.Tests
                 Type("username", "demo");
                 Type("password", "demo");
                 AndroidHost.Tap("login");
-                Assert.True(await WaitFor(() => AndroidHost.CurrentActivity?.GetType().Name == "MainActivity", 60), AndroidHost.DumpScreen() + string.Join("\n", AndroidHost.Messages));
+                Assert.True(await WaitForMain(60), AndroidHost.DumpScreen() + string.Join("\n", AndroidHost.Messages));
                 // The hub's cash box comes with the account sync.
                 Assert.True(await WaitFor(() => TafsilBusiness.GetAll(HesabType.Sandogh).Any(), 30), "accounts synced");
                 await job(hub.Services.GetRequiredService<HubStore>());
@@ -99,9 +99,9 @@ namespace App.Tests
             await PickAndAddCash("1001 Ali Rezaei", "1000");
             AndroidHost.Tap("gardesh");
             // The hub's two turnovers of the account: a debit of 500,000 and a credit of 200,000.
-            Assert.True(await WaitFor(() => Text("txt_total_rows") == "2", 20), Text("txt_total_rows"));
-            Assert.Equal(2, ((AndroidX.RecyclerView.Widget.RecyclerView)AndroidHost.FindByIdName("gardeshRecyclerView")).ChildCount);
-            Assert.Equal("300,000", Text("txtRemaining#2"));
+            Assert.True(await WaitFor(() => Text("txt_total_rows") == "2"
+                && (AndroidHost.FindByIdName("gardeshRecyclerView") as AndroidX.RecyclerView.Widget.RecyclerView)?.ChildCount == 2
+                && Text("txtRemaining#2") == "300,000", 20), Text("txt_total_rows") + " " + Text("txtRemaining#2"));
         });
     }
 }
