@@ -2,12 +2,13 @@
 // manifest attributes, creates the [Application] and runs OnCreate, launches the MainLauncher
 // activity, then prints the screen (view tree, toasts, dialogs) and passes typed actions on:
 //   tap <id> [n]        tap the view with that id name (as in Resource.Id); n picks the n-th
-//                       such view, the n-th item of a list or row of a recycler view, or the n-th
-//                       tab of a tab bar (from 0);
+//                       tab of a tab bar, item of a spinner or list, or row of a recycler view,
+//                       else the n-th such view (from 0);
 //                       an id of the screen's menu taps that menu item
 //   type <id> <text>    put text into that field
 //   back                the back key
 //   gps <lat> <lng>     a GPS fix
+//   map <lat> <lng>     tap the map on the screen at that position
 //   wait <seconds>      let the app work, then print the screen
 //   quit
 // The app data folder is ./appdata (or the first argument).
@@ -68,11 +69,17 @@ namespace Phone
                         case "gps":
                             Android.Locations.LocationManager.SetFix(double.Parse(parts[1]), double.Parse(parts[2]));
                             break;
+                        case "map":
+                            if (AndroidHost.Roots().SelectMany(r => r.Flatten()).OfType<Org.Welvoza.UI.MapView>().FirstOrDefault(m => m.IsShown) is { } map)
+                                map.PerformMapClick(Org.Welvoza.UI.ClickType.ClickTypeSingle, double.Parse(parts[2]), double.Parse(parts[1]));
+                            else
+                                Console.WriteLine("! no map");
+                            break;
                         case "wait":
                             wait = double.Parse(parts[1]);
                             break;
                         default:
-                            Console.WriteLine("? tap <id> | type <id> <text> | back | gps <lat> <lng> | wait <s> | quit");
+                            Console.WriteLine("? tap <id> | type <id> <text> | back | gps <lat> <lng> | map <lat> <lng> | wait <s> | quit");
                             continue;
                     }
                 }

@@ -12,6 +12,7 @@
 //   AndroidHost.FindByIdName(name)       a view in sight by its Resource.Id name ("name#2": the 2nd such view)
 //   AndroidHost.Tap(name)                taps that view (or its clickable parent / list item), a menu item, or
 //                                        "id#n": tab n of a tab layout, item n of a spinner, row n of a list
+//                                        or recycler (from 1), else the n-th such view
 //   AndroidHost.Broadcast(intent)        delivers to registered and manifest receivers; Services: running services
 //   LocationManager.SetFix(lat, lng)     a GPS fix (reaches location listeners and the fused provider)
 // Typing is setting TextView.Text; Spinner.Select(n), AdapterView.PerformItemClick(n), SearchView.SetQuery
@@ -214,6 +215,22 @@ namespace Android.App
         /// <summary>The host's tap on a view by id name, or on an item of the current activity's menu.</summary>
         public static bool Tap(string idName)
         {
+            // "tabs#2", "spinner#2", "list#2": the second tab, spinner item or list row ("#1" the first), else the n-th such view.
+            int hash = idName.LastIndexOf('#');
+            if (hash > 0 && int.TryParse(idName.Substring(hash + 1), out var n) && n > 0)
+            {
+                var owner = FindByIdName(idName.Substring(0, hash));
+                bool done = true;
+                switch (owner)
+                {
+                    case Google.Android.Material.Tabs.TabLayout tabs when tabs.GetTabAt(n - 1) != null: tabs.GetTabAt(n - 1).View.PerformClick(); break;
+                    case Android.Widget.Spinner spinner when n <= spinner.Count: spinner.Select(n - 1); break;
+                    case Android.Widget.AdapterView list when n <= list.ChildCount: list.PerformItemClick(list.GetChildAt(n - 1), n - 1, n - 1); break;
+                    case AndroidX.RecyclerView.Widget.RecyclerView rv when n <= rv.ChildCount: rv.GetChildAt(n - 1).PerformClick(); break;
+                    default: done = false; break;
+                }
+                if (done) { LayoutPass.Run(); return true; }
+            }
             var v = FindByIdName(idName);
             if (v != null)
             {
@@ -229,22 +246,6 @@ namespace Android.App
                     }
                 }
                 return v.PerformClick();
-            }
-            // "tabs#2", "spinner#2", "list#2": the second tab, spinner item or list row.
-            int hash = idName.LastIndexOf('#');
-            if (hash > 0 && int.TryParse(idName.Substring(hash + 1), out var n) && n > 0)
-            {
-                var owner = FindByIdName(idName.Substring(0, hash));
-                bool done = true;
-                switch (owner)
-                {
-                    case Google.Android.Material.Tabs.TabLayout tabs when tabs.GetTabAt(n - 1) != null: tabs.GetTabAt(n - 1).View.PerformClick(); break;
-                    case Android.Widget.Spinner spinner when n <= spinner.Count: spinner.Select(n - 1); break;
-                    case Android.Widget.AdapterView list when n <= list.ChildCount: list.PerformItemClick(list.GetChildAt(n - 1), n - 1, n - 1); break;
-                    case AndroidX.RecyclerView.Widget.RecyclerView rv when n <= rv.ChildCount: rv.GetChildAt(n - 1).PerformClick(); break;
-                    default: done = false; break;
-                }
-                if (done) { LayoutPass.Run(); return true; }
             }
             var act = CurrentActivity;
             var item = act?.OptionsMenu?.Items.FirstOrDefault(i => string.Equals(ResourceTable.NameOf(i.ItemId), idName, StringComparison.OrdinalIgnoreCase));

@@ -150,10 +150,11 @@ namespace Google.Android.Material.Snackbar
         public const int LengthIndefinite = -2;
         readonly string text;
         string action;
-        Snackbar(string text) { this.text = text; }
-        public View View => null;
-        public static Snackbar Make(View view, string text, int duration) => new Snackbar(text);
-        public static Snackbar Make(View view, Java.Lang.ICharSequence text, int duration) => new Snackbar(text?.ToString());
+        Snackbar(View parent, string text) { this.text = text; View = new FrameLayout(parent?.Context); }
+        /// <summary>The snackbar's own layout (the app colours it); not put into the view tree.</summary>
+        public View View { get; }
+        public static Snackbar Make(View view, string text, int duration) => new Snackbar(view, text);
+        public static Snackbar Make(View view, Java.Lang.ICharSequence text, int duration) => new Snackbar(view, text?.ToString());
         public Snackbar SetAction(string text, Action<View> clickHandler) { action = text; return this; }
         public Snackbar SetActionTextColor(Color color) => this;
         public void Show() => AndroidHost.Message("snackbar: " + text + (action != null ? " [" + action + "]" : ""));

@@ -50,6 +50,15 @@ namespace App.Tests
         }
 
         [Fact]
+        public void Logging_in_with_an_empty_user_name_shows_the_error_snackbar()
+        {
+            StartApp();
+            ((TextView)AndroidHost.FindByIdName("username")).Text = "";
+            AndroidHost.FindByIdName("login").PerformClick();
+            Assert.Contains(AndroidHost.Messages, m => m.Contains("لطفا نام کاربری را وارد کنید"));
+        }
+
+        [Fact]
         public async Task Adding_a_database_for_a_hub_user_reaches_the_home_screen()
         {
             var hub = HubServer.Create(0, Path.Combine(AppContext.BaseDirectory, "hubdata.json"));
