@@ -4,9 +4,11 @@ using System.Linq;
 using System.Threading.Tasks;
 using Android.App;
 using Android.Widget;
+using AndroidX.RecyclerView.Widget;
 using EntityCache.Business;
 using EntityCache.Business.Accounting;
 using Hub;
+using IXRIVAN.Classes.PosToPc;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.Extensions.DependencyInjection;
 using PacketParser.Entities;
@@ -102,6 +104,22 @@ namespace App.Tests
             Assert.True(await WaitFor(() => Text("txt_total_rows") == "2"
                 && (AndroidHost.FindByIdName("gardeshRecyclerView") as AndroidX.RecyclerView.Widget.RecyclerView)?.ChildCount == 2
                 && Text("txtRemaining#2") == "300,000", 20), Text("txt_total_rows") + " " + Text("txtRemaining#2"));
+        });
+
+        [Fact]
+        public Task A_banks_pos_icon_opens_the_terminal_dialog_and_keeps_the_chosen_terminal() => RunWithHub(async store =>
+        {
+            AndroidHost.Tap("searchTabs#3");
+            AndroidHost.Tap("banks_container");
+            Assert.True(await WaitFor(() => AndroidHost.FindByIdName("pos_icon") != null, 20), AndroidHost.DumpScreen());
+            AndroidHost.Tap("pos_icon");
+            // The dialog lists the terminals and deleting the link.
+            RecyclerView Terminals() => AndroidHost.FindByIdName("recyclerView") as RecyclerView;
+            Assert.True(await WaitFor(() => Terminals()?.ChildCount == 2, 10), AndroidHost.DumpScreen());
+            Terminals().GetChildAt(0).PerformClick();
+
+            var bank = TafsilBusiness.GetAll(HesabType.Bank).Single();
+            Assert.True(await WaitFor(() => BankToPos.Get(bank.Guid)?.Getway == PaymentGetway.BehPardakht && Terminals() == null, 10), AndroidHost.DumpScreen());
         });
     }
 }
