@@ -263,7 +263,8 @@ namespace PacketParser
         }
 
         /// <summary>
-        /// Gets url and reads the answer as T, trying up to retry times.
+        /// Gets url and reads the answer, the service's WebResponse of T (its status, description and data),
+        /// trying up to retry times.
         /// </summary>
         public static async Task<WebResponse<T>> GetFromApi<T>(this string url, int retry = 1)
         {
@@ -273,7 +274,7 @@ namespace PacketParser
                 try
                 {
                     var body = await _httpClient.GetStringAsync(url);
-                    return new WebResponse<T>(ResponseStatus.Ok, "", Json.FromJson<T>(body, true));
+                    return Json.FromJson<WebResponse<T>>(body);
                 }
                 catch (Exception ex)
                 {

@@ -9,7 +9,7 @@
 // - every data packet that asks for delivery gets its delivery ack first.
 // - Login request: answered with what HubStore.SignIn gives. A successful login that asked for sync
 //   gets all held data pushed as synced read responses; when the client has reported every type
-//   done, a sync-done response follows.
+//   done, a sync-done response follows with the time of that sync for every kind.
 // - Save request: the items are stored and answered with a save response per item.
 // - HTTP DELETE /data/{PacketType}/{guid}: the item is dropped and a delete request for it goes to
 //   every logged-in client. HTTP POST /reset/{EntityPart}: every logged-in client gets a sync
@@ -40,6 +40,7 @@ namespace Hub
         public bool Gzip { get; set; }
         public bool LoggedIn { get; set; }
         public int SyncPartsPending { get; set; }
+        public DateTime SyncTime { get; set; }
     }
 
     public class CoreHub : Microsoft.AspNetCore.SignalR.Hub
@@ -109,7 +110,7 @@ namespace Hub
             else if (packet.PacketType == PacketType.Sync)
             {
                 if (packet.PacketActions == 2 && session.SyncPartsPending > 0 && --session.SyncPartsPending == 0)
-                    await SendPacket(Clients.Caller, session, Sync.GenerateSyncDoneResponse(new SyncInformation()));
+                    await SendPacket(Clients.Caller, session, Sync.GenerateSyncDoneResponse(SyncTimes(session.SyncTime)));
             }
             else if (session.LoggedIn && packet.PacketType != PacketType.Login && packet.PacketType != PacketType.DelevaryResponse && packet.PacketActions == SaveRequestAction(packet.PacketType))
             {
@@ -132,6 +133,7 @@ namespace Hub
                 return;
             var held = store.All().Where(s => s.Value.Count > 0).ToList();
             session.SyncPartsPending = held.Count;
+            session.SyncTime = DateTime.Now;
             int partition = 0;
             foreach (var set in held)
             {
@@ -139,6 +141,18 @@ namespace Hub
                 foreach (var part in Utilities.GeneratePackets(set.Value, set.Key, ReadResponseAction(set.Key), isSync: true, partition: partition))
                     await SendPacket(Clients.Caller, session, part);
             }
+        }
+
+        /// <summary>
+        /// The client's sync times after a full sync: every kind (a PacketType whose name is a date of
+        /// SyncInformation) holds all the hub has of it as of that sync, kinds it holds none of included.
+        /// </summary>
+        static SyncInformation SyncTimes(DateTime time)
+        {
+            var info = new SyncInformation();
+            foreach (var kind in typeof(SyncInformation).GetProperties().Where(p => p.PropertyType == typeof(DateTime) && Enum.IsDefined(typeof(PacketType), p.Name)))
+                kind.SetValue(info, time);
+            return info;
         }
 
         static async Task SendToLoggedIn(IHubContext<CoreHub> hub, List<Packet> packets)

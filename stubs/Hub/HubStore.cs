@@ -1,6 +1,8 @@
 // Part of the stand-in for the company's SignalR hub: what the server holds. Users come from the
-// data file; data items (JSON objects keyed by their Guid, grouped by PacketType; the data file names it) come from
-// the data file and from clients' save requests, and live as long as the process.
+// data file (their user info carries the password's hash as the app computes it); data items (JSON objects keyed
+// by their Guid, grouped by PacketType; the data file names it) come from the data file and from clients' save
+// requests, and live as long as the process. The file service's app versions (WebFileManagement records listed
+// under their ENSource name) come from the data file.
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using PacketParser;
@@ -25,6 +27,7 @@ namespace Hub
     {
         public List<HubUser> Users { get; set; } = new List<HubUser>();
         public Dictionary<string, List<JObject>> Data { get; set; } = new Dictionary<string, List<JObject>>();
+        public Dictionary<string, List<JObject>> AppVersions { get; set; } = new Dictionary<string, List<JObject>>();
 
         readonly ConcurrentDictionary<PacketType, ConcurrentDictionary<Guid, JObject>> items = new ConcurrentDictionary<PacketType, ConcurrentDictionary<Guid, JObject>>();
 
@@ -34,6 +37,8 @@ namespace Hub
             foreach (var set in store.Data)
                 foreach (var item in set.Value)
                     store.Save(Enum.Parse<PacketType>(set.Key), item);
+            foreach (var user in store.Users)
+                user.UserInfo.HashedPassword = Utilities.CalcHash(user.Password);
             return store;
         }
 
@@ -51,6 +56,10 @@ namespace Hub
 
         public List<JObject> Items(PacketType packetType)
             => items.TryGetValue(packetType, out var set) ? set.Values.ToList() : new List<JObject>();
+
+        /// <summary>The source's app version record with the highest Version, or null.</summary>
+        public JObject LastVersion(ENSource source)
+            => AppVersions.TryGetValue(source.ToString(), out var versions) ? versions.OrderByDescending(v => (int)v["Version"]).FirstOrDefault() : null;
 
         /// <summary>
         /// The sign-in check: the user and password must be one of the data file's users, and a

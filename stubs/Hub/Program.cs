@@ -2,7 +2,8 @@
 // server is not available here; this small ASP.NET Core server on 127.0.0.1 plays its part of the
 // protocol (see CoreHub.cs) with PacketParser's own packet classes. It signs in the users listed in
 // its data file (hubdata.json), stores what clients save and syncs all it holds to clients that ask.
-// It also answers the web service's HTTP login (POST /Webservice/User/Login) with the same check.
+// It also answers the web service's HTTP login (POST /Webservice/User/Login) with the same check, and
+// the file service's latest app version of a source (GET /Department/File/GetLastVersionByEnSource/{source}).
 // Start: dotnet run --project stubs/Hub -- [--port 8040] [--data path/to/hubdata.json]
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Hosting;
@@ -37,6 +38,13 @@ namespace Hub
                 var request = Newtonsoft.Json.Linq.JObject.Parse(await new StreamReader(http.Body).ReadToEndAsync());
                 var answer = store.SignIn(request["ConnectionData"].ToObject<PacketParser.Entities.LoginExtention>());
                 return Results.Text(Newtonsoft.Json.JsonConvert.SerializeObject(answer), "application/json");
+            });
+            // The file service's latest version of a source's app (WebResponse<WebFileManagement> out).
+            app.MapGet("/Department/File/GetLastVersionByEnSource/{source}", (PacketParser.Entities.ENSource source, HubStore store) =>
+            {
+                var latest = store.LastVersion(source);
+                return latest == null ? Results.NotFound()
+                    : Results.Text(Newtonsoft.Json.JsonConvert.SerializeObject(new PacketParser.Entities.WebResponse<Newtonsoft.Json.Linq.JObject>(PacketParser.Entities.ResponseStatus.Success, "", latest)), "application/json");
             });
             app.MapPost("/reset/{entityPart}", (string entityPart, HubStore store, Microsoft.AspNetCore.SignalR.IHubContext<CoreHub> hub)
                 => CoreHub.ResetAsync(store, hub, entityPart));

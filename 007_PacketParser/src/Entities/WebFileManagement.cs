@@ -11,7 +11,7 @@ namespace PacketParser.Entities
     public class WebFileManagement : Serializable<WebFileManagement>, IFileManagement, IHasIntId
     {
         // The file service: the IXRIVAN_FILES_URL setting, else this machine (127.0.0.1:8040).
-        private static readonly string Url = (System.Environment.GetEnvironmentVariable("IXRIVAN_FILES_URL") ?? "http://127.0.0.1:8040") + "/Department/File/";
+        private static string Url => (System.Environment.GetEnvironmentVariable("IXRIVAN_FILES_URL") ?? "http://127.0.0.1:8040") + "/Department/File/";
 
         public int Id { get; set; }
         public int I
