@@ -41,9 +41,9 @@ namespace App.Tests
 
         /// <summary>
         /// Opens the orders tab and a new sell invoice for customer 1001 with one Tea (25,000),
-        /// then saves it.
+        /// runs beforeSave on it, then saves it.
         /// </summary>
-        static async Task SaveInvoiceAsync()
+        static async Task SaveInvoiceAsync(Func<Task> beforeSave = null)
         {
             ((TabLayout)Find("searchTabs")).GetTabAt(1).Select();
             Assert.True(await WaitFor(() => Find("sell_add") != null, 10));
@@ -56,6 +56,8 @@ namespace App.Tests
             var tea = Enumerable.Range(0, rows.ChildCount).Select(rows.GetChildAt).First(r => r.Flatten().Any(v => (v as TextView)?.Text == "Tea"));
             tea.Flatten().First(v => v.Id == IXRIVAN.Resource.Id.btn_increase1).PerformClick();
             Assert.True(await WaitFor(() => ((TextView)Find("CP_Factor_fragment_Txt_TotalAmount")).Text == "25,000", 10), AndroidHost.DumpScreen());
+            if (beforeSave != null)
+                await beforeSave();
             Find("CP_Factor_fragment_Done").PerformClick();
             Assert.True(await WaitFor(() => Find("btnOk") != null, 10), AndroidHost.DumpScreen());
             Find("btnOk").PerformClick();
@@ -91,6 +93,31 @@ namespace App.Tests
             }
         }
     
+        [Fact]
+        public async Task A_sell_invoice_is_saved_with_a_cash_receipt_from_its_receipt_tab()
+        {
+            var hub = NewHub();
+            try
+            {
+                var store = await LoginAsync(hub);
+                await SaveInvoiceAsync(async () =>
+                {
+                    ((TabLayout)Find("CP_FactorReceptionFragment_Tabs")).GetTabAt(0).Select();
+                    Assert.True(await WaitFor(() => Find("reception_naghd_price_val") != null, 10), AndroidHost.DumpScreen());
+                    ((TextView)Find("reception_naghd_price_val")).Text = "10000";
+                    Find("btn_naghd_save").PerformClick();
+                    Assert.True(await WaitFor(() => ((TextView)Find("reception_sum")).Text == "10,000", 10), AndroidHost.DumpScreen());
+                });
+                Assert.True(await WaitFor(() => EntityCache.Business.OrderBusiness.GetAll(Document.Sell).Any(o => o.ReceptionSum == 10000m
+                    && EntityCache.Business.ReceptionBusiness.Get(o.ReceptionGuid)?.Sum == 10000m), 10), AndroidHost.DumpScreen());
+                Assert.True(await WaitFor(() => store.Items(PacketType.WebOrder).Any(o => (decimal?)o["Reception"]?["ListNaghd"]?[0]?["Price"] == 10000m), 30), AndroidHost.DumpScreen());
+            }
+            finally
+            {
+                await hub.StopAsync();
+            }
+        }
+
         [Fact]
         public async Task A_saved_invoice_prints_on_the_terminal_printer()
         {

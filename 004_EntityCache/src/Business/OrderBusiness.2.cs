@@ -421,7 +421,7 @@ namespace EntityCache.Business
         {
             get
             {
-                if (FactorType != Document.FaktorForooshSadeh && FactorType != Document.FaktorBarAvardi)
+                if (FactorType != Document.FaktorForooshSadeh && FactorType != Document.FaktorBarAvardi && FactorType != Document.OrderSell)
                     return Guid.Empty;
                 if (_reception != null)
                     _receptionGuid = _reception.Guid;

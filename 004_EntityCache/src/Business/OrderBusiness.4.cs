@@ -405,7 +405,7 @@ namespace EntityCache.Business
                         line = 30;
                     }
                     else
-                    if (ReceptionSum > 0 && (FactorType == Document.ReceptionKharid || FactorType == Document.ReceptionForush))
+                    if (ReceptionSum > 0 && (FactorType == Document.ReceptionKharid || FactorType == Document.ReceptionForush || FactorType == Document.OrderSell))
                     {
                         line = 35;
                         Reception.ServerStatus = ServerStatusForClient.SentTemporary;
