@@ -24,7 +24,10 @@ namespace IXRIVAN.Activities
                if ( status != null )
                   status.Text = $"{UserInfo.Username} خوش آمدید";
                } );
-            await Task.Delay ( 5000 , token );
+            // Waited without throwing: the app logs every first-chance exception.
+            await Task.WhenAny ( Task.Delay ( 5000 , token ) );
+            if ( token.IsCancellationRequested )
+               return;
             string state = DAL.Cache.StaticCache?.Buffer?.LoginState.Status.GetDisplay ( ) ?? "";
             RunOnUiThread ( ( ) =>
                {
