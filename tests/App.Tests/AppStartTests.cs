@@ -10,6 +10,7 @@ using Android.Widget;
 using Google.Android.Material.Tabs;
 using Hub;
 using IXRIVAN.Activities;
+using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 
 namespace App.Tests
@@ -40,6 +41,26 @@ namespace App.Tests
         /// <summary>MainActivity on top and resumed: the host puts an activity on top before its OnCreate has run.</summary>
         internal static Task<bool> WaitForMain(int seconds) =>
             WaitFor(() => AndroidHost.CurrentActivity is { } a && a.GetType().Name == "MainActivity" && a.OptionsMenu != null, seconds);
+
+        /// <summary>
+        /// Starts the hub, points the app at it, logs in as demo from a fresh start (no earlier run's current user)
+        /// and waits for the hub login; returns the hub's store.
+        /// </summary>
+        internal static async Task<HubStore> LoginAsync(Microsoft.AspNetCore.Builder.WebApplication hub)
+        {
+            await hub.StartAsync();
+            Environment.SetEnvironmentVariable("IXRIVAN_HUB_URL", hub.Urls.First() + "/hubCore");
+            Environment.SetEnvironmentVariable("IXRIVAN_WEBSERVICE_URL", hub.Urls.First());
+            Environment.SetEnvironmentVariable("IXRIVAN_FILES_URL", hub.Urls.First());
+            EntityCache.Business.Accounting.UserAccBusiness.SetCurrentUser(null);
+            StartApp();
+            ((TextView)AndroidHost.FindByIdName("username")).Text = "demo";
+            ((TextView)AndroidHost.FindByIdName("password")).Text = "demo";
+            AndroidHost.FindByIdName("login").PerformClick();
+            Assert.True(await WaitForMain(60), AndroidHost.DumpScreen() + string.Join("\n", AndroidHost.Messages));
+            Assert.True(await WaitFor(() => EntityCache.ClsCache.StaticCache?.Buffer?.LoginState?.Status == PacketParser.Entities.EnLoginResult.Success, 30), "hub login");
+            return hub.Services.GetRequiredService<HubStore>();
+        }
 
         [Fact]
         public void Launcher_opens_with_the_saved_and_add_tabs()

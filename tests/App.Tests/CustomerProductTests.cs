@@ -20,19 +20,11 @@ namespace App.Tests
     {
         static async Task<HubStore> LoginAsync(Microsoft.AspNetCore.Builder.WebApplication hub)
         {
-            await hub.StartAsync();
-            Environment.SetEnvironmentVariable("IXRIVAN_HUB_URL", hub.Urls.First() + "/hubCore");
-            Environment.SetEnvironmentVariable("IXRIVAN_WEBSERVICE_URL", hub.Urls.First());
-            StartApp();
-            Type("username", "demo");
-            Type("password", "demo");
-            AndroidHost.Tap("login");
-            Assert.True(await WaitForMain(60), string.Join("\n", AndroidHost.Messages));
-            Assert.True(await WaitFor(() => EntityCache.ClsCache.StaticCache?.Buffer?.LoginState?.Status == EnLoginResult.Success, 30), "hub login");
+            var store = await AppStartTests.LoginAsync(hub);
             AndroidHost.Tap("searchTabs#3");
             // The counts are written once the tab has taken its clicks; the hub's two customers have synced in by then.
             Assert.True(await WaitFor(() => Text("customer_bubble") == "2", 30), "basic info tab");
-            return hub.Services.GetRequiredService<HubStore>();
+            return store;
         }
 
         static string Screen() => AndroidHost.CurrentActivity?.GetType().Name;

@@ -18,21 +18,6 @@ namespace App.Tests
     [Collection("phone")]
     public class GpsTicketTests
     {
-        static async Task<HubStore> LoginAsync(Microsoft.AspNetCore.Builder.WebApplication hub)
-        {
-            await hub.StartAsync();
-            Environment.SetEnvironmentVariable("IXRIVAN_HUB_URL", hub.Urls.First() + "/hubCore");
-            Environment.SetEnvironmentVariable("IXRIVAN_WEBSERVICE_URL", hub.Urls.First());
-            EntityCache.Business.Accounting.UserAccBusiness.SetCurrentUser(null);
-            StartApp();
-            ((TextView)AndroidHost.FindByIdName("username")).Text = "demo";
-            ((TextView)AndroidHost.FindByIdName("password")).Text = "demo";
-            AndroidHost.FindByIdName("login").PerformClick();
-            Assert.True(await WaitForMain(60), AndroidHost.DumpScreen() + string.Join("\n", AndroidHost.Messages));
-            Assert.True(await WaitFor(() => EntityCache.ClsCache.StaticCache?.Buffer?.LoginState?.Status == EnLoginResult.Success, 30), "hub login");
-            return hub.Services.GetRequiredService<HubStore>();
-        }
-
         static Microsoft.AspNetCore.Builder.WebApplication NewHub() => HubServer.Create(0, Path.Combine(AppContext.BaseDirectory, "hubdata.json"));
 
         [Fact]

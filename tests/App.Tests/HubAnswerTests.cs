@@ -17,22 +17,6 @@ namespace App.Tests
     [Collection("phone")]
     public class HubAnswerTests
     {
-        /// <summary>Logs in as demo and waits for the hub's data.</summary>
-        static async Task LoginAsync(Microsoft.AspNetCore.Builder.WebApplication hub)
-        {
-            await hub.StartAsync();
-            Environment.SetEnvironmentVariable("IXRIVAN_HUB_URL", hub.Urls.First() + "/hubCore");
-            Environment.SetEnvironmentVariable("IXRIVAN_WEBSERVICE_URL", hub.Urls.First());
-            Environment.SetEnvironmentVariable("IXRIVAN_FILES_URL", hub.Urls.First());
-            StartApp();
-            ((TextView)AndroidHost.FindByIdName("username")).Text = "demo";
-            ((TextView)AndroidHost.FindByIdName("password")).Text = "demo";
-            AndroidHost.FindByIdName("login").PerformClick();
-            Assert.True(await WaitForMain(60), string.Join("\n", AndroidHost.Messages));
-            Assert.True(await WaitFor(() => EntityCache.ClsCache.StaticCache?.Buffer?.LoginState?.Status == EnLoginResult.Success
-                && EntityCache.Business.CusBusiness.Get(Guid.Parse("0d9e7c1a-5b3f-4e2a-8c6d-1f2e3a4b5c61"))?.ServerStatus == ServerStatusForClient.Saved, 30), "hub sync");
-        }
-
         [Fact]
         public async Task A_full_sync_is_kept_as_the_users_customer_sync_time()
         {

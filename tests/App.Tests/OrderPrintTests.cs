@@ -23,20 +23,12 @@ namespace App.Tests
     {
         static View Find(string id) => AndroidHost.FindByIdName(id);
 
-        /// <summary>Logs in as demo and waits for the hub's data; returns the hub's store.</summary>
+        /// <summary>Logs in as demo and waits for the hub's customers; returns the hub's store.</summary>
         static async Task<HubStore> LoginAsync(Microsoft.AspNetCore.Builder.WebApplication hub)
         {
-            await hub.StartAsync();
-            Environment.SetEnvironmentVariable("IXRIVAN_HUB_URL", hub.Urls.First() + "/hubCore");
-            Environment.SetEnvironmentVariable("IXRIVAN_WEBSERVICE_URL", hub.Urls.First());
-            StartApp();
-            ((TextView)Find("username")).Text = "demo";
-            ((TextView)Find("password")).Text = "demo";
-            Find("login").PerformClick();
-            Assert.True(await WaitForMain(60), string.Join("\n", AndroidHost.Messages));
-            Assert.True(await WaitFor(() => EntityCache.ClsCache.StaticCache?.Buffer?.LoginState?.Status == EnLoginResult.Success
-                && EntityCache.Business.CusBusiness.Get(Guid.Parse("0d9e7c1a-5b3f-4e2a-8c6d-1f2e3a4b5c61"))?.ServerStatus == ServerStatusForClient.Saved, 30), "hub sync");
-            return hub.Services.GetRequiredService<HubStore>();
+            var store = await AppStartTests.LoginAsync(hub);
+            Assert.True(await WaitFor(() => EntityCache.Business.CusBusiness.Get(Guid.Parse("0d9e7c1a-5b3f-4e2a-8c6d-1f2e3a4b5c61"))?.ServerStatus == ServerStatusForClient.Saved, 30), "hub sync");
+            return store;
         }
 
         /// <summary>

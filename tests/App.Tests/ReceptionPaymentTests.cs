@@ -29,19 +29,12 @@ namespace App.Tests
         static async Task RunWithHub(Func<HubStore, Task> job)
         {
             var hub = HubServer.Create(0, Path.Combine(AppContext.BaseDirectory, "hubdata.json"));
-            await hub.StartAsync();
             try
             {
-                Environment.SetEnvironmentVariable("IXRIVAN_HUB_URL", hub.Urls.First() + "/hubCore");
-                Environment.SetEnvironmentVariable("IXRIVAN_WEBSERVICE_URL", hub.Urls.First());
-                StartApp();
-                Type("username", "demo");
-                Type("password", "demo");
-                AndroidHost.Tap("login");
-                Assert.True(await WaitForMain(60), AndroidHost.DumpScreen() + string.Join("\n", AndroidHost.Messages));
+                var store = await LoginAsync(hub);
                 // The hub's cash box comes with the account sync.
                 Assert.True(await WaitFor(() => TafsilBusiness.GetAll(HesabType.Sandogh).Any(), 30), "accounts synced");
-                await job(hub.Services.GetRequiredService<HubStore>());
+                await job(store);
             }
             finally
             {
