@@ -77,7 +77,16 @@ namespace ClientHub
                         if (i == maxTries - 1)
                             throw;
                         else
-                            await Task.Delay(100, token);
+                        {
+                            try
+                            {
+                                await Task.Delay(100, token);
+                            }
+                            catch (OperationCanceledException) when (token.IsCancellationRequested)
+                            {
+                                return default;
+                            }
+                        }
                     }
                 }
                 // Reached only when maxTries is zero or negative.
@@ -85,8 +94,7 @@ namespace ClientHub
             }
             catch(Exception e)
             {
-                // Also reached when the token cancels the 100 ms pause between tries, so
-                // cancellation there is logged and rethrown rather than returning default.
+                // Logs the exception from the last attempt and rethrows it.
                 WebErrorLog.ErrorLogInstance.StartLog(e, "", nameof(RetryOnFault), SourcePath(), 57);
                 throw;
             }
