@@ -813,6 +813,7 @@ namespace ClientHub
                     };
                 }
                 line = 6;
+                timeout = Task.Delay(timeoutLength);
                 var t2 = Send(pack.ToBytes(ENCompressedMode.None), true);
                 var t1 = source.Task;
                 if (t1 == null)
