@@ -52,6 +52,9 @@ namespace Com.Jalrera.Dal {
 
 		protected override void Dispose (bool disposing)
 		{
+			if (this.class_ref != IntPtr.Zero)
+				JNIEnv.DeleteGlobalRef (this.class_ref);
+			this.class_ref = IntPtr.Zero;
 			base.Dispose (disposing);
 		}
 
