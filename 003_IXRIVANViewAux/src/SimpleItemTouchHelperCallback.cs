@@ -135,6 +135,18 @@ namespace IXRIVAN.ViewAux
 					// flags are left as they were.
 					await curDataItem?.RemoveAsync(3, "tran");
 					line = 3;
+					// Another swipe may have shortened the list during the await, so the position
+					// is looked up again.
+					temp = ((ISwipeable<IDataItem>)_adapter).GetItems();
+					if (temp == null)
+					{
+						return;
+					}
+					pos = temp.IndexOf(curDataItem);
+					if (pos < 0 || pos >= _enabled.Count)
+					{
+						return;
+					}
 					line = 4;
 					line = 5;
 					temp.RemoveAt(pos);
