@@ -196,13 +196,13 @@ namespace EntityCache.Business.Accounting.Aghsat
             }
             finally
             {
-                // Unlike SaveAsync, the commit or rollback result is not added to ret, so a failed
-                // commit is not reported to the caller.
+                // As in SaveAsync, the commit or rollback result is added to ret, so a failed
+                // commit is reported to the caller.
                 if (autoCommit)
                     if (ret.HasError)
-                        await StaticCache.DatabaseManager.RollBackTransactionAsync(tranName);
+                        ret.AddReturnedValue(await StaticCache.DatabaseManager.RollBackTransactionAsync(tranName));
                     else
-                        await StaticCache.DatabaseManager.CommitTransactionAsync(tranName);
+                        ret.AddReturnedValue(await StaticCache.DatabaseManager.CommitTransactionAsync(tranName));
             }
 
             return ret;
@@ -242,9 +242,8 @@ namespace EntityCache.Business.Accounting.Aghsat
                 if (string.IsNullOrEmpty(search))
                     search = "";
 
-                // This cancels the caller's source, not a check; it signals any other search
-                // sharing that source to stop, while this search keeps running.
-                token.Cancel();
+                // Checks the caller's source and stops the search early once it is cancelled.
+                token.Token.ThrowIfCancellationRequested();
                 List<AghsatMBusiness> ret = null;
                 if (pardakhtType != 0)
                 {
@@ -261,28 +260,28 @@ namespace EntityCache.Business.Accounting.Aghsat
                 {
                     foreach (var item in ss)
                     {
-                        token.Cancel();
+                        token.Token.ThrowIfCancellationRequested();
                         if (!string.IsNullOrEmpty(item) && item.Trim() != "")
                         {
-                            token.Cancel();
+                            token.Token.ThrowIfCancellationRequested();
                             // Words narrow the list in turn, so "ali 500" keeps only rows matching
                             // both "ali" and "500"; matching is case-sensitive.
                             ret = ret.Where(x =>
-                                x.Description.Contains(item) ||
-                                x.Code.Contains(item) ||
-                                x.FullName.Contains(item) ||
+                                (x.Description?.Contains(item) ?? false) ||
+                                (x.Code?.Contains(item) ?? false) ||
+                                (x.FullName?.Contains(item) ?? false) ||
                                 x.Price.ToString().Contains(item)
                             ).ToList();
-                            token.Cancel();
+                            token.Token.ThrowIfCancellationRequested();
                         }
-                        token.Cancel();
+                        token.Token.ThrowIfCancellationRequested();
                     }
                 }
 
-                token.Cancel();
+                token.Token.ThrowIfCancellationRequested();
                 // DateSarResidSh is a string, so the order is by text, not by date value.
                 ret = ret?.OrderBy(o => o.DateSarResidSh)?.ToList();
-                token.Cancel();
+                token.Token.ThrowIfCancellationRequested();
                 return ret;
             }
             catch (OperationCanceledException)
