@@ -190,9 +190,9 @@ namespace EntityCache.Business.Accounting.Aghsat
     if (string.IsNullOrEmpty(search))
      search = "";
 
-    // Cancel() only signals the source and never throws here, so the repeated calls neither stop
-    // the filtering nor reach the OperationCanceledException handler.
-    token.Cancel();
+    // Each check throws once the caller cancels the source, stopping the filtering and reaching the
+    // OperationCanceledException handler.
+    token.Token.ThrowIfCancellationRequested();
 
     List<AghsatShBusiness> ret = null;
 
@@ -205,12 +205,12 @@ namespace EntityCache.Business.Accounting.Aghsat
     {
      foreach (string item in spl)
      {
-      token.Cancel();
+      token.Token.ThrowIfCancellationRequested();
 
       if (!string.IsNullOrEmpty(item) && item.Trim() != "")
       {
 
-       token.Cancel();
+       token.Token.ThrowIfCancellationRequested();
 
        // A record matches a word if the word appears in its due date, its account name, its
        // description or its price text.
@@ -220,17 +220,17 @@ namespace EntityCache.Business.Accounting.Aghsat
           || (x.Description?.Contains(item) ?? false)
           || x.Price.ToString().Contains(item)
        ).ToList();
-       token.Cancel();
+       token.Token.ThrowIfCancellationRequested();
       }
-      token.Cancel();
+      token.Token.ThrowIfCancellationRequested();
 
      }
     }
-    token.Cancel();
+    token.Token.ThrowIfCancellationRequested();
 
     if (ret != null)
      ret = ret.OrderBy(o => o.DateSarresidSh).ToList();
-    token.Cancel();
+    token.Token.ThrowIfCancellationRequested();
     return ret;
    }
    catch (OperationCanceledException)
@@ -470,10 +470,9 @@ namespace EntityCache.Business.Accounting.Aghsat
        return ret.AddErrorTokenIsCancelled("token is Cancelled!");
 
       line = 13;
-      // Each send gets an already-cancelled token, so Send2Server returns its cancellation error
-      // before calling the buffer.
+      // Each send gets the job's token, so Send2Server stops only when the job is cancelled.
       if (item != null)
-       tasks.Add(item.Send2Server(new CancellationToken(true)));
+       tasks.Add(item.Send2Server(token));
 
 
       // Once more than ten tasks are pending, waits for any one to finish and drops it before
