@@ -211,7 +211,7 @@ using static EntityCache.ClsCache;
                      if (result.HasError)
                          await StaticCache.DatabaseManager.RollBackTransactionAsync(tranName);
                      else
-                         await StaticCache.DatabaseManager.CommitTransactionAsync(tranName);
+                         result.AddReturnedValue(await StaticCache.DatabaseManager.CommitTransactionAsync(tranName));
                  }
              }
              return result;
@@ -231,9 +231,11 @@ using static EntityCache.ClsCache;
                  {
                      if (string.IsNullOrEmpty(search))
                          search = "";
-                     token.Cancel();
+                     token.Token.ThrowIfCancellationRequested();
                      List<VamBusiness> items = null;
                      items = await GetAllAsync();
+                     if (!getStatusFalse)
+                         items = items?.Where(x => x.ST).ToList();
                      // Spaces, slashes, brackets, punctuation and the Persian question mark and
                      // comma all count as word separators.
                      var tmpWords = PacketParser.Text.SplitString(search, " /\\\r\n\t)(-_=+%$#@*|><,`~'\":.?؟،");
@@ -241,24 +243,24 @@ using static EntityCache.ClsCache;
                      {
                          foreach (var item in tmpWords)
                          {
-                             token.Cancel();
+                             token.Token.ThrowIfCancellationRequested();
                              if (!string.IsNullOrEmpty(item) && item.Trim() != "")
                              {
-                                 token.Cancel();
+                                 token.Token.ThrowIfCancellationRequested();
                                  // Numbers are compared by their default ToString text, so "12"
                                  // also matches Id2 112 or a Sum of 1200.
-                                 items = items.Where(x => x.Id2.ToString().Contains(item) || x.DateSh.Contains(item) || x.FullName.Contains(item) || x.Description.Contains(item) || x.Sum.ToString().Contains(item)).ToList();
-                                 token.Cancel();
+                                 items = items.Where(x => x.Id2.ToString().Contains(item) || (x.DateSh?.Contains(item) ?? false) || x.FullName.Contains(item) || (x.Description?.Contains(item) ?? false) || x.Sum.ToString().Contains(item)).ToList();
+                                 token.Token.ThrowIfCancellationRequested();
                              }
-                             token.Cancel();
+                             token.Token.ThrowIfCancellationRequested();
                          }
                      }
-                     token.Cancel();
+                     token.Token.ThrowIfCancellationRequested();
                      // The sort compares DateSh as text, so the order is only chronological if
                      // every date string has the same fixed-width layout.
                      if (items != null)
                          items = items.OrderBy(o => o.DateSh).ToList();
-                     token.Cancel();
+                     token.Token.ThrowIfCancellationRequested();
                      return items;
                  }
                  catch (OperationCanceledException)
