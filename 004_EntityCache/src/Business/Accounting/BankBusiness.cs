@@ -195,10 +195,14 @@ namespace EntityCache.Business.Accounting
             {
                 tranName = Guid.NewGuid().ToString();
             }
-            // No BeginTransactionAsync is called here, unlike the remove and status methods, yet a
-            // generated name is still committed or rolled back in finally.
+            // As in the remove and status methods, a generated name is begun here and committed or
+            // rolled back in finally.
             try
             {
+                if (autoCommitTran)
+                {
+                    await ClsCache.StaticCache.DatabaseManager.BeginTransactionAsync(tranName);
+                }
                 res.AddReturnedValue(await CheckValidationAsync());
                 if (res.HasError)
                 {
@@ -230,11 +234,11 @@ namespace EntityCache.Business.Accounting
                 {
                     if (res.HasError)
                     {
-                        await ClsCache.StaticCache.DatabaseManager.RollBackTransactionAsync(tranName);
+                        res.AddReturnedValue(await ClsCache.StaticCache.DatabaseManager.RollBackTransactionAsync(tranName));
                     }
                     else
                     {
-                        await ClsCache.StaticCache.DatabaseManager.CommitTransactionAsync(tranName);
+                        res.AddReturnedValue(await ClsCache.StaticCache.DatabaseManager.CommitTransactionAsync(tranName));
                     }
                 }
             }
