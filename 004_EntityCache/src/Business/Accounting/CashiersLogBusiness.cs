@@ -278,8 +278,8 @@ namespace EntityCache.Business.Accounting
                 return res.Where(p =>
                 (!CashierGuid.HasValue || CashierGuid == Guid.Empty || p.CashierGuid == CashierGuid) &&
                 (!sanadGuid.HasValue || sanadGuid == Guid.Empty || p.SanadGuid == sanadGuid) &&
-                (string.IsNullOrEmpty(Description) || p.Title.Contains(Description)) &&
-                (string.IsNullOrEmpty(Description) || p.Description.Contains(Description)) &&
+                (string.IsNullOrEmpty(Description) || p.Title.Contains(Description) ||
+                 p.Description.Contains(Description)) &&
                 (!Date1.HasValue || p.DateM > Date1) &&
                 (!Date2.HasValue || p.DateM < Date2) &&
                 (!sanadType.HasValue || sanadType == Document.Unknown || p.SanadType == sanadType)
