@@ -218,8 +218,6 @@ namespace EntityCache.Business.Accounting.Cheque
 
             }
 
-            ret.AddReturnedValue(await ClsCache.StaticCache.CacheRepository.IChequeBook.RemoveAsync(guid, tryCount, tranName));
-
             return ret;
 
         }
