@@ -147,7 +147,7 @@ namespace EntityCache.Business.Accounting
 
         /// <summary>
         /// Starts the countdown at once without awaiting it; the loop runs until the deadline
-        /// passes or Dispose cancels the token, then always calls Dispose.
+        /// passes, then calls Dispose, or until Dispose cancels the token.
         /// </summary>
         public CrmNotificationBusiness(int MaxAliveMiliseconds)
         {
@@ -167,7 +167,8 @@ namespace EntityCache.Business.Accounting
                 {
                     if (is_Pause)
                     {
-                        _AsutoDisposeTime.AddDays(-1);
+                        _AsutoDisposeTime = _AsutoDisposeTime.AddMilliseconds(1000);
+                        await Task.Delay(1000, token.Token);
                         continue;
                     }
                     // Raised about once a second with the remaining whole seconds, cast toward
@@ -194,7 +195,8 @@ namespace EntityCache.Business.Accounting
             finally
             {
                 monitor.Dispose();
-                Dispose();
+                if (!token.IsCancellationRequested)
+                    Dispose();
             }
         }
 
