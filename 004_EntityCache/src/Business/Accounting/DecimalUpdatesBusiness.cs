@@ -35,8 +35,8 @@ namespace EntityCache.Business.Accounting
         /// </summary>
         public static Task<List<DecimalUpdatesBusiness>> GetAllByDecimalGuidAsync(Guid decimalGuid)
         {
-            // Returns the full result of the repository's GetAllAsync.
-            return StaticCache.CacheRepository.DecimalUpdatesRepository.GetAllAsync();
+            // Returns the repository's rows that belong to decimalGuid.
+            return StaticCache.CacheRepository.DecimalUpdatesRepository.GetAllByDecimalGuidAsync(decimalGuid);
         }
 
 
