@@ -380,7 +380,7 @@ namespace EntityCache.Business.Accounting
                         search = "";
                     }
 
-                    token.Cancel();
+                    token.Token.ThrowIfCancellationRequested();
 
                     List<DepEnteghalBusiness> ret = await DepEnteghalBusiness.GetAllAsync();
 
@@ -389,35 +389,35 @@ namespace EntityCache.Business.Accounting
                     {
                         foreach (var item in query)
                         {
-                            token.Cancel();
+                            token.Token.ThrowIfCancellationRequested();
 
                             if (!string.IsNullOrEmpty(item) &&
                                 item.Trim() != "")
                             {
-                                token.Cancel();
+                                token.Token.ThrowIfCancellationRequested();
 
                                 // Each word narrows the previous result, so "12 Ali" keeps only
                                 // documents that match both "12" and "Ali".
                                 ret = ret?.Where(x => x.No.ToString().Contains(item) ||
-                                                      x.Description.Contains(item) ||
-                                                      x.GirandeName.ToString().Contains(item) ||
-                                                      x.RanandehName.Contains(item)).
+                                                      (x.Description?.Contains(item) ?? false) ||
+                                                      (x.GirandeName?.Contains(item) ?? false) ||
+                                                      (x.RanandehName?.Contains(item) ?? false)).
                                                     ToList();
-                                token.Cancel();
+                                token.Token.ThrowIfCancellationRequested();
 
                             }
 
-                            token.Cancel();
+                            token.Token.ThrowIfCancellationRequested();
                         }
                     }
-                    token.Cancel();
+                    token.Token.ThrowIfCancellationRequested();
 
                     if (ret != null)
                     {
                         ret = ret?.OrderBy(o => o.DateM)?.ToList();
 
                     }
-                    token.Cancel();
+                    token.Token.ThrowIfCancellationRequested();
 
                     return ret;
 
