@@ -98,7 +98,7 @@ namespace EntityCache.Business.Accounting
         {
             get
             {
-                return PrdInfo.Code;
+                return PrdInfo?.Code ?? 0;
             }
         }
 
@@ -107,7 +107,7 @@ namespace EntityCache.Business.Accounting
         {
             get
             {
-                return PrdInfo.Name;
+                return PrdInfo?.Name;
             }
         }
 
