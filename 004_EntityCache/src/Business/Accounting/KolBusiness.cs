@@ -374,7 +374,7 @@ namespace EntityCache.Business.Accounting
                     search = "";
                 }
 
-                token.Cancel();
+                token.Token.ThrowIfCancellationRequested();
 
                 List<KolBusiness> items = null;
                 items = await GetAllAsync();
@@ -390,26 +390,25 @@ namespace EntityCache.Business.Accounting
                 {
                     foreach (var item in strings)
                     {
-                        token.Cancel();
+                        token.Token.ThrowIfCancellationRequested();
                         if (!string.IsNullOrEmpty(item) && item.Trim() != "")
                         {
-                            token.Cancel();
+                            token.Token.ThrowIfCancellationRequested();
                             // This uses a case-sensitive ordinal Contains on the decimal code text
-                            // and on Name. A record whose Name was set to null throws here, and
-                            // the general catch then returns an empty list.
-                            items = items.Where(x => x.Code.ToString().Contains(item) || x.Name.Contains(item))?.ToList();
-                            token.Cancel();
+                            // and on Name. A record whose Name is null matches on its code only.
+                            items = items.Where(x => x.Code.ToString().Contains(item) || (x.Name?.Contains(item) ?? false))?.ToList();
+                            token.Token.ThrowIfCancellationRequested();
                         }
-                        token.Cancel();
+                        token.Token.ThrowIfCancellationRequested();
                     }
                 }
-                token.Cancel();
+                token.Token.ThrowIfCancellationRequested();
                 if (items != null)
                 {
                     items = items?.OrderBy(o => o.Name)?.ToList();
                 }
 
-                token.Cancel();
+                token.Token.ThrowIfCancellationRequested();
                 return items;
             }
             catch (OperationCanceledException)
