@@ -104,7 +104,7 @@ namespace EntityCache.Business.Accounting
                     search = "";
                 }
 
-                token.Cancel();
+                token.Token.ThrowIfCancellationRequested();
 
                 var items = await GetAllAsync(status, date1, date2, cusGuid);
 
@@ -114,25 +114,25 @@ namespace EntityCache.Business.Accounting
                 {
                     foreach (var item in strings)
                     {
-                        token.Cancel();
+                        token.Token.ThrowIfCancellationRequested();
                         if (!string.IsNullOrEmpty(item) && item.Trim() != "")
                         {
-                            token.Cancel();
+                            token.Token.ThrowIfCancellationRequested();
                             // Each term must appear in the Shamsi date, the long time text, the
-                            // status display name or the description. A null Description throws
-                            // here, and the general catch then returns an empty list.
-                            items = items.Where(x => x.DateSh.Contains(item) || x.Time.Contains(item) || x.StatusName.Contains(item) || x.Description.Contains(item))?.ToList();
-                            token.Cancel();
+                            // status display name or the description. A null Description does not
+                            // match.
+                            items = items.Where(x => x.DateSh.Contains(item) || x.Time.Contains(item) || x.StatusName.Contains(item) || (x.Description?.Contains(item) ?? false))?.ToList();
+                            token.Token.ThrowIfCancellationRequested();
                         }
-                        token.Cancel();
+                        token.Token.ThrowIfCancellationRequested();
                     }
                 }
 
-                token.Cancel();
+                token.Token.ThrowIfCancellationRequested();
                 // Sorting is by the Shamsi date string, so the order follows text comparison of
                 // that string rather than chronology. Entries on the same day keep no time order.
                 items = items?.OrderBy(o => o.DateSh)?.ToList();
-                token.Cancel();
+                token.Token.ThrowIfCancellationRequested();
                 return items;
             }
             catch (OperationCanceledException)
