@@ -51,9 +51,9 @@ namespace EntityCache.Business.Accounting
                     if ( string.IsNullOrEmpty( search ) )
                         search = "";
 
-                    // Cancel is called on the passed source itself, so any caller holding that
-                    // token sees it cancelled from here on.
-                    token.Cancel();
+                    // The passed source's token is checked at each step, so a caller that
+                    // cancels it ends the search with a null result.
+                    token.Token.ThrowIfCancellationRequested();
 
                     var data = await GetAllAsync( date1, date2, status, cusGuid );
 
@@ -62,27 +62,26 @@ namespace EntityCache.Business.Accounting
                     var searchResult = Text.SplitString( search, " /\\\r\n\t)(-_=+%$#@*|><,`~'\":.?؟،" );
                     if ( searchResult?.Count > 0 )
                         foreach ( var item in searchResult ) {
-                            token.Cancel();
+                            token.Token.ThrowIfCancellationRequested();
                             if ( !string.IsNullOrEmpty( item ) && item.Trim() != "" ) {
-                                token.Cancel();
+                                token.Token.ThrowIfCancellationRequested();
                                 // Each word narrows the previous result; Score is matched through
-                                // its default ToString text. A null Description would throw here
-                                // and end in the general catch.
+                                // its default ToString text. A null Description does not match.
                                 data = data.Where( x => x.DateSh.Contains( item ) ||
                                                         x.Score.ToString().Contains( item )
-                                                        || x.Description.Contains( item ) )?.ToList();
-                                token.Cancel();
+                                                        || ( x.Description?.Contains( item ) ?? false ) )?.ToList();
+                                token.Token.ThrowIfCancellationRequested();
                             }
 
-                            token.Cancel();
+                            token.Token.ThrowIfCancellationRequested();
                         }
 
-                    token.Cancel();
+                    token.Token.ThrowIfCancellationRequested();
 
                     // DateSh is a string, so ordering is textual and holds only while the calendar
                     // text keeps a fixed width.
                     data = data?.OrderBy( o => o.DateSh )?.ToList();
-                    token.Cancel();
+                    token.Token.ThrowIfCancellationRequested();
                     return data;
                 }
                 catch ( OperationCanceledException ) {
@@ -103,7 +102,7 @@ namespace EntityCache.Business.Accounting
         #region متودهای حذف
 
         /// <summary>
-        /// Deletes the given rows through LotteryRepository, not LotteryScoreRepository. With no
+        /// Deletes the given rows through LotteryScoreRepository. With no
         /// tranName a private transaction is opened and committed or rolled back here; with a
         /// tranName the caller owns commit and rollback.
         /// </summary>
@@ -116,7 +115,7 @@ namespace EntityCache.Business.Accounting
             try {
                 if ( autoTran )
                     await StaticCache.DatabaseManager.BeginTransactionAsync( tranName );
-                ret.AddReturnedValue( await StaticCache.CacheRepository.LotteryRepository.DeleteRangeAsync( items, tryCount,
+                ret.AddReturnedValue( await StaticCache.CacheRepository.LotteryScoreRepository.DeleteRangeAsync( items, tryCount,
                     tranName ) );
             }
             catch ( Exception ex ) {
