@@ -66,6 +66,8 @@ namespace EntityCache.Business.Accounting
                 }
                 if (_EndDate.Subtract(_StartDate).Days > 1000)
                 { result.AddReturnedValue(ReturnedState.Warning, "بازه راس گیری نباید بیشتر از 1000 روز باشد. لطفا مجددا تلاش کنید"); return result; }
+                if (_list_Input != null)
+                    _PreviewsPrice = _list_Input.Where(e => e.DateM.Date < _StartDate.Date).OrderBy(e => e.DateM).Select(e => e.Remain).LastOrDefault();
                 // The bound is inclusive, so equal start and end dates still yield one day and
                 // count never reaches zero.
                 for (int i = 0; i <= _EndDate.Subtract(_StartDate).Days; i++)
