@@ -247,11 +247,11 @@ public class MoeinBusiness : Serializable<MoeinBusiness>, IMoein, IHasGuid
             {
                 if (result.HasError)
                 {
-                    await StaticCache.DatabaseManager.RollBackTransactionAsync(tranName);
+                    result.AddReturnedValue(await StaticCache.DatabaseManager.RollBackTransactionAsync(tranName));
                 }
                 else
                 {
-                    await StaticCache.DatabaseManager.CommitTransactionAsync(tranName);
+                    result.AddReturnedValue(await StaticCache.DatabaseManager.CommitTransactionAsync(tranName));
                 }
             }
         }
@@ -562,7 +562,7 @@ public class MoeinBusiness : Serializable<MoeinBusiness>, IMoein, IHasGuid
             {
                 search = "";
             }
-            token.Cancel();
+            token.Token.ThrowIfCancellationRequested();
             List<MoeinBusiness> list = null;
             // A group Guid narrows the load to that group. Guid.Empty means all accounts.
             if (groupGuid != Guid.Empty)
@@ -591,24 +591,24 @@ public class MoeinBusiness : Serializable<MoeinBusiness>, IMoein, IHasGuid
             {
                 foreach (string item in listString)
                 {
-                    token.Cancel();
+                    token.Token.ThrowIfCancellationRequested();
                     // Blank or whitespace-only pieces are skipped, so they never filter anything
                     // out.
                     if (!string.IsNullOrEmpty(item) && item.Trim() != "")
                     {
-                        token.Cancel();
+                        token.Token.ThrowIfCancellationRequested();
                         // The code is matched as decimal text, so the word "10" matches the codes
                         // 10, 110 and 1010. The name match is case-sensitive.
-                        list = list.Where(x => x.Code.ToString().Contains(item) || x.Name.Contains(item)).ToList();
-                        token.Cancel();
+                        list = list.Where(x => x.Code.ToString().Contains(item) || (x.Name?.Contains(item) ?? false)).ToList();
+                        token.Token.ThrowIfCancellationRequested();
                     }
-                    token.Cancel();
+                    token.Token.ThrowIfCancellationRequested();
                 }
             }
-            token.Cancel();
+            token.Token.ThrowIfCancellationRequested();
             // Results are always sorted by name before they are returned.
             list = list?.OrderBy(o => o.Name).ToList();
-            token.Cancel();
+            token.Token.ThrowIfCancellationRequested();
             return list;
         }
         catch (OperationCanceledException)
