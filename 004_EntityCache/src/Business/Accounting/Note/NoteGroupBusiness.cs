@@ -90,8 +90,6 @@ namespace EntityCache.Business.Accounting.Note
         /// </summary>
         public static async Task<ReturnedSaveFuncInfo> ChangeStatus(Guid guid, bool status, List<NoteGroupBusiness> lst = null, short tryCount = 10, string tranName = "")
         {
-            // Runs before any transaction here is opened and its result is not checked.
-            await ClsCache.StaticCache.CacheRepository.NoteGroupRepository.ChangeStatusAsync(guid, status, lst, tryCount, tranName);
             var autoCommitTran = string.IsNullOrEmpty(tranName);
             if (autoCommitTran)
                 tranName = Guid.NewGuid().ToString();
@@ -100,6 +98,9 @@ namespace EntityCache.Business.Accounting.Note
             {
                 if (autoCommitTran)
                     await ClsCache.StaticCache.DatabaseManager.BeginTransactionAsync(tranName);
+
+                ret.AddReturnedValue(await ClsCache.StaticCache.CacheRepository.NoteGroupRepository.ChangeStatusAsync(guid, status, lst, tryCount, tranName));
+                if (ret.HasError) return ret;
 
                 var lst2 = await NoteBusiness.GetAllAsync(guid);
                 if (lst2 != null && lst2.Count > 0)
@@ -125,13 +126,13 @@ namespace EntityCache.Business.Accounting.Note
             }
             finally
             {
-                // Unlike SaveAsync, the commit or rollback result is not added to ret.
+                // As in SaveAsync, the commit or rollback result is added to ret.
                 if (autoCommitTran)
                 {
                     if (ret.HasError)
-                        await ClsCache.StaticCache.DatabaseManager.RollBackTransactionAsync(tranName);
+                        ret.AddReturnedValue(await ClsCache.StaticCache.DatabaseManager.RollBackTransactionAsync(tranName));
                     else
-                        await ClsCache.StaticCache.DatabaseManager.CommitTransactionAsync(tranName);
+                        ret.AddReturnedValue(await ClsCache.StaticCache.DatabaseManager.CommitTransactionAsync(tranName));
                 }
             }
             return ret;
