@@ -427,7 +427,7 @@ namespace EntityCache.Business.Accounting
                 if (string.IsNullOrEmpty(search))
                     search = "";
 
-                token.Cancel();
+                token.Token.ThrowIfCancellationRequested();
                 var tmpList = await GetAllAsync();
 
                 // Splits the search text on spaces and punctuation. Each remaining word must occur
@@ -437,20 +437,20 @@ namespace EntityCache.Business.Accounting
                 {
                     foreach (var item in list)
                     {
-                        token.Cancel();
+                        token.Token.ThrowIfCancellationRequested();
                         if (!string.IsNullOrEmpty(item) && item.Trim() != "")
                         {
-                            token.Cancel();
-                            tmpList = tmpList.Where(x => x.Description.ToString().Contains(item)).ToList();
-                            token.Cancel();
+                            token.Token.ThrowIfCancellationRequested();
+                            tmpList = tmpList.Where(x => x.Description?.Contains(item) ?? false).ToList();
+                            token.Token.ThrowIfCancellationRequested();
                         }
-                        token.Cancel();
+                        token.Token.ThrowIfCancellationRequested();
                     }
                 }
-                token.Cancel();
+                token.Token.ThrowIfCancellationRequested();
                 if (tmpList != null)
                     tmpList = tmpList.OrderBy(o => o.DateM).ToList();
-                token.Cancel();
+                token.Token.ThrowIfCancellationRequested();
                 return tmpList;
             }
             catch (OperationCanceledException)
@@ -597,13 +597,14 @@ namespace EntityCache.Business.Accounting
                     var ezafe = invert ? item.QtKasr : item.QtEzafe;
                     if (currentOne == null)
                     {
-                        // The source line object itself is added and re-pointed to this header, so
-                        // the other count no longer owns it through its master link. Quantities
+                        // A new line for the same product and depot is added to this header, so
+                        // the other count keeps its own line. Quantities
                         // are written after adding. QtEzafe is written last, so if both are
                         // nonzero it is the value that remains.
-                        AddToDetList(item);
-                        item.QtKasr = kasr;
-                        item.QtEzafe = ezafe;
+                        var newItem = new PrdAnbarGardaniDetBusiness(this, item.PrdGuid, item.DptGuid);
+                        AddToDetList(newItem);
+                        newItem.QtKasr = kasr;
+                        newItem.QtEzafe = ezafe;
                     }
                     else
                     {
@@ -719,13 +720,16 @@ namespace EntityCache.Business.Accounting
             set
             {
                 // The counted value is turned back into one quantity. With Amount 10, setting 7
-                // gives QtKasr 3, and setting 12 gives QtEzafe 2. Setting exactly 10 only writes
-                // QtKasr 0, so an existing surplus stays.
+                // gives QtKasr 3, and setting 12 gives QtEzafe 2. Setting exactly 10 clears
+                // both quantities.
                 var delta = Amount - value;
                 if (delta < 0)
                     QtEzafe = Math.Abs(delta);
                 else
+                {
+                    QtEzafe = 0;
                     QtKasr = delta;
+                }
             }
         }
 
@@ -793,12 +797,12 @@ namespace EntityCache.Business.Accounting
         /// <summary>
         /// قیمت کسری
         /// </summary>
-        public decimal KasrSum => Math.Round((decimal)QtEzafe * UnitPrice, 0);
+        public decimal KasrSum => Math.Round((decimal)QtKasr * UnitPrice, 0);
 
         /// <summary>
         /// قیمت اضافه
         /// </summary>
-        public decimal EzafeSum => Math.Round((decimal)QtKasr * UnitPrice, 0);
+        public decimal EzafeSum => Math.Round((decimal)QtEzafe * UnitPrice, 0);
 
     }
     #endregion
