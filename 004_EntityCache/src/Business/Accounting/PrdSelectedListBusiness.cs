@@ -152,6 +152,8 @@ namespace EntityCache.Business.Accounting
             var autoTran = string.IsNullOrEmpty(tranName);
             if (autoTran) tranName = Guid.NewGuid().ToString();
             var ret = new ReturnedSaveFuncInfo();
+            ret.AddReturnedValue(CheckValidation());
+            if (ret.HasError) return ret;
             try
             {
                 if (autoTran)
