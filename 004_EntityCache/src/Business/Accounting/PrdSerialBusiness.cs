@@ -232,10 +232,9 @@ namespace EntityCache.Business.Accounting
                     // A null search becomes empty, so no word filter applies and every item comes
                     // back sorted.
                     if (String.IsNullOrEmpty(search)) search = "";
-                    // Each call is made on the passed token source itself, so the token's own
-                    // request is cancelled, not checked, and no OperationCanceledException comes
-                    // from these calls.
-                    token.Cancel();
+                    // Each call checks the passed token source, so a cancelled request throws
+                    // OperationCanceledException and the method returns null.
+                    token.Token.ThrowIfCancellationRequested();
                     var items = await GetAllAsync();
 
                     // Spaces, slashes, brackets, punctuation and the Persian comma and question
@@ -245,12 +244,12 @@ namespace EntityCache.Business.Accounting
                     if (words?.Count > 0)
                         foreach (var item in words)
                         {
-                            token.Cancel();
+                            token.Token.ThrowIfCancellationRequested();
                             if (
                                 (!String.IsNullOrEmpty(item) && item.Trim() != "")
                             )
                             {
-                                token.Cancel();
+                                token.Token.ThrowIfCancellationRequested();
                                 // ToList runs now, so each word narrows the list left by the
                                 // previous word.
                                 items = items.Where(x => x.PrdCode.ToString().Contains(item)
@@ -259,19 +258,19 @@ namespace EntityCache.Business.Accounting
                                 || x.GarrantyCode.ToString().Contains(item)
                                 ).ToList();
 
-                                token.Cancel();
+                                token.Token.ThrowIfCancellationRequested();
                             }
 
-                            token.Cancel();
+                            token.Token.ThrowIfCancellationRequested();
                         }
 
 
-                    token.Cancel();
+                    token.Token.ThrowIfCancellationRequested();
 
                     // Sorted by product code as text, so "10" comes before "9".
                     items = items?.OrderBy(o => o.PrdCode).ToList();
 
-                    token.Cancel();
+                    token.Token.ThrowIfCancellationRequested();
                     return items;
                 }
                 catch (OperationCanceledException)
