@@ -189,7 +189,7 @@ namespace EntityCache.Business.Accounting
                     }
                     else
                     {
-                        await StaticCache.DatabaseManager.CommitTransactionAsync(tranName);
+                        result.AddReturnedValue(await StaticCache.DatabaseManager.CommitTransactionAsync(tranName));
                     }
                 }
             }
@@ -363,7 +363,7 @@ namespace EntityCache.Business.Accounting
                     }
                     else
                     {
-                     await   StaticCache.DatabaseManager.CommitTransactionAsync(tranName);
+                     ret.AddReturnedValue(await StaticCache.DatabaseManager.CommitTransactionAsync(tranName));
                     }
                 }
             }
