@@ -116,10 +116,9 @@ namespace EntityCache.Business.Accounting
                 // on null.
                 if (string.IsNullOrEmpty(search))
                     search = "";
-                // Each Cancel call signals the passed source rather than checking it, so any other
-                // work that listens to this token is cancelled, and nothing here throws
-                // OperationCanceledException.
-                token.Cancel();
+                // Each check throws OperationCanceledException once the passed source has been
+                // cancelled, and the catch below then returns null.
+                token.Token.ThrowIfCancellationRequested();
                 var lst = new List<ServiceBusiness>();
 
                 if (guidGroup != null && guidGroup != Guid.Empty)
@@ -138,23 +137,23 @@ namespace EntityCache.Business.Accounting
                 {
                     foreach (var item in searchArr)
                     {
-                        token.Cancel();
+                        token.Token.ThrowIfCancellationRequested();
                         if (!String.IsNullOrEmpty(item) && item.Trim() != "")
                         {
-                            token.Cancel();
+                            token.Token.ThrowIfCancellationRequested();
                             // Contains is case-sensitive and ordinal, and a service with a null
                             // Name throws here and ends in the general catch.
                             lst = lst.Where(x => x.Name.Contains(item)).ToList();
-                            token.Cancel();
+                            token.Token.ThrowIfCancellationRequested();
                         }
 
-                        token.Cancel();
+                        token.Token.ThrowIfCancellationRequested();
                     }
 
                 }
-                token.Cancel();
+                token.Token.ThrowIfCancellationRequested();
                 lst = lst?.OrderBy(o => o.Name).ToList();
-                token.Cancel();
+                token.Token.ThrowIfCancellationRequested();
                 return lst;
             }
             catch (System.OperationCanceledException ex)
