@@ -53,9 +53,9 @@ namespace EntityCache.Business.Accounting
                     return code;
                 // The first read of Code on an account with no stored code (0 or negative) asks
                 // the repository for the next free code in the group, so a simple get runs a
-                // blocking call. It also sets TranName to an empty string as a side effect of the
-                // assignment inside the argument.
-                return NextCodeInGroup(TafsilLevelGuid, TranName = "");
+                // blocking call. It passes the current TranName, or an empty string when none is
+                // set, so the query runs inside the open transaction.
+                return NextCodeInGroup(TafsilLevelGuid, TranName ?? "");
             }
             set
             {
@@ -104,13 +104,13 @@ namespace EntityCache.Business.Accounting
                 {
                     search = "";
                 }
-                // Each Cancel call cancels the source passed in by the caller. Whether this leads
-                // to the OperationCanceledException branch (which returns null, unlike the empty
-                // list returned for other errors) depends on code not shown here.
-                token.Cancel();
+                // Each check throws when the caller's source has been cancelled, which leads to
+                // the OperationCanceledException branch (which returns null, unlike the empty
+                // list returned for other errors).
+                token.Token.ThrowIfCancellationRequested();
                 var ret = await GetAllAsync();
                 // The group list takes precedence over type. When both are given, only the group
-                // filter is applied, and getStatusFalse is not read anywhere in this method.
+                // filter is applied.
                 if (TafsilLevelGuids != null)
                 {
                     ret = await GetAllAsync(null, TafsilLevelGuids);
@@ -120,6 +120,8 @@ namespace EntityCache.Business.Accounting
                 {
                     ret = await GetAllAsync(type);
                 }
+                if (!getStatusFalse)
+                    ret = ret?.Where(x => x.Status).ToList();
                 // The search text is broken into terms on spaces, slashes, brackets, punctuation
                 // and Persian marks. Each term narrows the result further, so "12 ali" keeps only
                 // accounts whose code contains "12" and whose name also contains "ali".
@@ -130,28 +132,28 @@ namespace EntityCache.Business.Accounting
                 {
                     foreach (var item in strsParameters)
                     {
-                        token.Cancel();
+                        token.Token.ThrowIfCancellationRequested();
                         if (!string.IsNullOrEmpty(item) && item.Trim() != "")
                         {
-                            token.Cancel();
+                            token.Token.ThrowIfCancellationRequested();
                             // Code is matched as text, so "12" matches codes 12, 120 and 3312. A
                             // null Name here would throw and end up as an empty list.
                             ret = ret.Where(x => x.Code.ToString().Contains(item) || x.Name.Contains(item))?.ToList();
-                            token.Cancel();
+                            token.Token.ThrowIfCancellationRequested();
 
                         }
-                        token.Cancel();
+                        token.Token.ThrowIfCancellationRequested();
 
                     }
 
                 }
-                token.Cancel();
+                token.Token.ThrowIfCancellationRequested();
 
                 // The result is sorted by Name using the default ordering, after all filters have
                 // been applied.
                 ret = ret?.OrderBy(o => o.Name)?.ToList();
 
-                token.Cancel();
+                token.Token.ThrowIfCancellationRequested();
 
                 return ret;
             }
