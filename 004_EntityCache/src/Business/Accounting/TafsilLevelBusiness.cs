@@ -316,9 +316,11 @@ namespace EntityCache.Business.Accounting
             {
                 if (string.IsNullOrEmpty(search))
                     search = "";
-                token.Cancel();
+                token.Token.ThrowIfCancellationRequested();
                 List<TafsilLevelBusiness> ret = null;
                 ret = await GetAllAsync();
+                if (!getStatusFalse)
+                    ret = ret?.Where(x => x.Status).ToList();
                 // Splits on spaces and punctuation, including Persian question mark and comma, so
                 // each word is matched separately.
                 var searchItems = search.SplitString(" /\\\r\n\t)(-_=+%$#@*|><,`~'\":.?؟،");
@@ -326,10 +328,10 @@ namespace EntityCache.Business.Accounting
                 if (searchItems?.Count > 0)
                     foreach (var item in searchItems)
                     {
-                        token.Cancel();
+                        token.Token.ThrowIfCancellationRequested();
                         if (!string.IsNullOrEmpty(item) && item.Trim() != "")
                         {
-                            token.Cancel();
+                            token.Token.ThrowIfCancellationRequested();
                             // Each word narrows the previous result: words combine as AND, fields
                             // as OR. Example: "12 ab" keeps rows whose CodeMin, CodeMax or Name
                             // contains "12" and also contains "ab". Contains here is
@@ -339,19 +341,19 @@ namespace EntityCache.Business.Accounting
                                     x.CodeMin.ToString().Contains(item)
                                 || x.CodeMax.ToString().Contains(item)
                                    || x.Name.Contains(item)).ToList();
-                            token.Cancel();
+                            token.Token.ThrowIfCancellationRequested();
                         }
 
-                        token.Cancel();
+                        token.Token.ThrowIfCancellationRequested();
                     }
-                token.Cancel();
+                token.Token.ThrowIfCancellationRequested();
                 if (ret != null)
                 {
                     // The result is sorted by Name only after all words are applied.
                     ret = ret.OrderBy(
                         o => o.Name)?.ToList();
                 }
-                token.Cancel();
+                token.Token.ThrowIfCancellationRequested();
                 return ret;
             }
             catch (OperationCanceledException)
