@@ -176,15 +176,11 @@ namespace EntityCache.Business.Accounting
                     lineNo = 8;
                     ret.AddReturnedValue(await StaticCache.CacheRepository.ITafsilNumberRepository.SaveRangeAsync(lst, tryCount, tranName));
                 }
-
-                if (autoCommit)
-                {
-                    await StaticCache.DatabaseManager.BeginTransactionAsync(tranName);
-                }
             }
             catch (Exception ex)
             {
                 WebErrorLog.ErrorLogInstance.StartLog(ex, string.Format("line:{0}//ClsCache.StaticCache.CacheRepository.ITafsilNumberRepository is null:{1}", lineNo, StaticCache.CacheRepository?.ITafsilNumberRepository == null));
+                ret.AddReturnedValue(ex);
             }
             finally
             {
@@ -290,7 +286,7 @@ namespace EntityCache.Business.Accounting
                     }
                     else
                     {
-                        await StaticCache.DatabaseManager.CommitTransactionAsync(tranName);
+                        ret.AddReturnedValue(await StaticCache.DatabaseManager.CommitTransactionAsync(tranName));
                     }
                 }
             }
@@ -328,7 +324,7 @@ namespace EntityCache.Business.Accounting
                     }
                     else
                     {
-                        await StaticCache.DatabaseManager.CommitTransactionAsync(tranName);
+                        ret.AddReturnedValue(await StaticCache.DatabaseManager.CommitTransactionAsync(tranName));
                     }
                 }
             }
@@ -370,7 +366,7 @@ namespace EntityCache.Business.Accounting
                     }
                     else
                     {
-                        await StaticCache.DatabaseManager.CommitTransactionAsync(tranName);
+                        ret.AddReturnedValue(await StaticCache.DatabaseManager.CommitTransactionAsync(tranName));
                     }
                 }
             }
