@@ -349,7 +349,7 @@ namespace EntityCache.Business.Accounting
                     int maxtasks = 10;
                     foreach (var bt2Carts in all)
                     {
-                        tasks.Add(bt2Carts.Send2Server(new CancellationToken(true)));
+                        tasks.Add(bt2Carts.Send2Server(CancellationToken.None));
                     }
 
                     if (tasks.Count > maxtasks)
