@@ -111,9 +111,9 @@ namespace EntityCache.Business.Accounting
             }
             catch (Exception exception)
             {
-                // Exceptions are logged but not added to ret, so a throw with no earlier error
-                // still leads to a commit.
+                // Exceptions are logged and added to ret, so a throw leads to a rollback.
                 WebErrorLog.ErrorLogInstance.StartLog(exception);
+                ret.AddReturnedValue(exception);
             }
             finally
             {
@@ -155,6 +155,7 @@ namespace EntityCache.Business.Accounting
             catch (Exception exception)
             {
                 WebErrorLog.ErrorLogInstance.StartLog(exception);
+                ret.AddReturnedValue(exception);
             }
             finally
             {
@@ -191,10 +192,9 @@ namespace EntityCache.Business.Accounting
                     if (!inRange)
                         return false;
 
-                    // Substring match, case-sensitive; a null text field in any row throws and
-                    // empties the whole result.
+                    // Substring match, case-sensitive; a null text field simply does not match.
                     if (string.IsNullOrEmpty(search) ||
-                        (p.BankName.Contains(search) || p.Price.ToString().Contains(search) || p.Place.Contains(search) || p.HesabNum.Contains(search) || p.Number.Contains(search) || p.CustomerFullName.Contains(search)))
+                        (p.BankName?.Contains(search) == true || p.Price.ToString().Contains(search) || p.Place?.Contains(search) == true || p.HesabNum?.Contains(search) == true || p.Number?.Contains(search) == true || p.CustomerFullName?.Contains(search) == true))
                     {
                         if (status != null)
                             return p.Status == Utilities.ParseToShort(((short)status.Value).ToString());
