@@ -93,9 +93,9 @@ namespace EntityCache.Business.Accounting
             }
             catch (Exception exception)
             {
-                // A logged exception does not set HasError, so the transaction may still be
-                // committed.
+                // The exception is recorded in the result, so the transaction is rolled back.
                 WebErrorLog.ErrorLogInstance.StartLog(exception);
+                ret.AddReturnedValue(exception);
             }
             finally
             {
@@ -134,8 +134,8 @@ namespace EntityCache.Business.Accounting
                 var ret = await ClsCache.StaticCache.CacheRepository.IViewCheckShRepository.GetAllAsync();
 
                 if (!string.IsNullOrEmpty(search))
-                    ret = ret.Where(p => ((p.BankName.Contains(search) || p.CustomerFullName.Contains(search))
-                    || (p.Number.Contains(search) || p.Price.ToString().Contains(search) || p.PardakhtDesc.Contains(search))
+                    ret = ret.Where(p => (((p.BankName ?? "").Contains(search) || (p.CustomerFullName ?? "").Contains(search))
+                    || ((p.Number ?? "").Contains(search) || p.Price.ToString().Contains(search) || (p.PardakhtDesc ?? "").Contains(search))
                     )).ToList();
 
                 if (Status != null)
