@@ -159,25 +159,27 @@ namespace EntityCache.Business.Advertise {
             try {
                 if (string.IsNullOrEmpty(search))
                     search = "";
-                token.Cancel();
+                token.Token.ThrowIfCancellationRequested();
                 List<AdvDepartmentBusiness> lst = null;
                 lst = await GetAllAsync();
+                if (!getStatusFalse)
+                    lst = lst?.Where(x => x.Status).ToList();
                 var searchValues = Text.SplitString(search, " /\\\r\n\t)(-_=+%$#@*|><,`~'\":.?؟،");
                 if (searchValues?.Count > 0)
                     foreach (string item in searchValues) {
-                        token.Cancel();
+                        token.Token.ThrowIfCancellationRequested();
                         if (!string.IsNullOrEmpty(item) && item.Trim() != "") {
-                            token.Cancel();
+                            token.Token.ThrowIfCancellationRequested();
                             lst = lst.Where(x => x.Title.Contains(item)).ToList();
-                            token.Cancel();
+                            token.Token.ThrowIfCancellationRequested();
                         }
 
-                        token.Cancel();
+                        token.Token.ThrowIfCancellationRequested();
                     }
 
-                token.Cancel();
+                token.Token.ThrowIfCancellationRequested();
                 lst = lst?.OrderBy(o => o.Title).ToList();
-                token.Cancel();
+                token.Token.ThrowIfCancellationRequested();
 
                 return lst;
             } catch (OperationCanceledException exc) {
