@@ -182,7 +182,7 @@ namespace EntityCache.Business.Advertise
 
                     foreach (var item in searchItems)
                         if (!string.IsNullOrEmpty(item) && item.Trim() != "")
-                            items = items?.Where(x => x.TitleList.Contains(item) || x.ContentList.Contains(item))?.ToList();
+                            items = items?.Where(x => (x.TitleList?.Contains(item) ?? false) || (x.ContentList?.Contains(item) ?? false))?.ToList();
 
                 // Newest first by Modified.
                 items = items?.OrderByDescending(o => o.Modified)?.ToList();
@@ -212,12 +212,12 @@ namespace EntityCache.Business.Advertise
             finally
             {
                 // Unlike the save methods, this does not check the database manager for null and
-                // does not add the commit or rollback result to ret.
+                // does not add the rollback result to ret.
                 if (autoTran)
                     if (ret.HasError)
                         await ClsCache.StaticCache.DatabaseManager.RollBackTransactionAsync(tranName);
                     else
-                        await ClsCache.StaticCache.DatabaseManager.CommitTransactionAsync(tranName);
+                        ret.AddReturnedValue(await ClsCache.StaticCache.DatabaseManager.CommitTransactionAsync(tranName));
             }
             return ret;
         }
@@ -233,15 +233,18 @@ namespace EntityCache.Business.Advertise
             {
                 var lst = await VisitorAdvBusiness.GetAllAsync(visitorGuid);
                 if (lst == null || lst.Count <= 0) return null;
+                var pool = lst.ToList();
                 // The loop ends when a picked advertisement has IsPishNevis false; a missing one
-                // (null) or one with IsPishNevis true makes it draw again.
-                while (adv == null || adv.IsPishNevis == false)
+                // (null) or one with IsPishNevis true is dropped and it draws again from the rest.
+                while (pool.Count > 0)
                 {
                     // Next(0, n) gives 0 to n-1; with 3 links, ran is 0, 1 or 2.
-                    var ran = new Random().Next(0, lst.ToList().Count);
+                    var ran = new Random().Next(0, pool.Count);
                     if (ran == 0 && lst.Count <= 0) return null;
-                    adv = await GetAsync(lst[ran].AdvGuid);
+                    adv = await GetAsync(pool[ran].AdvGuid);
                     if (adv?.IsPishNevis == false) break;
+                    pool.RemoveAt(ran);
+                    adv = null;
                 }
                 return adv;
             }
