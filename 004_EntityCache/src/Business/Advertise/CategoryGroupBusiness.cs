@@ -40,12 +40,12 @@ namespace EntityCache.Business.Advertise {
             get => _divarCategoryListData;
             // Text.FixString normalizes the text before storing it, so the stored text can differ
             // from what was assigned.
-            set => _divarCategoryListData = Text.FixString(value);
+            set { _divarCategoryListData = Text.FixString(value); _divarCategoryListInfo = null; }
         }
 
         public string SheypoorCategoryList {
             get => _sheypoorCategoryListData;
-            set => _sheypoorCategoryListData = Text.FixString(value);
+            set { _sheypoorCategoryListData = Text.FixString(value); _sheypoorCategoryListInfo = null; }
         }
 
         public bool IsChecked { get; set; }
@@ -203,13 +203,13 @@ namespace EntityCache.Business.Advertise {
                 WebErrorLog.ErrorLogInstance.StartLog(exc);
                 ret.AddReturnedValue(exc);
             } finally {
-                // Unlike SaveAsync, the rollback or commit result is not added to ret, and there
+                // Unlike SaveAsync, the rollback result is not added to ret, and there
                 // is no null check on StaticCache here.
                 if (autoTran) {
                     if (ret.HasError)
                         await ClsCache.StaticCache.DatabaseManager.RollBackTransactionAsync(tranName);
                     else
-                        await ClsCache.StaticCache.DatabaseManager.CommitTransactionAsync(tranName);
+                        ret.AddReturnedValue(await ClsCache.StaticCache.DatabaseManager.CommitTransactionAsync(tranName));
                 }
             }
 
@@ -234,7 +234,7 @@ namespace EntityCache.Business.Advertise {
             try {
                 if (string.IsNullOrEmpty(search))
                     search = "";
-                token.Cancel();
+                token.Token.ThrowIfCancellationRequested();
                 var lst = await GetAllAsync();
                 // The search is split on spaces and punctuation, including Persian marks. Every
                 // word must occur in Name, so "red car" keeps only names containing both "red" and
@@ -242,19 +242,19 @@ namespace EntityCache.Business.Advertise {
                 var searchValues = Text.SplitString(search, " /\\\r\n\t)(-_=+%$#@*|><,`~'\":.?؟،");
                 if (searchValues?.Count > 0)
                     foreach (string item in searchValues) {
-                        token.Cancel();
+                        token.Token.ThrowIfCancellationRequested();
                         if (!string.IsNullOrEmpty(item) && item.Trim() != "") {
-                            token.Cancel();
+                            token.Token.ThrowIfCancellationRequested();
                             lst = lst.Where(x => x.Name.Contains(item)).ToList();
-                            token.Cancel();
+                            token.Token.ThrowIfCancellationRequested();
                         }
 
-                        token.Cancel();
+                        token.Token.ThrowIfCancellationRequested();
                     }
 
-                token.Cancel();
+                token.Token.ThrowIfCancellationRequested();
                 lst = lst.OrderBy(o => o.Name).ToList();
-                token.Cancel();
+                token.Token.ThrowIfCancellationRequested();
 
                 return lst;
             } catch (OperationCanceledException exc) {
