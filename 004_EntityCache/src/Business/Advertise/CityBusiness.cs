@@ -202,7 +202,7 @@ namespace EntityCache.Business.Advertise
                 {
                     search = "";
                 }
-                token.Cancel();
+                token.Token.ThrowIfCancellationRequested();
                 List<CityBusiness> ret = null;
                 if (StateGuid == Guid.Empty)
                 {
@@ -220,23 +220,23 @@ namespace EntityCache.Business.Advertise
                 {
                     foreach (string textItem in textSplit)
                     {
-                        token.Cancel();
+                        token.Token.ThrowIfCancellationRequested();
                         if (!string.IsNullOrEmpty(textItem) && textItem.Trim() != "")
                         {
-                            token.Cancel();
+                            token.Token.ThrowIfCancellationRequested();
                             ret = ret.Where(x => x.CityName.Contains(textItem) || x.State.StateName.Contains(textItem) || x.Weight.ToString().Contains(textItem)).ToList();
-                            token.Cancel();
+                            token.Token.ThrowIfCancellationRequested();
                         }
-                        token.Cancel();
+                        token.Token.ThrowIfCancellationRequested();
                     }
                 }
-                token.Cancel();
+                token.Token.ThrowIfCancellationRequested();
                 if (ret != null)
                 {
                     // Sorting happens after filtering, so only the surviving cities are ordered.
                     ret = (from o in ret orderby o.CityName select o).ToList();
                 }
-                token.Cancel();
+                token.Token.ThrowIfCancellationRequested();
                 return ret;
             }
             catch (OperationCanceledException oce)
@@ -310,6 +310,8 @@ namespace EntityCache.Business.Advertise
                                 city = privateCities.FirstOrDefault(q => q.StartPoint <= random && q.EndPoint > random && q.isNiazmandyHaCity);
                                 break;
                         }
+                        if (city == null && !privateCities.Any(q => q != null && q.Weight > 0 && IsCityForType(q, type)))
+                            return null;
                     }
                 }
                 return city;
@@ -326,6 +328,18 @@ namespace EntityCache.Business.Advertise
             finally
             {
                 monitor.Dispose();
+            }
+        }
+
+        private static bool IsCityForType(CityBusiness q, AdvertiseType type)
+        {
+            switch (type)
+            {
+                case AdvertiseType.Divar: return q.isDivarCity;
+                case AdvertiseType.Sheypoor: return q.isSheypoorCity;
+                case AdvertiseType.NiazKade: return q.isNiazKadeCity;
+                case AdvertiseType.Niazmandyha: return q.isNiazmandyHaCity;
+                default: return false;
             }
         }
 
