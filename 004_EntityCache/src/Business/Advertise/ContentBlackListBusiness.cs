@@ -132,7 +132,7 @@ namespace EntityCache.Business.Advertise
 			{
 				if (string.IsNullOrEmpty(search))
 					search = "";
-				token.Cancel();
+				token.Token.ThrowIfCancellationRequested();
 				List<ContentBlackListBusiness> Result = null;
 				Result = await GetAllAsync();
 				// The search text is split on spaces and punctuation, including the Persian
@@ -143,21 +143,21 @@ namespace EntityCache.Business.Advertise
 				{
 					foreach (var item in st)
 					{
-						token.Cancel();
+						token.Token.ThrowIfCancellationRequested();
 						if (!string.IsNullOrEmpty(item) && item.Trim() != "")
 						{
-							token.Cancel();
+							token.Token.ThrowIfCancellationRequested();
 							Result = Result.Where(x => x.Words.ToString().Contains(item))?.ToList();
-							token.Cancel();
+							token.Token.ThrowIfCancellationRequested();
 						}
-						token.Cancel();
+						token.Token.ThrowIfCancellationRequested();
 					}
 				}
 
-				token.Cancel();
+				token.Token.ThrowIfCancellationRequested();
 				// Results are ordered by Words using the default string comparer.
 				Result = Result?.OrderBy(o => o.Words)?.ToList();
-				token.Cancel();
+				token.Token.ThrowIfCancellationRequested();
 				return Result;
 			}
 			catch (OperationCanceledException)
