@@ -61,14 +61,14 @@ namespace EntityCache.Business.Advertise
 			}
 			finally
 			{
-				// Unlike the other batches, the commit or rollback result is not merged into
+				// Unlike the other batches, the rollback result is not merged into
 				// result.
 				if (autoTran)
 				{
 					if (result.HasError)
 						await StaticCache.DatabaseManager.RollBackTransactionAsync(tranName);
 					else
-						await StaticCache.DatabaseManager.CommitTransactionAsync(tranName);
+						result.AddReturnedValue(await StaticCache.DatabaseManager.CommitTransactionAsync(tranName));
 				}
 			}
 			return result;
