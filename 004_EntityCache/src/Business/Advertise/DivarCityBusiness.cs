@@ -128,7 +128,7 @@ namespace EntityCache.Business.Advertise
 			{
 				if (string.IsNullOrEmpty(search))
 					search = "";
-				token.Cancel();
+				token.Token.ThrowIfCancellationRequested();
 				List<DivarCityBusiness> Result = null;
 				Result = await GetAllAsync();
 				// Splits on spaces and punctuation. Every non-blank piece must occur in CityName,
@@ -138,21 +138,21 @@ namespace EntityCache.Business.Advertise
 				{
 					foreach (var item in st)
 					{
-						token.Cancel();
+						token.Token.ThrowIfCancellationRequested();
 						if (!string.IsNullOrEmpty(item) && item.Trim() != "")
 						{
-							token.Cancel();
+							token.Token.ThrowIfCancellationRequested();
 							Result = Result.Where(x => x.CityName.ToString().Contains(item))?.ToList();
-							token.Cancel();
+							token.Token.ThrowIfCancellationRequested();
 						}
-						token.Cancel();
+						token.Token.ThrowIfCancellationRequested();
 					}
 				}
 
-				token.Cancel();
+				token.Token.ThrowIfCancellationRequested();
 				// Results are ordered by CityName with the default string comparer.
 				Result = Result?.OrderBy(o => o.CityName)?.ToList();
-				token.Cancel();
+				token.Token.ThrowIfCancellationRequested();
 				return Result;
 			}
 			catch (OperationCanceledException)
