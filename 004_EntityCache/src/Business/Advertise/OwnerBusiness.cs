@@ -46,8 +46,8 @@ namespace EntityCache.Business.Advertise
             return ClsCache.StaticCache.CacheRepository.IOwner.DeleteCountAsync();
         }
         /// <summary>
-        /// Same transaction rules as CityBusiness.SaveAsync. The outer catch logs and returns an
-        /// empty result with no error, so a failure there looks like success to the caller.
+        /// Same transaction rules as CityBusiness.SaveAsync. The outer catch logs and returns a
+        /// result carrying the error, so a failure there is reported to the caller.
         /// </summary>
         public async Task<ReturnedSaveFuncInfo> SaveAsync(short tryCount = 10, string tranName = "")
         {
@@ -94,7 +94,7 @@ namespace EntityCache.Business.Advertise
             catch (Exception ex)
             {
                 WebErrorLog.ErrorLogInstance.StartLog(ex);
-                return new ReturnedSaveFuncInfo();
+                return new ReturnedSaveFuncInfo(ex);
             }
         }
 
@@ -177,33 +177,35 @@ namespace EntityCache.Business.Advertise
             try
             {
                 if (string.IsNullOrEmpty(search)) { search = ""; }
-                token.Cancel();
+                token.Token.ThrowIfCancellationRequested();
                 List<OwnerBusiness> ret = null;
                 ret = await ClsCache.StaticCache.CacheRepository.IOwner.GetAllAsync();
+                if (!getStatusFalse)
+                    ret = ret?.Where(x => x.Status).ToList();
                 List<string> textSplit = PacketParser.Text.SplitString(search, " /\\\r\n\t)(-_=+%$#@*|><,`~'\":.?؟،");
                 if (textSplit?.Count > 0)
                 {
                     foreach (string textItem in textSplit)
                     {
-                        token.Cancel();
+                        token.Token.ThrowIfCancellationRequested();
                         if (!string.IsNullOrEmpty(textItem) && textItem.Trim() != "")
                         {
-                            token.Cancel();
+                            token.Token.ThrowIfCancellationRequested();
                             ret = ret.Where(x =>
                             x.FullName.Contains(textItem) ||
                             x.VisitorName.Contains(textItem)
                             ).ToList();
-                            token.Cancel();
+                            token.Token.ThrowIfCancellationRequested();
                         }
-                        token.Cancel();
+                        token.Token.ThrowIfCancellationRequested();
                     }
                 }
-                token.Cancel();
+                token.Token.ThrowIfCancellationRequested();
                 if (ret != null)
                 {
                     ret = (from o in ret orderby o.FullName select o).ToList();
                 }
-                token.Cancel();
+                token.Token.ThrowIfCancellationRequested();
                 return ret;
             }
             catch (OperationCanceledException oce)
