@@ -101,6 +101,8 @@ namespace EntityCache.Business.Advertise
 			var ret = new ReturnedSaveFuncInfo();
 			try
 			{
+				if (autoTran)
+					await StaticCache.DatabaseManager.BeginTransactionAsync(tranName);
 				ret.AddReturnedValue(await StaticCache.CacheRepository.IRegion.RemoveByTypeAsync(type, tryCount, tranName));
 			}
 			catch (Exception exp)
