@@ -44,9 +44,8 @@ namespace EntityCache.Business.Advertise
         {
             get
             {
-                // Throws if no owner is found for OwnerGuid, since Owner is dereferenced without a
-                // null check.
-                return Owner.FullName;
+                // Returns null if no owner is found for OwnerGuid.
+                return Owner?.FullName;
             }
         }
         public bool IsChecked { get; set; }
@@ -263,14 +262,15 @@ namespace EntityCache.Business.Advertise
                 {
                     if (string.IsNullOrEmpty(search))
                         search = "";
-                    // Cancels the caller-supplied source before any work and again after each
-                    // step; callers are expected to pass a fresh source per call. If a later step
-                    // observes the cancellation as OperationCanceledException, the method returns
-                    // null rather than an empty list.
-                    token.Cancel();
+                    // Checks the caller-supplied source before any work and again after each
+                    // step. If a step observes the cancellation as OperationCanceledException, the
+                    // method returns null rather than an empty list.
+                    token.Token.ThrowIfCancellationRequested();
                     // An empty owner guid means all owners, loaded through the stored-procedure
                     // path; otherwise only that owner's cards are loaded.
                     var ret = ownerGuid == Guid.Empty ? await GetAllBySpAsync() : await GetAllAsync(ownerGuid);
+                    if (!getStatusFalse)
+                        ret = ret?.Where(x => x.Status).ToList();
                     // Token filters use a three-way code: 0 keeps cards that have a non-empty
                     // stored token, 1 keeps cards without one, and any other value (the default 2)
                     // applies no filter.
@@ -308,30 +308,29 @@ namespace EntityCache.Business.Advertise
                     {
                         foreach (var item in arr)
                         {
-                            token.Cancel();
+                            token.Token.ThrowIfCancellationRequested();
                             if (!string.IsNullOrEmpty(item) && item.Trim() != "")
                             {
-                                token.Cancel();
+                                token.Token.ThrowIfCancellationRequested();
                                 // Every term must match (AND across terms), but a term may match
                                 // any one of the number, owner name or operator. The number is
                                 // prefixed with "0" because it is stored as an integer and loses
                                 // its leading zero; for example 9121234567 is searched as
                                 // "09121234567", so typing "0912" finds it. Contains is
-                                // case-sensitive and throws if OwnerName or Operator is null,
-                                // which lands in the general catch and yields an empty list.
+                                // case-sensitive; a null OwnerName or Operator does not match.
                                 ret = ret.Where(x =>
                                 {
-                                    return ("0" + x.Number.ToString()).Contains(item) || x.OwnerName.Contains(item) || x.Operator.Contains(item);
+                                    return ("0" + x.Number.ToString()).Contains(item) || (x.OwnerName?.Contains(item) ?? false) || (x.Operator?.Contains(item) ?? false);
                                 })?.ToList();
-                                token.Cancel();
+                                token.Token.ThrowIfCancellationRequested();
                             }
-                            token.Cancel();
+                            token.Token.ThrowIfCancellationRequested();
                         }
                     }
-                    token.Cancel();
+                    token.Token.ThrowIfCancellationRequested();
                     // Sorting reads OwnerName, which loads the owner once per card.
                     ret = ret.OrderBy(o => o.OwnerName)?.ToList();
-                    token.Cancel();
+                    token.Token.ThrowIfCancellationRequested();
                     return ret;
                 }
                 catch (OperationCanceledException)
