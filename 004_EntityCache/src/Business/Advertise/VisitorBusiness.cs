@@ -250,12 +250,13 @@ namespace EntityCache.Business.Advertise
                 {
                     if(string.IsNullOrEmpty(search))
                         search = "";
-                    // Cancel is called on the given token source between steps; the list work
-                    // itself never reads a token, so no OperationCanceledException is raised from
-                    // it.
-                    token.Cancel();
+                    // The given token source is checked between steps; a cancellation requested
+                    // by the caller raises OperationCanceledException, which returns null.
+                    token.Token.ThrowIfCancellationRequested();
                     List <VisitorBusiness> baseList = null;
                     baseList = await GetAllAsync();
+                    if (!getStatusFalse)
+                        baseList = baseList?.Where(x => x.Status).ToList();
                     // Spaces, slashes, brackets, punctuation and the Arabic-script question mark
                     // and comma all act as separators. Empty or whitespace-only pieces are skipped
                     // below.
@@ -264,21 +265,21 @@ namespace EntityCache.Business.Advertise
                     {
                         foreach (var item in separatedSearch)
                         {
-                            token.Cancel();
+                            token.Token.ThrowIfCancellationRequested();
                             if (!string.IsNullOrEmpty(item) && item.Trim() != "")
                             {
-                                token.Cancel();
-                                // A null FullName or AdvReplacement throws here, which leads to
-                                // the empty list from the general catch.
-                                baseList = baseList.Where(x => x.FullName.Contains(item) || x.AdvReplacement.Contains(item)).ToList();
-                                token.Cancel();
+                                token.Token.ThrowIfCancellationRequested();
+                                // A null FullName or AdvReplacement simply does not match, so
+                                // the other field can still match.
+                                baseList = baseList.Where(x => (x.FullName?.Contains(item) ?? false) || (x.AdvReplacement?.Contains(item) ?? false)).ToList();
+                                token.Token.ThrowIfCancellationRequested();
                             }
-                            token.Cancel();
+                            token.Token.ThrowIfCancellationRequested();
                         }                      
                     }
-                    token.Cancel();
+                    token.Token.ThrowIfCancellationRequested();
                     baseList = baseList.OrderBy(o => o.FullName).ToList();
-                    token.Cancel();
+                    token.Token.ThrowIfCancellationRequested();
                     return baseList;
                     
                 }
