@@ -81,12 +81,12 @@ namespace EntityCache.Business
 
                 if (autoCommit)
                 {
-                    // The rollback and commit results are not added to ret, so a failed commit is
-                    // not shown to the caller, unlike in UpdateProductsDatabase.
+                    // The rollback result is not added to ret. The commit result is added, so a
+                    // failed commit is shown to the caller, as in UpdateProductsDatabase.
                     if (ret.HasError)
                         await StaticCache.DatabaseManager.RollBackTransactionAsync(tranName);
                     else
-                        await StaticCache.DatabaseManager.CommitTransactionAsync(tranName);
+                        ret.AddReturnedValue(await StaticCache.DatabaseManager.CommitTransactionAsync(tranName));
                 }
             }
             return ret;
