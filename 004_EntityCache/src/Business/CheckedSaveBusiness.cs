@@ -135,6 +135,7 @@ namespace EntityCache.Business
 
         public async Task<ReturnedSaveFuncInfo> SaveAsync(short tryCount = 10, string tranName = "")
         {
+            ReturnedSaveFuncInfo outerRet = new ReturnedSaveFuncInfo();
             try
             {
                 bool autoTran = string.IsNullOrEmpty(tranName);
@@ -177,10 +178,11 @@ namespace EntityCache.Business
             catch (Exception er)
             {
                 WebErrorLog.ErrorLogInstance.StartLog(er);
+                outerRet.AddReturnedValue(er);
             }
             // Reached only if the outer catch runs, for example when the commit or rollback itself
-            // throws. The exception is logged, but the returned empty result does not carry it.
-            return new ReturnedSaveFuncInfo();
+            // throws. The exception is logged and carried in the returned result.
+            return outerRet;
         }
 
     }
