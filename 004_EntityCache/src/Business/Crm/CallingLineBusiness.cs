@@ -143,9 +143,9 @@ namespace EntityCache.Business.Crm
             {
                 if (string.IsNullOrEmpty(search)) search = "";
 
-                // Cancels the passed source on every step; an OperationCanceledException gives
+                // Checks the passed source for cancellation on every step; an OperationCanceledException gives
                 // null, any other error gives an empty list.
-                token.Cancel();
+                token.Token.ThrowIfCancellationRequested();
 
                 List<CallingLineBusiness> items = null;
 
@@ -155,20 +155,20 @@ namespace EntityCache.Business.Crm
                 if (searchItems?.Count > 0)
                     foreach (var item in searchItems)
                     {
-                        token.Cancel();
+                        token.Token.ThrowIfCancellationRequested();
                         if (!string.IsNullOrEmpty(item) && item.Trim() != "")
                         {
-                            token.Cancel();
+                            token.Token.ThrowIfCancellationRequested();
                             // Contains is case-sensitive ordinal matching.
                             items = items?.Where(x => x.CashierName.Contains(item) || x.Number.Contains(item)).ToList();
-                            token.Cancel();
+                            token.Token.ThrowIfCancellationRequested();
                         }
-                        token.Cancel();
+                        token.Token.ThrowIfCancellationRequested();
                     }
 
-                token.Cancel();
+                token.Token.ThrowIfCancellationRequested();
                 items = items?.OrderBy(o => o.CashierName)?.ToList();
-                token.Cancel();
+                token.Token.ThrowIfCancellationRequested();
 
                 return items;
             }
