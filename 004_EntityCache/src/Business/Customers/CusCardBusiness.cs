@@ -105,7 +105,7 @@ namespace EntityCache.Business.Customers
                     else
                     {
 
-                        await ClsCache.StaticCache.DatabaseManager.CommitTransactionAsync(tranName);
+                        ret.AddReturnedValue(await ClsCache.StaticCache.DatabaseManager.CommitTransactionAsync(tranName));
 
 
                     }
@@ -174,13 +174,15 @@ namespace EntityCache.Business.Customers
                     search = "";
 
 
-                //cancel task to force stop other tasks
-                token.Cancel();
+                //stop if the caller cancelled the search
+                token.Token.ThrowIfCancellationRequested();
 
 
 
 
                 var cache = await GetAllAsync();
+                if (!getStatusFalse)
+                    cache = cache?.Where(x => x.ST).ToList();
 
                 // Splits on spaces, common punctuation and Persian marks, so "1234-Ali" searches
                 // for "1234" and "Ali" separately.
@@ -196,7 +198,7 @@ namespace EntityCache.Business.Customers
                 {
                     foreach (var item in lstSearch)
                     {
-                        token.Cancel();
+                        token.Token.ThrowIfCancellationRequested();
                         if (!string.IsNullOrEmpty(item) && item.Trim() != "")
                         {
 
@@ -204,24 +206,24 @@ namespace EntityCache.Business.Customers
 
 
 
-                            token.Cancel();
+                            token.Token.ThrowIfCancellationRequested();
 
 
-                            // The match is case-sensitive; a card with a null CardName, CusCode or
-                            // CusName throws here, and the method then returns an empty list.
-                            cache = cache.Where(x => x.CardNO.ToString().Contains(item)||
-                                                    x.CardName.Contains(item)||
-                                                     x.CusCode.ToString().Contains(item)||
-                                                     x.CusName.Contains(item)
+                            // The match is case-sensitive; a null CardNO, CardName, CusCode or
+                            // CusName simply does not match.
+                            cache = cache.Where(x => x.CardNO?.Contains(item) == true||
+                                                    x.CardName?.Contains(item) == true||
+                                                     x.CusCode?.ToString().Contains(item) == true||
+                                                     x.CusName?.Contains(item) == true
                                                     ).ToList();
-                            token.Cancel();
+                            token.Token.ThrowIfCancellationRequested();
                         }
 
-                        token.Cancel();
+                        token.Token.ThrowIfCancellationRequested();
 
                     }
                 }
-                token.Cancel();
+                token.Token.ThrowIfCancellationRequested();
                 if (cache != null)
                 {
                     cache =
@@ -231,7 +233,7 @@ namespace EntityCache.Business.Customers
                 }
 
 
-                token.Cancel();
+                token.Token.ThrowIfCancellationRequested();
 
                 return cache;
 
