@@ -112,7 +112,7 @@ namespace EntityCache.Business
                     // send goes on.
                     _token?.Cancel();
                     _token = new CancellationTokenSource();
-                    await Send2ServerAsync(_token.Token);
+                    ret.AddReturnedValue(await Send2ServerAsync(_token.Token));
                 }
             }
             catch (Exception ex)
@@ -366,9 +366,9 @@ namespace EntityCache.Business
             {
                 if (string.IsNullOrEmpty(search))
                     search = "";
-                // These calls cancel the caller's source. Nothing here observes its token, so
-                // filtering is not stopped by them.
-                token.Cancel();
+                // These calls check the caller's source, so a cancelled search stops and returns
+                // null.
+                token.Token.ThrowIfCancellationRequested();
                 List<DescBusiness> datas = null;
                 if (Section < 0)
                     datas = await GetAllAsync();
@@ -380,23 +380,22 @@ namespace EntityCache.Business
                 if (words?.Count > 0)
                     foreach (var item in words)
                     {
-                        token.Cancel();
+                        token.Token.ThrowIfCancellationRequested();
                         if (!string.IsNullOrEmpty(item) && item.Trim() != "")
                         {
-                            token.Cancel();
-                            // A null Description throws here. The catch below logs it and returns
-                            // an empty list.
-                            datas = datas?.Where(x => x.Description.Contains(item))?.ToList();
-                            token.Cancel();
+                            token.Token.ThrowIfCancellationRequested();
+                            // A null Description does not match.
+                            datas = datas?.Where(x => x.Description?.Contains(item) == true)?.ToList();
+                            token.Token.ThrowIfCancellationRequested();
                         }
 
-                        token.Cancel();
+                        token.Token.ThrowIfCancellationRequested();
                     }
 
-                token.Cancel();
+                token.Token.ThrowIfCancellationRequested();
                 if (datas != null)
                     datas = datas.OrderBy(o => o.Description).ToList();
-                token.Cancel();
+                token.Token.ThrowIfCancellationRequested();
                 return datas;
             }
             catch (OperationCanceledException) { return null; }
