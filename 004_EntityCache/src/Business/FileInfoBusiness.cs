@@ -373,18 +373,17 @@ namespace EntityCache.Business
                 tranName = Guid.NewGuid().ToString();
 
             var ret = new PacketParser.BusinessLayer.ReturnedSaveFuncInfo();
+            var paths = new List<string>();
 
             try
             {
+                // The semaphore is taken before the transaction begins, so the release in the
+                // finally block always has a matching wait.
+                await _databaseSemaphore.WaitAsync();
                 if (autoTran)
                 {
                     await ClsCache.StaticCache.DatabaseManager.BeginTransactionAsync(tranName, "RemoveAllAsync").ConfigureAwait(false);
                 }
-                // The semaphore is taken after the transaction begins, yet the finally block
-                // always releases it; if BeginTransactionAsync throws, Release runs without a
-                // matching wait and the count rises above one, letting two callers in at once
-                // later.
-                await _databaseSemaphore.WaitAsync();
 
                 // Null or empty input does nothing and, with an automatic transaction, still
                 // commits an empty transaction.
@@ -395,21 +394,14 @@ namespace EntityCache.Business
                         if (item != null)
                         {
                             //Exceute
-                            await ClsCache.StaticCache.CacheRepository.IFileInfo.RemoveAsync(item.Guid, tryCount, tranName).ConfigureAwait(false);
+                            ret.AddReturnedValue(await ClsCache.StaticCache.CacheRepository.IFileInfo.RemoveAsync(item.Guid, tryCount, tranName).ConfigureAwait(false));
 
-                            //remove file if exsist
+                            //remember file to remove once the records are removed
                             string path = Nito.AsyncEx.AsyncContext.Run(() =>
                             {
                                 return clsFileInfo.GetFilePathAsync(item.Part, item.FileName, ClsCache.StaticCache, item.SubDirectory);
                             });
-                            if (File.Exists(path))
-                            {
-                                try
-                                {
-                                    File.Delete(path);
-                                }
-                                catch { }
-                            }
+                            paths.Add(path);
                         }
                     }
 
@@ -438,10 +430,24 @@ namespace EntityCache.Business
 
                     }
                 }
-                // Release runs on every exit path, including when the wait was never reached, so
-                // the count must stay paired with the WaitAsync above for the one-at-a-time rule
-                // to hold.
+                // Release runs on every exit path and stays paired with the WaitAsync above for
+                // the one-at-a-time rule to hold.
                 _databaseSemaphore.Release();
+            }
+
+            if (!ret.HasError)
+            {
+                foreach (var filePath in paths)
+                {
+                    if (File.Exists(filePath))
+                    {
+                        try
+                        {
+                            File.Delete(filePath);
+                        }
+                        catch { }
+                    }
+                }
             }
 
             return ret;
@@ -697,12 +703,11 @@ namespace EntityCache.Business
                     ext = PacketParser.Text.FixString(ext).Trim().ToLower();
 
 
-                    // The length check allows three or four characters including the dot, such as
-                    // ".png" or ".jpeg" is five and so fails here even though the next check lists
-                    // it.
+                    // The length check allows three to five characters including the dot, such as
+                    // ".png" or ".jpeg".
                     if (string.IsNullOrEmpty(ext) ||
                         ext.Length <= 2 ||
-                        ext.Length > 4)
+                        ext.Length > 5)
                     {
                         return ret.AddError($"file extention lenght is not valid:{LocalFullPath}");
                     }
