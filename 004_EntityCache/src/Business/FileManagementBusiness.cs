@@ -33,9 +33,9 @@ namespace EntityCache.Business
         }
         
         /// <summary>
-        /// Has no setter, so it stays zero unless set by reflection.
+        /// Identifier of the entry in the store.
         /// </summary>
-        public int    Id           { get; }
+        public int    Id           { get; set; }
         public long   CRC          { get; set; }
         public DateTime DateM        { get; set; }
 
