@@ -178,7 +178,8 @@ namespace EntityCache.Business
 
         /// <summary>
         /// Re-sends cached unsent points in batches until none remain. Returns false on
-        /// cancellation or on an exception, and true once the cache is drained.
+        /// cancellation, on an exception or when a batch is not acknowledged, and true once the
+        /// cache is drained.
         /// </summary>
         internal static async Task<bool> ResentNotSents(CancellationToken token)
         {
@@ -212,12 +213,14 @@ namespace EntityCache.Business
                                 return false;
                             
                             // Only the Guids the server acknowledged are removed locally. A failed
-                            // or empty response leaves the whole batch cached, and the next pass
+                            // or empty response leaves the whole batch cached, and a later call
                             // re-reads it.
                             if (!res.HasError && (res.value?.Any() ?? false))
                             {
                                 await RemoveAllAsync((IEnumerable<Guid>) res?.value);
                             }
+                            else
+                                return false;
                         }
 
                         if (token.IsCancellationRequested ||ClsCache.StaticCache?.Buffer?.CancellationToken.IsCancellationRequested != false)
@@ -541,12 +544,15 @@ namespace EntityCache.Business
                     line = 6;
                     // This uses a 99999 waiter timeout while the surrounding transaction stays
                     // open for the whole server round trip.
-                    ret.AddReturnedValue(await Send2Server("", "", token, 99999));
+                    var sendRet = await Send2Server("", "", token, 99999);
                     line = 7;
                     // A successful direct send returns without caching the point. Any error falls
                     // through and stores it locally for a later retry.
-                    if (!ret.HasError)
+                    if (!sendRet.HasError)
+                    {
+                        ret.AddReturnedValue(sendRet);
                         return ret;
+                    }
                 }
 
                 line = 9;
