@@ -92,8 +92,9 @@ namespace EntityCache.Business
             try
             {
                 line = 2;
-                // Refuses a batch when any entry's Guid already exists in the log store. The throw
-                // sends the whole batch into the catch.
+                // Skips any entry whose Guid already exists in the log store. The remaining
+                // entries are saved.
+                var pending = new List<LogBusiness>();
                 if ((e?.Any()) == true)
                 {
                     foreach (var item in e)
@@ -107,20 +108,21 @@ namespace EntityCache.Business
                             var temp = await ClsCache.StaticCache.CacheRepository.ILog.GetAsync(item.Guid);
                             line = 5;
                             if (temp != null && temp.Guid != Guid.Empty && temp.Guid == item.Guid)
-                                throw new Exception("log with this guid has been saved !!!");
+                                continue;
+                            pending.Add(item);
                         }
                 }
                 line = 6;
                 if (ClsCache.StaticCache?.CacheRepository == null)
                     return;
                 line = 7;
-                await SaveRangeAsync(e);
+                await SaveRangeAsync(pending);
             }
             catch (Exception ex)
             {
                 WebErrorLog.ErrorLogInstance.StartLog(ex, $"Error in Line {line}");
                 // Re-queues every entry after a failure so it is retried in a later batch. An
-                // entry that is already stored fails on every attempt and keeps being re-queued.
+                // entry that is already stored is skipped on the next attempt.
                 if (e != null)
                     foreach (var item in e)
                     {
