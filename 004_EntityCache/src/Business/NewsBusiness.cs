@@ -307,7 +307,7 @@ namespace EntityCache.Business
                 // Removals run before the save call and share tranName, so they commit or roll
                 // back together with the saved items.
                 foreach (var p in items?.Where(p => !p.St))
-                    await p.RemoveAsync(tryCount, tranName);
+                    ret.AddReturnedValue(await p.RemoveAsync(tryCount, tranName));
 
                 ret.AddReturnedValue(await ClsCache.StaticCache.CacheRepository.INews.SaveRangeAsync(items?.Where(p => p.St), tryCount, tranName));
 
