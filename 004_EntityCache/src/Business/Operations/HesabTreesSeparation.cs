@@ -108,6 +108,11 @@ namespace EntityCache.Business.Operations
                 }
 
 
+                if (webHesabtree.GardeshTafsili != null)
+                {
+                    foreach (var item in webHesabtree.GardeshTafsili)
+                        item.TafsilGuid = webHesabtree.TafsilGuid;
+                }
                 //create GardeshTafsil objects
                 var gardeshTafsilList = EntityCache.Mapping.BusinessMappers.GardeshTafsilMapper.Instance
                             .MapList(webHesabtree.GardeshTafsili, new List<PacketParser.Entities.Accounting.GardeshTafsil>());
