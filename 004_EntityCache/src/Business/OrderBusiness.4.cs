@@ -478,6 +478,8 @@ namespace EntityCache.Business
                     {
                         line = 63;
                         ret.AddReturnedValue(await sanad.SaveAsync(true, tryCount, tranName));
+                        if (ret.HasError)
+                            return ret;
                     }
 
                     line = 65;
@@ -536,11 +538,11 @@ namespace EntityCache.Business
                     {
                         if (ret.HasError)
                         {
-                            await StaticCache.DatabaseManager.RollBackTransactionAsync(tranName);
+                            ret.AddReturnedValue(await StaticCache.DatabaseManager.RollBackTransactionAsync(tranName));
                         }
                         else
                         {
-                            await StaticCache.DatabaseManager.CommitTransactionAsync(tranName);
+                            ret.AddReturnedValue(await StaticCache.DatabaseManager.CommitTransactionAsync(tranName));
                         }
                     }
                 }
