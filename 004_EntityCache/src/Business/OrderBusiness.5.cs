@@ -30,9 +30,9 @@ namespace EntityCache.Business
               lstDet?.Where(x => !ListKala.Select(p => p.ProductGuid).Contains(x.ProductGuid)).ToList();
             if (lstNotInCurrent?.Count > 0)
             {
-                // This overload first clears every goods line. The invoice's own goods lines are
-                // removed and only the new web lines stay.
-                AddDetList(lstNotInCurrent);
+                // Each new web line is added on its own, so the invoice's own goods lines stay.
+                foreach (OrderDetailBusiness det in lstNotInCurrent)
+                    AddDet(det);
             }
         }
         #endregion
