@@ -99,7 +99,7 @@ namespace EntityCache.Business
 
                 //اگر سند بسته باشد ویرایش مجاز نیست
 
-                if (await SanadBusiness.GetSanadSTByGuidTypeAsync(Guid, Document.Sell) == SanadSt.Closed)
+                if (await SanadBusiness.GetSanadSTByGuidTypeAsync(Guid, FactorType) == SanadSt.Closed)
                     return false;
 
                 // The closed-document check runs before the switch, so a closed document refuses
