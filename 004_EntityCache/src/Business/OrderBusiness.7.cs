@@ -822,7 +822,7 @@ namespace EntityCache.Business
         private static SemaphoreSlim _databaseSemaphore = new SemaphoreSlim(1, 1);
 
         /// <summary>
-        /// Sends every report in the list at the same time. A null or empty list returns an empty
+        /// Sends the reports in the list concurrently. A null or empty list returns an empty
         /// result right away.
         /// </summary>
         public async static Task<ReturnedSaveFuncInfo> SendListAsync(IEnumerable<OrderReportBusiness> orderList,
@@ -841,11 +841,16 @@ namespace EntityCache.Business
                     // Once more than 20 sends have started, the loop waits for any one of them
                     // before starting the next.
                     if (tasks.Count > 20)
-                        await Task.WhenAny(tasks);
+                    {
+                        var done = await Task.WhenAny(tasks);
+                        tasks.Remove(done);
+                        res.AddReturnedValue(await done);
+                    }
                 }
-                // WhenAll rethrows the first failed send. It is logged and added to res, and the
-                // other sends' results are not merged into res.
-                await Task.WhenAll(tasks);
+                // WhenAll rethrows the first failed send. It is logged and added to res.
+                var results = await Task.WhenAll(tasks);
+                foreach (var r in results)
+                    res.AddReturnedValue(r);
             }
             catch (Exception ex)
             {
