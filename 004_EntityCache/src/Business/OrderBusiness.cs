@@ -585,10 +585,13 @@ namespace EntityCache.Business
                 // temporary. RollBackBalance sets IsTemp to true, so a second failed delivery for
                 // the same order does not release the stock twice.
                 if (!del.DeliveryStatus && !orderBusiness.IsTemp)
-                    await orderBusiness.RollBackBalance(tryCount, tranName);
+                    result.AddReturnedValue(await orderBusiness.RollBackBalance(tryCount, tranName));
+                if (result.HasError)
+                    return result;
 
                 line = 15;
-                await ClsCache.StaticCache.CacheRepository.IOrder.SetDeliveryAsync(del, token, tryCount, tranName);
+                result.AddReturnedValue(
+                    await ClsCache.StaticCache.CacheRepository.IOrder.SetDeliveryAsync(del, token, tryCount, tranName));
                 line = 16;
                 if (result.HasError)
                     return result;
