@@ -286,10 +286,9 @@ namespace EntityCache.Business.OrderDepot
         }
         public string QuantityString
         {
-            // The quantity is first rounded to a whole number. Math.Round on a double rounds
-            // halves to even, so 2.5 shows as "2" and 3.5 as "4". Any remaining decimal point,
-            // whether "." or the culture's separator, is then shown as "/".
-            get { return Math.Round(Quantity).ToString().Replace(".", "/").Replace(Text.DecimalPoint,"/"); }
+            // The quantity is first rounded to four decimals, as in Quantity2String. Any remaining
+            // decimal point, whether "." or the culture's separator, is then shown as "/".
+            get { return Math.Round(Quantity, 4).ToString().Replace(".", "/").Replace(Text.DecimalPoint,"/"); }
             set {
                 _ = orderDetBusiness != null ? orderDetBusiness.QuantityString = value : default;
                 _ = orderServiceBusiness != null ? orderServiceBusiness.QuantityString = value : default;
