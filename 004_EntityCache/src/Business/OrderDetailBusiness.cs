@@ -24,7 +24,7 @@ namespace EntityCache.Business
 
         private double? _v2Qt = 0;
         private Guid _productGuid = Guid.Empty;
-        private Guid depotGuid = UserAccBusiness.CurrentUser?.DepotGuid ?? UserAccBusiness.CurrentUser.DepotGuid;
+        private Guid depotGuid = UserAccBusiness.CurrentUser?.DepotGuid ?? Guid.Empty;
         private decimal _discount;
         private decimal _visitorPrice1;
         private decimal _visitorPrice2;
@@ -135,7 +135,7 @@ namespace EntityCache.Business
 
                     line = 6;
                     // Discount is only recalculated for a percentage above 0 and at most 100;
-                    // outside that range the old discount amount is kept.
+                    // outside that range the amount is cleared unless the discount was set by hand.
                     if (discountPercent1 > 0 && discountPercent1 <= 100)
                     {
                         // The amount is rounded to whole units, for example quantity 3 at price
@@ -144,6 +144,10 @@ namespace EntityCache.Business
                             (decimal)(Quantity *
                                       (double)Price *
                                       discountPercent1 / 100), 0);
+                    }
+                    else if (!ChangeInDiscount)
+                    {
+                        _discount = 0;
                     }
 
                     line = 7;
@@ -428,9 +432,9 @@ namespace EntityCache.Business
 
                     line = 8;
                     // The quantity-based level is taken only when the current unit price is larger
-                    // than the whole level-priced row total and that level has a price above zero;
+                    // than the level's unit price and that level has a price above zero;
                     // otherwise the current price type stays.
-                    if (price2 > w3 && w1 > 0)
+                    if (price2 > w1 && w1 > 0)
                     {
                         line = 9;
                         PriceType = PriceLevel;
@@ -665,14 +669,14 @@ namespace EntityCache.Business
                 // An empty warehouse falls back to the current user's warehouse when it is read.
                 if (depotGuid == Guid.Empty)
                 {
-                    depotGuid = UserAccBusiness.CurrentUser?.DepotGuid ?? UserAccBusiness.CurrentUser.DepotGuid;
+                    depotGuid = UserAccBusiness.CurrentUser?.DepotGuid ?? Guid.Empty;
                 }
                 return depotGuid;
             }
             set
             {
-                // The new value is stored only when a warehouse is already set.
-                if (depotGuid != Guid.Empty)
+                // The new value is stored only when it is a warehouse.
+                if (value != Guid.Empty)
                 {
                     depotGuid = value;
                 }
@@ -806,8 +810,9 @@ namespace EntityCache.Business
 
                     _v2Qt = value;
                     // Setting the secondary quantity sets Quantity to factor times value, which in
-                    // turn reprices the line; a null value gives a quantity of 0.
-                    Quantity = (this.V2Zarib * value) ?? 0;
+                    // turn reprices the line; a null or zero value leaves Quantity as it is.
+                    if (value != null && value != 0)
+                        Quantity = this.V2Zarib * value.Value;
                     line = 1;
                     if (OnQuantityChanged != null)
                         Utilities.RaiseEvent(OnQuantityChanged, this, EventArgs.Empty);
