@@ -356,7 +356,7 @@ namespace EntityCache.Business
                     // The requested guid is always the first element, so the list is never empty
                     // unless an exception makes this return null.
                     ret.Add(Guid);
-                    var l1 = (await GetAllAsync()).Where(p => p.ParentGuid == Guid)?.Select(x => x.Guid)?.ToList();
+                    var l1 = (await GetAllAsync(false)).Where(p => p.ParentGuid == Guid)?.Select(x => x.Guid)?.ToList();
                     if (l1?.Count > 0)
                     {
                         foreach (var v1 in l1)
@@ -381,10 +381,10 @@ namespace EntityCache.Business
 
         public static async Task<bool> CheckChildAsync(Guid guid)
         {
-            // GroupAndSubGroupsGuidsAsync always includes the guid itself, so this returns true
-            // for any guid unless the lookup throws and yields null.
+            // GroupAndSubGroupsGuidsAsync always includes the guid itself, so only entries beyond
+            // that first one count as children.
             var l1 = await GroupAndSubGroupsGuidsAsync(guid);
-            if (l1?.Count > 0)
+            if (l1?.Count > 1)
             {
                 return true;
             }
@@ -408,7 +408,7 @@ namespace EntityCache.Business
                         search = "";
                     }
                     line = 2;
-                    token.Cancel();
+                    token.Token.ThrowIfCancellationRequested();
                     line = 3;
 
                     var ret = (List<PrdGroupBusiness>)null;
@@ -427,32 +427,32 @@ namespace EntityCache.Business
                         foreach (var s in parts)
                         {
                             line = 8;
-                            token.Cancel();
+                            token.Token.ThrowIfCancellationRequested();
                             line = 9;
                             if (!string.IsNullOrEmpty(s) && s.Trim() != "")
                             {
                                 line = 10;
-                                token.Cancel();
+                                token.Token.ThrowIfCancellationRequested();
                                 line = 11;
                                 // A part matches when it appears in the group's FullCode digits or
                                 // in its Name. The comparison is case-sensitive because
                                 // string.Contains is ordinal.
-                                ret = ret.Where(x => x.FullCode.ToString().Contains(s) || x.Name.Contains(s))?.ToList();
+                                ret = ret.Where(x => x.FullCode.ToString().Contains(s) || (x.Name?.Contains(s) ?? false))?.ToList();
                                 line = 12;
-                                token.Cancel();
+                                token.Token.ThrowIfCancellationRequested();
                                 line = 13;
                             }
                             line = 14;
-                            token.Cancel();
+                            token.Token.ThrowIfCancellationRequested();
                             line = 15;
                         }
                     }
                     line = 16;
-                    token.Cancel();
+                    token.Token.ThrowIfCancellationRequested();
                     line = 17;
                     ret = ret?.OrderBy(o => o.Name)?.ToList();
                     line = 18;
-                    token.Cancel();
+                    token.Token.ThrowIfCancellationRequested();
                     line = 19;
 
                     return ret;
