@@ -51,9 +51,9 @@ namespace EntityCache.Business
         {
             get
             {
-                // This matches the line's own Guid against the product Guid, unlike
-                // OrderQuantityString, which matches ProductGuid.
-                return order?.ListKala?.FirstOrDefault(p => p?.Guid == Guid)?.PriceString ?? "";
+                // This matches the line's ProductGuid against the product Guid, like
+                // OrderQuantityString.
+                return order?.ListKala?.FirstOrDefault(p => p?.ProductGuid == Guid)?.PriceString ?? "";
             }
         }
 
@@ -482,7 +482,7 @@ namespace EntityCache.Business
             }
         }
 
-        private static DateTime _cacheTime = DateTime.Now;
+        private static DateTime _cacheTime = DateTime.MinValue;
 
         public string DisplaySellDiscountedWithCurrency
         {
@@ -981,8 +981,8 @@ namespace EntityCache.Business
         /// <summary>
         /// Refreshes the two static settings at most every five minutes. Each value is filled only
         /// while it is still null or empty, so once set it is not re-read from the settings on
-        /// later refreshes. The five-minute window starts at type load, so the first fill happens
-        /// only after it has elapsed.
+        /// later refreshes. The first call fills them at once, and the five-minute window starts
+        /// from then.
         /// </summary>
         private static void UpdateCach()
         {
