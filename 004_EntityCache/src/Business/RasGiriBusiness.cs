@@ -140,6 +140,7 @@ namespace EntityCache.Business
             {
 
                 PacketParser.Entities.WebErrorLog.ErrorLogInstance.StartLog(ex);
+                ret.AddReturnedValue(ex);
             }
             finally
             {
@@ -185,6 +186,7 @@ namespace EntityCache.Business
             {
 
                 PacketParser.Entities.WebErrorLog.ErrorLogInstance.StartLog(ex);
+                ret.AddReturnedValue(ex);
             }
             finally
             {
