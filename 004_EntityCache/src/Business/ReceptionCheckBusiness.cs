@@ -258,9 +258,9 @@ namespace EntityCache.Business
                 if (string.IsNullOrEmpty(search))
                     search = "";
 
-                // These calls cancel the caller's token source. They do not check it, so they
-                // never raise OperationCanceledException here.
-                token.Cancel();
+                // These calls check the caller's token source and raise
+                // OperationCanceledException once it has been cancelled.
+                token.Token.ThrowIfCancellationRequested();
 
                 List<ReceptionCheckBusiness> LIST = null;
 
@@ -282,37 +282,37 @@ namespace EntityCache.Business
                 {
                     foreach (var item in searchListx)
                     {
-                        token.Cancel();
+                        token.Token.ThrowIfCancellationRequested();
 
                         if (!string.IsNullOrEmpty(item) && item.Trim() != "")
                         {
-                            token.Cancel();
+                            token.Token.ThrowIfCancellationRequested();
 
                             // A part matches if it is a substring of any listed field. TafsilName
                             // does a store lookup for each cheque on each part, so long lists with
                             // many parts are costly.
                             LIST = LIST.Where(x =>
-                             (x.Number.Contains(item))
+                             (x.Number?.Contains(item) ?? false)
                             || (x.DateSh.Contains(item))
                             || (x.Date.ToString().Contains(item))
-                            || (x.TafsilName.Contains(item))
-                            || (x.BankName.Contains(item))
+                            || (x.TafsilName?.Contains(item) ?? false)
+                            || (x.BankName?.Contains(item) ?? false)
                             || (x.PoshtNomreh.ToString().Contains(item))
                             || (x.Price.ToString().Contains(item))
                             ).ToList();
 
-                            token.Cancel();
+                            token.Token.ThrowIfCancellationRequested();
                         }
 
                     }
                 }
 
-                token.Cancel();
+                token.Token.ThrowIfCancellationRequested();
 
                 if (LIST != null)
                     LIST = LIST.OrderBy(o => o.DateSh).ToList();
 
-                token.Cancel();
+                token.Token.ThrowIfCancellationRequested();
 
                 return LIST;
             }
