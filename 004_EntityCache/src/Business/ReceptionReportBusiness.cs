@@ -257,8 +257,9 @@ namespace EntityCache.Business
             
                 // tranName is passed on so the receipt's writes run inside the same transaction
                 // opened here or by the caller.
-                ret.AddReturnedValue(await ReceptionBusiness.Get(Guid)?.SetSaveResultAsync(item, token, tryCount,
-                    tranName));
+                var reception = ReceptionBusiness.Get(Guid);
+                ret.AddReturnedValue((reception != null ? await reception.SetSaveResultAsync(item, token, tryCount,
+                    tranName) : null) ?? new ReturnedSaveFuncInfo());
 
             }
             catch (Exception e)
