@@ -444,7 +444,9 @@ namespace EntityCache.Business.Tickets
             var monitor = new PerfMonitor();
             try
             {
-                (await GetAsync(del.Guid)).Modified = DateTime.Now;
+                var ticket = await GetAsync(del.Guid);
+                if (ticket != null)
+                    ticket.Modified = DateTime.Now;
                 result.AddReturnedValue(await ClsCache.StaticCache.CacheRepository.ITicket.SetDelivery(del, token, tryCount, tranName));
             }
             catch (OperationCanceledException e)
@@ -551,6 +553,7 @@ namespace EntityCache.Business.Tickets
                 tranName = Guid.NewGuid().ToString();
             }
             var monitor = new PerfMonitor();
+            ReturnedSaveFuncInfo saveRes = null;
             try
             {
                 if (autoTran)
@@ -561,12 +564,9 @@ namespace EntityCache.Business.Tickets
                 if (res != null && res.Guid != Guid.Empty)
                 {
                     res.TicketStatus = ticketst;
-                    // The save result is not checked, so true means only that the ticket was
-                    // found, not that the save succeeded.
-                    await res.SaveAsync(true, context, "", "", 60000, false, 10, tranName);
-                    return true;
+                    // True means the ticket was found and its save and commit succeeded.
+                    saveRes = await res.SaveAsync(true, context, "", "", 60000, false, 10, tranName);
                 }
-                return false;
             }
             catch (Exception e)
             {
@@ -576,7 +576,15 @@ namespace EntityCache.Business.Tickets
             finally
             {
                 monitor.Dispose();
+                if (autoTran && ClsCache.StaticCache?.DatabaseManager != null)
+                {
+                    if (saveRes == null || saveRes.HasError)
+                        await ClsCache.StaticCache.DatabaseManager.RollBackTransactionAsync(tranName);
+                    else
+                        saveRes.AddReturnedValue(await ClsCache.StaticCache.DatabaseManager.CommitTransactionAsync(tranName));
+                }
             }
+            return saveRes != null && !saveRes.HasError;
         }
         public static Task<List<TicketBusiness>> FullSearchAsync(string value)
         {
