@@ -342,7 +342,8 @@ namespace EntityCache.Business.Tickets
                     ret.AddReturnedValue(await customerBuffer.value.SendAndWaitForResponse(
                         paks, token, timeout, 2, 10, 10));
 
-                    ret.AddReturnedValue(ReturnedState.Error, "خطا در ارسال");
+                    if (ret.HasError)
+                        ret.AddReturnedValue(ReturnedState.Error, "خطا در ارسال");
                 }
 
                 if (token.IsCancellationRequested)
@@ -497,9 +498,9 @@ namespace EntityCache.Business.Tickets
                 if (wTicketDets != null && wTicketDets.Any())
                     await ClsCache.StaticCache.Buffer.SendData(paks);
 
-                // The saved list is cleared after the send step, even when it was just written
-                // above because the login is not valid.
-                await LocalSettingBusiness.SaveAsync("Ticket", "");
+                // The saved list is cleared after the send step, only when the login is valid.
+                if (ClsCache.StaticCache.Buffer.LoginState.Status == EnLoginResult.Valid)
+                    await LocalSettingBusiness.SaveAsync("Ticket", "");
 
 
             }
