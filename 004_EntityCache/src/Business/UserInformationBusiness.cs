@@ -473,7 +473,7 @@ namespace EntityCache.Business
                                 retMain.AddReturnedValue(await kolBusiness.SaveAsync(tryCount, tranName));
                                 break;
                         }
-                        await GardeshTafsilBusiness.SaveRangeAsync(hesabPair.Item1, new List<WebHesabTree>() { e.UserInfo.HesabInfo }, token, tryCount, tranName);
+                        retMain.AddReturnedValue(await GardeshTafsilBusiness.SaveRangeAsync(hesabPair.Item1, new List<WebHesabTree>() { e.UserInfo.HesabInfo }, token, tryCount, tranName));
                         line = 7;
                     }
                 }
