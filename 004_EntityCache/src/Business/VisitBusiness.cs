@@ -146,7 +146,7 @@ namespace EntityCache.Business
                     _token = new CancellationTokenSource();
                     // Awaited inside the transaction, and its result feeds HasError. A failed or
                     // cancelled send therefore rolls back the local save in an owned transaction.
-                    await Send2ServerAsync(_token.Token);
+                    ret.AddReturnedValue(await Send2ServerAsync(_token.Token));
                 }
             }
             catch (Exception exception)
