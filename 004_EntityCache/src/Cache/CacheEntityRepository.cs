@@ -247,12 +247,11 @@ namespace EntityCache.Cache
             if (temp?.GetType() == typeof(Business.OrderBusiness))
             {
                 var t = ((Business.OrderBusiness)(object)temp);
+                // The linked entries are evicted before their Guids are cleared.
+                await ClsCache.StaticCache.CacheRepository.IReception.ClearCachedItemAsync(t.ReceptionGuid);
+                await ClsCache.StaticCache.CacheRepository.IPardakht.ClearCachedItemAsync(t.PardakhtGuid);
                 t.ReceptionGuid = Guid.Empty;
                 t.PardakhtGuid = Guid.Empty;
-                // The Guids are cleared on the line above, so these calls evict under Guid.Empty.
-                // They are not awaited.
-                ClsCache.StaticCache.CacheRepository.IReception.ClearCachedItemAsync(t.ReceptionGuid);
-                ClsCache.StaticCache.CacheRepository.IPardakht.ClearCachedItemAsync(t.PardakhtGuid);
                 t.Reception = null;
                 t.Pardakht = null;
 
@@ -288,10 +287,10 @@ namespace EntityCache.Cache
             if (temp?.GetType() == typeof(Business.OrderBusiness))
             {
                 var t = ((Business.OrderBusiness)(object)temp);
+                await ClsCache.StaticCache.CacheRepository.IReception.ClearCachedItemAsync(t.ReceptionGuid);
+                await ClsCache.StaticCache.CacheRepository.IPardakht.ClearCachedItemAsync(t.PardakhtGuid);
                 t.ReceptionGuid = Guid.Empty;
                 t.PardakhtGuid = Guid.Empty;
-                ClsCache.StaticCache.CacheRepository.IReception.ClearCachedItemAsync(t.ReceptionGuid);
-                ClsCache.StaticCache.CacheRepository.IPardakht.ClearCachedItemAsync(t.PardakhtGuid);
                 t.Reception = null;
                 t.Pardakht = null;
 
