@@ -319,8 +319,9 @@ namespace EntityCache.Cache
                         if (isCached) return;
 
                         var items = await DbRepository.GetAllAsync();
-                        // Subscribed for each successful pass through the locked section. The
-                        // handler removes itself on the first collect.
+                        // Any earlier subscription is removed first, so at most one is attached.
+                        // The handler removes itself on the first collect.
+                        TimingCache.OnCollect -= TimingCache_OnCollect;
                         TimingCache.OnCollect += TimingCache_OnCollect;
 
                         if (items?.Count > 0)
