@@ -562,11 +562,10 @@ namespace EntityCache.Cache
         /// </summary>
         public virtual void Dispose()
         {
-            // A second call to Dispose throws here, so the early return below is never reached on
-            // a repeat call.
+            // A second call to Dispose returns here without doing anything.
             if (IsDisposed)
             {
-                throw new System.ObjectDisposedException(GetType().Name);
+                return;
             }
             try
             {
