@@ -100,9 +100,10 @@ namespace EntityCache.Cache
                     // Cached copies are dropped before the store call, so the next GetAsync
                     // reloads these ids from the store instead of serving stale data.
                     Entities.Clear(items);
-                    // Only the store and the timed cache are touched here; the compact cache is
-                    // not updated.
+                    // The store is updated first, then the compact cache drops each summary.
                     ret.AddReturnedValue(await DbRepository.DeleteRangeAsync(items, tryCount, tranName));
+                    foreach (var item in items)
+                        ret.AddReturnedValue(await CompactCacheRepository.RemoveFromEntitiesAsync(item, tryCount, tranName));
                 }
                 catch (Exception ex)
                 {
