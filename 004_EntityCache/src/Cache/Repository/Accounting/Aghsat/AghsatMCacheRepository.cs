@@ -50,13 +50,13 @@ namespace EntityCache.Cache.Repository.Accounting.Aghsat
         }
 
         /// <summary>
-        /// getStatusFalse is ignored. The call always sends false, so the caller's value never
-        /// reaches the database repository.
+        /// getStatusFalse is passed through, so the caller's value reaches the database
+        /// repository.
         /// </summary>
         public Task<List<EntityCache.Business.Accounting.Aghsat.AghsatMBusiness>> GetAllAsync(string search, short pardakhtType, CancellationTokenSource token, bool getStatusFalse = false)
         {
             if (IsDisposed) throw new ObjectDisposedException(GetType().Name);
-            return dbRepository.GetAllAsync(search, pardakhtType, token, false);
+            return dbRepository.GetAllAsync(search, pardakhtType, token, getStatusFalse);
         }
 
         public Task<List<EntityCache.Business.Accounting.Aghsat.AghsatMBusiness>> GetAllAsync(Guid groupGuid)
