@@ -41,12 +41,12 @@ namespace EntityCache.Cache.Repository.Accounting.Aghsat
         }
 
         /// <summary>
-        /// getStatusFalse is ignored, because false is always passed on. After disposal this call
+        /// getStatusFalse is passed on to the database repository. After disposal this call
         /// also has no disposed guard.
         /// </summary>
         public Task<List<Business.Accounting.Aghsat.AghsatShBusiness>> GetAllAsync(string search, CancellationTokenSource token, bool getStatusFalse = false)
         {
-            return dbRepository.GetAllAsync(search, token, false);
+            return dbRepository.GetAllAsync(search, token, getStatusFalse);
         }
 
         public bool IsDisposed { get; private set; }
