@@ -82,7 +82,7 @@ namespace EntityCache.Cache.Repository.Accounting.Aghsat
         {
             if (this.IsDisposed) throw new ObjectDisposedException(this.GetType().Name);
 
-            return this.dbRepository.GetAllAsync(search, token);
+            return this.dbRepository.GetAllAsync(search, token, getStatusFalse);
         }
         #endregion
 
