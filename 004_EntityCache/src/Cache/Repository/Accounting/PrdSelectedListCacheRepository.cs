@@ -59,14 +59,14 @@ namespace EntityCache.Cache.Repository.Accounting
                 if (IsDisposed)
                     throw new ObjectDisposedException(GetType().Name);
 
-                // A null title skips the title test, and an empty description skips the
+                // A null title skips the title test, and a null or empty description skips the
                 // description test. Otherwise, each filter keeps records whose text contains the
                 // argument (ordinal, case-sensitive).
                 return (await base.GetAllAsync()).Where
                     (
                     (e) =>
-                    (title == null || e.Title.Contains(title)) &&
-                    (description == "" || e.Description.Contains(description))
+                    (title == null || (e.Title ?? "").Contains(title)) &&
+                    (string.IsNullOrEmpty(description) || (e.Description ?? "").Contains(description))
                      ).ToList();
             }
             catch (Exception ex)
