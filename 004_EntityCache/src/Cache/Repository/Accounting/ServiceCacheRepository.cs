@@ -55,13 +55,13 @@ namespace EntityCache.Cache.Repository.Accounting
         }
 
         /// <summary>
-        /// The guidGroup and search arguments are ignored: the database call always gets null and
-        /// an empty string, so it returns the unfiltered list for the token.
+        /// The guidGroup and search arguments are passed to the database call, which returns the
+        /// list filtered by them for the token.
         /// </summary>
         public Task<List<ServiceBusiness>> GetAllAsync(CancellationTokenSource token, Guid? guidGroup = null, string search = "")
         {
             if (IsDisposed) throw new ObjectDisposedException(GetType().Name);
-            return dbRepository.GetAllAsync(token ,null, "");
+            return dbRepository.GetAllAsync(token, guidGroup, search);
         }
 
         #region Dispose
