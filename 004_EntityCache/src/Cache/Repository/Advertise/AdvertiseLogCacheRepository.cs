@@ -75,9 +75,8 @@ namespace EntityCache.Cache.Repository.Advertise {
                 throw new ObjectDisposedException(GetType().Name);
             }
 
-            // The last argument is the constant false, whatever the caller passed as
-            // getStatusFalse.
-            return dbRepository.GetAllAsync(search, state, type, token, false);
+            // The last argument is the getStatusFalse value the caller passed.
+            return dbRepository.GetAllAsync(search, state, type, token, getStatusFalse);
         }
         public Task<List<int>> GetAdvCountInSpecialMounthAsync(DateTime firstDate, DateTime secondDate, AdvertiseType type) {
             if (IsDisposed) {
