@@ -42,9 +42,8 @@ namespace EntityCache.Cache.Repository.Advertise {
                 throw new ObjectDisposedException(GetType().Name);
             }
 
-            // The last argument is the constant false, whatever the caller passed as
-            // getStatusFalse.
-            return dbRepository.GetAllAsync(search, token, false);
+            // The last argument is getStatusFalse, as passed by the caller.
+            return dbRepository.GetAllAsync(search, token, getStatusFalse);
         }
         public Task<int> DeleteCountAsync() {
             if (IsDisposed) {
