@@ -52,9 +52,8 @@ namespace EntityCache.Cache.Repository.Advertise {
                 throw new ObjectDisposedException(GetType().Name);
             }
 
-            // The last argument is the constant false, whatever the caller passed as
-            // getStatusFalse.
-            return _dbRepository.GetAllAsync(search, token, false);
+            // The last argument is the getStatusFalse value the caller passed.
+            return _dbRepository.GetAllAsync(search, token, getStatusFalse);
         }
         public Task<ReturnedSaveFuncInfo> ChangeEnableStatusAsync(Guid guid, string status, short tryCount, string tranName) {
             if (IsDisposed) {
