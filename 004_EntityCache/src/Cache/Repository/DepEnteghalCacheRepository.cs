@@ -68,14 +68,14 @@ namespace EntityCache.Cache.Repository
         }
 
         /// <summary>
-        /// Only search and token reach the database; the status flag is not forwarded.
+        /// Search, token and the status flag are forwarded to the database.
         /// </summary>
         public Task<List<DepEnteghalBusiness>> GetAllAsync(string search, CancellationTokenSource token, bool getStatusFalse = false)
         {
             if (IsDisposed)
                 throw new ObjectDisposedException(GetType().Name);
 
-            return dbRepository.GetAllAsync(search, token);
+            return dbRepository.GetAllAsync(search, token, getStatusFalse);
         }
 
         public override void Dispose()
