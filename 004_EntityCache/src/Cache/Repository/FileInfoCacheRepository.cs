@@ -143,7 +143,7 @@ namespace EntityCache.Cache.Repository
                 throw new ObjectDisposedException(GetType().Name);
 
             var res = await GetFilesByPartAsync(FileManagement_Parts.WebManagementFiles);
-            return res.FirstOrDefault(x => x.FileName.Contains("Logo"));
+            return res.FirstOrDefault(x => x.FileName.Contains("logo"));
         }
         #endregion
 
