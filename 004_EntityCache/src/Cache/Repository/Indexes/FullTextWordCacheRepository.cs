@@ -271,10 +271,34 @@ namespace EntityCache.Cache.Repository.Indexes
                 {
                     return;//'this' is Disposed
                 }
+                // Pending words are written first, while the repository is still open. The watcher
+                // raises DataReady on another task without waiting for it, so the batch is taken
+                // here and saved before going on.
+                var watcher = this._collectionWatcher;
+                if (watcher != null)
+                {
+                    var pending = new TaskCompletionSource<IEnumerable<FullTextWordBusiness>>();
+                    watcher.DataReady -= _collectionWatcher_DataReady;
+                    watcher.DataReady += (s, lst) => { pending.TrySetResult(lst); return Task.CompletedTask; };
+                    if (watcher.Count() > 0)
+                    {
+                        try
+                        {
+                            Task.Run(async () =>
+                            {
+                                await watcher.FlushAsync();
+                                await this.DbRepository.SaveRangeAsync(await pending.Task, 10, "");
+                            }).GetAwaiter().GetResult();
+                        }
+                        catch (Exception ex)
+                        {
+                            WebErrorLog.ErrorLogInstance.StartLog(ex);
+                        }
+                    }
+                }
                 this.IsDisposed = true;
 
-                // The watcher is disposed before the repository it saves through; FlushAsync is
-                // not called here.
+                // The watcher is disposed before the repository it saves through.
                 _collectionWatcher?.Dispose();
                 this._collectionWatcher = null;
 
