@@ -82,9 +82,11 @@ namespace EntityCache.Cache.Repository
         /// <inheritdoc />
         public async Task<ReturnedSaveFuncInfo> SaveAsync(string name, string value, short tryCount, string tranName)
         {
-            // Writes go straight to the database without touching the local map, so a previously
-            // read value stays cached until RemoveAsync or RemoveAllAsync clears it.
-            return await dbRepository.SaveAsync(name, value, tryCount, tranName);
+            // Writes go straight to the database and then drop the local entry, so the next read
+            // fetches the saved value from the database.
+            var res = await dbRepository.SaveAsync(name, value, tryCount, tranName);
+            entities.TryRemove(name, out _);
+            return res;
         }
 
         /// <inheritdoc />
