@@ -63,8 +63,8 @@ namespace EntityCache.Cache.Repository
             catch (Exception ex)
             {
                 WebErrorLog.ErrorLogInstance.StartLog(ex);
-                // Any failure yields 1, which may repeat an existing number.
-                return 1;
+                // The failure is logged and passed on to the caller.
+                throw;
             }
             finally
             {
@@ -193,9 +193,8 @@ namespace EntityCache.Cache.Repository
             short tasvieshode = 0, short printshode = 0, bool getStatusFalse = false)
         {
             if (IsDisposed) throw new ObjectDisposedException(GetType().Name);
-            // Only the search text and token are passed on; tasvieshode, printshode and
-            // getStatusFalse have no effect here.
-            return await dbRepository.GetAllAsyncSearchAsync(search, token);
+            // The search text, token and all filters are passed on to the database repository.
+            return await dbRepository.GetAllAsyncSearchAsync(search, token, tasvieshode, printshode, getStatusFalse);
         }
 
 
