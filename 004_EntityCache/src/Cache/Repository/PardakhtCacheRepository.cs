@@ -89,8 +89,8 @@ namespace EntityCache.Cache.Repository
             catch (Exception ex)
             {
                 WebErrorLog.ErrorLogInstance.StartLog(ex);
-                // A failure also yields 1, the same as an empty store.
-                return 1;
+                // A failure is passed on to the caller.
+                throw;
             }
             finally
             {
