@@ -73,7 +73,7 @@ namespace EntityCache.Cache.Repository
         {
             try
             {
-                // This is inside the try block, so disposal is logged and returned as an empty
+                // This is inside the try block, so disposal is logged and returned as an error
                 // result instead of thrown.
                 if (IsDisposed)
                     throw new ObjectDisposedException(GetType().Name);
@@ -101,8 +101,10 @@ namespace EntityCache.Cache.Repository
             {
                 WebErrorLog.ErrorLogInstance.StartLog(ex);
                 // Any failure, including a disposed object, yields a new ReturnedSaveFuncInfo
-                // carrying no error details.
-                return new ReturnedSaveFuncInfo();
+                // carrying the exception.
+                var failed = new ReturnedSaveFuncInfo();
+                failed.AddReturnedValue(ex);
+                return failed;
             }
         }
 
@@ -147,7 +149,7 @@ namespace EntityCache.Cache.Repository
             if (IsDisposed)
                 throw new ObjectDisposedException(GetType().Name);
 
-            return dbRepository.GetAllAsync(search, token);
+            return dbRepository.GetAllAsync(search, token, getStatusFalse);
         }
 
         public override void Dispose()
