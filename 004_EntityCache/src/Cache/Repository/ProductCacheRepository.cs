@@ -121,6 +121,8 @@ namespace EntityCache.Cache.Repository
             // Records the last step reached, so the logged error shows where the update stopped.
             int line = 0;
             ReturnedSaveFuncInfo ret = new ReturnedSaveFuncInfo();
+            ProductCompactBusiness existsPrd = null;
+            bool amountChanged = false;
             using (PerfMonitor monitor = new PerfMonitor("UpdateAccountAsync"))
                 try
                 {
@@ -129,24 +131,43 @@ namespace EntityCache.Cache.Repository
                     line = 1;
                     // The compact cached amount is changed in place before the database is
                     // written. A rollback subtracts the quantity and a normal update adds it.
-                    var existsPrd = await CompactCacheRepository.GetAsync(prd.PrdGuid, tranName);
+                    existsPrd = await CompactCacheRepository.GetAsync(prd.PrdGuid, tranName);
                     line = 2;
                     if (rollback)
                         existsPrd.Amount -= (float)prd.qt;
                     else
                         existsPrd.Amount += (float)prd.qt;
+                    amountChanged = true;
                     line = 5;
                     ret.AddReturnedValue(await DbRepository.UpdateAccountAsync(prd, rollback, tryCount, tranName));
                     line = 6;
                     ret.AddReturnedValue(await PrdAnbarRelationRepository.UpdateAccountAsync(prd, rollback, tryCount, tranName));
+                    if (ret.HasError)
+                    {
+                        RestoreCompactAmount(existsPrd, prd, rollback);
+                        amountChanged = false;
+                    }
                     line = 7;
                     // The full product is dropped from the cache, so the next read loads the
                     // amount changed in the database.
                     this.Entities.TryRemove(prd.PrdGuid, out ProductBusiness _);
                     line = 8;
                 }
-                catch (Exception ex) { WebErrorLog.ErrorLogInstance.StartLog(ex, $"Line:{line}"); ret.AddReturnedValue(ex); }
+                catch (Exception ex)
+                {
+                    if (amountChanged && line < 7)
+                        RestoreCompactAmount(existsPrd, prd, rollback);
+                    WebErrorLog.ErrorLogInstance.StartLog(ex, $"Line:{line}"); ret.AddReturnedValue(ex);
+                }
             return ret;
+        }
+
+        private static void RestoreCompactAmount(ProductCompactBusiness existsPrd, ProductsChanges prd, bool rollback)
+        {
+            if (rollback)
+                existsPrd.Amount += (float)prd.qt;
+            else
+                existsPrd.Amount -= (float)prd.qt;
         }
 
 
