@@ -21,10 +21,10 @@ namespace EntityCache.Cache.Repository
     public class ProductCompactCacheRepository : CompactCacheRepository<ProductCompactBusiness, Entities.Product>, IProductCompactRepository
     {
         /// <summary>
-        /// Static, yet each constructor replaces it, so every instance shares whichever code buffer
-        /// was created last. Dispose of any instance sets it to null for all of them.
+        /// Per instance; each constructor creates the code buffer of its own instance.
+        /// Dispose of an instance sets only its own buffer to null.
         /// </summary>
-        private static TimingCache<string, MapperItemContainer<Guid>> _CodeBuffer;
+        private TimingCache<string, MapperItemContainer<Guid>> _CodeBuffer;
         private List<ProductCompactBusiness> _getLast20;
         private DateTime _getLast20CachedTime = DateTime.Now;
 
@@ -75,16 +75,16 @@ namespace EntityCache.Cache.Repository
                 {
                     if (isCached)
                         return;
-                    // The flag is set before the read, so concurrent callers return at once,
-                    // possibly before the cache is filled. Both catch blocks clear it again so a
+                    // The flag is set only after the read, so concurrent callers wait on the
+                    // semaphore until the cache is filled. Both catch blocks clear it again so a
                     // failed load is retried on the next call.
-                    isCached = true;
 
                     var items = await DbRepository.GetAllAsync();
                     line = 20;
                     foreach (var item in items)
                         TimingCache.UpdateTime(item.Guid, item);
 
+                    isCached = true;
                     line = 30;
                 }
                 finally
