@@ -34,14 +34,14 @@ namespace EntityCache.Cache.Repository
         public override IItemMapper<ProductTypeBusiness, ProductTypeBusiness> Mapper => Mapping.BusinessMappers.Accounting.ProductTypeMapper.Instance;
 
         /// <summary>
-        /// The status flag is not passed on; only search, token and prdGuid reach the database.
+        /// Search, token, prdGuid and the status flag are passed on to the database.
         /// </summary>
         public Task<List<ProductTypeBusiness>> GetAllAsync(string search, CancellationTokenSource token, Guid prdGuid, bool getStatusFalse = false)
         {
             if (IsDisposed)
                 throw new ObjectDisposedException(GetType().Name);
 
-            return dbRepository.GetAllAsync(search, token, prdGuid);
+            return dbRepository.GetAllAsync(search, token, prdGuid, getStatusFalse);
         }
 
         /// <summary>
