@@ -84,9 +84,8 @@ namespace EntityCache.Cache.Repository
                 catch (Exception ex)
                 {
                     WebErrorLog.ErrorLogInstance.StartLog(ex);
-                    // On any error numbering restarts at 1, so callers can receive a number that
-                    // is already in use.
-                    return 1;
+                    // Errors are logged and passed on to the caller.
+                    throw;
                 }
             }
         }
