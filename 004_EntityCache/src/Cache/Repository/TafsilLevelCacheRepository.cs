@@ -46,14 +46,14 @@ namespace EntityCache.Cache.Repository
         }
 
         /// <summary>
-        /// The status flag is not forwarded; the database call uses its default.
+        /// The status flag is forwarded to the database call.
         /// </summary>
         public Task<List<TafsilLevelBusiness>> GetAllAsync(string search, CancellationTokenSource token, bool getStatusFalse = false)
         {
             if (IsDisposed)
                 throw new ObjectDisposedException(GetType().Name);
 
-            return dbRepository.GetAllAsync(search, token);
+            return dbRepository.GetAllAsync(search, token, getStatusFalse);
         }
 
         public override void Dispose()
