@@ -58,20 +58,25 @@ namespace EntityCache.Cache.Repository
                     return await GetAllAsync();
                 }
 
-                // Title.Contains is case-sensitive and throws on a ticket with a null Title, which
-                // the catch turns into a null result.
-                var res = TimingCache.GetAll().Where(w => w.Title.Contains(value)).ToList();
-                // Only an empty cache hit goes to the database, so a partial cache match hides
-                // database-only matches.
+                // Title.Contains is case-sensitive; a ticket with a null Title does not match.
+                var res = TimingCache.GetAll().Where(w => (w.Title ?? "").Contains(value)).ToList();
+                // The database is always searched, and its matches that are not cached are added
+                // to the cached ones.
+                // Requires the database repository to be a TicketPersistenceRepository; otherwise
+                // the cast throws and the method returns null.
+                var dbRes = await ((Persistence.Repository.Tickets.TicketPersistenceRepository)DbRepository).FullSearchAsync(value);
                 if (res.Any())
                 {
+                    if (dbRes != null)
+                    {
+                        var missing = dbRes.Where(d => res.All(r => r.Guid != d.Guid)).ToList();
+                        res.AddRange(missing);
+                    }
                     return res;
                 }
 
 
-               // Requires the database repository to be a TicketPersistenceRepository; otherwise
-               // the cast throws and the method returns null.
-               return await ((Persistence.Repository.Tickets.TicketPersistenceRepository)DbRepository).FullSearchAsync(value);
+               return dbRes;
             }
             catch (Exception exp)
             {
