@@ -203,7 +203,7 @@ namespace EntityCache.Cache.Repository
           }] = item ?? throw new ArgumentNullException(nameof(item));
 
           line = 16;
-          await dbRepository.UpdateAsync(item, username, password, tryCount, tranName);
+          ret = await dbRepository.UpdateAsync(item, username, password, tryCount, tranName) ?? ret;
           line = 17;
         }
         catch (Exception ex)
@@ -254,7 +254,7 @@ namespace EntityCache.Cache.Repository
         // still leaves the new item in memory.
         TimingCache.UpdateTime(credential, item);
         line = 4;
-        await dbRepository.SaveAsync(_UserInfo, token, tryCount, tranName);
+        ret = await dbRepository.SaveAsync(_UserInfo, token, tryCount, tranName) ?? ret;
 
         line = 6;
       }
