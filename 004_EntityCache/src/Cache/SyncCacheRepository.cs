@@ -69,11 +69,10 @@ namespace EntityCache.Cache
 
             var ret = await DbSyncRepository.SetSaveResult(item, token, tryCount, tranName);
             T temp;
-            // On a miss temp stays null. The reference check then passes, and the Mapper is handed
-            // a null target.
+            // On a miss temp stays null, and there is no cached object to refresh.
             TimingCache.TryGetValue(item.Guid, out temp);
             var temp1 = await DbRepository.GetAsync(item.Guid);
-            if (temp1 != temp)
+            if (temp != null && temp1 != temp)
             {
                 Mapper.Map(temp1, temp);
             }
@@ -90,7 +89,7 @@ namespace EntityCache.Cache
             T temp;
             TimingCache.TryGetValue(del.Guid, out temp);
             var temp1 = await DbRepository.GetAsync(del.Guid);
-            if (temp1 != temp)
+            if (temp != null && temp1 != temp)
             {
                 Mapper.Map(temp1, temp);
             }
