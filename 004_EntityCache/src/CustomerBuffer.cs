@@ -29,9 +29,11 @@ namespace EntityCache
                     if (token.IsCancellationRequested)
                         return ret.AddErrorTokenIsCancelled("token is Cancelled!");
                     // If connecting fails, InitializeClient returns a result holding the exception
-                    // rather than throwing, and the next line then reads cl.value, which may be
-                    // null.
+                    // rather than throwing; that result is recorded and no packet is sent.
                     var cl = await InitializeClient(context, customerUsername, customerPassword, token);
+                    ret.AddReturnedValue(cl);
+                    if (cl.HasError || cl.value == null)
+                        return ret;
                     if (token.IsCancellationRequested)
                         return ret.AddErrorTokenIsCancelled("token is Cancelled!");
                     foreach (var packet in packets)
@@ -107,7 +109,7 @@ namespace EntityCache
                     if (token.IsCancellationRequested)
                         return ret.AddErrorTokenIsCancelled("token is Cancelled!");
                     // The local database guid is read before ConnectAsync is called.
-                    await ret.value.ConnectAsync(cfs, token, await LocalSettingBusiness.GetDbGuidAsync(), 30000);
+                    ret.AddReturnedValue(await ret.value.ConnectAsync(cfs, token, await LocalSettingBusiness.GetDbGuidAsync(), 30000));
                     if (token.IsCancellationRequested)
                         return ret.AddErrorTokenIsCancelled("token is Cancelled!");
                 }
