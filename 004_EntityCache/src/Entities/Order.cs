@@ -18,7 +18,7 @@ namespace EntityCache.Entities
         public string AndroidIme
         {
             // Text that does not convert is stored as 0, so the original text is lost.
-            set => AndroidImeLong = value.TryToIntNull() ?? 0;
+            set => AndroidImeLong = long.TryParse(value, out var ime) ? ime : 0;
             get => AndroidImeLong.ToString();
         }
 
