@@ -49,8 +49,8 @@ namespace EntityCache.Entities
 
         /// <summary>
         /// Records the stock quantity change for one order line under its product and depot pair.
-        /// Unlike the balance calculation, this assigns qt instead of adding to it, so a later line
-        /// with the same pair replaces the earlier value.
+        /// Like the balance calculation, this adds to qt, so lines with the same pair are netted
+        /// together.
         /// </summary>
         public static void ComputeOrderChange(IOrderDetail orderDet
                                        , Document FactorType
@@ -79,11 +79,11 @@ namespace EntityCache.Entities
                         case Document.حذف_فاکتور_فروش:
                                 if (isNew)
                                 {
-                                    item.qt = -orderDet.Quantity;
+                                    item.qt -= orderDet.Quantity;
                                 }
                                 else
                                 {
-                                    item.qt = orderDet.Quantity;
+                                    item.qt += orderDet.Quantity;
                                 }
 
                                 break;
@@ -92,11 +92,11 @@ namespace EntityCache.Entities
                         case Document.درخواست_خارجی:
                                 if (isNew)
                                 {
-                                    item.qt = orderDet.Quantity;
+                                    item.qt += orderDet.Quantity;
                             }
                             else
                             {
-                                item.qt = -orderDet.Quantity;
+                                item.qt -= orderDet.Quantity;
                             }
                   
                                 break;
