@@ -103,12 +103,14 @@ namespace EntityCache.Mapping.BusinessMappers.OrderDepot
 
                 destination = destination ?? new OrderAbadBusiness();
 
-                // This direction copies no ListAbad items, so the business object built from the
-                // web object has no copied details.
+                // This direction adds the ListAbad items through AddRangeToDetList, so the business
+                // object built from the web object carries the copied details.
                 destination.OrderType = source.OrderType;
                 destination.DetailGuid = source.DetailGuid;
                 destination.RefrencedGuid = source.RefrencedGuid;
                 destination.ShapeInfo = source.ShapeInfo;
+
+                destination.AddRangeToDetList(AbadDetMapper.Instance.MapList(source?.ListAbad, new System.Collections.Generic.List<AbadDetBusiness>()));
 
                 destination.Guid = source.Guid;
                 destination.Modified = source.Modified;
