@@ -301,6 +301,8 @@ namespace EntityCache.Mapping.BusinessMappers.OrderDepot
                 // mapping.
                 destination.ChangeInDiscount = false;
                 destination.ChangeInPrice = false;
+                destination.ChangeInTax = false;
+                destination.ChangeInAvarez = false;
                 destination.ChangeInVisitorPrice1 = false;
                 destination.ChangeInVisitorPrice2 = false;
                 destination.ChangeInVisitorPrice3 = false;
