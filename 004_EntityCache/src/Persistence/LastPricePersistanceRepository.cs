@@ -230,12 +230,12 @@ namespace EntityCache.Persistence
             catch (Exception ex)
             {
                 // Retries while tryCount is zero or more after a one second pause, so a start
-                // value of 2 gives three retries and four attempts in all; the retry drops the
+                // value of 2 gives three retries and four attempts in all; the retry passes on the
                 // caller's token.
                 if (tryCount >= 0)
                 {
                     await Task.Delay(1000);
-                    return await SaveAsync(item, tranName: tranName,
+                    return await SaveAsync(item, token: token, tranName: tranName,
                         tryCount: --tryCount);
                 }
 
