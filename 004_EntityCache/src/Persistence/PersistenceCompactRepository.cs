@@ -109,7 +109,8 @@ namespace EntityCache.Persistence
                 IsDisposed = true;
                 // The close runs in the background and is not awaited, so Dispose returns before
                 // the connection is closed and close errors are not caught here.
-                System.Threading.Tasks.Task.Run(() => AsyncConnection?.CloseAsync());
+                var connection = AsyncConnection;
+                System.Threading.Tasks.Task.Run(() => connection?.CloseAsync());
                 AsyncConnection = null;
 
             }
