@@ -296,9 +296,9 @@ namespace EntityCache.Persistence
 
 
                     var u = await AsyncConnection.Table<U>().Where(x => x.Guid == item.Guid).FirstOrDefaultAsync();
-                    // With no matching row the result is null here, while SetDeliveryAsync returns
-                    // an empty result in the same case.
-                    if (u == null) return null;
+                    // With no matching row the empty result is returned, as SetDeliveryAsync does
+                    // in the same case.
+                    if (u == null) return returned;
 
 
                     u.HostRefrenced    = item.HostRefrenced;
@@ -441,7 +441,8 @@ namespace EntityCache.Persistence
                 // The close is started on the thread pool and not awaited, and the reference is
                 // cleared right after. Later calls fail the IsDisposed check before they reach the
                 // connection.
-                var task = Task.Run(() => AsyncConnection?.CloseAsync());
+                var connection = AsyncConnection;
+                var task = Task.Run(() => connection?.CloseAsync());
 
                 AsyncConnection = null;
             }
