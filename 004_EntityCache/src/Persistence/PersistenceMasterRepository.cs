@@ -56,12 +56,13 @@ namespace EntityCache.Persistence
             }
             using (var p = new PerfMonitor("SaveAsync"))
             {
+                List<U> mspItems = null;
                 try
                 {
                     // A null or empty list returns success without touching the database.
                     if (items?.Count() > 0)
                     {
-                        var mspItems = MapToDatabase.MapList(items.ToList());
+                        mspItems = MapToDatabase.MapList(items.ToList());
                         foreach (var Item in mspItems)
                         {
                             // New rows get a Guid here so that InsertOrReplace can find them again
@@ -88,7 +89,7 @@ namespace EntityCache.Persistence
                         await Task.Delay(1000);
                         // tryCount is checked before the decrement, so a starting value of 2 gives
                         // up to three retries after the first attempt, each one second apart.
-                        return await SaveAsync(items, MasterGuid, --tryCount, tranName);
+                        return await SaveAsync(mspItems != null ? MapFromDatabase.MapList(mspItems) : items, MasterGuid, --tryCount, tranName);
                     }
                     // Thread aborts use up the retries like other errors but are never written to
                     // the error log.
@@ -99,7 +100,7 @@ namespace EntityCache.Persistence
                     if (tryCount >= 0)
                     {
                         await Task.Delay(1000);
-                        return await SaveAsync(items, MasterGuid, --tryCount, tranName);
+                        return await SaveAsync(mspItems != null ? MapFromDatabase.MapList(mspItems) : items, MasterGuid, --tryCount, tranName);
                     }
                     WebErrorLog.ErrorLogInstance.StartLog(ex);
                     return new ReturnedSaveFuncInfo(ex);
