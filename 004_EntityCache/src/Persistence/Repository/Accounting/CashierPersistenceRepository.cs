@@ -69,7 +69,7 @@ namespace EntityCache.Persistence.Repository.Accounting
                         // The pause spaces out retries, for example while the database is briefly
                         // busy or locked.
                         await Task.Delay(1000);
-                        await ChangeStatusAsync(guid, status, --tryCount, tranName);
+                        return await ChangeStatusAsync(guid, status, --tryCount, tranName);
                     }
                     //############################__WebErrorLog__####################################
                     WebErrorLog.ErrorLogInstance.StartLog(ex);
