@@ -55,12 +55,12 @@ namespace EntityCache.Persistence.Repository.Accounting.Details
             {
                 // While tryCount is above zero, a failure waits one second and calls again with
                 // one fewer try. Each attempt logs its own error.
+                WebErrorLog.ErrorLogInstance.StartLog(ex);
                 if (tryCount > 0)
                 {
                     await Task.Delay(1000);
-                    await ChangeStatusAsync(guidCheck, Status, (short)(tryCount - 1), tranName);
+                    return await ChangeStatusAsync(guidCheck, Status, (short)(tryCount - 1), tranName);
                 }
-                WebErrorLog.ErrorLogInstance.StartLog(ex);
                 return new ReturnedSaveFuncInfo(ex);
             }
             finally
@@ -82,14 +82,14 @@ namespace EntityCache.Persistence.Repository.Accounting.Details
                 var query = "";
                 var View = "";
 
-                token.Cancel();
+                token?.Token.ThrowIfCancellationRequested();
                 foreach (var itemSearchArr in searchArr)
                 {
-                    token.Cancel();
+                    token?.Token.ThrowIfCancellationRequested();
                     var targetSearch = itemSearchArr.Trim();
                     if (string.IsNullOrEmpty(targetSearch) || targetSearch.Length <= 1)
                         continue;
-                    token.Cancel();
+                    token?.Token.ThrowIfCancellationRequested();
                 }
 
                 // With no view chosen, the whole table is loaded through the typed table API.
@@ -99,9 +99,9 @@ namespace EntityCache.Persistence.Repository.Accounting.Details
                     return MapFromDatabase.MapList(result0);
                 }
 
-                token.Cancel();
+                token?.Token.ThrowIfCancellationRequested();
                 query = @"select * from Acc_ReceptionCheck";
-                token.Cancel();
+                token?.Token.ThrowIfCancellationRequested();
                 var result1 = await AsyncConnection.QueryAsync<ReceptionCheck>(query);
                 return MapFromDatabase.MapList(result1);
             }
