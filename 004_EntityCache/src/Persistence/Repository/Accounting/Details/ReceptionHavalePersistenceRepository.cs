@@ -30,7 +30,7 @@ namespace EntityCache.Persistence.Repository.Accounting.Details
 
         }
         /// <summary>
-        /// Reports whether any stored transfer already uses this tracking number. A null or empty
+        /// Reports whether any other stored transfer already uses this tracking number. A null or empty
         /// number always gives false, and so does any failure, which is logged first.
         /// </summary>
         public async Task<bool> IsPeygiriNumberTekrariAsync(string number, Guid guid)
@@ -46,7 +46,7 @@ namespace EntityCache.Persistence.Repository.Accounting.Details
                 // The count runs in the database, so no rows are loaded. A null result from the
                 // chain compares as not greater than zero and gives false.
                 return await AsyncConnection?.Table<ReceptionHavale>()
-                    ?.Where(x => x.Number == number)
+                    ?.Where(x => x.Number == number && x.Guid != guid)
                     ?.CountAsync() > 0;
             }
             catch (ThreadAbortException) { return false; }
