@@ -70,9 +70,9 @@ namespace EntityCache.Persistence.Repository.Accounting
                 // database picks which one comes back.
                 arguments += $"  order by dateM desc LIMIT 1 ";
 
-                // FirstOrDefault turns an empty result into 0. A caller cannot tell "no history"
+                // An empty result gives 0. A caller cannot tell "no history"
                 // apart from a stored price of 0.
-                return  (await AsyncConnection.QueryAsync<decimal>(arguments, args.ToArray())).FirstOrDefault();
+                return  await AsyncConnection.ExecuteScalarAsync<decimal>(arguments, args.ToArray());
             }
             catch (Exception ex)
             {
