@@ -43,7 +43,9 @@ namespace EntityCache.Persistence.Repository.Accounting
                     throw new ObjectDisposedException(GetType().Name);
                 // The Code is compared as text, so a codeKol with leading zeros or spaces does not
                 // match.
-                Kol value = await AsyncConnection.Table<Kol>().FirstOrDefaultAsync(p => p.Code.ToString() == codeKol);
+                if (!int.TryParse(codeKol, out var code) || code.ToString() != codeKol)
+                    return null;
+                Kol value = await AsyncConnection.Table<Kol>().FirstOrDefaultAsync(p => p.Code == code);
                 return MapFromDatabase.Map(value);
             }
             catch (Exception ex)
@@ -102,12 +104,11 @@ namespace EntityCache.Persistence.Repository.Accounting
             catch (Exception ex)
             {
                 // On failure it waits one second and retries with one less try. The retry's result
-                // is ignored, so this call still returns the original exception even if a retry
-                // succeeds.
+                // is returned to the caller.
                 if (tryCount > 0)
                 {
                     await Task.Delay(1000);
-                    await SaveRangeAsync(lstHesabsListKol, --tryCount, tranName);
+                    return await SaveRangeAsync(lstHesabsListKol, --tryCount, tranName);
                 }
                 WebErrorLog.ErrorLogInstance.StartLog(ex);
                 return new ReturnedSaveFuncInfo(ex);
@@ -132,19 +133,18 @@ namespace EntityCache.Persistence.Repository.Accounting
 
                 string query = "";
                 string where = "";
-                // Cancel is called on the token passed in by the caller. Any other work sharing
-                // that token source is cancelled too.
-                token.Cancel();
+                // The caller's token is checked for cancellation; it is never cancelled here.
+                token.Token.ThrowIfCancellationRequested();
 
                 foreach (var item in parts)
                 {
-                    token.Cancel();
+                    token.Token.ThrowIfCancellationRequested();
                     var value = item.Trim();
 
                     // Only parts longer than one character reach this branch.
                     if (!string.IsNullOrEmpty(value) && value.Length > 1)
                     {
-                        token.Cancel();
+                        token.Token.ThrowIfCancellationRequested();
                     }
                 }
                 // where is never filled in, so this branch always runs and returns every account
@@ -155,9 +155,9 @@ namespace EntityCache.Persistence.Repository.Accounting
 
                     return MapFromDatabase.MapList(value1);
                 }
-                token.Cancel();
+                token.Token.ThrowIfCancellationRequested();
                 query = "select * from Acc_Kol";
-                token.Cancel();
+                token.Token.ThrowIfCancellationRequested();
                 var list = await connectionAync.QueryAsync<Kol>(query);
                 return MapFromDatabase.MapList(list?.ToList());
             }
@@ -167,8 +167,8 @@ namespace EntityCache.Persistence.Repository.Accounting
         }
 
         /// <summary>
-        /// Returns "1" for a group with no accounts. Otherwise it returns the current highest code
-        /// as text, not the code after it. For example, codes 3 and 7 give "7".
+        /// Returns "1" for a group with no accounts. Otherwise it returns the code after the current
+        /// highest code as text. For example, codes 3 and 7 give "8".
         /// </summary>
         public async Task<string> NextCodeInGroupAsync(Guid groupGuid)
         {
@@ -179,7 +179,7 @@ namespace EntityCache.Persistence.Repository.Accounting
             {
                 var lst = await connectionAync.Table<Kol>().Where(p => p.GroupGuid == groupGuid).ToListAsync();
                 // Max only runs on a non-empty list, so it cannot throw for an empty group.
-                int value = lst == null || lst.Count == 0 ? 1 : lst.Max(p => p.Code);
+                int value = lst == null || lst.Count == 0 ? 1 : lst.Max(p => p.Code) + 1;
                 return value.ToString();
             }
             catch (Exception ex)
@@ -215,7 +215,7 @@ namespace EntityCache.Persistence.Repository.Accounting
                 if (tryCount > 0)
                 {
                     await Task.Delay(1000);
-                    await this.ChangeStatusAsync(guid, status, --tryCount, tranName);
+                    return await this.ChangeStatusAsync(guid, status, --tryCount, tranName);
                 }
                 WebErrorLog.ErrorLogInstance.StartLog(ex);
                 return new ReturnedSaveFuncInfo(ex);
