@@ -42,7 +42,7 @@ namespace EntityCache.Persistence.Repository.Accounting
                 // Code is compared as a string, so the caller must pass the code in exactly the
                 // text form Code.ToString() produces. No match gives null, which the mapper passes
                 // through as null.
-                var result = await AsyncConnection.Table<Moein>().FirstOrDefaultAsync(p => p.Code.ToString() == moeinCode);
+                var result = (await AsyncConnection.Table<Moein>().ToListAsync()).FirstOrDefault(p => p.Code.ToString() == moeinCode);
                 MoeinBusiness resultMapped = MapFromDatabase.Map(result);
                 return resultMapped;
 
@@ -112,13 +112,12 @@ namespace EntityCache.Persistence.Repository.Accounting
             }
             catch (Exception ex)
             {
-                // On failure the call waits one second and retries itself with one fewer try. The
-                // retry's result is discarded, so this call still logs and returns the original
-                // exception even if the retry succeeded.
+                // On failure the call waits one second and retries itself with one fewer try, and
+                // returns the retry's result.
                 if (tryCount > 0)
                 {
                     await Task.Delay(1000);
-                    await SaveRangeAsync(lstHesabsListMoein, (short)(--tryCount), tranName);
+                    return await SaveRangeAsync(lstHesabsListMoein, (short)(--tryCount), tranName);
                 }
                 WebErrorLog.ErrorLogInstance.StartLog(ex);
                 return new ReturnedSaveFuncInfo(ex);
@@ -165,7 +164,7 @@ namespace EntityCache.Persistence.Repository.Accounting
                 if (tryCount > 0)
                 {
                     await Task.Delay(1000);
-                    await UpdateAccountAsync(guids, sum, (short)(--tryCount), tranName);
+                    return await UpdateAccountAsync(guids, sum, (short)(--tryCount), tranName);
                 }
                 WebErrorLog.ErrorLogInstance.StartLog(ex);
                 return new ReturnedSaveFuncInfo(ex);
@@ -184,18 +183,17 @@ namespace EntityCache.Persistence.Repository.Accounting
                 search = PacketParser.Text.FixString(search).Trim();
                 string[] srcWords = search.Split(' ', '/', '\\', '\r', '\n', '\t', ')', '(', '-', '_', '=', '+', '%', '$', '#', '@', '*', '|', '>', '<', '`', '~', '\'', '\"', ':', '.', '?', '؟', '،');
 
-                // Cancelling the passed token here and inside the loop tells any earlier search
-                // holding the same source to stop. It does not cancel this query, which takes no
-                // token.
-                token.Cancel();
+                // The passed token is checked here and inside the loop; a cancelled source ends
+                // the search. It is never cancelled here.
+                token.Token.ThrowIfCancellationRequested();
                 foreach (var Word in srcWords)
                 {
-                    token.Cancel();
+                    token.Token.ThrowIfCancellationRequested();
                     string srchTemp = Word.Trim();
                     // Words that are empty or one character long are skipped.
                     if (string.IsNullOrEmpty(srchTemp) || srchTemp.Length <= 1)
                         continue;
-                    token.Cancel();
+                    token.Token.ThrowIfCancellationRequested();
                 }
 
                 string condition = "";
@@ -207,9 +205,9 @@ namespace EntityCache.Persistence.Repository.Accounting
                     var resulttatss = await AsyncConnection.Table<Moein>()?.ToListAsync();
                     return MapFromDatabase.MapList(resulttatss);
                 }
-                token.Cancel();
+                token.Token.ThrowIfCancellationRequested();
                 string query = $"select * from Acc_Moein";
-                token.Cancel();
+                token.Token.ThrowIfCancellationRequested();
                 var result = await AsyncConnection.QueryAsync<Moein>(query);
                 return MapFromDatabase.MapList(result);
             }
@@ -258,7 +256,7 @@ namespace EntityCache.Persistence.Repository.Accounting
             {
                 // Both codes are compared as strings, so each must match the exact ToString() form
                 // of the stored value.
-                var result = await AsyncConnection.Table<Moein>().FirstOrDefaultAsync(p => p.Code.ToString() == CodeMoein && p.CodeKol.ToString() == CodeKol);
+                var result = (await AsyncConnection.Table<Moein>().ToListAsync()).FirstOrDefault(p => p.Code.ToString() == CodeMoein && p.CodeKol.ToString() == CodeKol);
                 MoeinBusiness resultMapped = MapFromDatabase.Map(result);
                 return resultMapped;
 
@@ -293,7 +291,7 @@ namespace EntityCache.Persistence.Repository.Accounting
                 if (tryCount > 0)
                 {
                     await Task.Delay(1000);
-                    await ChangeStatusAsync(guid, status, (short)(--tryCount), tranName);
+                    return await ChangeStatusAsync(guid, status, (short)(--tryCount), tranName);
                 }
                 WebErrorLog.ErrorLogInstance.StartLog(ex);
                 return new ReturnedSaveFuncInfo(ex);
