@@ -61,13 +61,12 @@ namespace EntityCache.Persistence.Repository.Accounting
             }
             catch (Exception ex)
             {
-                // Retries after one second with one fewer try. The retry's own result is ignored,
-                // so the exception from this attempt is still logged and returned even if a later
-                // attempt succeeded.
+                // Retries after one second with one fewer try, and returns the retry's own result.
+                // The exception is logged and returned only when no tries remain.
                 if (tryCount > 0)
                 {
                     await Task.Delay(1000);
-                    await RemoveByMoeinGuidAsync(MoeinGuid, (short)(--tryCount), tranName);
+                    return await RemoveByMoeinGuidAsync(MoeinGuid, (short)(--tryCount), tranName);
                 }
                 WebErrorLog.ErrorLogInstance.StartLog(ex);
                 ret.AddReturnedValue(ex);
