@@ -199,10 +199,9 @@ namespace EntityCache.Persistence.Repository.Accounting
                     if (tryCount > 0)
                     {
                         await Task.Delay(1000);
-                        // The retry's result is thrown away. Even if a retry succeeds, this call
-                        // still logs the first error and returns it. Each failed level also logs
-                        // its own error.
-                        await RemoveByOrderGuidAsync(orderGuid, --tryCount, tranName);
+                        // The retry's result is returned, so the last attempt decides the
+                        // outcome, and the final failed attempt logs its own error.
+                        return await RemoveByOrderGuidAsync(orderGuid, --tryCount, tranName);
                     }
                     WebErrorLog.ErrorLogInstance.StartLog(ex);
                     return new ReturnedSaveFuncInfo(ex);
@@ -245,9 +244,8 @@ namespace EntityCache.Persistence.Repository.Accounting
                     if (tryCount > 0)
                     {
                         await Task.Delay(1000);
-                        // As above, the outcome of the nested retry is ignored, and the first
-                        // exception is the one returned.
-                        await RemoveByPrdGuidAsync(prdGuid, --tryCount, tranName);
+                        // As above, the outcome of the nested retry is returned.
+                        return await RemoveByPrdGuidAsync(prdGuid, --tryCount, tranName);
                     }
                     WebErrorLog.ErrorLogInstance.StartLog(ex);
                     return new ReturnedSaveFuncInfo(ex);
