@@ -1,6 +1,7 @@
 using EntityCache.Business.Accounting;
 using EntityCache.Core.Repository.Accounting;
 using EntityCache.Entities.Accounting;
+using PacketParser.BusinessLayer;
 using PacketParser.Entities;
 using PacketParser.Mapping;
 using SQLite;
@@ -50,7 +51,8 @@ namespace EntityCache.Persistence.Repository.Accounting
                     // Loads the whole table into memory before mapping.
                     var asyncGuidData = await AsyncConnection.Table<PrdTechnical>().ToListAsync();
 
-                    return MapFromDatabase.MapList(asyncGuidData);
+                    var wht = asyncGuidData.Where(q => q.TechnicalType == technicalType);
+                    return MapFromDatabase.MapList(wht);
                 }
                 catch (System.Threading.ThreadAbortException)
                 {
@@ -93,6 +95,20 @@ namespace EntityCache.Persistence.Repository.Accounting
                     return null;
                 }
             }
+        }
+        /// <summary>
+        /// The table has no primary key, so InsertOrReplace always adds a row. The stored row with
+        /// this Guid is deleted first, so a repeated save replaces it instead of duplicating it.
+        /// </summary>
+        public override async Task<ReturnedSaveFuncInfo> SaveAsync(PrdTechnicalBusiness item, short tryCount, string tranName)
+        {
+            if (item != null && item.Guid != Guid.Empty)
+            {
+                var ret = await RemoveAsync(item.Guid, tryCount, tranName);
+                if (ret.HasError)
+                    return ret;
+            }
+            return await base.SaveAsync(item, tryCount, tranName);
         }
         public bool IsDisposed { get; private set; }
 
