@@ -49,27 +49,27 @@ namespace EntityCache.Persistence.Repository.Accounting
                     var ws = search.Split(" /\\\r\n\t)(-_=+%$#@*|><`~'\":.?؟،".ToArray());
                     var str1 = "";
                     var str2 = "";
-                    token.Cancel();
+                    token.Token.ThrowIfCancellationRequested();
                     foreach (var word in ws)
                     {
-                        token.Cancel();
+                        token.Token.ThrowIfCancellationRequested();
                         var w = word.Trim();
                         // Words of a single character are skipped.
                         if (!string.IsNullOrEmpty(w) && w.Length > 1)
                         {
-                            token.Cancel();
+                            token.Token.ThrowIfCancellationRequested();
                         }
                     }
                     if (string.IsNullOrEmpty(str2))
                     {
-                        token.Cancel();
+                        token.Token.ThrowIfCancellationRequested();
                         var asyncGuidData = await AsyncConnection.Table<ProductType>()
                             .ToListAsync();
                         return MapFromDatabase.MapList(asyncGuidData);
                     }
-                    token.Cancel();
+                    token.Token.ThrowIfCancellationRequested();
                     str1 = "select * from Acc_ProductType";                    
-                    token.Cancel();
+                    token.Token.ThrowIfCancellationRequested();
                     var asyncProducts = await AsyncConnection.QueryAsync<ProductType>(str1);
 
                     return MapFromDatabase.MapList(asyncProducts);
