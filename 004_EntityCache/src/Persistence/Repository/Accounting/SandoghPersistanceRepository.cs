@@ -94,14 +94,13 @@ namespace EntityCache.Persistence.Repository.Accounting
                 {
                     // The retry runs recursively, with a one second pause and one less try each
                     // time. For example, tryCount 2 allows up to three attempts. The result of the
-                    // retry is discarded, so the first failure is still logged and returned even
-                    // if a later attempt succeeds.
+                    // retry is returned, so a later successful attempt is reported to the caller.
                     if (tryCount > (short)0)
                     {
                         await Task.Delay(1000);
                         short num = (short)(tryCount - 1);
                         tryCount = num;
-                        await this.RemoveAsync(num, tranName);
+                        return await this.RemoveAsync(num, tranName);
                     }
                     WebErrorLog.ErrorLogInstance.StartLog(ex);
                     return new ReturnedSaveFuncInfo(ex);
@@ -161,8 +160,7 @@ namespace EntityCache.Persistence.Repository.Accounting
                 catch (Exception ex)
                 {
                     // This uses the same recursive retry pattern as RemoveAsync. Each attempt is
-                    // delayed by one second, and the returned value always reflects the first
-                    // failure.
+                    // delayed by one second, and the returned value reflects the last attempt.
                     if (tryCount > (short)0)
                     {
                         await Task.Delay(1000);
@@ -170,7 +168,7 @@ namespace EntityCache.Persistence.Repository.Accounting
                         bool status1 = status;
                         short num = (short)(tryCount - 1);
                         tryCount = num;
-                        await ChecngeStatusAsync(guid1, status1, num, tranName);
+                        return await ChecngeStatusAsync(guid1, status1, num, tranName);
                     }
                     WebErrorLog.ErrorLogInstance.StartLog(ex);
                     return new ReturnedSaveFuncInfo(ex);
