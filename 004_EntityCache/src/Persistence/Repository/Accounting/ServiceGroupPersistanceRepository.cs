@@ -57,8 +57,8 @@ namespace EntityCache.Persistence.Repository.Accounting
                 catch (Exception ex)
                 {
                     // Each retry waits one second and lowers tryCount by one, so tryCount n gives
-                    // at most n+1 attempts. The retry outcome is ignored, and the original
-                    // exception is both logged and returned.
+                    // at most n+1 attempts. The retry outcome is returned; when no retry is left,
+                    // the original exception is both logged and returned.
                     if (tryCount > (short)0)
                     {
                         await Task.Delay(1000);
@@ -66,7 +66,7 @@ namespace EntityCache.Persistence.Repository.Accounting
                         bool status1 = status;
                         short num = (short)(tryCount - 1);
                         tryCount = num;
-                        await ChangeStatusAsync(guid1, status1, num, tranName);
+                        return await ChangeStatusAsync(guid1, status1, num, tranName);
                     }
                     WebErrorLog.ErrorLogInstance.StartLog(ex);
                     return new ReturnedSaveFuncInfo(ex);
