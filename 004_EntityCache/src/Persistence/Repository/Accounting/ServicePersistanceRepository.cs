@@ -116,15 +116,15 @@ namespace EntityCache.Persistence.Repository.Accounting
                     string[] words = search.Split(" /\\\r\n\t)(-_=+%$#@*|><`~'\":.?؟،".ToCharArray());
                     string _sql = "";
                     string _currentWhere = "";
-                    token.Cancel();
+                    token.Token.ThrowIfCancellationRequested();
                     foreach (var word in words)
                     {
-                        token.Cancel();
+                        token.Token.ThrowIfCancellationRequested();
                         string w = word.Trim();
                         // Words of one character are ignored, so "a b" contributes no terms.
                         if (!string.IsNullOrEmpty(w) && w.Length > 1)
                         {
-                            token.Cancel();
+                            token.Token.ThrowIfCancellationRequested();
 
                         }
                     }
@@ -134,10 +134,10 @@ namespace EntityCache.Persistence.Repository.Accounting
                         var list = await AsyncConnection.Table<EntityCache.Entities.Service>().ToListAsync();
                         return MapFromDatabase.MapList(list);
                     }
-                    token.Cancel();
+                    token.Token.ThrowIfCancellationRequested();
 
                     _sql = "select * from Acc_Service";
-                    token.Cancel();
+                    token.Token.ThrowIfCancellationRequested();
                     var list2 = await AsyncConnection.QueryAsync<EntityCache.Entities.Service>(_sql);
 
                     return MapFromDatabase.MapList(list2);
@@ -204,7 +204,7 @@ namespace EntityCache.Persistence.Repository.Accounting
                     {
 
                         await Task.Delay(1000);
-                        await RemoveAsync(item, --tryCount, tranName);
+                        return await RemoveAsync(item, --tryCount, tranName);
                     }
                     WebErrorLog.ErrorLogInstance.StartLog(ex);
 
