@@ -61,12 +61,12 @@ namespace EntityCache.Persistence.Repository.Accounting
                 {
                     // Retries after a 1 s delay with tryCount reduced by one. A starting value of
                     // 1 allows two attempts, and every failed attempt logs its own error.
+                    WebErrorLog.ErrorLogInstance.StartLog(ex);
                     if (tryCount > 0)
                     {
                         await Task.Delay(1000);
-                        await ChangeStatusAsync(guid, status, --tryCount, tranName);
+                        return await ChangeStatusAsync(guid, status, --tryCount, tranName);
                     }
-                    WebErrorLog.ErrorLogInstance.StartLog(ex);
 
                     return new ReturnedSaveFuncInfo(ex);
                 }
