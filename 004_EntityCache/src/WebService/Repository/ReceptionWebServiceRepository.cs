@@ -117,8 +117,8 @@ namespace EntityCache.WebService.Repository
         }
 
         /// <summary>
-        /// Sends without saving locally, and unlike AddAndSend the send result is not put into the
-        /// returned info.
+        /// Sends without saving locally; like AddAndSend, the send result is put into the returned
+        /// info.
         /// </summary>
         public async Task<ReturnedSaveFuncInfo> Send(WebReception item, CancellationToken token, string CustomerUserName = "", string CustomerPassword = "")
         {
@@ -144,9 +144,9 @@ namespace EntityCache.WebService.Repository
                     return ret.AddErrorTokenIsCancelled("token is Cancelled!");
 
                 if (string.IsNullOrEmpty(CustomerUserName))
-                    await Cache.Buffer.SendData(lstPns);
+                    ret.AddReturnedValue(await Cache.Buffer.SendData(lstPns));
                 else
-                    await CustomerBuffer.Send(lstPns, CustomerUserName, Cache.Context, CustomerPassword, token);
+                    ret.AddReturnedValue(await CustomerBuffer.Send(lstPns, CustomerUserName, Cache.Context, CustomerPassword, token));
                
                 // A cancel seen after sending still reports an error, although the data may
                 // already have gone out.
