@@ -195,7 +195,7 @@ namespace EntityCache.WebService.Repository
                 if (token.IsCancellationRequested)
                     return ret.AddErrorTokenIsCancelled("token is Cancelled!");
 
-                await cpm.Buffer.SendData(sr);
+                ret.AddReturnedValue(await cpm.Buffer.SendData(sr));
                 if (token.IsCancellationRequested)
                     return ret.AddErrorTokenIsCancelled("token is Cancelled!");
 
