@@ -91,6 +91,19 @@ namespace EntityCache.Tests
         }
 
         [Fact]
+        public void StockChangeNetsLinesOfTheSameProductAndDepot()
+        {
+            var prd = Guid.NewGuid();
+            var depot = Guid.NewGuid();
+            var order = new OrderBusiness { FactorType = Document.به_خواست_فروش, Date = DateTime.Now };
+            order.AddDet(new OrderDetailBusiness { Quantity = 3, ProductGuid = prd, DepotGuid = depot });
+            order.AddDet(new OrderDetailBusiness { Quantity = 2, ProductGuid = prd, DepotGuid = depot });
+
+            var change = Assert.Single(order.lstProductsAnbarChanges);
+            Assert.Equal(-5d, change.qt);
+        }
+
+        [Fact]
         public async Task AFailedInvoiceSaveIsRolledBack()
         {
             var cus = new CusBusiness { Name = "Mina", Code = "6001", Status = true };
