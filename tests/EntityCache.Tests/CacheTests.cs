@@ -157,6 +157,19 @@ namespace EntityCache.Tests
             Assert.Null(await CusBusiness.GetAsync(gone.Guid));
         }
 
+        [Fact]
+        public void AverageBalanceCarriesTheBalanceFromBeforeTheRange()
+        {
+            var start = DateTime.Today;
+            // The account's last entry is before the range: both days of the range hold 100.
+            var list = new System.Collections.Generic.List<MoadelDetBussiness>
+            {
+                new MoadelDetBussiness { DateM = start.AddDays(-10), Debit = 100, Remain = 100 },
+            };
+            var moadel = new MoadelBusiness(list, start, start.AddDays(1), ENMoadel.MaxTrans);
+            Assert.Equal(100m, moadel.Moadel);
+        }
+
         private static Task<ReceptionBusiness> StaticCacheGetFromDb(Guid guid)
         {
             return ClsCache.StaticCache.CacheRepository.IReception.GetFromDbAsync(guid);
