@@ -170,6 +170,19 @@ namespace EntityCache.Tests
             Assert.Equal(100m, moadel.Moadel);
         }
 
+        [Fact]
+        public async Task PriceHistoryIsReadForTheRequestedDecimalOnly()
+        {
+            var decimalGuid = Guid.NewGuid();
+            var mine = new DecimalUpdatesBusiness { Guid = Guid.NewGuid(), DecimalGuid = decimalGuid, DateM = DateTime.Now, Price = 1200, Modified = DateTime.Now };
+            var other = new DecimalUpdatesBusiness { Guid = Guid.NewGuid(), DecimalGuid = Guid.NewGuid(), DateM = DateTime.Now, Price = 900, Modified = DateTime.Now };
+            Assert.False((await mine.SaveAsync()).HasError);
+            Assert.False((await other.SaveAsync()).HasError);
+
+            var back = await DecimalUpdatesBusiness.GetAllByDecimalGuidAsync(decimalGuid);
+            Assert.Equal(mine.Guid, Assert.Single(back).Guid);
+        }
+
         private static Task<ReceptionBusiness> StaticCacheGetFromDb(Guid guid)
         {
             return ClsCache.StaticCache.CacheRepository.IReception.GetFromDbAsync(guid);
