@@ -87,11 +87,9 @@ namespace EntityCache.Business.Accounting
             }
             finally
             {
-                // Unlike RemoveAsync, the commit or rollback result is not added to ret, so a
-                // failed commit still returns without an error.
                 if (autoCommit)
-                    if (ret.HasError) await StaticCache.DatabaseManager.RollBackTransactionAsync(tranName);
-                    else await StaticCache.DatabaseManager.CommitTransactionAsync(tranName);
+                    if (ret.HasError) ret.AddReturnedValue(await StaticCache.DatabaseManager.RollBackTransactionAsync(tranName));
+                    else ret.AddReturnedValue(await StaticCache.DatabaseManager.CommitTransactionAsync(tranName));
             }
             return ret;
         }
