@@ -235,9 +235,9 @@ namespace EntityCache.Business.Accounting.Note
                 {
                     if (string.IsNullOrEmpty(search))
                         search = "";
-                    // Cancels the token the caller passed in, so an earlier search holding the
-                    // same source sees cancellation.
-                    token.Cancel();
+                    // Checks the token the caller passed in; a cancelled search throws
+                    // OperationCanceledException and returns null.
+                    token.Token.ThrowIfCancellationRequested();
                     var lst = (await GetAllAsync()).Where(q => q.Status != NoteStatus.Deleted).ToList();
 
                     // An empty guid means no cashier filter, just like null.
@@ -280,10 +280,10 @@ namespace EntityCache.Business.Accounting.Note
                     {
                         foreach (string item in ls)
                         {
-                            token.Cancel();
+                            token.Token.ThrowIfCancellationRequested();
                             if (!string.IsNullOrEmpty(item) && item.Trim() != "")
                             {
-                                token.Cancel();
+                                token.Token.ThrowIfCancellationRequested();
                                 {
                                     // Every word must match some field (AND across words);
                                     // Contains is case-sensitive and ordinal.
@@ -292,17 +292,17 @@ namespace EntityCache.Business.Accounting.Note
                                     .Where(x => (x.Title.ToString().Contains(item)) || (x.Text.Contains(item)) || (x.PirorityName.ToString().Contains(item)) || (x.CashierName.Contains(item)) || (x.StatusName.Contains(item)))?
                                     .ToList();
                                 }
-                                token.Cancel();
+                                token.Token.ThrowIfCancellationRequested();
                             }
-                            token.Cancel();
+                            token.Token.ThrowIfCancellationRequested();
                         }
                     }
-                    token.Cancel();
+                    token.Token.ThrowIfCancellationRequested();
                     // Sort by due date so the earliest falls first.
                     if (lst != null)
                         lst = lst.OrderBy(o => o.DateSarResidM).ToList();
 
-                    token.Cancel();
+                    token.Token.ThrowIfCancellationRequested();
                     return lst;
                 }
                 catch (OperationCanceledException)
