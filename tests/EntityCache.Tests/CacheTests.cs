@@ -183,6 +183,40 @@ namespace EntityCache.Tests
             Assert.Equal(mine.Guid, Assert.Single(back).Guid);
         }
 
+        [Fact]
+        public void StockCountLinePricesShortageAndSurplusByTheirOwnQuantity()
+        {
+            var count = new PrdAnbarGardaniBusiness { Guid = Guid.NewGuid() };
+            var shortage = new PrdAnbarGardaniDetBusiness(count, Guid.NewGuid(), Guid.NewGuid()) { UnitPrice = 1000m, QtKasr = 3 };
+            var surplus = new PrdAnbarGardaniDetBusiness(count, Guid.NewGuid(), Guid.NewGuid()) { UnitPrice = 1000m, QtEzafe = 2 };
+
+            Assert.Equal(3000m, shortage.KasrSum);
+            Assert.Equal(0m, shortage.EzafeSum);
+            Assert.Equal(2000m, surplus.EzafeSum);
+            Assert.Equal(0m, surplus.KasrSum);
+        }
+
+        [Fact]
+        public void CopyingAnotherStockCountLeavesItsLinesAsTheyWere()
+        {
+            var source = new PrdAnbarGardaniBusiness { Guid = Guid.NewGuid() };
+            var line = new PrdAnbarGardaniDetBusiness(source, Guid.NewGuid(), Guid.NewGuid()) { QtEzafe = 4 };
+            source.AddToDetList(line);
+            var target = new PrdAnbarGardaniBusiness { Guid = Guid.NewGuid() };
+
+            target.AddFromAnotherTab(source, true, false);
+
+            // The surplus arrives inverted as a shortage in the target's own line.
+            var copied = Assert.Single(target.ListAnbarGardaniDet);
+            Assert.Equal(4, copied.QtKasr);
+            Assert.Equal(target.Guid, copied.MasterGuid);
+            // The source count keeps its line unchanged.
+            var kept = Assert.Single(source.ListAnbarGardaniDet);
+            Assert.Equal(source.Guid, kept.MasterGuid);
+            Assert.Equal(4, kept.QtEzafe);
+            Assert.Equal(0, kept.QtKasr);
+        }
+
         private static Task<ReceptionBusiness> StaticCacheGetFromDb(Guid guid)
         {
             return ClsCache.StaticCache.CacheRepository.IReception.GetFromDbAsync(guid);
