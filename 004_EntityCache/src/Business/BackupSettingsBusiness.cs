@@ -57,10 +57,10 @@ namespace EntityCache.Business
             {
                 if (AutoTran)
                 {
-                    // Unlike the other business classes, the outcome of the commit or rollback is
-                    // not added to ret, so the result reflects only the save itself.
+                    // The rollback outcome is not added to ret; the commit outcome is, so a failed
+                    // commit is shown to the caller.
                     if (ret.HasError) await ClsCache.StaticCache.DatabaseManager.RollBackTransactionAsync(tranName);
-                    else await ClsCache.StaticCache.DatabaseManager.CommitTransactionAsync(tranName);
+                    else ret.AddReturnedValue(await ClsCache.StaticCache.DatabaseManager.CommitTransactionAsync(tranName));
                 }
             }
 
