@@ -217,6 +217,27 @@ namespace EntityCache.Tests
             Assert.Equal(0, kept.QtKasr);
         }
 
+        [Fact]
+        public async Task AGpsPointThatCannotBeSentIsKeptForLater()
+        {
+            // Not logged in to the hub: the direct send fails and the point must stay cached.
+            var gps = new GPSBusiness { Latitude = 35.7, Longitude = 51.4, Accuracy = 10, UserAccGuid = Guid.NewGuid(), DateM = DateTime.Now };
+            var ret = await gps.SaveAsync(true, CancellationToken.None);
+            Assert.False(ret.HasError, ret.ErrorMessage);
+            Assert.NotNull(await GPSBusiness.GetAsync(gps.Guid));
+        }
+
+        [Fact]
+        public void AccountTurnoversKeepTheirDetailAccount()
+        {
+            var tafsil = Guid.NewGuid();
+            var tree = new WebHesabTree { Level = ENHesabLevel.Tafsil, TafsilGuid = tafsil, Name = "Ali", Code = "1001" };
+            tree.GardeshTafsili = new System.Collections.Generic.List<WebGardeshTafsili> { new WebGardeshTafsili { Guid = Guid.NewGuid(), Credit = 100 } };
+
+            var pair = new EntityCache.Business.Operations.HesabTreesSeparation().CreateHesab(tree);
+            Assert.Equal(tafsil, Assert.Single(pair.Item1).TafsilGuid);
+        }
+
         private static Task<ReceptionBusiness> StaticCacheGetFromDb(Guid guid)
         {
             return ClsCache.StaticCache.CacheRepository.IReception.GetFromDbAsync(guid);
