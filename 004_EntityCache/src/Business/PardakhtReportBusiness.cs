@@ -253,8 +253,9 @@ namespace EntityCache.Business
             
                 // tranName is passed on so the payment's writes run inside the same transaction
                 // opened here or by the caller.
-                ret.AddReturnedValue(await PardakhtBusiness.Get(Guid)?.SetSaveResultAsync(item, token, tryCount,
-                    tranName));
+                var pardakht = PardakhtBusiness.Get(Guid);
+                ret.AddReturnedValue((pardakht != null ? await pardakht.SetSaveResultAsync(item, token, tryCount,
+                    tranName) : null) ?? new ReturnedSaveFuncInfo());
 
             }
             catch (Exception e)
