@@ -104,6 +104,21 @@ namespace EntityCache.Tests
         }
 
         [Fact]
+        public async Task ALedgerRowWithNoSecondaryQuantityKeepsItsQuantity()
+        {
+            // Sold by the piece, and also by the pack, the box and the carton.
+            var prd = new ProductBusiness { Name = "Salt", IdProduct = "701", Sell1 = 400, Status = true,
+                V2Guid = Guid.NewGuid(), V2Qt = 6, V3Guid = Guid.NewGuid(), V3Qt = 12, V4Guid = Guid.NewGuid(), V4Qt = 48 };
+            Assert.False((await prd.SaveAsync(false)).HasError);
+            var order = new OrderBusiness { FactorType = Document.Factor_Forosh, Date = DateTime.Now };
+
+            // A sale's ledger row of 3 pieces, with no secondary quantity.
+            order.AddDet(new GardeshTafsilBusiness { PrdGuid = prd.Guid, AsType = 9300, QT = 3, QT2 = 0, Price = 400 });
+
+            Assert.Equal(1200m, order.SumKala);
+        }
+
+        [Fact]
         public async Task AFailedInvoiceSaveIsRolledBack()
         {
             var cus = new CusBusiness { Name = "Mina", Code = "6001", Status = true };
