@@ -253,6 +253,25 @@ namespace EntityCache.Tests
             Assert.Equal(tafsil, Assert.Single(pair.Item1).TafsilGuid);
         }
 
+        [Fact]
+        public async Task WordIdsHandedOutAreStoredWhenTheWordCacheIsDisposed()
+        {
+            var path = Path.Combine(_fixture.Folder, "words.db");
+            var connection = new SQLite.SQLiteAsyncConnection(path);
+            await connection.CreateTableAsync<EntityCache.Entities.FullTextWords>();
+            var words = new EntityCache.Cache.Repository.Indexes.FullTextWordCacheRepository(
+                new EntityCache.Persistence.Repository.FullTextWordPersistenceRepository(connection, _fixture.Cache.Context), 60);
+
+            var id = await words.GetIdAsync("teapot");
+            Assert.True(id > 0);
+            words.Dispose();
+
+            var reopened = new SQLite.SQLiteAsyncConnection(path);
+            var stored = new EntityCache.Persistence.Repository.FullTextWordPersistenceRepository(reopened, _fixture.Cache.Context);
+            Assert.Equal(id, await stored.GetIdAsync("teapot"));
+            await reopened.CloseAsync();
+        }
+
         private static Task<ReceptionBusiness> StaticCacheGetFromDb(Guid guid)
         {
             return ClsCache.StaticCache.CacheRepository.IReception.GetFromDbAsync(guid);
