@@ -42,11 +42,11 @@ namespace EntityCache.Cache.Repository.Accounting
                     throw new ObjectDisposedException(GetType().Name);
                 }
 
-                // The search is case-sensitive. A null Title or Description on an item throws
-                // while a matching filter is set, and the whole call then returns null.
+                // The search is case-sensitive. An item with a null Title or Description does not
+                // match a filter set on that field.
                 return (await base.GetAllAsync())
-                    .Where(e => (string.IsNullOrEmpty(title) || e.Title.Contains(title))
-                    && (string.IsNullOrEmpty(description) || e.Description.Contains(description)))
+                    .Where(e => (string.IsNullOrEmpty(title) || (e.Title ?? "").Contains(title))
+                    && (string.IsNullOrEmpty(description) || (e.Description ?? "").Contains(description)))
                     .ToList();
             }
             catch (Exception exc)
