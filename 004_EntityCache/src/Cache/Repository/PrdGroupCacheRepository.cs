@@ -99,8 +99,7 @@ namespace EntityCache.Cache.Repository
         public Task<List<PrdGroupBusiness>> GetAllAsync(string search, CancellationTokenSource token, bool getStatusFalse = false)
         {
             if (IsDisposed) throw new ObjectDisposedException(GetType().Name);
-            // getStatusFalse is not passed on.
-            return DbRepository.GetAllAsync(search, token);
+            return DbRepository.GetAllAsync(search, token, getStatusFalse);
         }
 
         /// <inheritdoc />
