@@ -59,15 +59,14 @@ namespace EntityCache.Cache.Repository
         }
 
         /// <summary>
-        /// Only search and token are passed on; the database call receives the default for the
-        /// status flag.
+        /// Search, token and the status flag are passed on to the database call.
         /// </summary>
         public Task<List<PrdAnbarGardaniBusiness>> GetAllAsync(string search, CancellationTokenSource token, bool getStatusFalse = false)
         {
             if (IsDisposed)
                 throw new ObjectDisposedException(GetType().Name);
 
-            return dbRepository.GetAllAsync(search, token);
+            return dbRepository.GetAllAsync(search, token, getStatusFalse);
         }
 
         public override void Dispose()
