@@ -144,12 +144,12 @@ namespace EntityCache.Cache.Repository.Accounting
         }
 
         /// <summary>
-        /// The getStatusFalse argument is not passed on; the database call always receives false.
+        /// The getStatusFalse argument is passed on to the database call.
         /// </summary>
         public Task<List<MoeinBusiness>> GetAllAsync(string search, Guid groupGuid, CancellationTokenSource token, bool getStatusFalse =false)
         {
             if (IsDisposed) throw new ObjectDisposedException(GetType().Name);
-            return dbRepository.GetAllAsync(search, groupGuid, token, false);
+            return dbRepository.GetAllAsync(search, groupGuid, token, getStatusFalse);
         }
 
         public Task<string> NextCodeInGroupAsync(Guid KolGuid)
