@@ -40,7 +40,7 @@ namespace EntityCache.Cache.Repository.Advertise
             get; set;
         }
         /// <summary>
-        /// The database call gets only search and token, and the result is not stored in
+        /// The database call gets search, token and the status flag, and the result is not stored in
         /// TimingCache.
         /// </summary>
         public Task<List<StateBusiness>> GetAllAsync(string search, CancellationTokenSource token, bool getStatusFalse = false)
@@ -49,7 +49,7 @@ namespace EntityCache.Cache.Repository.Advertise
             {
                 throw new ObjectDisposedException(this.GetType().Name);
             }
-            return _dbRepository.GetAllAsync(search, token);
+            return _dbRepository.GetAllAsync(search, token, getStatusFalse);
         }
 
         public override IItemMapper<StateBusiness, StateBusiness> Mapper
