@@ -42,7 +42,7 @@ namespace EntityCache.Cache.Repository.Advertise
             get; set;
         }
         /// <summary>
-        /// The database call gets only search and token, and the result is not added to
+        /// The database call gets search, token and the status flag, and the result is not added to
         /// TimingCache.
         /// </summary>
         public Task<List<DivarCityBusiness>> GetAllAsync(string search, CancellationTokenSource token, bool getStatusFalse = false)
@@ -51,7 +51,7 @@ namespace EntityCache.Cache.Repository.Advertise
             {
                 throw new ObjectDisposedException(this.GetType().Name);
             }
-            return _dbRepository.GetAllAsync(search, token);
+            return _dbRepository.GetAllAsync(search, token, getStatusFalse);
         }
 
         public override IItemMapper<DivarCityBusiness, DivarCityBusiness> Mapper
