@@ -38,7 +38,7 @@ namespace EntityCache.Cache.Repository.Advertise
             get; set;
         }
         /// <summary>
-        /// The database call gets only search and token, and the result is not stored in
+        /// The database call gets search, token and the status flag, and the result is not stored in
         /// TimingCache.
         /// </summary>
         public Task<List<SheypoorCityBusiness>> GetAllAsync(string search, CancellationTokenSource token, bool getStatusFalse = false)
@@ -47,7 +47,7 @@ namespace EntityCache.Cache.Repository.Advertise
             {
                 throw new ObjectDisposedException(this.GetType().Name);
             }
-            return _dbRepository.GetAllAsync(search, token);
+            return _dbRepository.GetAllAsync(search, token, getStatusFalse);
         }
 
         public override IItemMapper<SheypoorCityBusiness, SheypoorCityBusiness> Mapper
