@@ -50,7 +50,7 @@ namespace EntityCache.Cache.Repository.Advertise
             get; set;
         }
         /// <summary>
-        /// Passes only search and token through. This list is read from the database each time,
+        /// Passes search, token and the status flag through. This list is read from the database each time,
         /// never from TimingCache.
         /// </summary>
         public Task<List<ContentBlackListBusiness>> GetAllAsync(string search, CancellationTokenSource token, bool getStatusFalse = false)
@@ -59,7 +59,7 @@ namespace EntityCache.Cache.Repository.Advertise
             {
                 throw new ObjectDisposedException(this.GetType().Name);
             }
-            return _dbRepository.GetAllAsync(search, token);
+            return _dbRepository.GetAllAsync(search, token, getStatusFalse);
         }
         /// <summary>
         /// Repeated calls return early. Exceptions are logged and not rethrown, so Dispose never
