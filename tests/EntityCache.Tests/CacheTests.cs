@@ -272,6 +272,18 @@ namespace EntityCache.Tests
             await reopened.CloseAsync();
         }
 
+        [Fact]
+        public async Task DeletedCustomersLeaveTheCompactList()
+        {
+            var cus = new CusBusiness { Name = "Leila", Code = "7001", Status = true };
+            Assert.False((await cus.SaveAsync(false)).HasError);
+            var compact = ClsCache.StaticCache.CacheRepository.ICustomerCompact;
+            Assert.NotNull(await compact.GetAsync(cus.Guid, ""));
+
+            Assert.False((await CusBusiness.DeleteRangeAsync(new[] { cus.Guid })).HasError);
+            Assert.Null(await compact.GetAsync(cus.Guid, ""));
+        }
+
         private static Task<ReceptionBusiness> StaticCacheGetFromDb(Guid guid)
         {
             return ClsCache.StaticCache.CacheRepository.IReception.GetFromDbAsync(guid);
