@@ -76,7 +76,7 @@ namespace EntityCache.Persistence.Repository.Accounting
                     if (tryCount > 0)
                     {
                         await Task.Delay(1000);
-                        await SaveRangeAsync(lstHesabsListTafsil, --tryCount, tranName);
+                        return await SaveRangeAsync(lstHesabsListTafsil, --tryCount, tranName);
                     }
                     WebErrorLog.ErrorLogInstance.StartLog(e);
                     return new ReturnedSaveFuncInfo(e);
@@ -135,7 +135,7 @@ namespace EntityCache.Persistence.Repository.Accounting
                     if (tryCount > 0)
                     {
                         await Task.Delay(1000);
-                        await UpdateAccountAsync(guids, p0, --tryCount, tranName);
+                        return await UpdateAccountAsync(guids, p0, --tryCount, tranName);
                     }
                     WebErrorLog.ErrorLogInstance.StartLog(e);
                     return new ReturnedSaveFuncInfo(e);
@@ -276,13 +276,13 @@ namespace EntityCache.Persistence.Repository.Accounting
             {
                 try
                 {
-                    // Returns the largest Code among the group's accounts, or 1 when the group has
-                    // none. A failed query returns 0.
+                    // Returns the code after the largest Code among the group's accounts, or 1 when
+                    // the group has none. A failed query returns 0.
                     List<Tafsil> temp = await AsyncConnection.Table<Tafsil>().Where(p => p.TafsilLevelGuid == tfGuid).ToListAsync();
                     if (temp == null || temp.Count <= 0)
                         return 1;
                     else
-                        return temp.Max(p => p.Code);
+                        return temp.Max(p => p.Code) + 1;
                 }
                 catch (Exception e)
                 {
@@ -315,7 +315,7 @@ namespace EntityCache.Persistence.Repository.Accounting
                     if (tryCount > 0)
                     {
                         await Task.Delay(1000);
-                        await ChecngeStatusAsync(guid, status, --tryCount, tranName);
+                        return await ChecngeStatusAsync(guid, status, --tryCount, tranName);
                     }
                     WebErrorLog.ErrorLogInstance.StartLog(e);
                     return new ReturnedSaveFuncInfo(e);
@@ -364,10 +364,10 @@ namespace EntityCache.Persistence.Repository.Accounting
                     string sql = "";
                     string temp = "";
 
-                    token.Cancel();
+                    token.Token.ThrowIfCancellationRequested();
                     foreach (var item in words)
                     {
-                        token.Cancel();
+                        token.Token.ThrowIfCancellationRequested();
 
                         string value = item.Trim();
                         if (!string.IsNullOrEmpty(value))
@@ -378,7 +378,7 @@ namespace EntityCache.Persistence.Repository.Accounting
 
                             if (value.Length > 1)
                             {
-                                token.Cancel();
+                                token.Token.ThrowIfCancellationRequested();
                             }
                         }
                     }
@@ -389,10 +389,10 @@ namespace EntityCache.Persistence.Repository.Accounting
                     }
                     else
                     {
-                        token.Cancel();
+                        token.Token.ThrowIfCancellationRequested();
                         sql = @"select * from Acc_Tafsil";
 
-                        token.Cancel();
+                        token.Token.ThrowIfCancellationRequested();
 
                         var result = await AsyncConnection.QueryAsync<Entities.Accounting.Tafsil>(sql);
                         return MapFromDatabase.MapList(result);
