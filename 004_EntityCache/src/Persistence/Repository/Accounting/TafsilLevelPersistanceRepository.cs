@@ -59,12 +59,12 @@ namespace EntityCache.Persistence.Repository.Accounting
             catch (Exception ex)
             {
                 // Each retry waits one second and passes tryCount minus one, so a tryCount of 3
-                // allows up to four attempts in total. The retry's own result is discarded, and
-                // the exception from this attempt is still logged and added to ret afterwards.
+                // allows up to four attempts in total. The retry's own result is returned, and
+                // the exception is logged and added to ret only when no tries remain.
                 if (tryCount > 0)
                 {
                     await Task.Delay(1000);
-                    await this.ChangeStatusAsync(guid, status , (short)(tryCount - 1), tranName);
+                    return await this.ChangeStatusAsync(guid, status , (short)(tryCount - 1), tranName);
                 }
                 WebErrorLog.ErrorLogInstance.StartLog(ex, "", "ChangeStatusAsync", "D:\\Projects\\IXRIVAN\\WebService_Team\\WebService\\SharedEntityCache\\Persistence\\Repository\\Accounting\\TafsilLevelPersistanceRepository.cs", 42);
                 ret.AddReturnedValue(ex);
@@ -98,17 +98,17 @@ namespace EntityCache.Persistence.Repository.Accounting
                 string sql = "";
                 string joinQury = "";
 
-                // This cancels the CancellationTokenSource the caller passed in, which affects any
-                // other operation that uses the same token.
-                token.Cancel();
+                // The caller's CancellationTokenSource is checked for cancellation; it is never
+                // cancelled here.
+                token.Token.ThrowIfCancellationRequested();
                 foreach (var item in words)
                 {
-                    token.Cancel();
+                    token.Token.ThrowIfCancellationRequested();
                     var word = item.Trim();
                     if (string.IsNullOrEmpty(word) || word.Length == 1)
                         continue;
 
-                    token.Cancel();
+                    token.Token.ThrowIfCancellationRequested();
                 }
 
                 // joinQury is never changed from the empty string here, so this branch always
@@ -118,11 +118,11 @@ namespace EntityCache.Persistence.Repository.Accounting
                     return MapFromDatabase.MapList(await AsyncConnection.Table<TafsilLevel>().ToListAsync());
                 }
 
-                token.Cancel();
+                token.Token.ThrowIfCancellationRequested();
 
                 sql = "select * from Acc_TafsilLevel";
 
-                token.Cancel();
+                token.Token.ThrowIfCancellationRequested();
                 return MapFromDatabase.MapList(await AsyncConnection.QueryAsync<TafsilLevel>(sql));
             }
             catch (OperationCanceledException)
