@@ -125,7 +125,7 @@ namespace EntityCache.Persistence.Repository
                     if (tryCount > 0)
                     {
                         await Task.Delay(1000);
-                        await RemoveAsync(item, --tryCount, tranName);
+                        return await RemoveAsync(item, --tryCount, tranName);
                     }
                     return new ReturnedSaveFuncInfo(tex);
                 }
@@ -134,7 +134,7 @@ namespace EntityCache.Persistence.Repository
                     if (tryCount > 0)
                     {
                         await Task.Delay(1000);
-                        await RemoveAsync(item, --tryCount, tranName);
+                        return await RemoveAsync(item, --tryCount, tranName);
                     }
                     WebErrorLog.ErrorLogInstance.StartLog(e);
                     return new ReturnedSaveFuncInfo(e);
@@ -381,7 +381,7 @@ namespace EntityCache.Persistence.Repository
                     if (tryCount > 0)
                     {
                         await Task.Delay(1000);
-                        await RemoveAllAsync(--tryCount, tranName);
+                        return await RemoveAllAsync(--tryCount, tranName);
                     }
                     WebErrorLog.ErrorLogInstance.StartLog(e);
                     return new ReturnedSaveFuncInfo(e);
@@ -770,14 +770,14 @@ namespace EntityCache.Persistence.Repository
                 var searchArray = search.Split(" /\\\r\n\t)(-_=+%$#@*|><`~'\":.?؟،".ToCharArray());
                 var tmpCommands = "";
                 var commands = "";
-                token.Cancel();
+                token.Token.ThrowIfCancellationRequested();
                 foreach (var ts in searchArray)
                 {
-                    token.Cancel();
+                    token.Token.ThrowIfCancellationRequested();
                     var t = ts.Trim();
                     if (!String.IsNullOrEmpty(t) && t.Length > 1)
                     {
-                        token.Cancel();
+                        token.Token.ThrowIfCancellationRequested();
                     }
                 }
 
@@ -787,9 +787,9 @@ namespace EntityCache.Persistence.Repository
                 }
                 else
                 {
-                    token.Cancel();
+                    token.Token.ThrowIfCancellationRequested();
                     tmpCommands = "select * from Acc_Order";
-                    token.Cancel();
+                    token.Token.ThrowIfCancellationRequested();
                     return MapFromDatabase.MapList(await AsyncConnection.QueryAsync<Order>(tmpCommands));
                 }
             }
