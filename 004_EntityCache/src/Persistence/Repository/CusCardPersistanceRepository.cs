@@ -88,11 +88,11 @@ namespace EntityCache.Persistence.Repository
                     var searchTokens = search.Split(delimiterChars);
                     string sql = "";
                     string param = "";
-                    token.Cancel();
+                    token.Token.ThrowIfCancellationRequested();
 
                     foreach (string s in searchTokens)
                     {
-                        token.Cancel();
+                        token.Token.ThrowIfCancellationRequested();
 
                         string searchToken = s.Trim();
                         // Tokens of a single character are ignored. Only tokens of two or more
@@ -100,7 +100,7 @@ namespace EntityCache.Persistence.Repository
                         if (!string.IsNullOrEmpty(searchToken) && searchToken.Length > 1)
                         {
 
-                            token.Cancel();
+                            token.Token.ThrowIfCancellationRequested();
                         }
                     }
 
@@ -109,12 +109,12 @@ namespace EntityCache.Persistence.Repository
                         var result1 = await AsyncConnection.Table<CusCard>().ToListAsync();
                         return MapFromDatabase.MapList(result1);
                     }
-                    token.Cancel();
+                    token.Token.ThrowIfCancellationRequested();
 
                     sql = "select * from Acc_CusCard";
 
 
-                    token.Cancel();
+                    token.Token.ThrowIfCancellationRequested();
                     var result = await AsyncConnection.QueryAsync<CusCard>(sql);
                     return MapFromDatabase.MapList(result);
                 }
