@@ -76,16 +76,16 @@ namespace EntityCache.Persistence.Repository
                     var normalDesc = "";
                     var descAsterisk = "";
 
-                    token.Cancel();
+                    token.Token.ThrowIfCancellationRequested();
 
 
                     foreach (var key in keysList)
                     {
-                        token.Cancel();
+                        token.Token.ThrowIfCancellationRequested();
                         var keyValue = key.Trim();
                         if (!string.IsNullOrEmpty(keyValue) && keyValue.Length > 1)
                         {
-                            token.Cancel();
+                            token.Token.ThrowIfCancellationRequested();
                         }
 
                     }
@@ -97,9 +97,9 @@ namespace EntityCache.Persistence.Repository
                     }
                     else
                     {
-                        token.Cancel();
+                        token.Token.ThrowIfCancellationRequested();
                         normalDesc = ("select * from Acc_Desc");
-                        token.Cancel();
+                        token.Token.ThrowIfCancellationRequested();
                         var asyncEntitesList = await AsyncConnection.QueryAsync<Desc>(normalDesc);
                         return MapFromDatabase.MapList(asyncEntitesList);
 
