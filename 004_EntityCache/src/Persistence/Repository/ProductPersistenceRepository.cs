@@ -138,10 +138,10 @@ namespace EntityCache.Persistence.Repository
             List<Product> res = await AsyncConnection.Table<Product>()?
                 .Where(m2 => m2.GuidGroup == defGroupGuid || defGroupGuid == Guid.Empty)?
                 .ToListAsync();
-            // This returns the highest existing code, not the next free one. For codes 1001 and
-            // 1005 it returns 1005, and with no matching products it returns 1000.
+            // This returns the code after the highest existing one. For codes 1001 and 1005 it
+            // returns 1006, and with no matching products it returns 1000.
             if (res?.Count > 0)
-                return res.Max(m => m.Code);
+                return res.Max(m => m.Code) + 1;
             else
                 return 1000;
         }
@@ -182,7 +182,7 @@ namespace EntityCache.Persistence.Repository
                 if (tryCount > 0)
                 {
                     await Task.Delay(1000);
-                    await UpdateAccountAsync(prd, rollback, --tryCount, tranName);
+                    return await UpdateAccountAsync(prd, rollback, --tryCount, tranName);
                 }
                 WebErrorLog.ErrorLogInstance.StartLog(exp);
                 return new ReturnedSaveFuncInfo(exp);
@@ -216,7 +216,7 @@ namespace EntityCache.Persistence.Repository
                 if (tryCount > 0)
                 {
                     await Task.Delay(1000);
-                    await DeleteRangeAsync(items, --tryCount, tranName);
+                    return await DeleteRangeAsync(items, --tryCount, tranName);
                 }
 
                 WebErrorLog.ErrorLogInstance.StartLog(exp);
@@ -255,7 +255,7 @@ namespace EntityCache.Persistence.Repository
                 if (tryCount > 0)
                 {
                     await Task.Delay(1000);
-                    await SaveRangeAsync(items, --tryCount, tranName);
+                    return await SaveRangeAsync(items, --tryCount, tranName);
                 }
                 WebErrorLog.ErrorLogInstance.StartLog(exp);
                 return new ReturnedSaveFuncInfo(exp);
@@ -657,7 +657,7 @@ namespace EntityCache.Persistence.Repository
                 if (tryCount > 0)
                 {
                     await Task.Delay(1000, token);
-                    await SetDelivery(del, token, --tryCount, tranName);
+                    return await SetDelivery(del, token, --tryCount, tranName);
                 }
 
                 WebErrorLog.ErrorLogInstance.StartLog(exp);
