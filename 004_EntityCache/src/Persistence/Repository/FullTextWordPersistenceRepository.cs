@@ -149,10 +149,8 @@ namespace EntityCache.Persistence.Repository
             int ret = 0;
             try
             {
-                var lst = await AsyncConnection
-                    .QueryAsync<int>("Select Max(Id) from FullTextWords");
-
-                ret = lst?.FirstOrDefault() ?? 0;
+                ret = await AsyncConnection
+                    .ExecuteScalarAsync<int>("Select Max(Id) from FullTextWords");
             }
             catch (Exception ex) { WebErrorLog.ErrorLogInstance.StartLog(ex, $"sqlite/IsDisposed:{IsDisposed}"); }
             return ret;
