@@ -146,12 +146,12 @@ namespace EntityCache.Persistence.Repository.Accounting
             {
                 WebErrorLog.ErrorLogInstance.StartLog(ex, string.Format("line:{0}", line), "RemoveAsync", "D:\\Projects\\IXRIVAN\\WebService_Team\\WebService\\SharedEntityCache\\Persistence\\Repository\\Accounting\\TafsilNumbersPersistenceRepository.cs", 90);
                 // Each retry waits one second and passes tryCount minus one. Its result is
-                // ignored, and this method always returns an empty ReturnedSaveFuncInfo, so
+                // returned, and this method always returns an empty ReturnedSaveFuncInfo, so
                 // failures are visible only in the log.
                 if (tryCount > 0)
                 {
                     await Task.Delay(1000);
-                    await this.RemoveAsync(tafsilGuids, (short)(tryCount - 1), tranName);
+                    return await this.RemoveAsync(tafsilGuids, (short)(tryCount - 1), tranName);
                     line = 3;
                 }
                 // A failure is logged twice, once above with the progress marker and once here.
@@ -191,7 +191,7 @@ namespace EntityCache.Persistence.Repository.Accounting
                 if (tryCount > 0)
                 {
                     await Task.Delay(1000);
-                    await this.RemoveAsync(tafsilGuid, (short)(tryCount - 1), tranName);
+                    return await this.RemoveAsync(tafsilGuid, (short)(tryCount - 1), tranName);
                 }
                 WebErrorLog.ErrorLogInstance.StartLog(ex, "", "RemoveAsync", "D:\\Projects\\IXRIVAN\\WebService_Team\\WebService\\SharedEntityCache\\Persistence\\Repository\\Accounting\\TafsilNumbersPersistenceRepository.cs", 124);
             }
@@ -221,11 +221,11 @@ namespace EntityCache.Persistence.Repository.Accounting
             catch (Exception ex)
             {
                 // Each retry waits one second and passes tryCount minus one; the outcome of the
-                // retry is not reported back to the caller.
+                // retry is returned to the caller.
                 if (tryCount > 0)
                 {
                     await Task.Delay(1000);
-                    await this.RemoveAsync(tafsilGuid, Number, (short)(tryCount - 1), tranName);
+                    return await this.RemoveAsync(tafsilGuid, Number, (short)(tryCount - 1), tranName);
                 }
                 WebErrorLog.ErrorLogInstance.StartLog(ex, "", "RemoveAsync", "D:\\Projects\\IXRIVAN\\WebService_Team\\WebService\\SharedEntityCache\\Persistence\\Repository\\Accounting\\TafsilNumbersPersistenceRepository.cs", 146);
             }
