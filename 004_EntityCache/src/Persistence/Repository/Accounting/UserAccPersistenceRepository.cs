@@ -300,7 +300,7 @@ namespace EntityCache.Persistence.Repository.Accounting
                 if (tryCount > 0)
                 {
                     await Task.Delay(1000);
-                    await SaveRangeAsync(items, --tryCount, tranName);
+                    return await SaveRangeAsync(items, --tryCount, tranName);
                 }
                 WebErrorLog.ErrorLogInstance.StartLog(exp);
             }
@@ -417,7 +417,7 @@ namespace EntityCache.Persistence.Repository.Accounting
                     if (tryCount > 0)
                     {
                         await Task.Delay(1000);
-                        await ChangeStatusAsync(guid, status, --tryCount, tranName);
+                        return await ChangeStatusAsync(guid, status, --tryCount, tranName);
                     }
                     WebErrorLog.ErrorLogInstance.StartLog(exp);
                     return new ReturnedSaveFuncInfo(exp);
