@@ -66,12 +66,12 @@ namespace EntityCache.Persistence.Repository.Crm
                 catch (Exception ex)
                 {
                     // On failure it waits one second and calls itself with one fewer try, so
-                    // tryCount 3 allows up to four attempts. The retry's result is ignored, and
-                    // this attempt's exception is still logged and added to ret.
+                    // tryCount 3 allows up to four attempts. The retry's result is returned, and
+                    // the exception is logged and added to ret only when no tries remain.
                     if (tryCount > 0)
                     {
                         await Task.Delay(1000);
-                        await ChangeStatusAsync(guid, status, --tryCount, tranName);
+                        return await ChangeStatusAsync(guid, status, --tryCount, tranName);
                     }
                     WebErrorLog.ErrorLogInstance.StartLog(ex);
                     ret.AddReturnedValue(ex);
