@@ -105,7 +105,7 @@ namespace EntityCache.Persistence.Repository
                 if (tryCount > 0)
                 {
                     await Task.Delay(1000);
-                    await DeleteRangeAsync(items, --tryCount, tranName);
+                    return await DeleteRangeAsync(items, --tryCount, tranName);
                 }
                 ex.StartLog();
             }
@@ -247,7 +247,7 @@ namespace EntityCache.Persistence.Repository
                 if (tryCount > 0)
                 {
                     await Task.Delay(1000);
-                    await ChangeStatusAsync(guid, status, --tryCount, tranName);
+                    return await ChangeStatusAsync(guid, status, --tryCount, tranName);
                 }
                 ex.StartLog();
                 return new ReturnedSaveFuncInfo(ex);
