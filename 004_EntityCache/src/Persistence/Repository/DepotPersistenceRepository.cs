@@ -53,9 +53,9 @@ namespace EntityCache.Persistence.Repository
                     if (tryCount > 0)
                     {
                         await Task.Delay(1000);
-                        // The retry's own result is discarded. Even when a retry succeeds, this
-                        // call still logs the first exception and returns it as a failure.
-                        await ChangeStatusAsync(guid, status, --tryCount, tranName);
+                        // The retry's own result is returned, so a retry that succeeds is
+                        // reported as a success.
+                        return await ChangeStatusAsync(guid, status, --tryCount, tranName);
                     }
                     WebErrorLog.ErrorLogInstance.StartLog(ex);
                     return new ReturnedSaveFuncInfo(ex);
