@@ -116,11 +116,10 @@ namespace EntityCache.Persistence.Repository
                     if (tryCount > 0)
                     {
                         await Task.Delay(1000);
-                        // The retry's result is discarded. This call still logs the first
-                        // exception and returns it on its own ret, so a later successful retry
-                        // still reports an error. Each level waits one second, so tryCount 3 adds
+                        // The retry's result is returned, so a later successful retry reports
+                        // success. Each level waits one second, so tryCount 3 adds
                         // at least three seconds before the outermost call returns.
-                        await this.DeleteRangeAsync(kolGuid, moeinGuid, tafsilGuid, --tryCount, tranName, token);
+                        return await this.DeleteRangeAsync(kolGuid, moeinGuid, tafsilGuid, --tryCount, tranName, token);
                     }
                     WebErrorLog.ErrorLogInstance.StartLog(ex,
                         $"Line:{line}");
@@ -177,9 +176,8 @@ namespace EntityCache.Persistence.Repository
                     {
                         await Task.Delay(1000);
                         // The retry maps hesabItem1 again from scratch and waits for the semaphore
-                        // again. Its result is dropped, and this call's ret still carries the
-                        // exception.
-                        await this.SaveRangeAsync(hesabItem1, --tryCount, tranName, token);
+                        // again. Its result is returned.
+                        return await this.SaveRangeAsync(hesabItem1, --tryCount, tranName, token);
                     }
                     WebErrorLog.ErrorLogInstance.StartLog(ex);
                     ret.AddReturnedValue(ex);
