@@ -90,12 +90,11 @@ namespace EntityCache.Persistence.Repository
                 catch (Exception ex)
                 {
                     // Retries after one second with one fewer attempt, so tryCount 3 allows up to
-                    // four tries in all. The retry's result is discarded and this call still logs
-                    // and returns the first exception.
+                    // four tries in all. The retry's result is returned.
                     if (tryCount > (short)0)
                     {
                         await Task.Delay(1000);
-                        await this.RemoveAsync(name, --tryCount, tranName);
+                        return await this.RemoveAsync(name, --tryCount, tranName);
                     }
                     WebErrorLog.ErrorLogInstance.StartLog(ex);
                     return new ReturnedSaveFuncInfo(ex);
@@ -141,7 +140,7 @@ namespace EntityCache.Persistence.Repository
                     if (tryCount > (short)0)
                     {
                         await Task.Delay(1000);
-                        await this.RemoveRangeAsync(items, --tryCount, tranName);
+                        return await this.RemoveRangeAsync(items, --tryCount, tranName);
                     }
                     WebErrorLog.ErrorLogInstance.StartLog(ex);
                     return new ReturnedSaveFuncInfo(ex);
