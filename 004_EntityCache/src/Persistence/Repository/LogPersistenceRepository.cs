@@ -56,11 +56,11 @@ namespace EntityCache.Persistence.Repository
                 catch (Exception ex)
                 {
                     // Same retry rule as elsewhere: one second apart, tryCount + 1 attempts at
-                    // most, and the first exception is what the caller sees.
+                    // most, and the last attempt's result is what the caller sees.
                     if (tryCount > (short)0)
                     {
                         await Task.Delay(1000);
-                        await this.RemoveAllByDateAsync(Date, --tryCount, tranName);
+                        return await this.RemoveAllByDateAsync(Date, --tryCount, tranName);
                     }
                     WebErrorLog.ErrorLogInstance.StartLog(ex);
                     return new ReturnedSaveFuncInfo(ex);
