@@ -193,11 +193,11 @@ namespace EntityCache.Persistence.Repository
                     if (tryCount > 0)
                     {
                         await Task.Delay(1000);
-                        await Remove(OrderGuid, --tryCount, tranName);
+                        return await Remove(OrderGuid, --tryCount, tranName);
                     }
 
                     WebErrorLog.ErrorLogInstance.StartLog(e);
-                    // The error is recorded on this call's result even when a retry was made.
+                    // Reached only when no retry is left.
                     ret.AddReturnedValue(e);
                 }
 
