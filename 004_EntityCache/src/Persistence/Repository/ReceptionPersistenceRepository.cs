@@ -138,11 +138,11 @@ namespace EntityCache.Persistence.Repository
                 catch (Exception e)
                 {
                     // Retries after 1 s only while tryCount is above zero. The error is logged and
-                    // recorded whether or not a retry happens.
+                    // recorded only when no retry is left.
                     if (tryCount > 0)
                     {
                         await Task.Delay(1000);
-                        await RemoveAsync(item, --tryCount, tranName);
+                        return await RemoveAsync(item, --tryCount, tranName);
                     }
                     WebErrorLog.ErrorLogInstance.StartLog(e);
                     ret.AddReturnedValue(e);
@@ -336,7 +336,7 @@ namespace EntityCache.Persistence.Repository
                     if (tryCount > 0)
                     {
                         await Task.Delay(1000);
-                        await RemoveAllAsync(--tryCount, tranName);
+                        return await RemoveAllAsync(--tryCount, tranName);
                     }
                     WebErrorLog.ErrorLogInstance.StartLog(e);
                     return new ReturnedSaveFuncInfo(e);
