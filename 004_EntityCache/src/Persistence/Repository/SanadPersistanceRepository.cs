@@ -239,7 +239,7 @@ namespace EntityCache.Persistence.Repository
                     if (tryCount > 0)
                     {
                         await Task.Delay(1000);
-                        await SaveAsync(item, --tryCount, tranName);
+                        return await SaveAsync(item, --tryCount, tranName);
                     }
                     var v = WebErrorLog.ErrorLogInstance;
                     v.StartLog(ex);
@@ -325,7 +325,7 @@ namespace EntityCache.Persistence.Repository
                     if (tryCount > 0)
                     {
                         await Task.Delay(1000);
-                        await RemoveAsync(item, --tryCount, tranName);
+                        return await RemoveAsync(item, --tryCount, tranName);
                     }
                     var v = WebErrorLog.ErrorLogInstance;
                     v.StartLog(ex);
