@@ -145,15 +145,14 @@ namespace EntityCache.Persistence.Repository
                 {
                     // Each retry waits one second and decrements tryCount. For example, tryCount 2
                     // allows at most three attempts. A tryCount of zero or less means no retry.
-                    // The retry's own result is not used here.
+                    // The retry's own result is returned.
                     if (tryCount > 0)
                     {
                         await Task.Delay(1000);
-                        await DeleteBySanadNoAsync(SanadNo, item, --tryCount, tranName);
+                        return await DeleteBySanadNoAsync(SanadNo, item, --tryCount, tranName);
                     }
 
-                    // Runs after any retries have finished, so each failed attempt logs its own
-                    // exception and records it in its own result.
+                    // Runs only when no retry is left.
                     WebErrorLog.ErrorLogInstance.StartLog(ex);
 
                     ret.AddReturnedValue(ex);
@@ -195,7 +194,7 @@ namespace EntityCache.Persistence.Repository
                     if (tryCount > 0)
                     {
                         await Task.Delay(1000);
-                        await DeleteByGuIdAsync(item, --tryCount, tranName);
+                        return await DeleteByGuIdAsync(item, --tryCount, tranName);
                     }
                     WebErrorLog.ErrorLogInstance.StartLog(ex);
 
