@@ -96,12 +96,11 @@ namespace EntityCache.Persistence.Repository.Tickets
             catch (Exception ex)
             {
                 // Example: tryCount 2 gives up to three attempts. The result of a retry is
-                // discarded, so this call still logs and returns the original exception even when
-                // a retry succeeds.
+                // returned.
                 if (tryCount > 0)
                 {
                     await Task.Delay(1000);
-                    await UpdateModifiedAsync(ticketDet, --tryCount, tranName);
+                    return await UpdateModifiedAsync(ticketDet, --tryCount, tranName);
                 }
                 WebErrorLog.ErrorLogInstance.StartLog(ex);
                 return new ReturnedSaveFuncInfo(ex);
