@@ -240,7 +240,7 @@ namespace EntityCache.Persistence.Repository
                     if (tryCount > 0)
                     {
                         await Task.Delay(1000).ConfigureAwait(false);
-                        await RemoveAllAsync(fileid, --tryCount, tranName).ConfigureAwait(false);
+                        return await RemoveAllAsync(fileid, --tryCount, tranName).ConfigureAwait(false);
                     }
 
                     WebErrorLog.ErrorLogInstance.StartLog(ex, "", nameof(RemoveAllAsync));
@@ -278,7 +278,7 @@ namespace EntityCache.Persistence.Repository
                     if (tryCount > 0)
                     {
                         await Task.Delay(1000).ConfigureAwait(false);
-                        await SetSentAsync(filePart, --tryCount, tranName).ConfigureAwait(false);
+                        return await SetSentAsync(filePart, --tryCount, tranName).ConfigureAwait(false);
                     }
 
                     WebErrorLog.ErrorLogInstance.StartLog(ex, "", nameof(SetSentAsync));
@@ -353,7 +353,7 @@ namespace EntityCache.Persistence.Repository
                     if (tryCount > 0)
                     {
                         await Task.Delay(1000).ConfigureAwait(false);
-                        await SaveAsync(item, bytes, --tryCount, tranName).ConfigureAwait(false);
+                        return await SaveAsync(item, bytes, --tryCount, tranName).ConfigureAwait(false);
                     }
 
                     WebErrorLog.ErrorLogInstance.StartLog(ex, "", nameof(SaveAsync));
