@@ -284,6 +284,16 @@ namespace EntityCache.Tests
             Assert.Null(await compact.GetAsync(cus.Guid, ""));
         }
 
+        [Fact]
+        public async Task LastPurchasePriceIsReadFromTheStockLedger()
+        {
+            var prd = Guid.NewGuid();
+            var row = new KardexBusiness { ProductGuid = prd, DateM = DateTime.Now.AddDays(-1), RemUnitPrice = 950 };
+            Assert.False((await ClsCache.StaticCache.CacheRepository.Ikardex.SaveAsync(row, 0, "")).HasError);
+
+            Assert.Equal(950m, await KardexBusiness.LastVorodPriceAVGAsync(prd));
+        }
+
         private static Task<ReceptionBusiness> StaticCacheGetFromDb(Guid guid)
         {
             return ClsCache.StaticCache.CacheRepository.IReception.GetFromDbAsync(guid);
