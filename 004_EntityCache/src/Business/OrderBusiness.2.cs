@@ -608,9 +608,9 @@ namespace EntityCache.Business
                 if (autoCommit)
                 {
                     if (ret.HasError)
-                        await ClsCache.StaticCache.DatabaseManager.RollBackTransactionAsync(tranName);
+                        ret.AddReturnedValue(await ClsCache.StaticCache.DatabaseManager.RollBackTransactionAsync(tranName));
                     else
-                        await ClsCache.StaticCache.DatabaseManager.CommitTransactionAsync(tranName);
+                        ret.AddReturnedValue(await ClsCache.StaticCache.DatabaseManager.CommitTransactionAsync(tranName));
 
                 }
             }
