@@ -83,11 +83,11 @@ namespace EntityCache.Business
                 {
                     if (returnedValue.HasError)
                     {
-                        await ClsCache.StaticCache.DatabaseManager.RollBackTransactionAsync(tranName);
+                        returnedValue.AddReturnedValue(await ClsCache.StaticCache.DatabaseManager.RollBackTransactionAsync(tranName));
                     }
                     else
                     {
-                        await ClsCache.StaticCache.DatabaseManager.CommitTransactionAsync(tranName);
+                        returnedValue.AddReturnedValue(await ClsCache.StaticCache.DatabaseManager.CommitTransactionAsync(tranName));
                     }
                 }
             }
