@@ -433,17 +433,17 @@ namespace EntityCache.Business
             }
             finally
             {
-                // Unlike the outer overload, the commit or rollback result is not merged into ret,
-                // so a failed commit is not reported here.
+                // As in the outer overload, the commit or rollback result is merged into ret, so a
+                // failed commit is reported here.
                 if (autoCommit)
                 {
                     if (ret.HasError)
                     {
-                        await StaticCache.DatabaseManager.RollBackTransactionAsync(tranName);
+                        ret.AddReturnedValue(await StaticCache.DatabaseManager.RollBackTransactionAsync(tranName));
                     }
                     else
                     {
-                        await StaticCache.DatabaseManager.CommitTransactionAsync(tranName);
+                        ret.AddReturnedValue(await StaticCache.DatabaseManager.CommitTransactionAsync(tranName));
                     }
                 }
             }
@@ -574,11 +574,11 @@ namespace EntityCache.Business
                 {
                     if (ret.HasError)
                     {
-                        await StaticCache.DatabaseManager.RollBackTransactionAsync(tranName);
+                        ret.AddReturnedValue(await StaticCache.DatabaseManager.RollBackTransactionAsync(tranName));
                     }
                     else
                     {
-                        await StaticCache.DatabaseManager.CommitTransactionAsync(tranName);
+                        ret.AddReturnedValue(await StaticCache.DatabaseManager.CommitTransactionAsync(tranName));
                     }
                 }
             }
@@ -622,11 +622,11 @@ namespace EntityCache.Business
                 {
                     if (ret.HasError)
                     {
-                        await StaticCache.DatabaseManager.RollBackTransactionAsync(tranName);
+                        ret.AddReturnedValue(await StaticCache.DatabaseManager.RollBackTransactionAsync(tranName));
                     }
                     else
                     {
-                        await StaticCache.DatabaseManager.CommitTransactionAsync(tranName);
+                        ret.AddReturnedValue(await StaticCache.DatabaseManager.CommitTransactionAsync(tranName));
                     }
                 }
             }
