@@ -19,7 +19,7 @@ namespace EntityCache.Mapping.BusinessMappers
         /// </summary>
         public static FileManagementMapper Instance { get; private set; } = new FileManagementMapper();
         /// <summary>
-        /// All ten fields are copied the same way in every direction. Any field added to these
+        /// All eleven fields are copied the same way in every direction. Any field added to these
         /// types must be added to all three Map methods, or it will silently be left out of copies.
         /// </summary>
         public WebFileManagement Map(FileManagementBusiness source, WebFileManagement destination = null)
@@ -37,6 +37,7 @@ namespace EntityCache.Mapping.BusinessMappers
                 // A supplied destination is overwritten field by field, so other holders of that
                 // reference see the change.
                 destination = destination ?? new WebFileManagement();
+                destination.Id = source.Id;
                 destination.CRC = source.CRC;
                 destination.DateM = source.DateM;
                 destination.Description = source.Description;
@@ -78,6 +79,7 @@ namespace EntityCache.Mapping.BusinessMappers
                 }
 
                 destination = destination ?? new FileManagementBusiness();
+                destination.Id = source.Id;
                 destination.CRC = source.CRC;
                 destination.DateM = source.DateM;
                 destination.Description = source.Description;
@@ -117,6 +119,7 @@ namespace EntityCache.Mapping.BusinessMappers
                 }
 
                 destination = destination ?? new FileManagementBusiness();
+                destination.Id = source.Id;
                 destination.CRC = source.CRC;
                 destination.DateM = source.DateM;
                 destination.Description = source.Description;
