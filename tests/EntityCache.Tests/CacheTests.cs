@@ -294,6 +294,18 @@ namespace EntityCache.Tests
             Assert.Equal(950m, await KardexBusiness.LastVorodPriceAVGAsync(prd));
         }
 
+        [Fact]
+        public async Task ATechnicalRowSavedAgainIsReplaced()
+        {
+            var prd = Guid.NewGuid();
+            var row = new PrdTechnicalBusiness { Guid = Guid.NewGuid(), ProductGuid = prd, Code = "1", Name = "Red", TechnicalType = 1 };
+            Assert.False((await row.SaveAsync()).HasError);
+            row.Name = "Blue";
+            Assert.False((await row.SaveAsync()).HasError);
+
+            Assert.Equal("Blue", Assert.Single(await PrdTechnicalBusiness.GetAllAsync(prd)).Name);
+        }
+
         private static Task<ReceptionBusiness> StaticCacheGetFromDb(Guid guid)
         {
             return ClsCache.StaticCache.CacheRepository.IReception.GetFromDbAsync(guid);
