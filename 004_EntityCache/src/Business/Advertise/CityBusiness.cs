@@ -295,21 +295,7 @@ namespace EntityCache.Business.Advertise
                         // The upper bound is exclusive, so the draw falls in 0 to totalWeight-1.
                         // With the weights above, a draw of 7 selects the second city.
                         int random = new Random().Next(0, totalWeight);
-                        switch (type)
-                        {
-                            case AdvertiseType.Divar:
-                                city = privateCities.FirstOrDefault(q => q.StartPoint <= random && q.EndPoint > random && q.isDivarCity);
-                                break;
-                            case AdvertiseType.Sheypoor:
-                                city = privateCities.FirstOrDefault(q => q.StartPoint <= random && q.EndPoint > random && q.isSheypoorCity);
-                                break;
-                            case AdvertiseType.NiazKade:
-                                city = privateCities.FirstOrDefault(q => q.StartPoint <= random && q.EndPoint > random && q.isNiazKadeCity);
-                                break;
-                            case AdvertiseType.Niazmandyha:
-                                city = privateCities.FirstOrDefault(q => q.StartPoint <= random && q.EndPoint > random && q.isNiazmandyHaCity);
-                                break;
-                        }
+                        city = privateCities.FirstOrDefault(q => q.StartPoint <= random && q.EndPoint > random && IsCityForType(q, type));
                         if (city == null && !privateCities.Any(q => q != null && q.Weight > 0 && IsCityForType(q, type)))
                             return null;
                     }
