@@ -33,7 +33,7 @@ namespace EntityCache.Persistence.Repository
             {
                 try
                 {
-                    var c = await AsyncConnection.Table<Customer>().Where(p=>p.GroupGuid == selectedGroupGuid).CountAsync();
+                    var c = await AsyncConnection.Table<Customer>().Where(p=>p.GroupGuid == selectedGroupGuid && p.Status).CountAsync();
                     return c;
                 }
                 catch(Exception ex)
