@@ -38,7 +38,8 @@ namespace EntityCache.Persistence.Repository
                     return;
 
                 IsDisposed = true;
-                Task.Run(() => _asyncConnection?.CloseAsync());
+                var connection = _asyncConnection;
+                Task.Run(() => connection?.CloseAsync());
 
                 // The field is cleared right after the close is queued; the close itself reads the
                 // connection captured in the lambda, not this field.
