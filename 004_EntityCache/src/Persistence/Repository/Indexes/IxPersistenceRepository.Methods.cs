@@ -145,7 +145,9 @@ namespace EntityCache.Persistence.Repository.Indexes
 
                     // The full-text word store is flushed first, which runs before this batch is
                     // written.
-                    await EntityCache.ClsCache.StaticCache.CacheRepository.IFullTextWordRepository.FlushAsync();
+                    // While the cache is disposed StaticCache is already cleared; the word store
+                    // then writes its own pending words when it is disposed.
+                    await (EntityCache.ClsCache.StaticCache?.CacheRepository?.IFullTextWordRepository?.FlushAsync() ?? Task.CompletedTask);
 
                     // Distinct keeps a product that appears under many words from being deleted
                     // more than once.
@@ -272,6 +274,32 @@ namespace EntityCache.Persistence.Repository.Indexes
                 if (IsDisposed)
                 {
                     return;
+                }
+
+                // Pending entries are written while the connection is still open. The buffer
+                // raises DataReady on another task without waiting for it, so the batch is taken
+                // here and written before going on.
+                var watcher = _collectionWatcher;
+                if (watcher != null)
+                {
+                    var pending = new TaskCompletionSource<List<IndexEntityBusiness>>();
+                    watcher.DataReady -= _collectionWatcher_DataReady;
+                    watcher.DataReady += (s, lst) => { pending.TrySetResult(lst); return Task.CompletedTask; };
+                    if (watcher.Count() > 0)
+                    {
+                        try
+                        {
+                            Task.Run(async () =>
+                            {
+                                await watcher.FlushAsync();
+                                await _collectionWatcher_DataReady(this, await pending.Task);
+                            }).GetAwaiter().GetResult();
+                        }
+                        catch (Exception ex1)
+                        {
+                            WebErrorLog.ErrorLogInstance.StartLog(ex1);
+                        }
+                    }
                 }
 
                 IsDisposed = true;
