@@ -155,9 +155,9 @@ namespace EntityCache.Persistence.Repository
             {
                 try
                 {
-                    // Only the type filter is applied and the rows are not ordered. The result is
-                    // every row of that type as stored.
-                    var list = await AsyncConnection.Table<News>().Where(w => w.Type == type)?.ToListAsync();
+                    // The type filter is applied and the rows come newest first by DateM. The
+                    // result is at most the requested number of rows of that type.
+                    var list = await AsyncConnection.Table<News>().Where(w => w.Type == type).OrderByDescending(p => p.DateM).Take(top)?.ToListAsync();
                     // The mapper is reached through MapFromDatabase, which returns the same
                     // private mapper instance.
                     return MapFromDatabase.MapList(list);
@@ -247,7 +247,7 @@ namespace EntityCache.Persistence.Repository
             {
                 try
                 {
-                    // This is the same query as GetTopAsync without the null-conditional call. It
+                    // This is the same filter as GetTopAsync without ordering or a limit. It
                     // returns every row of the type, unordered.
                     var list = await AsyncConnection.Table<News>().Where(x => x.Type == type).ToListAsync();
                     return MapFromDatabase.MapList(list);
