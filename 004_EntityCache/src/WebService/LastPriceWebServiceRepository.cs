@@ -15,7 +15,7 @@ namespace EntityCache.WebService
 {
     /// <summary>
     /// Saves last-price batches pushed by the central service into the local cache and reports when
-    /// a full sync has arrived. The handlers are attached in the constructor and are not detached
+    /// a full sync has arrived. The handlers are attached in the constructor and are detached
     /// in Dispose.
     /// </summary>
     public class LastPriceWebServiceRepository : IDisposable
@@ -50,9 +50,9 @@ namespace EntityCache.WebService
                 LogBusiness.CreateLogAndSave($"LastPriceInstance_OnSync with Count {e.ConnectionData?.Count} Part:{e.Part} TotalPart:{e.TotalParts}  ", "", LogPartEnum.LastPrice);
                 line = 1;
 
-                // An empty or missing batch returns before the part is counted, so it never
-                // completes a sync and no acknowledgement is sent for it.
-                if (e?.ConnectionData == null || e.ConnectionData.Count <= 0) { return; }
+                // A missing batch returns before the part is counted, so it never completes a sync
+                // and no acknowledgement is sent for it; an empty batch saves nothing but is counted.
+                if (e?.ConnectionData == null) { return; }
                 line = 2;
 
                 line = 3;
@@ -66,9 +66,9 @@ namespace EntityCache.WebService
                 // count either way.
                 CountChanged?.Invoke(this, new EntityCache.EventArguments.CountChangedEventArgs(CacheRepository.DbCount));
                 line = 8;
-                // PacketManager is evaluated first, so the part is recorded even when the save
-                // failed; in that case the completed sync is not acknowledged.
-                if (InstanceOnSyncManagement.PacketManager(e.Part, e.TotalParts, e.PacketReferenceId, true) && !resultFunc.HasError)
+                // PacketManager is evaluated only after a good save, so a failed part is not
+                // counted toward completion.
+                if (!resultFunc.HasError && InstanceOnSyncManagement.PacketManager(e.Part, e.TotalParts, e.PacketReferenceId, true))
                 {
                     Packet syncDone = Sync.GenerateSyncDone(EntityPart.LastPrice, e.PartitionId);
                     line = 13;
@@ -148,6 +148,8 @@ namespace EntityCache.WebService
                 // fail.
                 if (IsDisposed) { return; }
                 IsDisposed = true;
+                this.Cache.Context.WebLastPrice.OnReadResponse -= this.WebLastPrice_OnReadResponse;
+                this.Cache.Context.WebLastPrice.OnSync -= this.WebLastPrice_OnSync;
                 CacheRepository?.Dispose();
                 CacheRepository = null;
                 this.Cache = null;
