@@ -67,18 +67,21 @@ namespace EntityCache.WebService.Repository
             {
                 LogBusiness.CreateLogAndSave($"CallingLogInstance_OnDeletedRequest with Count {e.ConnectionData?.Count} Part:{e.Part} TotalPart:{e.TotalParts}  ", "", LogPartEnum.Calling);
 
-                // An empty batch returns without counting the part toward completion.
-                if (e.ConnectionData == null || e.ConnectionData?.Any() == false) { return; }
-
-                var result = await CallingLogBusiness.DeleteRangeAsync(e.ConnectionData);
-
-
-                // On failure the error is reported and the part is not counted, so the delete is
-                // never confirmed.
-                if (result.HasError)
+                // Contents that could not be read return uncounted; an empty batch deletes nothing
+                // but is still counted toward completion.
+                if (e.ConnectionData == null) { return; }
+                if (e.ConnectionData.Any())
                 {
-                    result.SendError();
-                    return;
+                    var result = await CallingLogBusiness.DeleteRangeAsync(e.ConnectionData);
+
+
+                    // On failure the error is reported and the part is not counted, so the delete is
+                    // never confirmed.
+                    if (result.HasError)
+                    {
+                        result.SendError();
+                        return;
+                    }
                 }
 
                 // Unlike the sync handler, no ClientSyncDoneResponse is raised after a delete.
@@ -116,9 +119,9 @@ namespace EntityCache.WebService.Repository
                         if (resopnse != null)
                         {
                             var callin = await CallingLogBusiness.GetAsync(resopnse.Guid);
-                            // Not awaited, so its failures do not reach the catch below and the
-                            // loop does not wait for it.
-                            callin?.SetSaveResultAsync(resopnse, e.Connection.cancellationToken, 5);
+                            // Awaited, so each result is stored before the loop moves on.
+                            if (callin != null)
+                                await callin.SetSaveResultAsync(resopnse, e.Connection.cancellationToken, 5);
                         }
                     }
                 }
@@ -149,17 +152,20 @@ namespace EntityCache.WebService.Repository
             {
 
                 LogBusiness.CreateLogAndSave($"CallingLogInstance_OnSync with Count {e.ConnectionData?.Count} Part:{e.Part} TotalPart:{e.TotalParts}  ", "", LogPartEnum.Calling);
-                // An empty batch returns before the part is counted.
-                if (e.ConnectionData == null || e.ConnectionData?.Any() == false) { return; }
-
-                var syncObjects = e.ConnectionData.ToList();
-
-                var result = await CallingLogBusiness.SaveRangeAsync(CallingLogMapper.Instance.MapList(syncObjects));
-
-                if (result.HasError)
+                // Contents that could not be read return uncounted; an empty batch saves nothing but
+                // is still counted.
+                if (e.ConnectionData == null) { return; }
+                if (e.ConnectionData.Any())
                 {
-                    result.SendError();
-                    return;
+                    var syncObjects = e.ConnectionData.ToList();
+
+                    var result = await CallingLogBusiness.SaveRangeAsync(CallingLogMapper.Instance.MapList(syncObjects));
+
+                    if (result.HasError)
+                    {
+                        result.SendError();
+                        return;
+                    }
                 }
                 if (InstanceOnSyncManagement.PacketManager(e.Part, e.TotalParts, e.PacketReferenceId, true))
                 {
@@ -180,8 +186,7 @@ namespace EntityCache.WebService.Repository
         }
 
         /// <summary>
-        /// Saves read results. The save result is ignored, so listeners are notified even when the
-        /// save fails.
+        /// Saves read results. Listeners are notified only when the save succeeds.
         /// </summary>
         private async Task CallingLogInstance_OnReadResponse(object arg1, PacketParser.EventArgs.ConnectionEventArgs<PacketParser.Entities.WebCallingLog> e)
         {
@@ -206,7 +211,12 @@ namespace EntityCache.WebService.Repository
                 var syncObjects = e.ConnectionData.ToList();
 
                 line = 7;
-                await CallingLogBusiness.SaveRangeAsync(CallingLogMapper.Instance.MapList(syncObjects));
+                var result = await CallingLogBusiness.SaveRangeAsync(CallingLogMapper.Instance.MapList(syncObjects));
+                if (result.HasError)
+                {
+                    result.SendError();
+                    return;
+                }
                 line = 8;
                 CallingLogWebServiceRepository.ClientSyncDoneResponse?.Invoke(this, EventArgs.Empty);
 
