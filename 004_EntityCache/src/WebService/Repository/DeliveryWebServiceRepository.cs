@@ -148,10 +148,13 @@ namespace EntityCache.WebService.Repository
                     }
 
                     // This is awaited inside the loop, so tasks already awaited are awaited again
-                    // on every later item. Their results are never merged into ret, so only thrown
-                    // exceptions reach the catch.
+                    // on every later item.
                     await Task.WhenAll(tasks);
                 }
+
+                // Each result is merged into ret, so a returned error stops SyncDone.
+                foreach (var t in tasks)
+                    ret.AddReturnedValue(t.Result);
 
 
             }
