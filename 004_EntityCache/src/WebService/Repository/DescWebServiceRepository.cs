@@ -102,7 +102,13 @@ namespace EntityCache.WebService.Repository
                 LogBusiness.CreateLogAndSave($"DescInstance_OnSync with Count {e.ConnectionData?.Count} Part:{e.Part} TotalPart:{e.TotalParts}  ", Part: LogPartEnum.Desc);
 
                 if (e.ConnectionData == null) return;
-                if (e.ConnectionData?.Any() != true) return;
+                if (e.ConnectionData?.Any() != true)
+                {
+                    // An empty part still counts towards the batch, so SyncDone can be sent.
+                    if (InstanceOnSyncManagement.PacketManager(e.Part, e.TotalParts, e.PacketReferenceId))
+                        await cpm.Buffer.SendData(Sync.GenerateSyncDone(EntityPart.Desc, e.PartitionId), Priority.Normal);
+                    return;
+                }
                 // Unlike depot, every item is saved regardless of status.
                 var connData = e.ConnectionData.ToList();
 
