@@ -37,9 +37,10 @@ namespace EntityCache.WebService.Repository
                 foreach (var item in e.SaveResponses)
                 {
                     var first = await Cache.CacheRepository.IPardakht.GetAsync(item.Guid);
-                    // Not awaited, so the loop moves on before each result is stored, and failures
-                    // in that call never reach this catch.
-                    first?.SetSaveResultAsync(item, e.Connection.cancellationToken);
+                    // Awaited, so each result is stored before the loop moves on, and failures
+                    // in that call reach this catch.
+                    if (first != null)
+                        await first.SetSaveResultAsync(item, e.Connection.cancellationToken);
                 }
 
             }
