@@ -85,13 +85,15 @@ using static PacketParser.Entities.WebErrorLog;
             {
                 LogBusiness.CreateLogAndSave($"ProductInstance_OnDelete with Count {e.ConnectionData?.Count} Part:{e.Part} TotalPart:{e.TotalParts}  ");
                 if (e.ConnectionData == null) return;
-                if (e.ConnectionData?.Any() != true) return;
-
-                var resdelete = await ProductBusiness.DeleteRangeAsync(e.ConnectionData);
-                if (resdelete.HasError)
+                // An empty part deletes nothing but is still counted.
+                if (e.ConnectionData.Any())
                 {
-                    resdelete.SendError();
-                    return;
+                    var resdelete = await ProductBusiness.DeleteRangeAsync(e.ConnectionData);
+                    if (resdelete.HasError)
+                    {
+                        resdelete.SendError();
+                        return;
+                    }
                 }
 
                 // The delete response goes out once, when the packet manager reports that every
@@ -131,11 +133,12 @@ using static PacketParser.Entities.WebErrorLog;
                     foreach (var sr in e.SaveResponses)
                     {
                         if (sr == null) continue;
-                        // The save result is set without awaiting, so the handler returns before
-                        // the results are applied, and faults from SetSaveResultAsync do not reach
-                        // the catch here. Responses whose Guid matches no local product are
+                        // The save result is awaited, so the handler returns after the results
+                        // are applied. Responses whose Guid matches no local product are
                         // skipped.
-                        ProductBusiness.Get(sr.Guid)?.SetSaveResultAsync(sr, e.Connection.cancellationToken);
+                        var prd = ProductBusiness.Get(sr.Guid);
+                        if (prd != null)
+                            await prd.SetSaveResultAsync(sr, e.Connection.cancellationToken);
                     }
                 }
                 return;
@@ -172,7 +175,8 @@ using static PacketParser.Entities.WebErrorLog;
 
                 LogBusiness.CreateLogAndSave($"ProductInstance_OnSync with Count {e.ConnectionData?.Count} Part:{e.Part} TotalPart:{e.TotalParts}  ");
                 line = 1;
-                if (e?.ConnectionData == null || e.ConnectionData.Count <= 0)
+                // An empty part saves nothing but is still counted.
+                if (e?.ConnectionData == null)
                     return;
                 line = 2;
 
@@ -237,8 +241,8 @@ using static PacketParser.Entities.WebErrorLog;
                 // and the packet manager reports this part as completing the batch. Evaluation
                 // order matters: PacketManager is called only after both results are known good,
                 // so a failed part is not counted toward completion.
-                if (res?.HasError == false && res1 != null &&
-                    InstanceOnSyncManagement.PacketManager(e.Part, e.TotalParts, e.PacketReferenceId, true) && !res1.HasError)
+                if (res?.HasError == false && res1 != null && !res1.HasError &&
+                    InstanceOnSyncManagement.PacketManager(e.Part, e.TotalParts, e.PacketReferenceId, true))
                 {
                     line = 12;
                     var syncdone = Sync.GenerateSyncDone(EntityPart.Product, e.PartitionId);
@@ -549,9 +553,10 @@ using static PacketParser.Entities.WebErrorLog;
 					if (token.IsCancellationRequested)
 						return ret.AddErrorTokenIsCancelled();
 					line = 2;
-					ret.AddReturnedValue(await BarcodeBusiness.RemoveAsync(prd.Guid, token));
+					var removeRes = await BarcodeBusiness.RemoveAsync(prd.Guid, token);
+					ret.AddReturnedValue(removeRes);
 					line = 3;
-					if (ret.HasError)
+					if (removeRes.HasError)
 					{
 						return ret;
 					}
