@@ -110,7 +110,7 @@ namespace EntityCache.WebService.Repository.Tickets
             try
             {
                 if (e.ConnectionData == null) return;
-                if (e.ConnectionData == null || !e.ConnectionData.Any()) return;
+                // An empty part saves an empty list and is still counted.
                 var parts = e.ConnectionData.ToList();
                 foreach (var item in parts)
                 {
@@ -159,8 +159,13 @@ namespace EntityCache.WebService.Repository.Tickets
                         item.ServerStatus = ServerStatusForClient.Seen;
                 }
                 var items = TicketDetMapper.Instance.MapList(parts);
-                await TicketDetBusiness.SaveRangeAsync(items);
+                var ret = await TicketDetBusiness.SaveRangeAsync(items);
                 TicketDetBusiness.TicketDetInstance.StatusChanged(items);
+                if (ret.HasError)
+                {
+                    ret.SendError();
+                    return;
+                }
                 // Delivery is confirmed only for items that are not being deleted.
                 var needDeliverd = items.Where(w => w.ServerStatus != ServerStatusForClient.NeedToDelete && w.ServerStatus != ServerStatusForClient.Deleted)?.Select(s => s.Guid);
                 if (needDeliverd != null && needDeliverd.Any())
