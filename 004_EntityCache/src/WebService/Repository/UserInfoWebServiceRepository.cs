@@ -51,6 +51,7 @@ namespace EntityCache.WebService.Repository
         /// entry.
         /// </summary>
         Dictionary<String, TaskCompletionSource<UserInformationBusiness>> taskDictionary = new Dictionary<string, TaskCompletionSource<UserInformationBusiness>>();
+        private readonly object taskLock = new object();
         public UserInfoWebServiceRepository(ClsCache cache)
         {
             Cache = cache;
@@ -81,11 +82,17 @@ namespace EntityCache.WebService.Repository
                 // and falls through to its timeout.
                 var key = e.CustomerUserName + e.CustomerPassword;
                 line = 4;
-                if (taskDictionary.ContainsKey(key))
+                TaskCompletionSource<UserInformationBusiness> pending = null;
+                lock (taskLock)
+                {
+                    if (taskDictionary.ContainsKey(key))
+                        pending = taskDictionary[key];
+                }
+                if (pending != null)
                 {
                     // TrySetResult, because a repeated reply or an already cancelled wait must not
                     // throw here.
-                    taskDictionary[key].TrySetResult(UserInformationMapper.Instance.Map(e.UserInfo, null));
+                    pending.TrySetResult(UserInformationMapper.Instance.Map(e.UserInfo, null));
                 }
 
                 line = 5;
@@ -132,14 +139,18 @@ namespace EntityCache.WebService.Repository
                 var key = customerUsername + customerPassword;
                 // A second sign-in with the same credentials cancels the earlier wait and replaces
                 // it with a fresh one.
-                if (taskDictionary.ContainsKey(key))
+                var tcs = new TaskCompletionSource<UserInformationBusiness>();
+                lock (taskLock)
                 {
-                    taskDictionary[key].TrySetCanceled();
-                    taskDictionary[key] = new TaskCompletionSource<UserInformationBusiness>();
-                }
-                else
-                {
-                    taskDictionary.Add(key, new TaskCompletionSource<UserInformationBusiness>());
+                    if (taskDictionary.ContainsKey(key))
+                    {
+                        taskDictionary[key].TrySetCanceled();
+                        taskDictionary[key] = tcs;
+                    }
+                    else
+                    {
+                        taskDictionary.Add(key, tcs);
+                    }
                 }
                 if (token.IsCancellationRequested) return ret.AddErrorTokenIsCancelled("token is Cancelled!");
                 // Works on a copy so the shared configs keep no customer credentials.
@@ -159,7 +170,7 @@ namespace EntityCache.WebService.Repository
                 // The timeout observes the same token, so cancelling ends the wait early.
                 Task cancel = Task.Delay(expireAfter, token);
                 if (token.IsCancellationRequested) return ret.AddErrorTokenIsCancelled("token is Cancelled!");
-                Task finishedTask = await Task.WhenAny(taskDictionary[key].Task, cancel)
+                Task finishedTask = await Task.WhenAny(tcs.Task, cancel)
                                                        .ConfigureAwait(false);
                 if (token.IsCancellationRequested) return ret.AddErrorTokenIsCancelled("token is Cancelled!");
                 // On timeout, falls back to whatever the cache holds, which may be null.
@@ -170,7 +181,7 @@ namespace EntityCache.WebService.Repository
                 }
                 // Already completed at this point; if the wait was cancelled by a newer sign-in,
                 // the await throws OperationCanceledException, which is caught below.
-                ret.value = await taskDictionary[key].Task;
+                ret.value = await tcs.Task;
             }
             catch (OperationCanceledException ex) { ret.AddReturnedValue(ex); }
             catch (Exception ex)
