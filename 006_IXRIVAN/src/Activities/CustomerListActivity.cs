@@ -94,6 +94,8 @@ namespace IXRIVAN.Activities
                             fragmentTransaction.Commit();
                         });
                     }
+                    else
+                        customerFragment = this.SupportFragmentManager.FindFragmentByTag("customerFragment") as CustomerFragment;
                     line = 11;
 
                     customersCountValue.Text = itemsCount.ToString();
