@@ -183,9 +183,10 @@ namespace IXRIVAN.Activities
                     }).SetCancelable(false).Create();
 
                 dialog.Show();
+                return;
             }
 
-            // Checks again after every result, so the next missing permission gets requested. It
+            // Checks again after every granted result, so the next missing permission gets requested. It
             // also completes isPermissionsOk once the last one is granted.
             CheckPermissions();
         }
