@@ -248,6 +248,18 @@ namespace IXRIVAN.Activities
                 return true;
             }
 
+            // The result has to be set before the base handler finishes the screen, or the
+            // caller never receives it. It is the one OnStop hands back for a draft it keeps.
+            if (this.startedForResult && this.Factor != null &&
+                (this.Factor.ServerStatus == ServerStatusForClient.NotSendedToServer ||
+                 this.Factor.ServerStatus == ServerStatusForClient.Rejeced ||
+                 this.Factor.ServerStatus == ServerStatusForClient.SendFailed))
+            {
+                var intent = new Intent();
+                intent.PutExtra("DialogResult", this.Factor.Guid.ToString());
+                this.SetResult(Result.Ok, intent);
+            }
+
             return base.OnKeyDown(keyCode, e);
         }
         internal void SetDescriptionText(String value)
@@ -346,7 +358,7 @@ namespace IXRIVAN.Activities
                     }
                     line = 8;
                 }
-                else
+                else if (state == null || this.Factor is null)
                 {
                     line = 10;
                     // A new invoice always starts as a draft; only drafts are editable and saved
@@ -427,8 +439,8 @@ namespace IXRIVAN.Activities
                 // The code field always shows the next free Id2 for the type, even for an existing
                 // invoice. Its change handler is attached after the text is set, so that first
                 // value does not write back to the invoice.
-                this.code.Text = (await OrderBusiness.NextId2Async(this.Factor.FactorType)).ToString();
                 this.code.TextChanged -= this.Code_TextChanged;
+                this.code.Text = (await OrderBusiness.NextId2Async(this.Factor.FactorType)).ToString();
                 this.code.TextChanged += this.Code_TextChanged;
 
                 line = 70;
@@ -545,7 +557,7 @@ namespace IXRIVAN.Activities
                 {
                     // Restores the invoice from a saved bundle before the intent's order guid is
                     // read; an unparsable value becomes an empty guid.
-                    Guid.TryParse(state.GetString("orderGuid", Guid.Empty.ToString()), out var orderGuid);
+                    Guid.TryParse(state.GetString("OrderGuid", Guid.Empty.ToString()), out var orderGuid);
                     this.Factor = await OrderBusiness.GetAsync(orderGuid);
 
                     Guid.TryParse(state.GetString("selectedGuid"), out this.selectedTafsilGuid);
@@ -807,8 +819,8 @@ namespace IXRIVAN.Activities
                 this.customerName.Ellipsize = TextUtils.TruncateAt.End;
                 this.PrepareCustomerName(this.customerName);
                 line = 9;
-                // Only drafts have the customer name shown as disabled.
-                if (this.Factor?.IsTemp ?? false)
+                // Only saved invoices have the customer name shown as disabled.
+                if (this.Factor != null && !this.Factor.IsTemp)
                     this.customerName.Enabled = false;
                 line = 10;
                 this.toolbar.Title = "";
