@@ -50,6 +50,7 @@ namespace IXRIVAN.Activities
         private MyServiceConnection locationConnection;
         private FloatingActionButton addFactor;
         private MikePhil.Charting.Charts.LineChart chart;
+        private ItemTouchHelper itemTouchHelper;
 
         protected override void OnCreate(Bundle bundle)
         {
@@ -236,7 +237,7 @@ namespace IXRIVAN.Activities
 
                 recycler.SetAdapter(new IXRIVAN.Adapters.PaymentListAdapter(this, res, "", recycler));
 
-                DateTime startDate = DateTime.Now.AddDays(-7);
+                DateTime startDate = DateTime.Now.AddDays(-6).Date;
                 // Points are grouped by Persian weekday name after sorting by date, so the chart
                 // order follows the first occurrence of each day. With a window longer than seven
                 // days, two dates with the same weekday would merge into one point.
@@ -282,7 +283,7 @@ namespace IXRIVAN.Activities
 
                 recycler.SetAdapter(new IXRIVAN.Adapters.ReceptionListAdapter(this, res, "", recycler));
 
-                DateTime startDate = DateTime.Now.AddDays(-7);
+                DateTime startDate = DateTime.Now.AddDays(-6).Date;
                 List<ChartData> chartDatas = res.Where(w => w.Date >= startDate && !w.IsTemp).OrderBy(o => o.Date).GroupBy(g => g.DateSh.PersianDayName()).Select(s => new ChartData { key = s.Key, value = s.Sum(x => x.Sum) }).ToList();
 
                 var enabledItems = new List<bool>();
@@ -341,7 +342,7 @@ namespace IXRIVAN.Activities
 
                 // This window differs from the other two loaders: it starts at midnight six days
                 // back and uses a strict ">", so today plus the previous five full days are
-                // charted, while receipts and payments use "now minus 7 days" with ">=". Changing
+                // charted, while receipts and payments use the same start with ">=". Changing
                 // one without the others makes the charts cover different spans.
                 DateTime startDate = DateTime.Now.AddDays(-6).Date;
                 List<ChartData> chartDatas = list.Where(w => w.Date > startDate && !w.IsTemp).OrderBy(o => o.Date).GroupBy(g => g.DateSh.PersianDayName()).Select(s => new ChartData { key = s.Key, value = s.Sum(x => x.Sum) }).ToList();
@@ -411,10 +412,13 @@ namespace IXRIVAN.Activities
                     }
                     SetupChart(eyVals, chartDatas.Select(s => s.key).ToList());
                 }
-                // A new ItemTouchHelper is attached on every load, and loads run on every OnStart.
+                // A new ItemTouchHelper is attached on every load, after the previous one is
+                // detached, and loads run on every OnStart.
                 // enabledItems must stay index-aligned with the adapter's list, so it is built
                 // from the same sorted list passed to the adapter.
-                new ItemTouchHelper(new SimpleItemTouchHelperCallback(recycler.GetAdapter(), enabledItems)).AttachToRecyclerView(recycler);
+                itemTouchHelper?.AttachToRecyclerView(null);
+                itemTouchHelper = new ItemTouchHelper(new SimpleItemTouchHelperCallback(recycler.GetAdapter(), enabledItems));
+                itemTouchHelper.AttachToRecyclerView(recycler);
                 footerCount.Text = "تعداد: " + itemCount.ToString();
                 footerSum.Text = totalSum.ToString("N0");
             }
