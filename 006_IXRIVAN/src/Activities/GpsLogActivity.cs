@@ -53,8 +53,8 @@ namespace IXRIVAN.Activities {
                     locationConnection = new Services.Misc.MyServiceConnection();
                 }
 
-                // Subscribed once here and never removed, so the static event keeps this activity
-                // reachable after it finishes.
+                // Subscribed once here and removed in OnDestroy, so the static event does not keep
+                // this activity reachable after it finishes.
                 Logger.DataReceivedEvent += GpsLog_DataReceivedEvent;
                 delete.Click += Delete_Click;
 
@@ -83,9 +83,8 @@ namespace IXRIVAN.Activities {
             try {
 
 
-                // The adapter is built only after this await, so a Delete_Click or
-                // DataReceivedEvent arriving first finds _gpsLogAdapter still null; the exception
-                // is logged.
+                // The adapter is built only after this await, so a Delete_Click arriving first
+                // finds _gpsLogAdapter still null; the exception is logged.
                 _gpsLogs = await Logger.GetAll ();
                 _gpsLogAdapter = new Adapters.GpsLogAdapter(this, _recyclerView, _gpsLogs);
 
@@ -109,7 +108,7 @@ namespace IXRIVAN.Activities {
             
             // The event may be raised off the UI thread, and adapter notifications must run on it.
             RunOnUiThread(delegate () {
-            _gpsLogAdapter.NotifyDataSetChanged();
+            _gpsLogAdapter?.NotifyDataSetChanged();
             });
             
             } catch (Exception ex) { PacketParser.Entities.WebErrorLog.ErrorLogInstance.StartLog(ex); }
@@ -149,6 +148,11 @@ namespace IXRIVAN.Activities {
             if (locationConnection != null) {
                 UnbindService(locationConnection);
             }
+        }
+
+        protected override void OnDestroy() {
+            Logger.DataReceivedEvent -= GpsLog_DataReceivedEvent;
+            base.OnDestroy();
         }
     }
 }
