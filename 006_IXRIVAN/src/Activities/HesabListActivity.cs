@@ -139,9 +139,10 @@ namespace IXRIVAN.Activities
             using PerfMonitor perfMonitor = new PerfMonitor("OnDestroy");
             try
             {
-                // search is only set in OnCreateOptionsMenu. If the menu was never created, this
-                // throws, the catch logs it, and base.OnDestroy is skipped.
-                search.QueryTextChange -= SearchTextChanged;
+                // search is only set in OnCreateOptionsMenu. If the menu was never created, it is
+                // null and there is no handler to detach.
+                if (search != null)
+                    search.QueryTextChange -= SearchTextChanged;
                 base.OnDestroy();
             }
             catch (Exception ex)
@@ -155,9 +156,9 @@ namespace IXRIVAN.Activities
             using PerfMonitor perfMonitor = new PerfMonitor("SearchTextChanged");
             try
             {
-                // Empty text is ignored, so clearing the search box leaves the last filter in
-                // place rather than showing the full list again.
-                if (!string.IsNullOrEmpty(e.NewText))
+                // Empty text is passed to the filter too, so clearing the search box shows the
+                // full list again.
+                if (e.NewText != null)
                 {
                     HesabListAdapter adapter = (HesabListAdapter)_hesabRecycler.GetAdapter();
                     adapter.Filter.InvokeFilter(e.NewText);
