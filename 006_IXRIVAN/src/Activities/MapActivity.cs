@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
@@ -38,6 +39,7 @@ namespace IXRIVAN.Activities
         LngLat markerPosition;
         Marker marker;
         private FusedLocationProviderClient fusedLocationClient;
+        private LocationCallback locationCallback;
         private SettingsClient settingsClient;
         private LocationRequest locationRequest;
         private LocationSettingsRequest locationSettingsRequest;
@@ -61,6 +63,16 @@ namespace IXRIVAN.Activities
         {
             base.OnStart();
             InitializeLocation();
+        }
+
+        protected override void OnStop()
+        {
+            if (locationCallback != null)
+            {
+                fusedLocationClient.RemoveLocationUpdates(locationCallback);
+                locationCallback = null;
+            }
+            base.OnStop();
         }
 
         public void Initialize()
@@ -98,7 +110,7 @@ namespace IXRIVAN.Activities
             {
                 // The extra is written as "longitude,latitude" from the tapped point, so readers
                 // must split on the comma in that order.
-                Intent.PutExtra("CustomerLocation", markerPosition.GetX() + "," + markerPosition.GetY());
+                Intent.PutExtra("CustomerLocation", markerPosition.GetX().ToString(CultureInfo.InvariantCulture) + "," + markerPosition.GetY().ToString(CultureInfo.InvariantCulture));
                 SetResult(Result.Ok, Intent);
             }
             else
@@ -131,7 +143,7 @@ namespace IXRIVAN.Activities
             locationRequest.SetFastestInterval(1000);
             locationRequest.SetPriority(LocationRequest.PriorityBalancedPowerAccuracy);
 
-            var locationCallback = new LocationCallback();
+            locationCallback = new LocationCallback();
             locationCallback.LocationResult += Callback_LocationResult;
             await fusedLocationClient.RequestLocationUpdatesAsync(locationRequest, locationCallback, null);
         }
