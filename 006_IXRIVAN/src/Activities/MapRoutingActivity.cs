@@ -94,6 +94,15 @@ namespace IXRIVAN.Activities
             // relies on that pairing.
             currentImage = BitmapFactory.DecodeResource(Resources, Resource.Drawable.current_with_arrow);
             currentWithArrowImage = BitmapFactory.DecodeResource(Resources, Resource.Drawable.current);
+            if (locationCallback != null)
+                _ = RequestLocationUpdates(2000);
+        }
+
+        protected override void OnPause()
+        {
+            if (locationCallback != null)
+                LocationServices.GetFusedLocationProviderClient(this).RemoveLocationUpdates(locationCallback);
+            base.OnPause();
         }
         public override bool OnCreateOptionsMenu(IMenu menu)
         {
