@@ -58,6 +58,7 @@ namespace IXRIVAN.Activities {
         private ImageView imgv_done;
         private ImageView imgv_cancel;
         private string prdImagePath = "";
+        private bool prdImageRemoved;
         /// <summary>
         /// The identity for a new product and the key passed to the photo dialog. Replaced by the
         /// loaded product's Guid in edit mode.
@@ -190,7 +191,8 @@ namespace IXRIVAN.Activities {
                         if (cancellationToken.IsCancellationRequested) return;
                         // Uses the first group, so the group list must be non-empty here. An empty
                         // list throws and lands in the catch.
-                        await ProductBusiness.GetNextCodeAsync(prdGroupBusinesses[0].Guid).ConfigureAwait(false);
+                        var nextCode = await ProductBusiness.GetNextCodeAsync(prdGroupBusinesses[0].Guid).ConfigureAwait(false);
+                        RunOnUiThread(() => { this.pet_code.Text = $"{nextCode}"; });
                         if (cancellationToken.IsCancellationRequested) return;
                         line = 5;
                     }
@@ -230,8 +232,8 @@ namespace IXRIVAN.Activities {
 
                         line = 14;
                         if (!string.IsNullOrEmpty(_product.PicFullPath))
-                            Glide.With(this).Load(_product.PicFullPath).Thumbnail(.1f)
-                                .Into(imgv_product);
+                            RunOnUiThread(() => Glide.With(this).Load(_product.PicFullPath).Thumbnail(.1f)
+                                .Into(imgv_product));
 
                         line = 15;
                         // Spinner positions equal list indexes because each adapter was built from
@@ -382,11 +384,13 @@ namespace IXRIVAN.Activities {
 					newProduct.Description = this.pet_description.Text;
 					// Pic stores only the file name after the last '/'; for example "/x/y/p.jpg"
 					// gives "p.jpg". With no new photo, Pic keeps whatever the reloaded product
-					// already had.
+					// already had, unless the picture was removed.
 					if (!string.IsNullOrEmpty(prdImagePath)) {
 						var zarr = prdImagePath.Split("/");
 						newProduct.Pic = zarr[zarr.Length - 1];
 					}
+					else if (prdImageRemoved)
+						newProduct.Pic = "";
 					// An empty field counts as 0. Non-numeric text makes Parse throw, and the
 					// catch below shows it in the error dialog. Parsing uses the current culture.
 					newProduct.DiscountPercent = string.IsNullOrEmpty(pet_discounted.Text)
@@ -505,8 +509,9 @@ namespace IXRIVAN.Activities {
         private void Imgv_product_LongClick(object sender, View.LongClickEventArgs e)
         {
             imgv_product.SetImageResource(Resource.Drawable.icons8_camera_187);
-            // Clearing the path means save neither copies a file nor sets a new Pic.
+            // Clearing the path means save copies no file, and the flag makes save clear Pic.
             prdImagePath = "";
+            prdImageRemoved = true;
             if (_product != null)
                 _product.Pic = "";
         }
