@@ -156,7 +156,7 @@ namespace IXRIVAN.Activities
                 if (_Drawer.IsDrawerOpen(productsDrawer))
                 {
                     _Drawer.CloseDrawers();
-                    return base.OnKeyDown(keyCode, e);
+                    return true;
                 }
 
                 token.Cancel();
@@ -287,10 +287,6 @@ namespace IXRIVAN.Activities
                 await SetupProductGroupAsync();
 
                 line = 8;
-
-                RunOnUiThread(ProgressDialog.DismissDialog);
-
-                line = 9;
             }
             catch (TaskCanceledException)
             {
@@ -303,6 +299,11 @@ namespace IXRIVAN.Activities
             catch (Exception ex)
             {
                 ex.CatchLog($"Error Line:{line}");
+            }
+            finally
+            {
+                // Dismissed whether or not the load and the view setup complete.
+                RunOnUiThread(ProgressDialog.DismissDialog);
             }
         }
 
