@@ -1091,10 +1091,12 @@ namespace IXRIVAN.Activities
             {
                 recep.Description = Description;
                 recep.Id2 = ID2;
+                bool wasTemp = recep.IsTemp;
                 recep.IsTemp = isTemp;
                 ReturnedSaveFuncInfo info = await recep.SaveAsync(true, "", "");
                 if (info.HasError)
                 {
+                    recep.IsTemp = wasTemp;
                     ValidationErrorViewerDialogFragment.NewInstance(info).Show(this.SupportFragmentManager, "errorViewer");
                     return info;
                 }
@@ -1123,10 +1125,12 @@ namespace IXRIVAN.Activities
             {
                 paym.Description = Description;
                 paym.Id2 = ID2;
+                bool wasTemp = paym.IsTemp;
                 paym.IsTemp = isTemp;
                 ReturnedSaveFuncInfo info = await paym.SaveAsync();
                 if (info.HasError)
                 {
+                    paym.IsTemp = wasTemp;
                     ValidationErrorViewerDialogFragment.NewInstance(info).Show(this.SupportFragmentManager, "errorViewer");
                     return info;
                 }
