@@ -34,6 +34,7 @@ namespace IXRIVAN.Activities
         PersianTextView noReception;
         Toolbar toolbar;
         MyServiceConnection locationConnection;
+        ItemTouchHelper itemTouchHelper;
         protected override void OnCreate(Android.OS.Bundle bundle)
         {
             using PerfMonitor perfMonitor = new PerfMonitor("OnCreate");
@@ -171,8 +172,9 @@ namespace IXRIVAN.Activities
                             isSwipable.Add(true);
                         else
                             isSwipable.Add(false);
-                    // A new helper is attached on each load, that is, on every OnStart.
-                    ItemTouchHelper itemTouchHelper = new ItemTouchHelper(new SimpleItemTouchHelperCallback(receptionRecycler.GetAdapter(), isSwipable));
+                    // A new helper replaces the previous one on each load, that is, on every OnStart.
+                    itemTouchHelper?.AttachToRecyclerView(null);
+                    itemTouchHelper = new ItemTouchHelper(new SimpleItemTouchHelperCallback(receptionRecycler.GetAdapter(), isSwipable));
                     itemTouchHelper.AttachToRecyclerView(receptionRecycler);
                 }
                 else
