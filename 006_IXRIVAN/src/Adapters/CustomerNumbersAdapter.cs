@@ -37,6 +37,8 @@ namespace IXRIVAN.Adapters
             public ImageView Edit { get; set; }
             public ImageView Call { get; set; }
             public ImageView Sms { get; set; }
+            public EventHandler CallHandler { get; set; }
+            public EventHandler SmsHandler { get; set; }
 
             public CustomerNumbersAdapterViewHolder(View itemView) : base(itemView)
             {
@@ -75,10 +77,11 @@ namespace IXRIVAN.Adapters
 
             vh.Title.Text = item.Title;
             vh.Number.Text = item.OriginalNumber.ToString();
-            // Handlers are added on each bind, so a recycled row accumulates them and one tap can
-            // run the action once per bind.
+            // Handlers from an earlier bind are removed first, so a recycled row keeps one of each.
+            vh.Edit.Click -= Edit_Click;
             vh.Edit.Click += Edit_Click;
-            vh.Call.Click += (sender, e) =>
+            if (vh.CallHandler != null) vh.Call.Click -= vh.CallHandler;
+            vh.CallHandler = (sender, e) =>
             {
                 Intent dialer = new Intent(Intent.ActionDial);
                 // The dial URI is built as "tel:0" plus CalcedNumber, so CalcedNumber must hold
@@ -88,7 +91,9 @@ namespace IXRIVAN.Adapters
 
                 context.StartActivity(dialer);
             };
-            vh.Sms.Click += (sender, e) =>
+            vh.Call.Click += vh.CallHandler;
+            if (vh.SmsHandler != null) vh.Sms.Click -= vh.SmsHandler;
+            vh.SmsHandler = (sender, e) =>
             {
                 // sms
                 Intent smsIntent = new Intent(Intent.ActionSendto);
@@ -99,6 +104,7 @@ namespace IXRIVAN.Adapters
 
                 context.StartActivity(smsIntent);
             };
+            vh.Sms.Click += vh.SmsHandler;
         }
 
         private void Edit_Click(object sender, EventArgs e)
