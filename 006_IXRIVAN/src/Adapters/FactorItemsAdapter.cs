@@ -143,9 +143,13 @@ namespace IXRIVAN.Adapters
                     if (!string.IsNullOrEmpty(item.DiscountPercentString))
                     {
                         step = 12;
-                        // DiscountPercent is not cleared when the string is empty, so a recycled
-                        // row can keep the percentage from an earlier item.
+                        // DiscountPercent is cleared when the string is empty, so a recycled
+                        // row does not keep the percentage from an earlier item.
                         viewholder.DiscountPercent.Text = item.DiscountPercentString + "%";
+                    }
+                    else
+                    {
+                        viewholder.DiscountPercent.Text = string.Empty;
                     }
                     // Row numbers are 1-based. Position 0 shows "(1".
                     viewholder.RowNo.Text = "(" + (position + 1).ToString();
@@ -172,6 +176,7 @@ namespace IXRIVAN.Adapters
                     else
                     {
                         viewholder.Description.Visibility = viewholder.Divider2.Visibility = ViewStates.Visible;
+                        viewholder.Description.Text = item.Description;
                     }
 
                     step = 21;
