@@ -44,8 +44,8 @@ namespace IXRIVAN.Adapters
         {
             get
             {
-                // factorList is null when construction failed, and reading the count then throws.
-                return factorList.Count;
+                // factorList is null when construction failed, and the count is then zero.
+                return factorList?.Count ?? 0;
             }
         }
 
