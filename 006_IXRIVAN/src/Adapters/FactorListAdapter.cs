@@ -201,8 +201,10 @@ namespace IXRIVAN.Adapters
         {
             // The status view's parent is taken as the row, because the click arrives on the child
             // view. The position it yields indexes items; a row that is being removed or not yet
-            // laid out yields -1, which makes the index throw.
+            // laid out yields -1, and the click is then ignored.
             var itemPosition1 = recycler.GetChildAdapterPosition((View)((View)sender).Parent);
+            if (itemPosition1 < 0)
+                return;
 
             SendStatusDialogFragment.NewInstance(items[itemPosition1])
                 .Show(context.SupportFragmentManager, "errors");
