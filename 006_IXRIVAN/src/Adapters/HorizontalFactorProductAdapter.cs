@@ -93,8 +93,8 @@ namespace IXRIVAN.Adapters
 
         /// <summary>
         /// Applies a relative change to one product's line in cls and returns cls. Returns null
-        /// when the product Guid is empty or when anything throws, so callers that assign the
-        /// result to Factor can end up storing null.
+        /// when the product Guid is empty, so callers that assign the result to Factor can end up
+        /// storing null; when anything throws, the error is logged and cls is returned as it is.
         /// </summary>
         private async Task<OrderBusiness> AddQTAsync(Guid ProductGuid, float Count, float Count2, Guid vGuid, OrderBusiness cls, bool fromEditText)
         {
@@ -142,7 +142,7 @@ namespace IXRIVAN.Adapters
             catch (Exception ex)
             {
                 WebErrorLog.ErrorLogInstance.StartLog(ex, line.ToString());
-                return null;
+                return cls;
             }
         }
 
@@ -469,7 +469,7 @@ namespace IXRIVAN.Adapters
             catch (Exception ex)
             {
                 WebErrorLog.ErrorLogInstance.StartLog(ex, $"line:{line}");
-                return null;
+                return cls;
             }
         }
 
