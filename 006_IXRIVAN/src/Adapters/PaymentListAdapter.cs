@@ -178,8 +178,9 @@ namespace IXRIVAN.Adapters
             // The row is found through the badge's direct parent, so the badge must stay a direct
             // child of the row root.
             var position = recycler.GetChildAdapterPosition((View)((View)sender).Parent);
-            // No position check here: a row mid-removal gives -1 and the indexer throws with no
-            // catch around it.
+            // A row mid-removal gives -1, so the tap is ignored in that case.
+            if (position < 0)
+                return;
             IXRIVAN.Fragments.SendStatusDialogFragment.NewInstance(items[position]).Show(((AndroidX.Fragment.App.FragmentActivity)context).SupportFragmentManager, "errors");
 
 
