@@ -141,10 +141,10 @@ namespace IXRIVAN.Adapters
                 // inside ToList and is logged instead.
                 this.list = list.ToList() ?? throw new ArgumentNullException(nameof(list));
 
-                // An empty set still replaces the list but skips the redraw, so rows from the
-                // previous set can remain on screen until the next change.
+                // An empty set still replaces the list and redraws it, but skips the sort.
                 if (this.list.Count == 0)
                 {
+                    NotifyDataSetChanged();
                     return;
                 }
 
