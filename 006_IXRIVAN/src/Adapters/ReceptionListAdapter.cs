@@ -188,9 +188,11 @@ namespace IXRIVAN.Adapters
         private void ServerSend_Click(object sender, EventArgs e)
         {
             // The button's direct parent must be the row view that the RecyclerView holds. If it
-            // is not, the position is -1 and the indexer below throws; there is no try/catch here
-            // to absorb that.
+            // is not, or the row has no adapter position, the position is -1 and the click is
+            // ignored.
             var SelectedItemPosition = recycler.GetChildAdapterPosition((View)((View)sender).Parent);
+            if (SelectedItemPosition < 0)
+                return;
             var item = items[SelectedItemPosition];
             SendStatusDialogFragment.NewInstance(item).Show(((FragmentActivity)context).SupportFragmentManager, "errors");
         }
