@@ -44,6 +44,7 @@ namespace IXRIVAN.Adapters
             public PersianTextView Minus { get; }
             public ImageView EditIcon { get;  }
             public ConstraintLayout PriceContainer { get; }
+            public IRecyclerViewClickListener Listener { get; set; }
             
             public SmallGridProductViewHolder(View itemView) : base(itemView)
             {
@@ -67,9 +68,8 @@ namespace IXRIVAN.Adapters
 
             public void OnClick(View v)
             {
-                // The listener is a static field, so every holder reports to the adapter built
-                // most recently, not to the one that created it.
-                recyclerViewClickListener?.RecyclerViewListClicked(v, this.AdapterPosition);
+                // Each holder reports to the adapter that created it.
+                Listener?.RecyclerViewListClicked(v, this.AdapterPosition);
             }
         }
         
@@ -80,10 +80,9 @@ namespace IXRIVAN.Adapters
         private ProductFilter filter;
         private Fragment fragmentParent;
         /// <summary>
-        /// Static and overwritten by each constructor: with two adapters alive, clicks from both
-        /// reach the latest one.
+        /// Set by the constructor to this adapter.
         /// </summary>
-        private static IRecyclerViewClickListener recyclerViewClickListener;
+        private IRecyclerViewClickListener recyclerViewClickListener;
         private readonly Guid defaultAnbar;
 
 
@@ -213,9 +212,8 @@ namespace IXRIVAN.Adapters
             {
                 try
                 {
-                    // SetQT returns null on failure, and that null is written back to the
-                    // activity's order.
-                    Factor = SetQT(e.ProductGuid, e.Qt, e.Pishfactor);
+                    // SetQT returns null on failure, and then the activity's order is kept.
+                    Factor = SetQT(e.ProductGuid, e.Qt, e.Pishfactor) ?? Factor;
                     OnInventoryChanged(EventArgs.Empty);
                     // FindIndex gives -1 when the product is not in the current list.
                     NotifyItemChanged(items.FindIndex(x => x.Guid == e.ProductGuid));
@@ -260,8 +258,8 @@ namespace IXRIVAN.Adapters
                     }
 
                     line = 8;
-                    // If AddQT failed this writes null back to the order.
-                    Factor = faktor;
+                    // If AddQT failed the current order is kept.
+                    Factor = faktor ?? Factor;
                     line = 9;
                     NotifyItemChanged(position);
                     line = 10;
@@ -323,7 +321,7 @@ namespace IXRIVAN.Adapters
                     View itemView = LayoutInflater.From(parent.Context)
                         .Inflate(Resource.Layout.factorSellProductSmallGridItem, parent, false);
 
-                    return new SmallGridProductViewHolder(itemView);
+                    return new SmallGridProductViewHolder(itemView) { Listener = this };
                 }
                 catch (Exception ex)
                 {
