@@ -221,14 +221,19 @@ namespace IXRIVAN.Classes.Misc
             {
                 try
                 {
-                    // Document uris hold "type:id"; the id after the colon is looked up in
-                    // external image media.
+                    // Image media document uris hold "image:id"; that id is looked up in
+                    // external image media, and other document uris are queried directly.
                     if ((int)Build.VERSION.SdkInt >= 19 && DocumentsContract.IsDocumentUri(context, uri))
                     {
                         var wholeID = DocumentsContract.GetDocumentId(uri);
-                        string id = wholeID.Split(':')[1];
-                        string sel = MediaStore.Images.Media.InterfaceConsts.Id + "=?";
-                        return getDataColumn(context, MediaStore.Images.Media.ExternalContentUri, sel, new string[] { id });
+                        var parts = wholeID.Split(':');
+                        if (parts.Length == 2 && "image".Equals(parts[0]))
+                        {
+                            string id = parts[1];
+                            string sel = MediaStore.Images.Media.InterfaceConsts.Id + "=?";
+                            return getDataColumn(context, MediaStore.Images.Media.ExternalContentUri, sel, new string[] { id });
+                        }
+                        return getDataColumn(context, uri, null, null);
                     }
                     else if ("content".Equals(uri.Scheme, StringComparison.OrdinalIgnoreCase))
                     {
