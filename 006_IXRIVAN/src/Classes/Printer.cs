@@ -38,9 +38,9 @@ namespace IXRIVAN.Classes
 
         bool isPrintingStarted;
         /// <summary>
-        /// Shared by all instances and replaced on every construction.
+        /// One per instance, so AddImage feeds this instance's own receive loop.
         /// </summary>
-        private static BufferBlock<PrintableImage> collection;
+        private BufferBlock<PrintableImage> collection;
 
         /// <summary>
         /// The template is upper-cased once here. All tag patterns and the printed text rely on
@@ -85,10 +85,9 @@ namespace IXRIVAN.Classes
             try
             {
                 int waitTime = 0;
-                // Splitting on "\r" and "\n" separately turns each "\r\n" into an extra empty row.
-                // Rejoining with "\n" after every row adds a blank line per CRLF plus a trailing
-                // newline.
-                List<string> messageRows = message.Split(new string[] { "\r", "\n" }, StringSplitOptions.None).ToList();
+                // "\r\n", "\r" and "\n" each end one row. Rejoining with "\n" after every row adds
+                // a trailing newline.
+                List<string> messageRows = message.Split(new string[] { "\r\n", "\r", "\n" }, StringSplitOptions.None).ToList();
                 try
                 {
                     for (int i = messageRows.Count - 1; i >= 0; i--)
@@ -135,7 +134,7 @@ namespace IXRIVAN.Classes
                 // character class. Both are turned into dots. Only the last matching row is used
                 // and removed.
                 Regex deviceInfoRegex = new Regex(@"<TCP:(?<ip>[0-9/,]+):(?<port>[0-9]+)/>");
-                List<string> messageRows = message.Split(new string[] { "\r", "\n" }, StringSplitOptions.None).ToList();
+                List<string> messageRows = message.Split(new string[] { "\r\n", "\r", "\n" }, StringSplitOptions.None).ToList();
                 try
                 {
                     for (int i = messageRows.Count - 1; i >= 0; i--)
@@ -194,7 +193,7 @@ namespace IXRIVAN.Classes
                 // The name allows only letters, digits, whitespace and '-'. A tag holding any
                 // other character is left in the text and gets printed.
                 Regex deviceInfoRegex = new Regex(@"<BLUETOOTH:(?<name>[0-9a-zA-Z\s\-]+)/>");
-                List<string> messageRows = message.Split(new string[] { "\r", "\n" }, StringSplitOptions.None).ToList();
+                List<string> messageRows = message.Split(new string[] { "\r\n", "\r", "\n" }, StringSplitOptions.None).ToList();
                 try
                 {
                     for (int i = messageRows.Count - 1; i >= 0; i--)
@@ -242,7 +241,7 @@ namespace IXRIVAN.Classes
                 int cpl = 32;
 
                 Regex cplRegex = new Regex("<(?<cpl>[0-9]+)CHARPERLINE/>");
-                List<string> messageRows = message.Split(new string[] { "\r", "\n" }, StringSplitOptions.None).ToList();
+                List<string> messageRows = message.Split(new string[] { "\r\n", "\r", "\n" }, StringSplitOptions.None).ToList();
                 try
                 {
                     for (int i = messageRows.Count - 1; i >= 0; i--)
@@ -289,7 +288,7 @@ namespace IXRIVAN.Classes
                 byte[] code = new byte[3];
 
                 Regex farsiCodeRegex = new Regex("<FARSICODEPAGE:(?<First>[0-9]+),(?<Second>[0-9]+),(?<Third>[0-9]+)/>");
-                List<string> messageRows = message.Split(new string[] { "\r", "\n" }, StringSplitOptions.None).ToList();
+                List<string> messageRows = message.Split(new string[] { "\r\n", "\r", "\n" }, StringSplitOptions.None).ToList();
                 try
                 {
                     for (int i = messageRows.Count - 1; i >= 0; i--)
@@ -624,9 +623,8 @@ namespace IXRIVAN.Classes
                     isPrintingStarted = true;
                     while (true)
                     {
-                        // The queue is static and replaced by every constructor. A loop already
-                        // waiting keeps reading the queue it started on, while AddImage posts to
-                        // the newest one.
+                        // The queue belongs to this instance, so a loop already waiting reads
+                        // what this Printer's AddImage posts.
                         PrintableImage image = await collection.ReceiveAsync();
 
                         // The setting is read for each image, so a change applies from the next
