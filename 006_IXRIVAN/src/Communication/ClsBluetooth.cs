@@ -86,13 +86,14 @@ namespace IXRIVAN.Communication
         {
             using (PerfMonitor mon = new PerfMonitor())
             {
+                BluetoothSocket socket = null;
                 try
                 {
                     tryCount++;
                     // Well-known Serial Port Profile UUID, used for RFCOMM links to serial
                     // printers.
                     UUID uuid = UUID.FromString("00001101-0000-1000-8000-00805f9b34fb");
-                    BluetoothSocket socket = _Dev.CreateInsecureRfcommSocketToServiceRecord(uuid);
+                    socket = _Dev.CreateInsecureRfcommSocketToServiceRecord(uuid);
                     socket.Connect();
                     // Short pause between connecting and the first write.
                     Thread.Sleep(300);
@@ -121,6 +122,7 @@ namespace IXRIVAN.Communication
                     socket.OutputStream.Close();
                     socket.Close();
                     socket?.Dispose();
+                    socket = null;
                     lock (ob)
                         isPrinting = false;
                 }
@@ -136,11 +138,24 @@ namespace IXRIVAN.Communication
                 {
                     WebErrorLog.ErrorLogInstance.StartLog(ex2);
                 }
+                finally
+                {
+                    try
+                    {
+                        socket?.Close();
+                        socket?.Dispose();
+                    }
+                    catch (System.Exception)
+                    {
+                    }
+                    lock (ob)
+                        isPrinting = false;
+                }
             }
         }
         /// <summary>
-        /// Reuses the socket stored on this instance across calls and creates one only on first
-        /// use. With keepOpen set, the socket stays connected for the next call, and Dispose
+        /// Reuses the socket stored on this instance across calls and creates one when none is
+        /// held. With keepOpen set, the socket stays connected for the next call, and Dispose
         /// releases it.
         /// </summary>
         public async Task<bool> Print(BluetoothDevice dev, bool keepOpen, List<byte> buffer)
@@ -189,12 +204,14 @@ namespace IXRIVAN.Communication
                     // chunk as in the synchronous overload.
                     await Task.Delay(2000);
 
-                    // After a close the socket field is still set, so a later call reuses the
-                    // closed socket and tries ConnectAsync on it.
+                    // After a close the socket is released and the field cleared, so a later
+                    // call creates a new socket.
                     if (!keepOpen)
                     {
                         socket?.OutputStream?.Close();
                         socket?.Close();
+                        socket?.Dispose();
+                        socket = null;
                     }
 
 
