@@ -67,9 +67,9 @@ namespace IXRIVAN.Communication
 
                         IPEndPoint remoteend = null;
                        
-                        // Uses the first resolved address only. The socket below is IPv4, so an
-                        // IPv6-first result would fail to connect and be logged.
-                        remoteend = new IPEndPoint(Dns.GetHostEntry(EndPointIP).AddressList[0], PortNumber);
+                        // Uses the first resolved IPv4 address only, matching the IPv4 socket
+                        // below; a host with no IPv4 address is logged.
+                        remoteend = new IPEndPoint(Dns.GetHostAddresses(EndPointIP).First(a => a.AddressFamily == AddressFamily.InterNetwork), PortNumber);
                      
 
                         Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
