@@ -582,12 +582,11 @@ namespace IXRIVAN.DAL
                         // Computed on every pass but never read afterwards.
                         int lastindex = outerrow.IndexOf(pattern_row);
                         string tempdata = outerrow;
-                        // A document with no detail rows leaves tempdata as the raw outer-row
-                        // template, with its ROW block and placeholders still in it, and it is
-                        // appended to the output unchanged.
+                        // A document with no detail rows gets an empty ROW block, and its own
+                        // outer-row placeholders are still filled.
+                        string tafsilouterline = "";
                         if (item.TafsiliItems.Count > 0)
                         {
-                            string tafsilouterline = "";
                             foreach (var item2 in item.TafsiliItems)
                             {
                                 string rowdata = row;
@@ -606,20 +605,19 @@ namespace IXRIVAN.DAL
                                 else
                                     tafsilouterline += string.Copy(rowdata);
                             }
-                            // Detail rows are spliced in before the outer-row placeholders are
-                            // filled. If the order were reversed, the outer row's Radif, RowDesc
-                            // and Date values would also be written into the ROW text before it is
-                            // replaced.
-                            if (tempdata.Trim() != "")
-                                tempdata = tempdata.Replace(pattern_row, tafsilouterline);
-
-                            tempdata = ParameterReplacement.SetParameter_StringImage("Radif", mdn.ToString(), tempdata);
-                            tempdata = ParameterReplacement.SetParameter_StringImage("RowDesc", item.AutoDescriptionShort, tempdata);
-                            tempdata = ParameterReplacement.SetParameter_StringImage("Date", item.DateSh, tempdata);
-                            tempdata = ParameterReplacement.SetParameter_StringImage("Time", item.Date.ToShortDateString(), tempdata);
-                            tempdata = ParameterReplacement.SetParameter_DecimalImage("RowSum", item.Credit - item.Debit, tempdata);
-
                         }
+                        // Detail rows are spliced in before the outer-row placeholders are
+                        // filled. If the order were reversed, the outer row's Radif, RowDesc
+                        // and Date values would also be written into the ROW text before it is
+                        // replaced.
+                        if (tempdata.Trim() != "")
+                            tempdata = tempdata.Replace(pattern_row, tafsilouterline);
+
+                        tempdata = ParameterReplacement.SetParameter_StringImage("Radif", mdn.ToString(), tempdata);
+                        tempdata = ParameterReplacement.SetParameter_StringImage("RowDesc", item.AutoDescriptionShort, tempdata);
+                        tempdata = ParameterReplacement.SetParameter_StringImage("Date", item.DateSh, tempdata);
+                        tempdata = ParameterReplacement.SetParameter_StringImage("Time", item.Date.ToShortDateString(), tempdata);
+                        tempdata = ParameterReplacement.SetParameter_DecimalImage("RowSum", item.Credit - item.Debit, tempdata);
 
                         if (newdata.Trim() == "")
                             newdata = tempdata;
