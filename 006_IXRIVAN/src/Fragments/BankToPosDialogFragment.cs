@@ -34,6 +34,7 @@ namespace IXRIVAN.Fragments
         /// </summary>
         static TaskCompletionSource<bool> showing = null;
         static SemaphoreSlim semaphore = new SemaphoreSlim(1, 1);
+        private TaskCompletionSource<bool> ownShowing = null;
 
         public async Task ShowDialog(AndroidX.AppCompat.App.AppCompatActivity context, Guid bankGuid)
         {
@@ -43,7 +44,7 @@ namespace IXRIVAN.Fragments
                 // Later callers queue here until the current dialog has finished.
                 await semaphore.WaitAsync();
                 // A new source per showing, so an earlier result cannot finish this wait.
-                showing = new TaskCompletionSource<bool>();
+                showing = ownShowing = new TaskCompletionSource<bool>();
                 BankGuid = bankGuid;
                 this.context = context;
                 context.RunOnUiThread(() =>
@@ -81,7 +82,7 @@ namespace IXRIVAN.Fragments
             using PerfMonitor monitor = new PerfMonitor();
             try
             {
-                showing.TrySetResult(true);
+                ownShowing?.TrySetResult(true);
             }
             catch (Exception ex)
             {
@@ -106,7 +107,7 @@ namespace IXRIVAN.Fragments
 
         private void Cancel_Click(object sender, EventArgs e)
         {
-            showing?.TrySetResult(true);
+            ownShowing?.TrySetResult(true);
         }
 
         public override void OnStart()
@@ -129,7 +130,7 @@ namespace IXRIVAN.Fragments
         {
             // Ends any pending wait so ShowDialog does not hang when the fragment is destroyed by
             // the system.
-            showing?.TrySetResult(true);
+            ownShowing?.TrySetResult(true);
             adapter.ItemChanged -= Adapter_ItemChanged;
             base.OnDestroy();
         }
