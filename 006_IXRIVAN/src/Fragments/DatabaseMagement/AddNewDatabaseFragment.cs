@@ -167,6 +167,12 @@ namespace IXRIVAN.Fragments.DatabaseMagement
             {
                 if(line != 13)
                     ex.StartLog($"line:{line}");
+                Activity?.RunOnUiThread(() =>
+                {
+                    progress.Visibility = ViewStates.Gone;
+                    progress.Click -= Progress_Click;
+                });
+                ShowErrorMessage("خطایی رخ داده لطفا دوباره امتحان کنید");
             }
             finally
             {
