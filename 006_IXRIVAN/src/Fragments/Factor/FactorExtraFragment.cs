@@ -558,9 +558,10 @@ namespace IXRIVAN.Fragments.Factor
             try
             {
                 // Discount is editable only while there is a positive goods sum. This runs each
-                // time the tab becomes visible, so it can re-enable boxes that Populate disabled
-                // for lack of rights.
-                if (Activity.CastTo<IFactor>().Factor.SumKala > 0)
+                // time the tab becomes visible, and applies the same rights checks as Initialize
+                // and Populate.
+                var factor = Activity.CastTo<IFactor>().Factor;
+                if (factor.SumKala > 0 && factor.EnableDiscount() && factor.IsTemp == true && UserAccBusiness.CurrentUser?.UserAccess?.Sell?.Sell_EditAghlamDiscount != false)
                 {
                     discountPercent.Enabled = true;
                     discountPrice.Enabled = true;
