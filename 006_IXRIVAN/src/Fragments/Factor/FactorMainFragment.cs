@@ -141,7 +141,11 @@ class FactorMainFragment : SupportFragment, ITotalSum, IDependsOnCustomer
         }
         catch (TaskCanceledException) { }
         catch (Android.OS.OperationCanceledException) { }
-        catch (Exception exx) { PacketParser.Entities.WebErrorLog.ErrorLogInstance.StartLog(exx, $"line:{line}"); }
+        catch (Exception exx)
+        {
+            PacketParser.Entities.WebErrorLog.ErrorLogInstance.StartLog(exx, $"line:{line}");
+            Activity?.RunOnUiThread(() => ProgressDialog.DismissDialog());
+        }
     }
 
     /// <summary>
