@@ -174,10 +174,10 @@ namespace IXRIVAN.Fragments.Factor
 
                 line = 7;
                 // The query keeps only non-temporary orders of the same factor type and customer,
-                // newest first. Since IsTemp was cleared above, the current order can itself pass
-                // this filter.
+                // newest first. The query reads the stored rows, so the current order is left out
+                // by its Guid.
                 var lastFactorCustomer = OrderBusiness.GetAll(orderBusiness.FactorType, orderBusiness.TafsilGuid)
-                        .Where(w => w.IsTemp == false).OrderByDescending(o => o.Date);
+                        .Where(w => w.IsTemp == false && w.Guid != orderBusiness.Guid).OrderByDescending(o => o.Date);
 
                 line = 8;
                 if (lastFactorCustomer == null || !lastFactorCustomer.Any())
@@ -335,6 +335,7 @@ namespace IXRIVAN.Fragments.Factor
                 {
                     return;
                 }
+                message.Visibility = ViewStates.Visible;
                 if (message.Text != "")
                 {
                     message.Text += System.Environment.NewLine;
