@@ -165,6 +165,8 @@ namespace IXRIVAN.Fragments
 
                 Activity.RunOnUiThread(() =>
                 {
+                    if (gardeshRecycler == null || Activity == null || List == null)
+                        return;
                     gardeshRecycler.SetAdapter(
                         new RptSanadDetAdapter((AppCompatActivity)
                         Activity, List,
