@@ -42,6 +42,11 @@ namespace IXRIVAN.Fragments.Main
         /// </summary>
         private OrderWebServiceRepository order;
 
+        /// <summary>
+        /// Set in OnDestroy so that an OnCreate still awaiting the cache attaches no handlers.
+        /// </summary>
+        private bool isDestroyed;
+
         private RecyclerView buyRecycler;
         private RecyclerView sellRecycler;
         private RecyclerView pishfactorRecycler;
@@ -136,6 +141,9 @@ namespace IXRIVAN.Fragments.Main
 
                 var cache = await DAL.Cache.GetInstance(Activity.ApplicationContext);
 
+                if (isDestroyed)
+                    return;
+
                 order = (OrderWebServiceRepository)cache?.WebService?.Order;
 
                 // Without the repository no refresh events can be subscribed. The user is told to
@@ -191,6 +199,7 @@ namespace IXRIVAN.Fragments.Main
             try
             {
                 base.OnDestroy();
+                isDestroyed = true;
 
                 // Null when OnCreate returned early or failed before the repository was read.
                 if (order != null)
