@@ -174,7 +174,7 @@ namespace IXRIVAN.Fragments.Main
                 // The header is clickable if the user may either report or insert. The report icon
                 // is shown only for Reception_ReportSelf, a different flag from the
                 // Reception_Report checked here.
-                if(access.Reception.Reception_Report || access.Reception.Reception_Insert)
+                if(access.Reception.Reception_Report || access.Reception.Reception_ReportSelf || access.Reception.Reception_Insert)
                 {
                     // Detach before attach so that repeated OnStart calls do not stack handlers.
                     receptionHeader.Click -= ReceptionHeader_Click;
