@@ -241,7 +241,7 @@ namespace IXRIVAN.Fragments.Main
 				// A fresh source is created after the cancel so that later cancel calls never
 				// touch the disposed-of timer's token.
 				token = new CancellationTokenSource();
-				// The timer is disposed here and rebuilt only in OnStart. While paused, the only
+				// The timer is disposed here and rebuilt in OnResume. While paused, the only
 				// refresh is the one already cancelled.
 				timer?.Dispose();
 				Sync.SyncInstance.OnSyncDoneResponse -= SyncInstance_OnSyncDoneResponse;
@@ -253,6 +253,24 @@ namespace IXRIVAN.Fragments.Main
 			finally
 			{
 				monitor.Dispose();
+			}
+		}
+
+		public override void OnResume()
+		{
+			try
+			{
+				base.OnResume();
+				this.refresh.Click -= this.Refresh_Click;
+				this.refresh.Click += this.Refresh_Click;
+				Sync.SyncInstance.OnSyncDoneResponse -= SyncInstance_OnSyncDoneResponse;
+				Sync.SyncInstance.OnSyncDoneResponse += SyncInstance_OnSyncDoneResponse;
+				timer?.Dispose();
+				timer = new Timer((o) => Timer_Tick(), null, 0, 60 * 1000);
+			}
+			catch (Exception exception)
+			{
+				WebErrorLog.ErrorLogInstance.StartLog(exception);
 			}
 		}
 
@@ -417,12 +435,19 @@ namespace IXRIVAN.Fragments.Main
 		Timer timer;
 		private CancellationTokenSource token;
 		/// <summary>
-		/// async void is used because this is an event handler. An exception from SoftReset is not
-		/// caught here.
+		/// async void is used because this is an event handler. An exception from SoftReset is
+		/// caught and logged here.
 		/// </summary>
 		private async void Refresh_Click(object sender, EventArgs e)
 		{
-			await DAL.Cache.SoftReset(this.Activity.ApplicationContext);
+			try
+			{
+				await DAL.Cache.SoftReset(this.Activity.ApplicationContext);
+			}
+			catch (Exception exception)
+			{
+				WebErrorLog.ErrorLogInstance.StartLog(exception);
+			}
 		}
 	}
 }
