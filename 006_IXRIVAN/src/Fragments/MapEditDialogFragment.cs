@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Threading.Tasks;
 using Android.Content;
 using Android.Graphics;
@@ -159,10 +160,10 @@ namespace IXRIVAN.Fragments
             if (!string.IsNullOrEmpty(customerLoc))
             {
                 // The stored format is "x,y" as written by UpdateCustomerAsync, e.g.
-                // "51.389,35.6892". Parsing uses the current culture, so a culture with a comma
-                // decimal separator would split and read the value differently.
+                // "51.389,35.6892". Parsing uses the invariant culture so the value reads the same
+                // whatever the device culture.
                 String[] locations = customerLoc.Split(',');
-                point = new LngLat(double.Parse(locations[0]), double.Parse(locations[1]));
+                point = new LngLat(double.Parse(locations[0], CultureInfo.InvariantCulture), double.Parse(locations[1], CultureInfo.InvariantCulture));
             }
             // The second argument of 0 is the animation duration, so the map jumps straight to the
             // point instead of animating.
@@ -295,7 +296,7 @@ namespace IXRIVAN.Fragments
                     {
                         // Written as longitude, latitude (x, y), the same order PopulateMap reads
                         // back with Split(',').
-                        customer.Location = loc.GetX() + "," + loc.GetY();
+                        customer.Location = loc.GetX().ToString(CultureInfo.InvariantCulture) + "," + loc.GetY().ToString(CultureInfo.InvariantCulture);
                         await customer.SaveAsync(true);
                     }
                     catch (Exception ex)
