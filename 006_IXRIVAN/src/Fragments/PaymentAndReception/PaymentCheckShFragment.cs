@@ -40,7 +40,7 @@ namespace IXRIVAN.Fragments.PaymentAndReception
         public event EventHandler<CheckEventArgs> Save;
         /// <summary>
         /// async void: OnCreate returns at the await, so OnCreateView can run before bankHesabs is
-        /// loaded and show an empty bank list.
+        /// loaded; the bank list is then filled once loading finishes.
         /// </summary>
         public override async void OnCreate(Bundle savedInstanceState)
         {
@@ -57,6 +57,18 @@ namespace IXRIVAN.Fragments.PaymentAndReception
                 // Only accounts of type Bank are loaded; their order decides the spinner
                 // positions.
                 bankHesabs = await TafsilBusiness.GetAllAsync(HesabType.Bank);
+                if (View != null && bank != null && !banksHesabIdList.Any() && bankHesabs != null && bankHesabs.Any())
+                {
+                    foreach (var item in bankHesabs)
+                    {
+                        banksHesabIdList.Add(item.Guid);
+                        banksNameList.Add(item.Name);
+                    }
+                    ArrayAdapter<string> adapter = new ArrayAdapter<string>(Activity, Resource.Layout.spinnerItem, banksNameList.ToArray());
+                    adapter.SetDropDownViewResource(Resource.Layout.spinnerDropDownItem);
+                    bank.Adapter = adapter;
+                    Fill();
+                }
             }
             catch
                 (Exception e)
@@ -271,6 +283,12 @@ namespace IXRIVAN.Fragments.PaymentAndReception
             try
             {
                 ClearForm();
+                isEditing = false;
+                adapterPositionToEdit = -1;
+                save.Post(() =>
+                {
+                    save.Text = "اضافه کردن";
+                });
             }
             catch (Exception ex)
             {
@@ -287,8 +305,8 @@ namespace IXRIVAN.Fragments.PaymentAndReception
                     Toast.MakeText(Activity, check.ErrorMessage, ToastLength.Long).Show();
                 else
                 {
-                    // A new payment takes the chosen bank, but an edit leaves the stored Guidbank
-                    // as it was.
+                    // A new payment takes the chosen bank, and an edit updates the stored Guidbank
+                    // to the chosen bank.
                     if (!isEditing)
                         pay = new PardakhtCheckShBusiness { DateSaresid = DateSarresid, Price = Price, Number = Serial, Description = Description, Guidbank = Bank };
                     else
@@ -297,6 +315,7 @@ namespace IXRIVAN.Fragments.PaymentAndReception
                         pay.Price = Price;
                         pay.Number = Serial;
                         pay.Description = Description;
+                        pay.Guidbank = Bank;
                     }
                     // The event is raised before the form is cleared, so listeners get the filled
                     // payment object; adapterPositionToEdit is -1 for new entries.
@@ -428,10 +447,10 @@ namespace IXRIVAN.Fragments.PaymentAndReception
                 base.OnDestroyView();
                 save.Click -= Save_Click;
                 escape.Click -= Escape_Click;
-                // Save is set to null so subscribers are not kept alive past the view, and any
-                // later save has no one to notify.
-                Save = null;
-                pay = null;
+                // Save is kept, so a save from the recreated view still reaches the host, which
+                // unsubscribes in its OnDestroy.
+                if (!isEditing)
+                    pay = null;
             }
             catch (Exception e)
             {
