@@ -201,6 +201,7 @@ namespace IXRIVAN.Fragments.PaymentAndReception
                     Price = rec.Price;
                     Description = rec.Description;
                     _SandoghGuid = rec.TafsilGuid;
+                    sandogh.SetSelection(sandoghs.FindIndex(x => x.Guid == _SandoghGuid));
                     // Both branches look up the same Guid, and the result is not used.
                     if (!isEditing)
                         TafsilBusiness.Get(_SandoghGuid);
@@ -213,6 +214,7 @@ namespace IXRIVAN.Fragments.PaymentAndReception
                     Price = pay.Price;
                     Description = pay.Description;
                     _SandoghGuid = pay.TafsilGuid;
+                    sandogh.SetSelection(sandoghs.FindIndex(x => x.Guid == _SandoghGuid));
                     if (!isEditing)
                         TafsilBusiness.Get(_SandoghGuid);
                     else
