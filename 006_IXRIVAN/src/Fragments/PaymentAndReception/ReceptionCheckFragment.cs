@@ -185,6 +185,7 @@ namespace IXRIVAN.Fragments.PaymentAndReception
                 HesabNO = rec.HesabNum;
                 Number = rec.Number;
                 DateM = rec.Date;
+                Description = rec.Description;
             }
             catch (Exception ex)
             {
@@ -286,9 +287,9 @@ namespace IXRIVAN.Fragments.PaymentAndReception
                 catch (Exception ex)
                 {
                     PacketParser.Entities.WebErrorLog.ErrorLogInstance.StartLog(ex);
-                    // A conversion failure returns the current time instead of MinValue, so the
-                    // year checks in CheckValidation pass for it.
-                    return DateTime.Now;
+                    // A conversion failure returns MinValue, so the year checks in CheckValidation
+                    // reject it.
+                    return DateTime.MinValue;
                 }
             }
             set
