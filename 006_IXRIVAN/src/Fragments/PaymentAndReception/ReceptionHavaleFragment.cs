@@ -582,6 +582,7 @@ namespace IXRIVAN.Fragments.PaymentAndReception
 				{
 					#region Add
 					rec = new ReceptionHavaleBusiness() { Date = DateM, TafsilGuid = _BankGuid, Description = this.Description, Price = this.Price, Number = Number, Type = ENHavaleType.Unknown, TerminalId = posToPcResponse?.TerminalID , PAN = posToPcResponse?.MaskedCardNumber, STAN = posToPcResponse?.RefrenceId, RRN = posToPcResponse?.RetrievalReferencedNumber };
+					posToPcResponse = null;
 					#endregion
 				}
 				else
