@@ -266,7 +266,7 @@ namespace IXRIVAN.Fragments
                 double newHeight;
                 // A zero picture width would divide by zero, so the unscaled content height is
                 // used instead.
-                if (e.Picture.Width != 0)
+                if (e.Picture != null && e.Picture.Width != 0)
                 {
                     // Rescales the content height to the view width. For example, a view 550 wide,
                     // a picture 1100 wide and content 2000 high give 550/1100*2000 = 1000 pixels.
