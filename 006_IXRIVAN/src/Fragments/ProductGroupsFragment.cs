@@ -85,8 +85,9 @@ namespace IXRIVAN.Fragments
                             if (item == null) continue;
                             items.Add(new ProductGroupModel(item, Context));
                         }
-                        Activity.RunOnUiThread(() =>
+                        Activity?.RunOnUiThread(() =>
                         {
+                            if (IsDestroyed || recycler == null) return;
                             // The adapter receives the resolved group's own Guid, not
                             // parentGroupGuid.
                             recycler.SetAdapter(new ProductGroupsDrawerAdapter(activity, items, recycler, group.Guid));
@@ -103,8 +104,9 @@ namespace IXRIVAN.Fragments
                         if (item == null) continue;
                         items.Add(new ProductGroupModel(item, Context));
                     }
-                    Activity.RunOnUiThread(() =>
+                    Activity?.RunOnUiThread(() =>
                     {
+                        if (IsDestroyed || recycler == null) return;
                         // Null entries are skipped in both branches so every ProductGroupModel
                         // wraps a real group.
                         recycler.SetAdapter(new ProductGroupsDrawerAdapter(activity, items, recycler, parentGroupGuid));
