@@ -219,6 +219,8 @@ namespace IXRIVAN.Fragments
                 var result = await tafsilNumber.CheckValidationAsync(tafsilNumbers);
                 if (result.HasError)
                 {
+                    if (!isEdit)
+                        tafsilNumbers.Remove(tafsilNumber);
                     ValidationErrorViewerDialogFragment.NewInstance(result).Show(Activity.SupportFragmentManager, "Errors");
                     return;
                 }
