@@ -17,7 +17,7 @@ namespace IXRIVAN.Info
         }
         public static string DbName
         {
-            get { return Classes.ViewModels.LoginRememberModel.Instance.GetLastLoginRemember().DatabaseName; }
+            get { return Classes.ViewModels.LoginRememberModel.Instance.GetLastLoginRemember()?.DatabaseName; }
         }
         public static string ImagePath { get; set; }
         // Hub address: the IXRIVAN_HUB_URL setting, else the hub stand-in on this machine.
