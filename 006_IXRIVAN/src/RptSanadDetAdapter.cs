@@ -263,6 +263,7 @@ namespace IXRIVAN
                     else
                     {
                         vh.Aghlam.Visibility = Android.Views.ViewStates.Gone;
+                        vh.Aghlam.RemoveAllViews();
                     }
                 }
                 catch (Exception ex)
@@ -744,8 +745,8 @@ namespace IXRIVAN
                         {
                             var gardeshList = javaList.ToArray<Java.Lang.Object>().Select(x => x.ToNetObject<GardeshHesabBusiness>());
 
-                            // For any sort other than the two date sorts, items is not replaced,
-                            // so the list keeps showing the earlier results.
+                            // For any sort other than the two date sorts, the matches keep the
+                            // order of the full list.
                             if (sort == Enum.Sort.Date)
                             {
                                 adapter.items = gardeshList.OrderBy(x => x.Date).ToList();
@@ -753,6 +754,10 @@ namespace IXRIVAN
                             else if (sort == Enum.Sort.DateDescending)
                             {
                                 adapter.items = gardeshList.OrderByDescending(x => x.Date).ToList();
+                            }
+                            else
+                            {
+                                adapter.items = gardeshList.ToList();
                             }
                         }
                     }
