@@ -33,7 +33,7 @@ namespace IXRIVAN.Services
     /// Runs as a location-type foreground service, so it can keep receiving location updates while
     /// the app is in the background.
     /// </summary>
-    [Service(Exported = true, Enabled = true, ForegroundServiceType = global::Android.Content.PM.ForegroundService.Location)]
+    [Service(Exported = false, Enabled = true, ForegroundServiceType = global::Android.Content.PM.ForegroundService.Location)]
     public class LocationService : Service
     {
         #region Fields
@@ -66,6 +66,7 @@ namespace IXRIVAN.Services
             {
                 locationRequest?.Dispose();
                 locationRequest = null;
+                client?.RemoveActivityUpdates(PendingIntent.GetService(this, 0, new Intent(this, typeof(ActivityRecognitionService)), PendingIntentFlags.UpdateCurrent));
                 client?.Dispose();
                 client = null;
                 if (locationCallback != null)
