@@ -73,12 +73,12 @@ namespace PacketParser.Access
         public bool BackSell_EditAvarez { get; set; } = true;
 
         /// <summary>
-        /// This right has no initializer and no short alias. Its starting value comes only from the
-        /// property default, and it travels only under its full name.
+        /// This right has no short alias. Its starting value comes from its initializer, and it
+        /// travels only under its full name.
         /// </summary>
         [DefaultValue(true)]
         [PersianName("تغییر درصد پورسانت بازاریاب")]
-        public bool EditVisitorPercent { get; set; }
+        public bool EditVisitorPercent { get; set; } = true;
         #endregion
         #region Access
         /// <summary>
