@@ -188,12 +188,12 @@ namespace PacketParser.Access
 
         /// <summary>
         /// This flag has no short alias, so only its full name carries it in a packet. It also has
-        /// no initializer, so a new instance starts at false even though DefaultValue says true.
+        /// an initializer, so a new instance starts at true to match DefaultValue.
         /// </summary>
         [DefaultValue(true)]
         [PersianName("تغییر درصد پورسانت بازاریاب")]
 
-        public bool EditVisitorPercent { get; set; }
+        public bool EditVisitorPercent { get; set; } = true;
 
     }
 }
