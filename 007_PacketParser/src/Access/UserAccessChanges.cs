@@ -90,17 +90,17 @@ namespace PacketParser.Access
             {
                 try
                 {
-                    // A null old user is compared as a fresh default user, so any right the new
-                    // user has counts as a change.
+                    // A null old user is compared as a fresh default user with the new user's Id
+                    // and default rights, so any right that differs from the default counts as a change.
                     if (OldUser == null)
-                        OldUser = new WebUserAcc();
+                        OldUser = new WebUserAcc() { Id = NewUser?.Id ?? 0, UserAccess = new AccessLevel() { PrdGroupList = new List<short>(), TafsilGroupList = new List<short>() } };
                     // A null new user returns before UserAccId is set; all flags stay false.
                     if (NewUser == null)
                         return;
 
                     EvaluateChanges(OldUser, NewUser);
                     // Set only after evaluation, so UserAccId stays zero when EvaluateChanges
-                    // throws. With a null OldUser it takes the Id of the default user.
+                    // throws. With a null OldUser it takes the new user's Id.
                     UserAccId = OldUser.Id;
                 }
                 catch (Exception ex)
