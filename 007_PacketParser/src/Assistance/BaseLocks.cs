@@ -15,6 +15,7 @@ namespace PacketParser.Assistance
     public class BaseLocks
     {
         protected TimingCache<string, MapperItemContainer<SemaphoreSlim>> _locks;
+        private readonly object _semaphoreSync = new object();
 
         public BaseLocks()
         {
@@ -34,14 +35,17 @@ namespace PacketParser.Assistance
                 // A missing entry or an entry whose value is null is replaced with a fresh
                 // semaphore. Storing it through UpdateTime also refreshes the entry's time in the
                 // cache.
-                if (!_locks.TryGetValue(guid, out semaphore) || semaphore == null)
+                lock (_semaphoreSync)
                 {
-                    semaphore = new MapperItemContainer<SemaphoreSlim> { Value = new SemaphoreSlim(1, 1) };
-                    _locks.UpdateTime(guid, semaphore);
-                }
-                else
-                {
-                    return semaphore.Value;
+                    if (!_locks.TryGetValue(guid, out semaphore) || semaphore == null)
+                    {
+                        semaphore = new MapperItemContainer<SemaphoreSlim> { Value = new SemaphoreSlim(1, 1) };
+                        _locks.UpdateTime(guid, semaphore);
+                    }
+                    else
+                    {
+                        return semaphore.Value;
+                    }
                 }
             }
             catch (Exception ex)
