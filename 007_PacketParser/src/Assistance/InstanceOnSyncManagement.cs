@@ -54,8 +54,8 @@ namespace PacketParser.Assistance
                     {
                         if (!PacketIds.Contains(packetId))
                             PacketIds.Add(packetId);
+                        return PacketCompelete();
                     }
-                    return PacketCompelete();
 
                 }
                 catch (Exception ex)
@@ -93,10 +93,9 @@ namespace PacketParser.Assistance
 
                 if (!Dic_Packet.ContainsKey(PacketGuid))
                 {
-                    InnerContainer Container = new InnerContainer(MaxLength);
+                    InnerContainer Container = Dic_Packet.GetOrAdd(PacketGuid, new InnerContainer(MaxLength));
                     var re = Container.AddPacketId(PacketId);
 
-                    Dic_Packet.TryAdd(PacketGuid, Container);
                     if (re)
                     {
                         InnerContainer _Container;
