@@ -182,8 +182,8 @@ namespace PacketParser.Assistance.MultiLingual
                 await _fileReadSemaphore.WaitAsync();
                 // An error from the existence check is the signal to create a new file, not a
                 // failure.
-                ret.AddReturnedValue(CsvFile.Exsist(FileName));
-                if (!ret.HasError)
+                var exist = CsvFile.Exsist(FileName);
+                if (!exist.HasError)
                 {
                     ret.AddReturnedValue(await LoadFromFile());
                 }
