@@ -94,8 +94,13 @@ namespace PacketParser
                 if (_dic == null || _dic.Count() <= 0)
                     return;
 
-                lst = _dic.Values?.ToList();
-                _dic.Clear();
+                lst = new List<T>();
+                foreach (var key in _dic.Keys)
+                {
+                    T value;
+                    if (_dic.TryRemove(key, out value))
+                        lst.Add(value);
+                }
                 Task.Run(() => DataReady(this, lst));
          
 
