@@ -72,7 +72,7 @@ namespace PacketParser.Entities.Accounting
         public float DiscountPercent { get { decimal discountTemp = Math.Round(Price * (decimal)QT, 0);
                                             if (discountTemp <= 0)
                                                 return 0;
-                                            return (float)Math.Round((100 * discountTemp - Discount) / discountTemp, 0); } set { } }
+                                            return (float)Math.Round(100 * Discount / discountTemp, 0); } set { } }
         public int Id2 { get; set; }
         public float QT { get; set; }
         public float QT2 { get; set; }
