@@ -741,9 +741,12 @@ namespace PacketParser.Entities.CRM {
             try {
                 // Reference ids are remembered in a static list shared by all instances. A packet
                 // whose id was seen before is never dispatched again, even from another instance.
-                if (pack == null || _refrences.Contains(pack.PacketReferenceId)) return;
+                if (pack == null) return;
 
-                _refrences.Add(pack.PacketReferenceId);
+                lock (_refrences) {
+                    if (_refrences.Contains(pack.PacketReferenceId)) return;
+                    _refrences.Add(pack.PacketReferenceId);
+                }
                 // PacketActions is read as this enum, so the codes used to build packets must
                 // match these values.
                 switch ((ModemActions)(pack.PacketActions)) {
@@ -858,8 +861,6 @@ namespace PacketParser.Entities.CRM {
 
                 if (NumberEvent != null)
                     NumberEvent = null;
-                DeviceNumberToserial = null;
-                _refrences = null;
             }
             catch (Exception ex) {
                 WebErrorLog.ErrorLogInstance.StartLog(ex, "", "Dispose", "D:\\Projects\\IXRIVAN\\WebService_Team\\WebService\\SharedPacketParser\\Entities\\CRM\\WebModem.cs", 771);
