@@ -352,8 +352,7 @@ namespace PacketParser.Entities
                         if (OnReadResponse != null || OnSync!=null)
                         {
                             var args = new ConnectionEventArgs<WebCusGroup>(pack, ConnectionUniqueId, connection);
-                            // A ReadResponse reaches a handler only when pack.IsSynced is true; an
-                            // unsynced response is dropped here even if OnReadResponse is set.
+                            // An unsynced ReadResponse goes to OnReadResponse when it is set.
                             // When synced, OnSync takes priority and OnReadResponse is the
                             // fallback only when no OnSync handler exists.
                             if (pack.IsSynced)
@@ -363,6 +362,8 @@ namespace PacketParser.Entities
                                 else if(OnReadResponse != null)
                                     await OnReadResponse.RaiseEvent(this, args, connection.cancellationToken);
                             }
+                            else if (OnReadResponse != null)
+                                await OnReadResponse.RaiseEvent(this, args, connection.cancellationToken);
                         }
                         break;
 
