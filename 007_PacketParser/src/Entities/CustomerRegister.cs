@@ -36,7 +36,7 @@ namespace PacketParser.Entities
                 destination.Mobile = source.Mobile;
                 destination.SentVerificationCode = source.SentVerificationCode;
                 destination.ReciveVerificationCode = source.ReciveVerificationCode;
-                // Ip is not copied, so the destination keeps whatever Ip value it already had.
+                destination.Ip = source.Ip;
                 destination.ConnectionGuid = source.ConnectionGuid;
                 destination.DepId = source.DepId;
                 destination.Source = source.Source;
