@@ -79,7 +79,6 @@ namespace PacketParser.Entities.Department
                 else
                 {
                     retFunc.AddError(getDep.Describtion);
-                    retFunc = null;
                 }
             }
             catch (Exception ex)
