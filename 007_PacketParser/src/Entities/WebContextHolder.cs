@@ -1,6 +1,7 @@
 using SharedPerformanceEntites.Entities.Interfaces;
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using Newtonsoft.Json;
 
 namespace PacketParser.Entities
@@ -13,8 +14,8 @@ namespace PacketParser.Entities
 	public class WebContextHolder : INpDisposable, IDisposable
 	{
 		/// <summary>
-		/// Static and process-wide, so a cached context stays until removed; nothing in this class
-		/// ever removes an entry, not even Dispose.
+		/// Static and process-wide, so a cached context stays until removed; Dispose removes the
+		/// entry that holds the disposed instance.
 		/// </summary>
 		private static ConcurrentDictionary<string, WebContextHolder>
 			_contexts = new ConcurrentDictionary<string, WebContextHolder>();
@@ -127,6 +128,11 @@ namespace PacketParser.Entities
 					return;
 				}
 				IsDisposed = true;
+				if (Guid != null)
+				{
+					((ICollection<KeyValuePair<string, WebContextHolder>>)_contexts).Remove(
+						new KeyValuePair<string, WebContextHolder>(Guid, this));
+				}
 				// Each member is null-checked because the setters are public and may have been set
 				// to null; an exception from one member stops the rest and is only logged.
 				WebCus?.Dispose();
