@@ -123,7 +123,7 @@ namespace PacketParser.Entities
 								ConnectionUniqueId = connectionUniqueId,
 								Connection = connection,
 								CustomerAddress = customer,
-								PacketReferenceId = Guid.NewGuid(),
+								PacketReferenceId = pack.PacketReferenceId,
 								Part = pack.Part,
 								TotalParts = pack.TotalParts,
 							};
