@@ -253,6 +253,10 @@ namespace PacketParser.Entities
                                 }
                                 await Utilities.RaiseEvent(OnReadResponse, this, eventArgs, connection.cancellationToken);
                             }
+                            catch (OperationCanceledException)
+                            {
+                                throw;
+                            }
                             catch (Exception ex)
                             {
                                 // Handler errors here are logged locally, so a failing listener
