@@ -127,10 +127,10 @@ namespace PacketParser.Entities
       get
       {
         // Quantity times price is rounded to whole units before the discount is subtracted. Price
-        // goes through float, so very large prices lose precision. Math.Round uses banker's
+        // is kept in decimal, so its precision is preserved. Math.Round uses banker's
         // rounding: 2.5 × 1 rounds to 2. Example: 2.5 × 1000 = 2500, discount 100, giving 2400.
         // The result can be negative when the discount exceeds the gross amount.
-        return (decimal)Math.Round(this.Quantity * (float)this.Price, 0) - this.Discount;
+        return Math.Round((decimal)this.Quantity * this.Price, 0) - this.Discount;
       }
     }
     public decimal B9 { get => RowSum; }
