@@ -1003,7 +1003,7 @@ namespace PacketParser.Entities
                     {
                         ((short)5).ToString()
                     };
-                    arg.Add(arg2.ToString());
+                    arg.Add(JsonConvert.SerializeObject(arg2));
 
                     return new Packet(PacketType.WebProduct, (short)ProductActions.ReadRequest, args: arg.ToArray());
                 }
