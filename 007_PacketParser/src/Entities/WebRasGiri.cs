@@ -40,11 +40,11 @@ namespace PacketParser.Entities
         public int SanadID { get; set; }
         public Guid SanadGuid { get; set; }
         /// <summary>
-        /// The interface property uses its own field, so through IRasGiri it can hold a value
-        /// different from the public SanadType.
+        /// The interface property and the public SanadType share the same field,
+        /// so both always hold the same value.
         /// </summary>
         SanadSt IRasGiri.SanadType { get => _sanadType; set => _sanadType = value; }
-        public SanadSt SanadType { get; set; }
+        public SanadSt SanadType { get => _sanadType; set => _sanadType = value; }
         public List<WebRasGiriDet> Items { get; set; }
         public Guid TafsilGuid { get; set; }
         public Guid Guid { get; set; }
