@@ -166,11 +166,15 @@ namespace PacketParser.Entities
                 {
                     Guid = guid.Value;
                 }
+                if (!string.IsNullOrEmpty(message))
+                {
+                    Message = message;
+                }
                 if (string.IsNullOrEmpty(Message))
                 {
                     return new ReturnedSaveFuncInfo(ReturnedState.Failed, "no data for send!");
                 }
-                Message = CreateMessage(message, sourceFilePath, memberName, sourceLineNumber);
+                Message = CreateMessage(Message, sourceFilePath, memberName, sourceLineNumber);
                 WebResponse<string> response = await Utilities.PostToApi<string, WebTelegramMessage>(this, "http://webservice.example/Telegram/SendMessageAsync/");
                 if (response.ResponseStatus != ResponseStatus.Ok)
                 {
