@@ -30,7 +30,7 @@ namespace PacketParser
         private const string _UrlGaltemex = @"http://messages.example/";
 
         /// <summary>
-        /// Intended to create every missing ancestor first, recursing on the parent before creating
+        /// Creates every missing ancestor first, recursing on the parent before creating
         /// the folder itself. Failures other than cancellation are logged and swallowed.
         /// </summary>
         private static async Task CreateDirectoryAsync(string path)
@@ -43,12 +43,11 @@ namespace PacketParser
                     return;
                 var dirINF = new DirectoryInfo(path);
 
-                // Each existence check and create works on the mapped web address of the path
-                // rather than on the path itself.
-                if (Directory.Exists(await GetUrlAsync(dirINF.FullName)))
+                // Each existence check and create works on the local path itself.
+                if (Directory.Exists(dirINF.FullName))
                     return;
-                await CreateDirectoryAsync(await GetUrlAsync(dirINF.Parent.FullName));
-                Directory.CreateDirectory(await GetUrlAsync(dirINF.FullName));
+                await CreateDirectoryAsync(dirINF.Parent.FullName);
+                Directory.CreateDirectory(dirINF.FullName);
             }
             catch (OperationCanceledException)
             {
