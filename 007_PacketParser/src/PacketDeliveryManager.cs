@@ -50,15 +50,10 @@ namespace PacketParser
                 webContext.Packet.OnResponse -= PacketInstance_OnResponse;
                 webContext.Packet.OnResponse += PacketInstance_OnResponse;
                 packet.DeliveryRequested = true;
-                // This get-then-add is not atomic. Two concurrent sends of the same key may build
-                // separate managers, and only the one that was stored receives responses.
-                _dic.TryGetValue(packet.UniqueKey(), out PacketDeliveryManager pManager);
-                if (pManager == null)
-                {
-                    pManager = new PacketDeliveryManager();
-                    _dic.TryAdd(packet.UniqueKey(), pManager);
-                }
+                // GetOrAdd is atomic, so concurrent sends of the same key share one manager.
+                var pManager = _dic.GetOrAdd(packet.UniqueKey(), k => new PacketDeliveryManager());
 
+                pManager.dicPacketsUniqueKey[packet.UniqueKey()] = new TaskCompletionSource<bool>();
                 for (int retryCount = 0; retryCount < RetryCount; retryCount++)
                 {
                     // TryAdd keeps any existing completion source, so once a response has
