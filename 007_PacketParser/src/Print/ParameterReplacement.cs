@@ -41,7 +41,7 @@ namespace PacketParser.Print
                         // Positive values keep their original text and get the short credit
                         // suffix; negatives are reformatted without sign and get the debit suffix;
                         // zero is replaced by the settled text.
-                        if (number > 0 && number != 0)
+                        if (!negative && number != 0)
                         {
                             value += " " + "بس";
                         }
@@ -57,7 +57,7 @@ namespace PacketParser.Print
                     }
                     else if (cls.PrintModifier == "DEC")
                     {
-                        if (number > 0 && number != 0)
+                        if (!negative && number != 0)
                         {
                             value += " " + "بستانکار";
                         }
