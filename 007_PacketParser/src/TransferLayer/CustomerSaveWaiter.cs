@@ -20,8 +20,8 @@ namespace PacketParser.TransferLayer
         private int _timeOut;
         private WebCus _cus;
         /// <summary>
-        /// Entries are added per waiter and never removed here, so a Guid already present keeps its
-        /// first waiter and a second waiter with that Guid is never completed.
+        /// Entries are added per waiter and never removed here, so a Guid already present is taken
+        /// over by the newest waiter with that Guid.
         /// </summary>
         static ConcurrentDictionary<Guid, TaskCompletionSource<SaveResponse>> dic_Tasks = new ConcurrentDictionary<Guid, TaskCompletionSource<SaveResponse>>();
         /// <summary>
@@ -36,7 +36,7 @@ namespace PacketParser.TransferLayer
             {
                 _cus = cus;
                 _token = Token;
-                dic_Tasks.TryAdd(_cus.Guid, _cusSaveSource);
+                dic_Tasks[_cus.Guid] = _cusSaveSource;
                 // Seconds to milliseconds, e.g. the default 30 becomes 30000.
                 _timeOut = timeout * 1000;
             }
