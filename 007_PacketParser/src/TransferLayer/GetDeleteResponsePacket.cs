@@ -181,12 +181,21 @@ namespace PacketParser.TransferLayer
                 {
                     ret.AddError("result != TaskCompletion.Task");
                 }
+                else if (!TaskCompletion.Task.Result)
+                {
+                    ret.AddError("save failed");
+                }
 
             }
             catch (Exception ex)
             {
                 WebErrorLog.ErrorLogInstance.StartLog(ex);
                 ret.AddReturnedValue(ex);
+            }
+            finally
+            {
+                if (context?.WebCallingLog != null)
+                    context.WebCallingLog.OnSaveResponse -= CallingLogInstance_OnSaveResponse;
             }
             return ret;
         }
@@ -200,7 +209,7 @@ namespace PacketParser.TransferLayer
             try
             {
                 _guids = guids;
-                // Added without first removing, so every call adds another handler to the context.
+                // Added without first removing; removed again when the wait ends.
                 context.WebCallingLog.OnSaveResponse += WebCallingLogInstance_OnSaveResponse1;
                 TaskCompletionlst = new TaskCompletionSource<List<Guid>>();
 
@@ -217,6 +226,11 @@ namespace PacketParser.TransferLayer
             {
                 WebErrorLog.ErrorLogInstance.StartLog(ex);
                 return null;
+            }
+            finally
+            {
+                if (context?.WebCallingLog != null)
+                    context.WebCallingLog.OnSaveResponse -= WebCallingLogInstance_OnSaveResponse1;
             }
         }
 
@@ -257,10 +271,10 @@ namespace PacketParser.TransferLayer
         {
             try
             {
-                // Any response carrying the Guid completes the wait, whatever its save status.
+                // Any response carrying the Guid completes the wait, with its save status as the result.
                 if (e.SaveResponses?.Select(p => p.Guid)?.Contains(_guid) == true)
                 {
-                    TaskCompletion?.TrySetResult(true);
+                    TaskCompletion?.TrySetResult(e.SaveResponses.Any(p => p.Guid == _guid && p.SaveResultStatus));
                 }
             }
             catch (Exception ex)
@@ -322,6 +336,11 @@ namespace PacketParser.TransferLayer
                 WebErrorLog.ErrorLogInstance.StartLog(ex);
                 ret.AddReturnedValue(ex);
             }
+            finally
+            {
+                if (context?.WebGPS != null)
+                    context.WebGPS.OnSaveResponse -= GpsInstance_OnSaveResponse;
+            }
             return ret;
         }
         public async Task<List<Guid>> WaitForSaveResponse(IEnumerable<Guid> guids, WebContextHolder context)
@@ -344,6 +363,11 @@ namespace PacketParser.TransferLayer
             {
                 WebErrorLog.ErrorLogInstance.StartLog(ex);
                 return null;
+            }
+            finally
+            {
+                if (context?.WebGPS != null)
+                    context.WebGPS.OnSaveResponse -= GpsInstance_OnSaveListResponse;
             }
         }
 
