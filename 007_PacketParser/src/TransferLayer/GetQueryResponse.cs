@@ -27,8 +27,7 @@ namespace PacketParser.TransferLayer
         public TaskCompletionSource<List<List<string>>> taskCompletionSource = new TaskCompletionSource<List<List<string>>>();
 
         /// <summary>
-        /// The timeout is passed to Task.Delay as milliseconds, so the default of 30 waits 30 ms,
-        /// not 30 seconds.
+        /// The timeout is given in seconds.
         /// </summary>
         public async Task<List<List<string>>> WaitForQueryResponse(CancellationToken Token, WebContextHolder context, int timeout = 30)
         {
@@ -43,10 +42,9 @@ namespace PacketParser.TransferLayer
                     taskCompletionSource = new TaskCompletionSource<List<List<string>>>();
                     // A cancelled token faults the delay task, but WhenAny still returns normally
                     // and the method returns null, the same as a timeout.
-                    var task = await Task.WhenAny(taskCompletionSource.Task, Task.Delay(timeout, Token));
+                    var task = await Task.WhenAny(taskCompletionSource.Task, Task.Delay(TimeSpan.FromSeconds(timeout), Token));
 
-                    // The handler is never unsubscribed, so it stays attached to the context after
-                    // this returns.
+                    // The handler is unsubscribed when this returns.
                     if (task == taskCompletionSource.Task)
                         return taskCompletionSource.Task.Result;
                     else
@@ -64,6 +62,11 @@ namespace PacketParser.TransferLayer
                 {
                     WebErrorLog.ErrorLogInstance.StartLog(ex);
                     return null;
+                }
+                finally
+                {
+                    if (context?.WebExecuteQuery != null)
+                        context.WebExecuteQuery.OnExecuteQueryResponse -= QueryInstance_OnExecuteQueryResponse;
                 }
             }
         }
