@@ -31,8 +31,7 @@ namespace PacketParser.TransferLayer
         {
             try
             {
-                // Never unsubscribed, and the class has no Dispose, so the handler stays attached
-                // to the static event.
+                // The handler is detached from the static event when the wait ends.
                 SyncInstance.OnSyncResetDone += SyncInstance_OnSyncResetDone;
                 TaskCompletion = new TaskCompletionSource<bool>();
                 // Wrapping the delay in Task.Run still just ends the wait: cancellation returns
@@ -47,6 +46,10 @@ namespace PacketParser.TransferLayer
             {
                 WebErrorLog.ErrorLogInstance.StartLog(ex);
                 return false;
+            }
+            finally
+            {
+                SyncInstance.OnSyncResetDone -= SyncInstance_OnSyncResetDone;
             }
         }
 
