@@ -59,6 +59,11 @@ namespace PacketParser.TransferLayer
                 WebErrorLog.ErrorLogInstance.StartLog(ex);
                 ret.AddReturnedValue(ex);
             }
+            finally
+            {
+                if (context?.WebOrder != null)
+                    context.WebOrder.OnSaveTempResponse -= FactorInstance_OnSaveResponse;
+            }
             return ret;
         }
 
@@ -74,7 +79,10 @@ namespace PacketParser.TransferLayer
                     return;
                 // SingleOrDefault throws if two entries share the guid; the catch settles the
                 // result as false.
-                var obj = e.SaveResponses?.SingleOrDefault((w) => w.Guid == _guid)?.SaveResultStatus;
+                var entry = e.SaveResponses?.SingleOrDefault((w) => w.Guid == _guid);
+                if (entry == null)
+                    return;
+                var obj = entry?.SaveResultStatus;
                 var status = obj ?? false;
                 this.TaskCompletion.TrySetResult(status);
             }
