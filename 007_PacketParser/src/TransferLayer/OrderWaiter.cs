@@ -18,15 +18,15 @@ namespace PacketParser.TransferLayer
         private CancellationToken _token;
         private int _timeOut;
         /// <summary>
-        /// A Guid that is already registered keeps its original source, so a later waiter for the
-        /// same order only ends by timeout or cancellation.
+        /// A Guid that is already registered gets the source of the latest waiter for that order,
+        /// so that waiter can receive the reply.
         /// </summary>
         static ConcurrentDictionary<Guid, TaskCompletionSource<SaveResponse>> dic_Tasks = new ConcurrentDictionary<Guid, TaskCompletionSource<SaveResponse>>();
         #endregion
         TaskCompletionSource<SaveResponse> _factorSaveSource = new TaskCompletionSource<SaveResponse>();
         public OrderWaiter(WebOrder order, CancellationToken Token = new CancellationToken(), int timeout = 30)
         {
-            dic_Tasks.TryAdd(order.Guid, _factorSaveSource);
+            dic_Tasks[order.Guid] = _factorSaveSource;
             _token = Token;
             // Seconds to milliseconds: 30 gives 30000.
             _timeOut = timeout * 1000;
