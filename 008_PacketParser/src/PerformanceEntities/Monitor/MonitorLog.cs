@@ -188,7 +188,9 @@ namespace PerformanceEntities.Monitor
                         line = 20;
                         // A non-success status arrives as a WebException, and the catch below
                         // drops it.
-                        var res = (HttpWebResponse)wb.GetResponse();
+                        using (var res = (HttpWebResponse)wb.GetResponse())
+                        {
+                        }
                     }
                     
                 }
