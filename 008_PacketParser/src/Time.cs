@@ -37,9 +37,8 @@ namespace PacketParser
                     d2 = "00:00";
                 DateTime x1 = Convert.ToDateTime(d1);
                 TimeSpan diff = Convert.ToDateTime(d2) - x1;
-                // Only the minutes component of the span is returned, so "10:00" to "11:30" gives
-                // 30, not 90.
-                return diff.Minutes;
+                // The whole span is returned in minutes, so "10:00" to "11:30" gives 90.
+                return (int)diff.TotalMinutes;
             }
             catch (Exception ex)
             {
