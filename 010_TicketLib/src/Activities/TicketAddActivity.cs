@@ -37,7 +37,7 @@ namespace TicketLib.Activities
         Guid customerGuid = Guid.Empty;
         /// <summary>
         /// Maps the destination spinner position to a target. It returns None for no selection, for
-        /// any position without a mapping, such as 3, and when reading the spinner throws.
+        /// any position without a mapping, and when reading the spinner throws.
         /// </summary>
         public TicketTargetEnum targetType
         {
@@ -56,6 +56,8 @@ namespace TicketLib.Activities
                     if (destinationSpinner.SelectedItemPosition == 1)
                         return TicketTargetEnum.UserAccounting;
                     if (destinationSpinner.SelectedItemPosition == 2)
+                        return TicketTargetEnum.UserAccounting;
+                    if (destinationSpinner.SelectedItemPosition == 3)
                         return TicketTargetEnum.Customer;
                 }
                 catch (Exception ex)
@@ -232,7 +234,10 @@ namespace TicketLib.Activities
                 // a UserAccounting source. A missing user gives Guid.Empty, and any other source
                 // leaves Source unset.
                 if (TicketLibCache.Cache.Source == ENSource.Customer)
+                {
                     ticketBusiness.Source = (UserInformationBusiness.Get()?.TafsilGuid ?? Guid.Empty).ToString();
+                    ticketBusiness.SourceType = TicketTargetEnum.Customer;
+                }
                 else if(TicketLibCache.Cache.Source == ENSource.UserAccounting)
                     ticketBusiness.Source = (UserInformationBusiness.Get()?.UserAccountingGuid ?? Guid.Empty).ToString();
 
