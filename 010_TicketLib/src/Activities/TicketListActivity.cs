@@ -84,7 +84,7 @@ namespace TicketLib.Activities
                 UpdateTickets = new Timer(1000 * 60) { AutoReset = true, Enabled = true };
                 UpdateTickets.Start();
                 // The handler is attached after Start; a tick firing in between has no subscriber
-                // yet. OnPause detaches it again, so each OnStart builds a fresh timer.
+                // yet. OnStop detaches it again, so each OnStart builds a fresh timer.
                 UpdateTickets.Elapsed += UpdateTickets_Elapsed;
 
                 TicketBusiness.TicketInstance.OnTicketChanged += TicketInstance_OnTicketChanged;
@@ -142,12 +142,12 @@ namespace TicketLib.Activities
             }
         }
 
-        protected override void OnPause()
+        protected override void OnStop()
         {
-            base.OnPause();
+            base.OnStop();
 
             // Unsubscribe before Stop and Dispose so a tick already queued does not call
-            // LoadDataAsync after the screen is paused.
+            // LoadDataAsync after the screen is stopped.
             UpdateTickets.Elapsed -= UpdateTickets_Elapsed;
             TicketBusiness.TicketInstance.OnTicketChanged -= TicketInstance_OnTicketChanged;
 
@@ -310,11 +310,10 @@ namespace TicketLib.Activities
 
                     if (tickets != null)
                     {
-                        // Only the adapter is notified; the newly sorted list is assigned to the
-                        // field, not handed to the adapter.
+                        // The newly sorted list is handed to the adapter.
                         RunOnUiThread(new Action(() =>
                         {
-                            ticketListAdapter.NotifyDataSetChanged();
+                            ticketListAdapter.UpdateItems(tickets);
                         }));
                     }
                 }
