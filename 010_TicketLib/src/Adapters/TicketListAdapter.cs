@@ -81,9 +81,11 @@ namespace TicketLib.Adapters
                 {
                     // The position is looked up at click time rather than captured at bind, so the
                     // click follows whatever the holder shows now. A click while the layout is
-                    // changing can give -1, which makes the index throw.
+                    // changing can give -1, and such a click is ignored.
                     TicketListViewHolder vh = recyclerView.GetChildViewHolder((View)sender) as TicketListViewHolder;
                     int position = recyclerView.GetChildAdapterPosition(vh.ConstraintLayout);
+                    if (position == RecyclerView.NoPosition)
+                        return;
                     Intent i = new Intent(context, typeof(TicketDetActivity));
                     i.PutExtra("SelectedGuid", items[position].Guid.ToString());
                     context.StartActivity(i);
