@@ -44,15 +44,24 @@ namespace IXRIVAN.Fragments
                 // otherwise the view is returned empty.
                 if (Activity != null && customerRecycler != null)
                 {
-                    // The lambda is async void, so exceptions after the await are not caught by
-                    // the surrounding try and are not logged here.
+                    // The lambda is async void, so exceptions after the await are caught and
+                    // logged inside it.
                     Activity.RunOnUiThread(async () =>
                     {
-                        // The progress dialog is dismissed only if GetAllAsync and SetAdapter
-                        // complete; a throw leaves it showing.
-                        ProgressDialog.ShowProgress(Activity);
-                        customerRecycler.SetAdapter(new CustomerAdapter((AppCompatActivity)Activity, await CusCompactBusiness.GetAllAsync(), customerRecycler, groupGuid));
-                        ProgressDialog.DismissDialog();
+                        try
+                        {
+                            ProgressDialog.ShowProgress(Activity);
+                            customerRecycler.SetAdapter(new CustomerAdapter((AppCompatActivity)Activity, await CusCompactBusiness.GetAllAsync(), customerRecycler, groupGuid));
+                        }
+                        catch (Exception ex)
+                        {
+                            WebErrorLog.ErrorLogInstance.StartLog(ex, "", nameof(OnCreateView), "D:\\Projects\\syvomex\\Syvomex\\Fragments\\CustomerFragment.cs");
+                        }
+                        finally
+                        {
+                            // Dismissed whether or not the load and SetAdapter complete.
+                            ProgressDialog.DismissDialog();
+                        }
                     });
                 }
 
