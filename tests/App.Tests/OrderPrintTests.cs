@@ -135,5 +135,37 @@ namespace App.Tests
                 await hub.StopAsync();
             }
         }
+
+        [Fact]
+        public async Task The_warnings_dialog_of_a_clean_invoice_shows_that_it_may_be_saved()
+        {
+            var hub = NewHub();
+            try
+            {
+                await LoginAsync(hub);
+                ((TabLayout)Find("searchTabs")).GetTabAt(1).Select();
+                Assert.True(await WaitFor(() => Find("sell_add") != null, 10));
+                Find("sell_add").PerformClick();
+                Assert.True(await WaitFor(() => Find("edit_text_fragment_name") != null, 20), AndroidHost.DumpScreen());
+                ((TextView)Find("edit_text_fragment_name")).Text = "1001 Ali Rezaei";
+                Find("text_view_fragment_name_ok").PerformClick();
+                Assert.True(await WaitFor(() => AndroidHost.Roots().SelectMany(r => r.Flatten()).Any(v => (v as TextView)?.Text == "Tea"), 20), AndroidHost.DumpScreen());
+                var rows = (AndroidX.RecyclerView.Widget.RecyclerView)Find("recycleView_group");
+                var tea = Enumerable.Range(0, rows.ChildCount).Select(rows.GetChildAt).First(r => r.Flatten().Any(v => (v as TextView)?.Text == "Tea"));
+                tea.Flatten().First(v => v.Id == IXRIVAN.Resource.Id.btn_increase1).PerformClick();
+                Assert.True(await WaitFor(() => ((TextView)Find("CP_Factor_fragment_Txt_TotalAmount")).Text == "25,000", 10), AndroidHost.DumpScreen());
+                Find("CP_Factor_fragment_Done").PerformClick();
+                Assert.True(await WaitFor(() => Find("btnOk") != null, 10), AndroidHost.DumpScreen());
+                // The customer has no credit limits and the invoice no errors or warnings.
+                TextView Message() => AndroidHost.Roots().SelectMany(r => r.Flatten()).OfType<TextView>().FirstOrDefault(v => v.Id == IXRIVAN.Resource.Id.message);
+                Assert.True(await WaitFor(() => Message()?.Text == "شما مجاز به ثبت این فاکتور می باشید", 10), AndroidHost.DumpScreen());
+                Assert.Equal(ViewStates.Visible, Message().Visibility);
+                Find("btnCancel").PerformClick();
+            }
+            finally
+            {
+                await hub.StopAsync();
+            }
+        }
     }
 }
