@@ -27,6 +27,10 @@ namespace IXRIVAN.Fragments.Main
         #region Columns
 
         private WebServiceHandlers webservice;
+        /// <summary>
+        /// Set in OnDestroy so that an OnCreate still awaiting the cache attaches no handlers.
+        /// </summary>
+        private bool isDestroyed;
         private PersianTextView customerCountBubble;
         private PersianTextView productCountBubble;
         private PersianTextView bankCountBubble;
@@ -84,6 +88,8 @@ namespace IXRIVAN.Fragments.Main
                     // point are not seen; PopulateAsync reads the starting values directly
                     // instead.
                     var cache = await DAL.Cache.GetInstance(this.Activity.ApplicationContext, 20000);
+                    if (isDestroyed)
+                        return;
                     webservice = cache?.WebService;
 
                     line = 3;
@@ -134,6 +140,7 @@ namespace IXRIVAN.Fragments.Main
             {
                 try
                 {
+                    isDestroyed = true;
                     if (webservice != null)
                     {
                         if (webservice.Customers != null)
