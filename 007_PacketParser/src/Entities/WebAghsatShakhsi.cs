@@ -270,12 +270,16 @@ namespace PacketParser.Entities
                             try
                             {
                                 // Synced packets go to OnSync and all others to OnReadResponse. A
-                                // handler failure is logged here so the outer catch does not also
-                                // see it.
+                                // handler failure other than cancellation is logged here so the
+                                // outer catch does not also see it.
                                 if (pack.IsSynced)
                                     await PacketParser.Utilities.RaiseEvent(OnSync, this, args, connection.cancellationToken);
                                 else
                                     await PacketParser.Utilities.RaiseEvent(OnReadResponse, this, args, connection.cancellationToken);
+                            }
+                            catch (OperationCanceledException)
+                            {
+                                throw;
                             }
                             catch (System.Exception exp)
                             {
@@ -291,8 +295,12 @@ namespace PacketParser.Entities
 
                             try
                             {
-                                // Handler failures are logged and do not reach the caller.
+                                // Handler failures other than cancellation are logged and do not reach the caller.
                                 await PacketParser.Utilities.RaiseEvent(OnDeletedRequest, this, args, connection.cancellationToken);
+                            }
+                            catch (OperationCanceledException)
+                            {
+                                throw;
                             }
                             catch (System.Exception exp)
                             {
