@@ -68,5 +68,14 @@ namespace PacketParser.Tests
             Assert.Equal(29, Calendar.EndDayOfMonth(1402, 12));
             Assert.Equal("", Calendar.MiladiToCalture((DateTime?)null));
         }
+
+        [Fact]
+        public void NegativeBalanceIsPrintedAsDebitWithoutSign()
+        {
+            var text = Print.ParameterReplacement.SetParameter_StringText("Mande", "-150", "<MANDE,0,R,DEC/>");
+
+            Assert.Equal("150 بدهکار", text);
+            Assert.Equal("150 بد", Print.ParameterReplacement.SetParameter_StringText("Mande", "-150", "<MANDE,0,R,DECSHORT/>"));
+        }
     }
 }
