@@ -92,8 +92,12 @@ namespace PacketParser.Entities
                 if (_buffer.Count >= SendCount && (DateTime.Now - _lastSend).TotalMinutes >= SendDelay)
                 {
                     _lastSend = DateTime.Now;
-                    var monitors = _buffer.Values.ToList();
-                    _buffer.Clear();
+                    var monitors = new List<WebPerfMonitor>();
+                    foreach (var key in _buffer.Keys)
+                    {
+                        if (_buffer.TryRemove(key, out var monitor))
+                            monitors.Add(monitor);
+                    }
                     _ = PerfMonitorInstance.OnBufferFull.RaiseEvent(PerfMonitorInstance, new PerfMonitorEventArg { PerfMonitors = monitors }, default);
                 }
             }
