@@ -10,13 +10,14 @@ namespace PacketParser.TransferLayer
 {
     /// <summary>
     /// Subscribes in the constructor, so a reply can be caught before SendTempCommitRequst is
-    /// awaited; the handler is never unsubscribed.
+    /// awaited; the handler is unsubscribed when that wait ends.
     /// </summary>
     public class RegisterCommitCusWaiter
     {
         CancellationToken _token;
         int _timeOut;
         WebCus _cus;
+        WebContextHolder _context;
         /// <summary>
         /// Blocks until a reply arrives when read too early.
         /// </summary>
@@ -30,6 +31,7 @@ namespace PacketParser.TransferLayer
                 try
                 {
                     _cus = cus;
+                    _context = context;
                     context.WebCus.OnTempCommitResponse += CustomerInstance_OnTempCommitResponse;
                     _token = Token;
                     // Converts the timeout from seconds to milliseconds, for example 30 becomes
@@ -68,6 +70,11 @@ namespace PacketParser.TransferLayer
                 catch (OperationCanceledException)
                 {
                     return CusTmpCmtRsp.TimeOut;
+                }
+                finally
+                {
+                    if (_context?.WebCus != null)
+                        _context.WebCus.OnTempCommitResponse -= CustomerInstance_OnTempCommitResponse;
                 }
             }
         }
