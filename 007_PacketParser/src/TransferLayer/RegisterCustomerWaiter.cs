@@ -17,6 +17,7 @@ namespace PacketParser.TransferLayer
         CancellationToken _token;
         int _timeOut;
         WebCus _cus;
+        WebContextHolder _context;
         /// <summary>
         /// Blocks until a reply has been set if read early.
         /// </summary>
@@ -30,6 +31,7 @@ namespace PacketParser.TransferLayer
                 try
                 {
                     _cus = cus;
+                    _context = context;
                     context.WebCus.OnTempCommitResponse += CustomerInstance_OnTempSaveResponse;
                     _token = Token;
                     // Seconds to milliseconds: the default 30 waits 30000 ms.
@@ -84,6 +86,11 @@ namespace PacketParser.TransferLayer
                     ret.AddReturnedValue(ex);
                     ret.value = new CustomerSaveResponse() { Status = CusTmpCmtRsp.TimeOut };
                     return ret;
+                }
+                finally
+                {
+                    if (_context?.WebCus != null)
+                        _context.WebCus.OnTempCommitResponse -= CustomerInstance_OnTempSaveResponse;
                 }
             }
         }
