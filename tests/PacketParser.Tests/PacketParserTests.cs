@@ -77,5 +77,29 @@ namespace PacketParser.Tests
             Assert.Equal("150 بدهکار", text);
             Assert.Equal("150 بد", Print.ParameterReplacement.SetParameter_StringText("Mande", "-150", "<MANDE,0,R,DECSHORT/>"));
         }
+
+        [Fact]
+        public async Task ResentPacketWaitsForItsOwnDeliveryAck()
+        {
+            var context = new WebContextHolder();
+            var sender = new AckingSender { Context = context, Ack = true };
+            var packet = WebProduct.GenerateSaveRequest(new List<WebProduct> { new WebProduct { Guid = Guid.NewGuid(), Name = "کالا" } }, 1)[0];
+
+            Assert.True(await PacketDeliveryManager.Send(sender, packet, context, 5, 1, 0, "conn-1"));
+            sender.Ack = false;
+            Assert.False(await PacketDeliveryManager.Send(sender, packet, context, 1, 1, 0, "conn-1"));
+        }
+
+        private class AckingSender : PacketParser.TransferLayer.Interfaces.ISender
+        {
+            public WebContextHolder Context;
+            public bool Ack;
+
+            public async Task SendData(Packet Data, string guid)
+            {
+                if (Ack)
+                    await Packet.ParsePacket(Context, Data.GenerateDeliveryResponse().ToBytes(), guid, new ConnectionData(CancellationToken.None));
+            }
+        }
     }
 }
