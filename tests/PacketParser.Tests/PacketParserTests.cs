@@ -101,5 +101,21 @@ namespace PacketParser.Tests
                     await Packet.ParsePacket(Context, Data.GenerateDeliveryResponse().ToBytes(), guid, new ConnectionData(CancellationToken.None));
             }
         }
+
+        [Fact]
+        public async Task TempSaveWaiterIgnoresTheReplyForAnotherOrder()
+        {
+            var context = new WebContextHolder();
+            var mine = Guid.NewGuid();
+            var waiter = new PacketParser.TransferLayer.OrderSaveTempWaiter(5000, CancellationToken.None);
+            var wait = waiter.WaitForSaveResponse(mine, context);
+
+            foreach (var guid in new[] { Guid.NewGuid(), mine })
+                foreach (var packet in WebOrder.GenerateSaveTempResponse(new[] { new SaveResponse { Guid = guid, SaveResultStatus = true } }))
+                    await Packet.ParsePacket(context, packet.ToBytes(), "conn-1", new ConnectionData(CancellationToken.None));
+
+            var ret = await wait;
+            Assert.False(ret.HasError, ret.ErrorMessage);
+        }
     }
 }
