@@ -66,17 +66,19 @@ namespace EntityCache.WebService.Repository
                     $" with Count {e.ConnectionData?.Count}" +
                     $" Part:{ e.Part } TotalPart:{e.TotalParts}  ", "", LogPartEnum.Aghsat);
 
-                // An empty or missing list ends here, so that packet is neither counted toward the
-                // batch nor answered.
+                // A missing list ends here, so that packet is neither counted toward the batch nor
+                // answered; an empty list deletes nothing but is still counted.
                 if (e.ConnectionData == null) return;
-                if(e.ConnectionData?.Any()!=true) return;
-                var res = await AghsatMBusiness.DeleteRangeAsync(e.ConnectionData);
-                // On a failed delete the packet is not counted, so the batch never reaches
-                // completion and no response is sent.
-                if (res.HasError)
+                if (e.ConnectionData.Any())
                 {
-                    res.SendError();
-                    return;
+                    var res = await AghsatMBusiness.DeleteRangeAsync(e.ConnectionData);
+                    // On a failed delete the packet is not counted, so the batch never reaches
+                    // completion and no response is sent.
+                    if (res.HasError)
+                    {
+                        res.SendError();
+                        return;
+                    }
                 }
                 // Returns true only when this packet completes the batch identified by the
                 // reference id, e.g. the third of three parts.
@@ -109,9 +111,9 @@ namespace EntityCache.WebService.Repository
                         if (itm == null) continue;
                         // Records the cache no longer holds are skipped silently.
                         var mbs2 = AghsatMBusiness.Get(itm.Guid);
-                        // Not awaited, so failures and cancellation inside it are not caught by
-                        // the handlers below.
-                        mbs2?.SetSaveResultAsync(itm, e.Connection.cancellationToken);
+                        // Awaited, so each result is stored before the loop moves on.
+                        if (mbs2 != null)
+                            await mbs2.SetSaveResultAsync(itm, e.Connection.cancellationToken);
                     }
                 }
                 return;
@@ -133,14 +135,17 @@ namespace EntityCache.WebService.Repository
                     $" with Count {e.ConnectionData?.Count}" +
                     $" Part:{ e.Part } TotalPart:{e.TotalParts}  ", "", LogPartEnum.Aghsat);
 
+                // An empty list saves nothing but is still counted.
                 if (e.ConnectionData == null) return;
-                if(e.ConnectionData?.Any()!=true) return;
-                List<WebAghsatAshkhas> list = e.ConnectionData.ToList();
-                var res = await AghsatMBusiness.SaveRangeAsync(AghsatMMapper.Instance.MapList(list, new List<AghsatMBusiness>()));
-                if (res.HasError)
+                if (e.ConnectionData.Any())
                 {
-                    res.SendError();
-                    return;
+                    List<WebAghsatAshkhas> list = e.ConnectionData.ToList();
+                    var res = await AghsatMBusiness.SaveRangeAsync(AghsatMMapper.Instance.MapList(list, new List<AghsatMBusiness>()));
+                    if (res.HasError)
+                    {
+                        res.SendError();
+                        return;
+                    }
                 }
                 // The confirmation is sent before listeners are notified, so listeners run after
                 // the server already considers the sync done.
@@ -158,7 +163,7 @@ namespace EntityCache.WebService.Repository
         }
         /// <summary>
         /// Saves records returned by a read request; unlike sync, nothing is sent back to the
-        /// server and a save error is ignored.
+        /// server. Listeners are notified only when the save succeeds.
         /// </summary>
         private async Task AghsatAshkhasInstance_OnReadResponse(object arg1, ConnectionEventArgs<WebAghsatAshkhas> e)
         {
@@ -171,8 +176,12 @@ namespace EntityCache.WebService.Repository
                 if (e.ConnectionData == null) return;
                 if (e.ConnectionData?.Any() != true) return;
                 List<WebAghsatAshkhas> list = e.ConnectionData.ToList();
-                await AghsatMBusiness.SaveRangeAsync(AghsatMMapper.Instance.MapList(list));
-                // Raised even if the save failed, since its result is not checked.
+                var res = await AghsatMBusiness.SaveRangeAsync(AghsatMMapper.Instance.MapList(list));
+                if (res.HasError)
+                {
+                    res.SendError();
+                    return;
+                }
                 ClientSyncDoneResponse?.Invoke(this, System.EventArgs.Empty);
                 return;
             }
