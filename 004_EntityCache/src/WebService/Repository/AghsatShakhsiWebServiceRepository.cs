@@ -79,19 +79,22 @@ namespace EntityCache.WebService.Repository
                 try
                 {
                     LogBusiness.CreateLogAndSave($"AghsatShakhsiInstance_OnDeletedRequest with Count {e.ConnectionData?.Count} Part:{e.Part} TotalPart:{e.TotalParts}  ", Part: LogPartEnum.Loan);
-                    if (e.ConnectionData == null || e.ConnectionData?.Any() != true)
+                    if (e.ConnectionData == null)
                         return;
 
-                    var returnedResult = await AghsatShBusiness.DeleteRangeAsync(e.ConnectionData);
-
-                    if (returnedResult.HasError)
+                    if (e.ConnectionData.Any())
                     {
-                        returnedResult.SendError();
-                        return;
+                        var returnedResult = await AghsatShBusiness.DeleteRangeAsync(e.ConnectionData);
+
+                        if (returnedResult.HasError)
+                        {
+                            returnedResult.SendError();
+                            return;
+                        }
                     }
 
                     // The response is sent once all parts of this PacketReferenceId have been
-                    // handled successfully. A part that is empty or fails is not counted.
+                    // handled successfully. An empty part is counted; a part that fails is not.
                     if (PacketParser.Assistance.InstanceOnSyncManagement.PacketManager(e.Part, e.TotalParts, e.PacketReferenceId, true))
                     {
                         var result = PacketParser.Entities.Sync.GenerateDeleteResponse(EntityPart.AghsatShakhsi, e.PartitionId);
@@ -123,10 +126,10 @@ namespace EntityCache.WebService.Repository
                         {
                             if (item != null)
                             {
-                                // This task is not awaited, so the loop does not wait for each
-                                // result to be written. Exceptions from those writes do not reach
-                                // the catch blocks below.
-                                var result = AghsatShBusiness.Get(item.Guid)?.SetSaveResultAsync(item, e.Connection.cancellationToken);
+                                // Awaited, so the loop waits for each result to be written.
+                                var aghsat = AghsatShBusiness.Get(item.Guid);
+                                if (aghsat != null)
+                                    await aghsat.SetSaveResultAsync(item, e.Connection.cancellationToken);
                             }
                         }
                     }
@@ -153,17 +156,21 @@ namespace EntityCache.WebService.Repository
                 try
                 {
                     LogBusiness.CreateLogAndSave($"AghsatShakhsiInstance_OnSync with Count {e.ConnectionData?.Count} Part:{e.Part} TotalPart:{e.TotalParts}  ", Part: LogPartEnum.Loan);
-                    if (e.ConnectionData == null || e.ConnectionData.Any() != true)
+                    if (e.ConnectionData == null)
                         return;
 
-                    // ToList takes a snapshot of the received records before they are mapped.
-                    List<PacketParser.Entities.WebAghsatShakhsi> DataforSave = e.ConnectionData.ToList();
-                    var returnedResult = await AghsatShBusiness.SaveRangeAsync(AghsatShMapper.Instance.MapList(DataforSave, new List<AghsatShBusiness>()));
-
-                    if (returnedResult.HasError)
+                    // An empty part saves nothing but is still counted.
+                    if (e.ConnectionData.Any())
                     {
-                        returnedResult.SendError();
-                        return;
+                        // ToList takes a snapshot of the received records before they are mapped.
+                        List<PacketParser.Entities.WebAghsatShakhsi> DataforSave = e.ConnectionData.ToList();
+                        var returnedResult = await AghsatShBusiness.SaveRangeAsync(AghsatShMapper.Instance.MapList(DataforSave, new List<AghsatShBusiness>()));
+
+                        if (returnedResult.HasError)
+                        {
+                            returnedResult.SendError();
+                            return;
+                        }
                     }
 
                     if (PacketParser.Assistance.InstanceOnSyncManagement.PacketManager(e.Part, e.TotalParts, e.PacketReferenceId, true))
@@ -199,8 +206,11 @@ namespace EntityCache.WebService.Repository
 
                     List<PacketParser.Entities.WebAghsatShakhsi> DataforSave = e.ConnectionData.ToList();
                     var returnedResult = await AghsatShBusiness.SaveRangeAsync(AghsatShMapper.Instance.MapList(DataforSave, new List<AghsatShBusiness>()));
-                    // Notifies listeners whether or not the save succeeded, because returnedResult
-                    // is never checked.
+                    if (returnedResult.HasError)
+                    {
+                        returnedResult.SendError();
+                        return;
+                    }
                     ClientSyncDoneResponse?.Invoke(this, EventArgs.Empty);
                 }
                 catch (Exception ex)
