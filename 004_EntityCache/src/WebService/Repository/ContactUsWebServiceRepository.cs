@@ -73,10 +73,11 @@ namespace EntityCache.WebService.Repository
                         if (sr == null)
                             continue;
 
-                        // Not awaited, so failures inside SetSaveResultAsync are not caught here
-                        // and results are applied concurrently. Unknown guids are skipped through
-                        // the null check.
-                        ContactUsBusiness.Get(sr.Guid)?.SetSaveResultAsync(sr, e.Connection.cancellationToken, 5, "");
+                        // Awaited, so results are applied one after another. Unknown guids are
+                        // skipped through the null check.
+                        var contact = ContactUsBusiness.Get(sr.Guid);
+                        if (contact != null)
+                            await contact.SetSaveResultAsync(sr, e.Connection.cancellationToken, 5, "");
                     }
                 }
             }
@@ -108,15 +109,16 @@ namespace EntityCache.WebService.Repository
 
                 if (e.ConnectionData == null)
                     return;
-                if (e.ConnectionData?.Any() != true)
-                    return;
-
-                var ret = await ContactUsBusiness.SaveRangeAsync(ContactUsMapper.Instance.MapList(e.ConnectionData), 10, "");
-
-                if (ret.HasError)
+                // An empty part saves nothing but is still counted.
+                if (e.ConnectionData.Any())
                 {
-                    ret.SendError();
-                    return;
+                    var ret = await ContactUsBusiness.SaveRangeAsync(ContactUsMapper.Instance.MapList(e.ConnectionData), 10, "");
+
+                    if (ret.HasError)
+                    {
+                        ret.SendError();
+                        return;
+                    }
                 }
 
                 if (InstanceOnSyncManagement.PacketManager(e.Part, e.TotalParts, e.PacketReferenceId, true))
