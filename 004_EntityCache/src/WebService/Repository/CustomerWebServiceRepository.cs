@@ -86,18 +86,19 @@ namespace EntityCache.WebService.Repository
             {
                 LogBusiness.CreateLogAndSave($"Cus_OnDelete with Count {e.ConnectionData?.Count} Part:{e.Part} TotalPart:{e.TotalParts}  ", "", LogPartEnum.Customer);
 
-                // An empty or missing list ends the call before PacketManager is reached, so such
-                // a part is never counted toward its batch.
+                // A missing list ends the call before PacketManager is reached, so such a part is
+                // never counted toward its batch; an empty list deletes nothing but is counted.
                 if (e.ConnectionData == null) return;
-                if (e.ConnectionData?.Any() != true) return;
-
-                var result = await CusBusiness.DeleteRangeAsync(e.ConnectionData);
-                // On a failed delete no acknowledgement is sent and this part is not registered
-                // with PacketManager.
-                if (result.HasError)
+                if (e.ConnectionData.Any())
                 {
-                    result.SendError();
-                    return;
+                    var result = await CusBusiness.DeleteRangeAsync(e.ConnectionData);
+                    // On a failed delete no acknowledgement is sent and this part is not registered
+                    // with PacketManager.
+                    if (result.HasError)
+                    {
+                        result.SendError();
+                        return;
+                    }
                 }
 
                 // PacketManager returns true only once the batch identified by PacketReferenceId
@@ -140,9 +141,9 @@ namespace EntityCache.WebService.Repository
                         if (response == null) continue;
 
                         var business = CusBusiness.Get(response.Guid);
-                        // This call is not awaited, so its exceptions and cancellations do not
-                        // reach the catch blocks below.
-                        business?.SetSaveResultAsync(response, e.Connection.cancellationToken);
+                        // Awaited, so each result is stored before the loop moves on.
+                        if (business != null)
+                            await business.SetSaveResultAsync(response, e.Connection.cancellationToken);
                     }
 
                     return;
@@ -185,18 +186,12 @@ namespace EntityCache.WebService.Repository
                     return; 
                 }
 
-                if (e.ConnectionData?.Any() != true)
-                {
-                    line = 4;
-                    return;
-                }
-
                 line = 5;
 
 
                 line = 6;
                 // Only records with Status true are saved. Records with Status false are dropped
-                // here, not deleted.
+                // here, not deleted. An empty part saves an empty list and is still counted.
                 var syncDones = e.ConnectionData.Where(x => x.Status).ToList();
 
                 line = 7;
@@ -261,14 +256,27 @@ namespace EntityCache.WebService.Repository
                     return;
 
                 var syncDones = e.ConnectionData.Where(x => x.Status).ToList();
-                // Save and delete results are not checked, so the count and the done event below
-                // are raised even if either fails.
+                // A failed save or delete returns before the count and the done event below.
                 if (syncDones.Any())
-                    await CusBusiness.SaveRangeAsync(syncDones, e.Connection.cancellationToken);
+                {
+                    var saveResult = await CusBusiness.SaveRangeAsync(syncDones, e.Connection.cancellationToken);
+                    if (saveResult.HasError)
+                    {
+                        saveResult.SendError();
+                        return;
+                    }
+                }
 
                 syncDones = e.ConnectionData.Where(x => !x.Status).ToList();
                 if (syncDones.Any())
-                    await CusBusiness.DeleteRangeAsync(syncDones.Select(s => s.Guid));
+                {
+                    var deleteResult = await CusBusiness.DeleteRangeAsync(syncDones.Select(s => s.Guid));
+                    if (deleteResult.HasError)
+                    {
+                        deleteResult.SendError();
+                        return;
+                    }
+                }
 
                 CountChanged?.Invoke(this, new CountChangedEventArgs(CacheRepository.DbCount));
 
