@@ -36,10 +36,10 @@ namespace EntityCache.WebService.Repository
                 foreach (var item in e.SaveResponses)
                 {
                     var rec = await Cache.CacheRepository.IReception.GetAsync(item.Guid);
-                    // The save result is not awaited, so later items are processed while earlier
-                    // results may still be running; a response whose record is not cached is
-                    // skipped.
-                    rec?.SetSaveResultAsync(item, e.Connection.cancellationToken);
+                    // The save result is awaited, so each is stored before the next item; a
+                    // response whose record is not cached is skipped.
+                    if (rec != null)
+                        await rec.SetSaveResultAsync(item, e.Connection.cancellationToken);
                 }
 
             }
