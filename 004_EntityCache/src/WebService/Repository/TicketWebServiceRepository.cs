@@ -75,10 +75,10 @@ namespace EntityCache.WebService.Repository
                                     items.Add(account);
                                 }
 
-                                // Save results are started without awaiting, so listeners may be
-                                // told about a ticket before its save result is written, and
-                                // failures there are not caught by this handler.
-                                _ = account?.SetSaveResultAsync(resopnse, e.Connection.cancellationToken);
+                                // Save results are awaited, so listeners are told about a ticket
+                                // after its save result is written.
+                                if (account != null)
+                                    await account.SetSaveResultAsync(resopnse, e.Connection.cancellationToken);
                             }
                         }
 
@@ -160,8 +160,8 @@ namespace EntityCache.WebService.Repository
                 try
                 {
                     if (e.ConnectionData == null) return;
-                    if (e.ConnectionData?.Any() != true) return;
 
+                    // An empty part saves an empty list and is still counted.
                     var entries = e.ConnectionData.ToList();
 
                     foreach (var entry in entries)
@@ -216,9 +216,9 @@ namespace EntityCache.WebService.Repository
                         if (entry != null) entry.ServerStatus = ServerStatusForClient.Updated;
                     }
                     var items = TicketMapper.Instance.MapList(entries);
-                    // The save result is ignored here, so listeners are told about the batch even
-                    // when saving failed.
-                    await TicketBusiness.SaveRangeAsync(items);
+                    // A failed save returns before listeners are told about the batch.
+                    var saveRes = await TicketBusiness.SaveRangeAsync(items);
+                    if (saveRes.HasError) { saveRes.SendError(); return; }
 
                     _ = Task.Run(() => TicketBusiness.TicketInstance.TicketChanged(items));
                 }
