@@ -90,9 +90,9 @@ namespace EntityCache.WebService.Repository.Tickets
             try
             {
                 if (e.ConnectionData == null) return;
-                if (e.ConnectionData?.Any() != true) return;
 
-                // Inactive records (Status false) are dropped and never cached.
+                // Inactive records (Status false) are dropped and never cached. An empty part saves
+                // an empty list and is still counted.
                 var items = e.ConnectionData.Where(x => x.Status).ToList();
 
                 var saveResult = await TicketPartBusiness.SaveRangeAsync(TicketPartMapper.Instance.MapList(items));
@@ -157,7 +157,8 @@ namespace EntityCache.WebService.Repository.Tickets
                         if (sr == null)
                             continue;
                         TicketPartBusiness ins = TicketPartBusiness.Get(sr.Guid);
-                        ins?.SetSaveResultAsync(sr, e.Connection.cancellationToken);
+                        if (ins != null)
+                            await ins.SetSaveResultAsync(sr, e.Connection.cancellationToken);
                     }
                 }
             }
