@@ -306,6 +306,24 @@ namespace EntityCache.Tests
             Assert.Equal("Blue", Assert.Single(await PrdTechnicalBusiness.GetAllAsync(prd)).Name);
         }
 
+        [Fact]
+        public async Task APaymentSaveResultIsStoredWhenTheHubAnswerIsHandled()
+        {
+            var cus = new CusBusiness { Name = "Sima", Code = "8002", Status = true };
+            var saved = await cus.SaveAsync(false);
+            Assert.False(saved.HasError, saved.ErrorMessage);
+            var pay = new PardakhtBusiness { TafsilGuid = cus.Guid, Date = DateTime.Now };
+            pay.AddToDetList(new PardakhtNaghdBusiness { Price = 700 });
+            var ret = await pay.SaveAsync(false);
+            Assert.False(ret.HasError, ret.ErrorMessage);
+
+            var answer = new[] { new PacketParser.EventArgs.SaveResponse { Guid = pay.Guid, SaveResultStatus = true, HostRefrenced = "H-7001", Message = "Saved", Shortmessage = "Saved" } };
+            foreach (var packet in answer.GeneratePackets(PacketType.Pardakht, (short)PardakhtActions.SaveResponse))
+                await Packet.ParsePacket(_fixture.Cache.Context, packet, "hub", new ConnectionData(CancellationToken.None));
+
+            Assert.Equal("H-7001", PardakhtBusiness.Get(pay.Guid, true)?.HostRefrenced);
+        }
+
         private static Task<ReceptionBusiness> StaticCacheGetFromDb(Guid guid)
         {
             return ClsCache.StaticCache.CacheRepository.IReception.GetFromDbAsync(guid);
