@@ -992,10 +992,10 @@ namespace EntityCache.Business
 
         /// <summary>
         /// Quantity times price is rounded to whole units before the discount is subtracted, for
-        /// example 2.5 at 1001 gives 2502 with the rounding, less the discount. Float is used for
-        /// the multiplication, so large values lose precision.
+        /// example 2.5 at 1001 gives 2502 with the rounding, less the discount. Price is kept in
+        /// decimal, so its precision is preserved.
         /// </summary>
-        public decimal RowSum => (decimal)Math.Round(Quantity * (float)Price) - Discount;
+        public decimal RowSum => Math.Round((decimal)Quantity * Price) - Discount;
 
         public decimal V2Price { get; set; }
 
