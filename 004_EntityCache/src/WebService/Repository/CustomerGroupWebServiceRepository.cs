@@ -61,15 +61,16 @@ namespace EntityCache.WebService.Repository
                 if (e.ConnectionData == null)
                     return;
 
-                if (e.ConnectionData?.Any() != true)
-                    return;
-
-                var ret = await CusGroupBusiness.DeleteRangeAsync(e.ConnectionData, 10, "");
-
-                if (ret.HasError)
+                // An empty part deletes nothing but is still counted.
+                if (e.ConnectionData.Any())
                 {
-                    ret.SendError();
-                    return;
+                    var ret = await CusGroupBusiness.DeleteRangeAsync(e.ConnectionData, 10, "");
+
+                    if (ret.HasError)
+                    {
+                        ret.SendError();
+                        return;
+                    }
                 }
 
                 // Returns true only once all parts for this reference id have arrived.
@@ -104,11 +105,9 @@ namespace EntityCache.WebService.Repository
 
                 if (e.ConnectionData == null)
                     return;
-                if (e.ConnectionData?.Any() != true)
-                    return;
 
-                // If every group has Status false, an empty list is saved and the part still
-                // counts toward sync-done.
+                // If the part is empty or every group has Status false, an empty list is saved and
+                // the part still counts toward sync-done.
                 var selected_data = e.ConnectionData.Where(x => x.Status).ToList();
 
 
