@@ -65,10 +65,8 @@ namespace EntityCache.WebService.Repository
 
                 if (e.ConnectionData == null) return;
 
-                if (e.ConnectionData?.Any() != true) return;
-
                 // Only Status true records are mapped and saved. False records are ignored, never
-                // deleted.
+                // deleted. An empty part saves an empty list and is still counted.
                 var syncDones = e.ConnectionData.Where(x => x.Status).ToList();
                 var saveResult = await CusTitleBusiness.SaveRangeAsync(CusTitleMapper.Instance.MapList(syncDones));
                 if (saveResult.HasError)
@@ -77,8 +75,8 @@ namespace EntityCache.WebService.Repository
                     return;
                 }
 
-                // SyncDone is sent only when PacketManager reports the batch complete. Failed or
-                // empty parts return before they are counted.
+                // SyncDone is sent only when PacketManager reports the batch complete. Failed
+                // parts return before they are counted.
                 if (PacketParser.Assistance.InstanceOnSyncManagement.PacketManager(e.Part, e.TotalParts, e.PacketReferenceId))
                 {
                     var responsePacket = Sync.GenerateSyncDone(EntityPart.CustomerTitle, e.PartitionId);
