@@ -95,16 +95,19 @@ namespace EntityCache.WebService.Repository
                 LogBusiness.CreateLogAndSave($"DepotInstance_OnSync with Count {e.ConnectionData?.Count} Part:{e.Part} TotalPart:{e.TotalParts}  ", Part: LogPartEnum.Depot);
 
                     if (e.ConnectionData == null) return;
-                    if (e.ConnectionData?.Any() != true) return;
 
                     var connData = e.ConnectionData.Where(x => x.Status).ToList();
 
-                    // Unlike the read path, the save result is ignored here, so SyncDone can be
-                    // sent even if the save failed.
-                    await DepotBusiness.SaveRangeAsync(DepotMapper.Instance.MapList(connData));
+                    // A failed save returns before the part is counted, so no SyncDone is sent.
+                    var retVal = await DepotBusiness.SaveRangeAsync(DepotMapper.Instance.MapList(connData));
+                    if (retVal.HasError)
+                    {
+                        retVal.SendError();
+                        return;
+                    }
 
-                    // An empty or null packet returned earlier, so a batch whose last part is
-                    // empty never reaches PacketManager.
+                    // A null packet returned earlier and is not counted; an empty one saves an
+                    // empty range and is counted.
                     if (InstanceOnSyncManagement.PacketManager(e.Part, e.TotalParts, e.PacketReferenceId ))
                     {
                        Packet packet = Sync.GenerateSyncDone(EntityPart.Depot, e.PartitionId);
