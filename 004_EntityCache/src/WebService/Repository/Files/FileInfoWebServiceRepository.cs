@@ -95,9 +95,9 @@ namespace EntityCache.WebService.Repository.Files
                 }
                 line = 51;
 
-                // Empty or missing data ends this part early, before the final-part check, so an
-                // empty part never triggers the push to the server.
-                if (e?.ConnectionData == null || !e.ConnectionData.Any() || cancellationToken.IsCancellationRequested) return;
+                // Missing data ends this part early, before the final-part check, so such a part
+                // never triggers the push to the server; an empty part is still counted.
+                if (e?.ConnectionData == null || cancellationToken.IsCancellationRequested) return;
 
                 var filteredMessages = FileInfoMapper.Instance.MapList(e.ConnectionData);
 
