@@ -53,12 +53,9 @@ namespace EntityCache.WebService.Repository
                     return;
                 }
                 line = 2;
-                if (!(e.ConnectionData?.Any() ?? false))
-                {
-                    return;
-                }
                 line = 3;
-                // Only records whose Status is true are split and saved as accounts.
+                // Only records whose Status is true are split and saved as accounts. An empty part
+                // saves nothing and is still counted.
                 List<WebHesabTree> lstHesab = e.ConnectionData.Where(x => x.Status == true).ToList();
 
                 line = 4;
@@ -198,6 +195,11 @@ namespace EntityCache.WebService.Repository
                 // handler.
                 result.AddReturnedValue(await GardeshTafsilBusiness.SaveRangeAsync(lstHesabs.ListGardeshTafsil, e.ConnectionData, e.Connection.cancellationToken, 10, ""));
                 line = 20;
+                if (result.HasError)
+                {
+                    result.SendError();
+                    return;
+                }
                 Changed?.Invoke(this, new EventArgs());
                 line = 21;
             }
