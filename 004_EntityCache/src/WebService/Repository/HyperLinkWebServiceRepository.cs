@@ -58,18 +58,19 @@ namespace EntityCache.WebService.Repository
             try
             {
                 LogBusiness.CreateLogAndSave($"HyperLinkInstance_OnSync with Count {e.ConnectionData?.Count} Part:{e.Part} TotalPart:{e.TotalParts}  ", "", LogPartEnum.Customer);
-                // A null or empty batch is neither saved nor counted toward completion, so no sync
-                // done message is sent for it.
+                // A null batch is neither saved nor counted toward completion, so no sync done
+                // message is sent for it; an empty batch saves nothing but is still counted.
                 if(e.ConnectionData == null) { return; }
-                if (e.ConnectionData?.Any() != true) { return; }
-
-                var ret = await HyperLinkBusiness.SaveRangeAsync(HyperLinkMapper.Instance.MapList(e.ConnectionData));
-                // On a failed save the method returns before the part is counted, so the batch is
-                // never confirmed as done.
-                if (ret.HasError)
+                if (e.ConnectionData.Any())
                 {
-                    ret.SendError();
-                    return;
+                    var ret = await HyperLinkBusiness.SaveRangeAsync(HyperLinkMapper.Instance.MapList(e.ConnectionData));
+                    // On a failed save the method returns before the part is counted, so the batch is
+                    // never confirmed as done.
+                    if (ret.HasError)
+                    {
+                        ret.SendError();
+                        return;
+                    }
                 }
                 // Returns true only when this part completes its packet reference, so with
                 // TotalParts 3 the done message goes out once, after the third part is saved.
