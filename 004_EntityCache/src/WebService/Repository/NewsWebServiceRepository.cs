@@ -64,14 +64,17 @@ namespace EntityCache.WebService.Repository
             {
                 LogBusiness.CreateLogAndSave($"NewsInstance_OnSync with Count {e.ConnectionData?.Count} Part:{e.Part} TotalPart:{e.TotalParts}  ", "", LogPartEnum.News);
                 if (e.ConnectionData == null) { return; }
-                if (e.ConnectionData?.Any() != true) { return; }
-                var ret = await NewsBusiness.SaveRangeAsync(NewsMapper.Instance.MapList(e.ConnectionData));
-                // A failed save stops here, so this part is never counted and the partition is not
-                // confirmed.
-                if (ret.HasError)
+                // An empty part saves nothing but is still counted.
+                if (e.ConnectionData.Any())
                 {
-                    ret.SendError();
-                    return;
+                    var ret = await NewsBusiness.SaveRangeAsync(NewsMapper.Instance.MapList(e.ConnectionData));
+                    // A failed save stops here, so this part is never counted and the partition is not
+                    // confirmed.
+                    if (ret.HasError)
+                    {
+                        ret.SendError();
+                        return;
+                    }
                 }
                 // The done message is sent only once all parts sharing PacketReferenceId have been
                 // saved.
