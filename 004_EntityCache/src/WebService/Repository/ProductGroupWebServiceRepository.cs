@@ -68,19 +68,22 @@ namespace EntityCache.WebService.Repository
                 try
                 {
                     LogBusiness.CreateLogAndSave($"PrdGroupDelete with Count {e.ConnectionData?.Count} Part:{e.Part} TotalPart:{e.TotalParts}  ", Part: LogPartEnum.Genral);
-                    // A null or empty batch returns before PacketManager is called, so that part
-                    // is never counted toward completion.
-                    if (e.ConnectionData == null || e.ConnectionData?.Any() != true)
+                    // A null batch returns before PacketManager is called, so that part is never
+                    // counted toward completion; an empty batch deletes nothing but is counted.
+                    if (e.ConnectionData == null)
                         return;
 
-                    var returnedResult = await PrdGroupBusiness.DeleteRangeAsync(e.ConnectionData);
-
-                    // On a failed delete, the error is reported and no response is sent for this
-                    // part.
-                    if (returnedResult.HasError)
+                    if (e.ConnectionData.Any())
                     {
-                        returnedResult.SendError();
-                        return;
+                        var returnedResult = await PrdGroupBusiness.DeleteRangeAsync(e.ConnectionData);
+
+                        // On a failed delete, the error is reported and no response is sent for this
+                        // part.
+                        if (returnedResult.HasError)
+                        {
+                            returnedResult.SendError();
+                            return;
+                        }
                     }
 
                     // This returns true only once all TotalParts for this PacketReferenceId have
@@ -111,11 +114,12 @@ namespace EntityCache.WebService.Repository
                 try
                 {
                     LogBusiness.CreateLogAndSave($"PrdGroupInstance_OnSync with Count {e.ConnectionData?.Count} Part:{e.Part} TotalPart:{e.TotalParts}  ", Part: LogPartEnum.Genral);
-                    if (e.ConnectionData == null || e.ConnectionData.Any() != true)
+                    if (e.ConnectionData == null)
                         return;
 
                     // Only records whose Status is true are saved. Records whose Status is false
-                    // are not deleted here, and they still count toward the batch being done.
+                    // are not deleted here, and they still count toward the batch being done, as
+                    // does an empty part.
                     List<PacketParser.Entities.WebPrdGroup> DataforSave = e.ConnectionData.Where(x => x.Status == true).ToList();
                     var returnedResult = await PrdGroupBusiness.SaveRangeAsync(PrdGroupMapper.Instance.MapList(DataforSave, null));
 
@@ -156,8 +160,11 @@ namespace EntityCache.WebService.Repository
 
                     List<PacketParser.Entities.WebPrdGroup> DataforSave = e.ConnectionData.Where(x => x.Status == true).ToList();
                     var returnedResult = await PrdGroupBusiness.SaveRangeAsync(PrdGroupMapper.Instance.MapList(DataforSave, null));
-                    // Fires even when the save returned an error, because returnedResult is never
-                    // checked.
+                    if (returnedResult.HasError)
+                    {
+                        returnedResult.SendError();
+                        return;
+                    }
                     ClientSyncDoneResponse?.Invoke(this, EventArgs.Empty);
                 }
                 catch (Exception ex)
