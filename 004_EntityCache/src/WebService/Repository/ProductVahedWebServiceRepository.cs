@@ -69,13 +69,10 @@ namespace EntityCache.WebService.Repository
                     $":{e.TotalParts}  ", "", LogPartEnum.Vahed);
                 if (e.ConnectionData == null)
                     return;
-                // An empty packet returns before PacketManager, so it never counts toward
-                // completing the sync.
-                if (!e.ConnectionData?.Any() ?? true)
-                    return;
 
 
                 // Only items with Status true are saved; the rest of the packet is ignored here.
+                // An empty packet saves an empty list and still counts toward completing the sync.
                 var retVal = e.ConnectionData.Where(x => x.Status).ToList();
 
 
@@ -129,7 +126,12 @@ namespace EntityCache.WebService.Repository
 
                 var retVal = e.ConnectionData.Where(x =>  x.Status).ToList();
                 // Finally save
-                await PrdVahedBusiness.SaveRangeAsync(PrdVahedMapper.Instance.MapList(retVal, null));
+                var result = await PrdVahedBusiness.SaveRangeAsync(PrdVahedMapper.Instance.MapList(retVal, null));
+                if (result.HasError)
+                {
+                    result.SendError();
+                    return;
+                }
 
                 ClientSyncDoneResponse?.Invoke(this, EventArgs.Empty);
 
