@@ -60,15 +60,17 @@ namespace EntityCache.WebService.Repository
                     $" Part:{ e.Part } TotalPart:{e.TotalParts}  ", "", LogPartEnum.TafsilLevel);
 
                 if (e.ConnectionData == null) return;
-                if(e.ConnectionData?.Any()!=true) return;
-                var res = await TafsilLevelBusiness.SaveRangeAsync(TafsilLevelMapper.Instance.MapList(e.ConnectionData));
-                if (res.HasError)
+                if (e.ConnectionData.Any())
                 {
-                    res.SendError();
-                    return;
+                    var res = await TafsilLevelBusiness.SaveRangeAsync(TafsilLevelMapper.Instance.MapList(e.ConnectionData));
+                    if (res.HasError)
+                    {
+                        res.SendError();
+                        return;
+                    }
                 }
-                // A packet whose save failed or was empty is never counted, so the batch cannot
-                // complete.
+                // A packet whose save failed is never counted, so the batch cannot complete; an
+                // empty packet saves nothing but is counted.
                 if (InstanceOnSyncManagement.PacketManager(e.Part, e.TotalParts, e.PacketReferenceId))
                 {
                     var item = Sync.GenerateSyncDone(EntityPart.PartTafsilLevel, e.PartitionId);
@@ -95,7 +97,12 @@ namespace EntityCache.WebService.Repository
                 // Read responses keep only records whose Status is true, e.g. 5 received with 2
                 // inactive saves 3; sync saves all.
                 List<WebTafsilLevel> list = e.ConnectionData.Where(x => x.Status == true).ToList();
-                await TafsilLevelBusiness.SaveRangeAsync(TafsilLevelMapper.Instance.MapList(list));
+                var res = await TafsilLevelBusiness.SaveRangeAsync(TafsilLevelMapper.Instance.MapList(list));
+                if (res.HasError)
+                {
+                    res.SendError();
+                    return;
+                }
                 // Raised even when filtering leaves nothing to save.
                 ClientSyncDoneResponse?.Invoke(this, System.EventArgs.Empty);
                 return;
