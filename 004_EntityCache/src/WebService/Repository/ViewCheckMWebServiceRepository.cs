@@ -79,13 +79,7 @@ namespace EntityCache.WebService.Repository
                     return;
 
 
-                #region Null Validation
-                // Empty input returns before PacketManager, so an empty part never advances the
-                // part count or triggers the response.
-                if (e.ConnectionData == null || !e.ConnectionData?.Any() == true)
-                    return;
-                #endregion
-
+                // An empty part deletes nothing but still advances the part count.
                 var ParseResult =
                     await ViewCheckMBusiness.DeleteRangeAsync(e.ConnectionData);
                 if (ParseResult.HasError)
@@ -133,7 +127,8 @@ namespace EntityCache.WebService.Repository
                 #endregion
 
                 #region Null Validation
-                if (e.ConnectionData == null || !e.ConnectionData?.Any() == true)
+                // An empty part saves nothing but is still counted.
+                if (e.ConnectionData == null)
                     return;
                 #endregion
 
@@ -199,9 +194,14 @@ namespace EntityCache.WebService.Repository
                 var WebViewCheckMToViewCheckM =
                     ViewChechMMapper.Instance.MapList(e.ConnectionData);
 
-                // The save result is ignored, so the event below is raised even if the save
-                // failed.
-                await ViewCheckMBusiness.SaveRangeAsync(WebViewCheckMToViewCheckM);
+                // A failed save returns before the event below is raised.
+                var ParseResult =
+                    await ViewCheckMBusiness.SaveRangeAsync(WebViewCheckMToViewCheckM);
+                if (ParseResult.HasError)
+                {
+                    ParseResult.SendError();
+                    return;
+                }
 
 
                 ClientSyncDoneResponse?.Invoke(this, EventArgs.Empty);
