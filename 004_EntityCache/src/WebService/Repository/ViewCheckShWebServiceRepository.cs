@@ -80,13 +80,7 @@ namespace EntityCache.WebService.Repository
                     return;
 
 
-                #region Null Validation
-                // An empty list returns before PacketManager runs, so an empty part is not counted
-                // toward the batch and cannot trigger the response.
-                if (e.ConnectionData == null || !e.ConnectionData?.Any() == true)
-                    return;
-                #endregion
-
+                // An empty list deletes nothing but is still counted toward the batch.
                 var ParseResult =
                     await ViewCheckShBusiness.DeleteRangeAsync(e.ConnectionData);
                 if (ParseResult.HasError)
@@ -140,7 +134,8 @@ namespace EntityCache.WebService.Repository
 
 
                 #region Null Validation
-                if (e.ConnectionData == null || !e.ConnectionData?.Any() == true)
+                // An empty part saves nothing but is still counted.
+                if (e.ConnectionData == null)
                     return;
                 #endregion
 
@@ -203,9 +198,14 @@ namespace EntityCache.WebService.Repository
                 var WebViewCheckShToViewCheckSh =
                     ViewCheckShMapper.Instance.MapList(e.ConnectionData);
 
-                // The save result is not checked here, so listeners are notified even if the save
-                // failed.
-                await ViewCheckShBusiness.SaveRangeAsync(WebViewCheckShToViewCheckSh);
+                // A failed save returns before listeners are notified.
+                var ParseResult =
+                    await ViewCheckShBusiness.SaveRangeAsync(WebViewCheckShToViewCheckSh);
+                if (ParseResult.HasError)
+                {
+                    ParseResult.SendError();
+                    return;
+                }
 
                 ClientSyncDoneResponse?.Invoke(this, EventArgs.Empty);
             }
