@@ -112,10 +112,9 @@ namespace EntityCache.WebService.Repository
             {
                 try
                 {
-                    // A null or empty packet returns early and sends no done message, even if it
-                    // is the last part.
+                    // A null packet returns early and sends no done message, even if it is the
+                    // last part; an empty packet saves an empty list and is still counted.
                     if (e.ConnectionData == null) return;
-                    if (e.ConnectionData?.Any() != true) return;
 
                     var entries = e.ConnectionData.ToList();
 
