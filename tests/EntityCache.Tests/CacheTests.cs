@@ -324,6 +324,13 @@ namespace EntityCache.Tests
             Assert.Equal("H-7001", PardakhtBusiness.Get(pay.Guid, true)?.HostRefrenced);
         }
 
+        [Fact]
+        public void AnOrderLineWithALargePriceKeepsItsExactTotal()
+        {
+            var line = new OrderDetailBusiness { Quantity = 3, ChangeInPrice = true, Price = 20000001 };
+            Assert.Equal(60000003m, line.RowSum);
+        }
+
         private static Task<ReceptionBusiness> StaticCacheGetFromDb(Guid guid)
         {
             return ClsCache.StaticCache.CacheRepository.IReception.GetFromDbAsync(guid);
