@@ -331,6 +331,24 @@ namespace EntityCache.Tests
             Assert.Equal(60000003m, line.RowSum);
         }
 
+        [Fact]
+        public async Task ProductIndexRowsStillBufferedAreStoredWhenTheIndexIsDisposed()
+        {
+            var path = Path.Combine(_fixture.Folder, "index.db");
+            var connection = new SQLite.SQLiteAsyncConnection(path);
+            await connection.CreateTableAsync<EntityCache.Entities.Indexes.IxProductNameField>();
+            var index = new EntityCache.Persistence.Repository.IxProductNameFieldPersistenceRepository(connection, _fixture.Cache.Context);
+            var prd = Guid.NewGuid();
+
+            var ret = await index.SaveListAsync(new System.Collections.Generic.List<IndexEntityBusiness> { new IndexEntityBusiness { WordId = 7, EntityGuid = prd } }, 0, "", CancellationToken.None);
+            Assert.False(ret.HasError, ret.ErrorMessage);
+            index.Dispose();
+
+            // A connection of its own: the disposed index closes its pooled connection in the background.
+            using (var reopened = new SQLite.SQLiteConnection(path))
+                Assert.Equal(1, reopened.Table<EntityCache.Entities.Indexes.IxProductNameField>().Where(x => x.EntityGuid == prd).Count());
+        }
+
         private static Task<ReceptionBusiness> StaticCacheGetFromDb(Guid guid)
         {
             return ClsCache.StaticCache.CacheRepository.IReception.GetFromDbAsync(guid);
