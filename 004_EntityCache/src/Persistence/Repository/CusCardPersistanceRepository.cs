@@ -88,6 +88,7 @@ namespace EntityCache.Persistence.Repository
                     var searchTokens = search.Split(delimiterChars);
                     string sql = "";
                     string param = "";
+                    var args = new List<object>();
                     token.Token.ThrowIfCancellationRequested();
 
                     foreach (string s in searchTokens)
@@ -99,7 +100,8 @@ namespace EntityCache.Persistence.Repository
                         // characters pass this check.
                         if (!string.IsNullOrEmpty(searchToken) && searchToken.Length > 1)
                         {
-
+                            param += (param.Length > 0 ? " AND " : "") + "(CardName LIKE ? OR CardNO LIKE ? OR CusName LIKE ? OR CusCode LIKE ?)";
+                            args.AddRange(Enumerable.Repeat<object>("%" + searchToken + "%", 4));
                             token.Token.ThrowIfCancellationRequested();
                         }
                     }
@@ -111,11 +113,11 @@ namespace EntityCache.Persistence.Repository
                     }
                     token.Token.ThrowIfCancellationRequested();
 
-                    sql = "select * from Acc_CusCard";
+                    sql = "select * from Acc_CusCard where " + param;
 
 
                     token.Token.ThrowIfCancellationRequested();
-                    var result = await AsyncConnection.QueryAsync<CusCard>(sql);
+                    var result = await AsyncConnection.QueryAsync<CusCard>(sql, args.ToArray());
                     return MapFromDatabase.MapList(result);
                 }
 
