@@ -94,6 +94,7 @@ namespace EntityCache.Persistence.Repository
                 throw new ObjectDisposedException(this.GetType().Name);
 
 
+            Exception error = null;
             await Locks.DbSemaphore.WaitAsync();
             try
             {
@@ -102,16 +103,22 @@ namespace EntityCache.Persistence.Repository
             }
             catch (Exception ex)
             {
+                error = ex;
+            }
+            finally
+            {
+                Locks.DbSemaphore.Release();
+            }
+            // The retry runs after the semaphore is released, since it waits on it again.
+            if (error != null)
+            {
                 if (tryCount > 0)
                 {
                     await Task.Delay(1000);
                     return await DeleteRangeAsync(items, --tryCount, tranName);
                 }
-                ex.StartLog();
-            }
-            finally
-            {
-                Locks.DbSemaphore.Release();
+                error.StartLog();
+                return new ReturnedSaveFuncInfo(error);
             }
             return new ReturnedSaveFuncInfo();
         }
