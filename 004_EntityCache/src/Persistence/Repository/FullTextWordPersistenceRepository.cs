@@ -66,7 +66,7 @@ namespace EntityCache.Persistence.Repository
                                     }
                                 });
                         }
-                        catch (Exception ex) { WebErrorLog.ErrorLogInstance.StartLog(ex, ""); }
+                        catch (Exception ex) { WebErrorLog.ErrorLogInstance.StartLog(ex, ""); throw; }
                     }
                     finally
                     {
@@ -77,7 +77,7 @@ namespace EntityCache.Persistence.Repository
                 }
                 catch (Exception ex)
                 {
-                    // Only errors outside the transaction reach here; they retry after one second
+                    // Errors, including a failed transaction, reach here; they retry after one second
                     // until tryCount runs out, then go into the returned result.
                     if (tryCount > 0)
                     {
