@@ -240,9 +240,10 @@ namespace EntityCache.Persistence.Repository
                         {
                             return ret;
                         }
-                        // The item-line result is overwritten by the service-line save before any
-                        // check. Only service and ledger errors stop the call.
+                        // Each line save is checked before the next one. An item, service or
+                        // ledger error stops the call.
                         ret = await OrderDetailRepo.SaveAsync(item.ListKala.ToList(), item.Guid, tryCount, tranName);
+                        if (ret.HasError) return ret;
                         ret = await OrderServiceRepo.SaveAsync(item.ListKhadamat.ToList(), item.Guid, tryCount, tranName);
                         if (ret.HasError) return ret;
                         ret = await OrderSanadDetRepo.SaveAsync(item.ListSanad, item.Guid, tryCount, tranName);
@@ -544,7 +545,7 @@ namespace EntityCache.Persistence.Repository
                                                                                        && (tafsilGuid == null || x.TafsilGuid == tafsilGuid || x.TafsilGuid == tafsilGuid)
                                                                                        && (moeinGuid == null || x.MoeinGuid == moeinGuid || x.MoeinGuid == moeinGuid)
                                                                                        && (date1 == null || date2 == null || (x.Date >= date1 && x.Date <= date2))
-                                                                                       && (isSent == null || (isSent == true && x.HostRefrenced != "") || (isSent == false && x.HostRefrenced == ""))
+                                                                                       && (isSent == null || (isSent == true && x.HostRefrenced != "") || (isSent == false && (x.HostRefrenced == null || x.HostRefrenced == "")))
                                                                                        && (sum1 == null || sum2 == null || ((x.Sum > sum1) && (x.Sum < sum2)))
                                                                                        && (desc == null || desc == "" || x.Description.Contains(desc))
                                                                                        && (IsTemp == null || x.IsTemp == IsTemp)
