@@ -173,7 +173,7 @@ namespace EntityCache.Persistence.Repository
                     // IsDelivered true matches rows with DeliveryId above zero.
                     var res = await AsyncConnection.Table<Pardakht>().Where(x => (date1 == null || date2 == null || (x.Date >= date1 && x.Date <= date2))
                   && (Sum1 == null || Sum2 == null || Sum1 == 0 || Sum2 == 0 || (x.Sum >= Sum1 && x.Sum <= Sum2))
-                  && (description == "" || x.Description.Contains(description)) && (IsSent == null || IsSent == (x.HostRefrenced == "")) && (IsDelivered == null || IsDelivered == x.DeliveryId > 0)).ToListAsync();
+                  && (description == "" || x.Description.Contains(description)) && (IsSent == null || IsSent == (x.HostRefrenced != null && x.HostRefrenced != "")) && (IsDelivered == null || IsDelivered == x.DeliveryId > 0)).ToListAsync();
                     return MapFromDatabaseToReport.MapList(res);
                 }
                 catch (ThreadAbortException)
