@@ -349,6 +349,21 @@ namespace EntityCache.Tests
                 Assert.Equal(1, reopened.Table<EntityCache.Entities.Indexes.IxProductNameField>().Where(x => x.EntityGuid == prd).Count());
         }
 
+        [Fact]
+        public async Task APaymentNotYetSentIsListedAsNotSent()
+        {
+            var cus = new CusBusiness { Name = "Omid", Code = "8001", Status = true };
+            Assert.False((await cus.SaveAsync(false)).HasError);
+            var pay = new PardakhtBusiness { TafsilGuid = cus.Guid, Date = DateTime.Now };
+            pay.AddToDetList(new PardakhtNaghdBusiness { Price = 700 });
+            var ret = await pay.SaveAsync(false);
+            Assert.False(ret.HasError, ret.ErrorMessage);
+
+            var payments = ClsCache.StaticCache.CacheRepository.IPardakht;
+            Assert.Contains(await payments.GetAllAsync(IsSent: false), p => p.Guid == pay.Guid);
+            Assert.DoesNotContain(await payments.GetAllAsync(IsSent: true), p => p.Guid == pay.Guid);
+        }
+
         private static Task<ReceptionBusiness> StaticCacheGetFromDb(Guid guid)
         {
             return ClsCache.StaticCache.CacheRepository.IReception.GetFromDbAsync(guid);
