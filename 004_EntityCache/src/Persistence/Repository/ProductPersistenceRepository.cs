@@ -196,6 +196,7 @@ namespace EntityCache.Persistence.Repository
 
         public async Task<ReturnedSaveFuncInfo> DeleteRangeAsync(IEnumerable<ProductBusiness> items, short tryCount, string tranName)
         {
+            var locked = false;
             try
             {
                 if (IsDisposed)
@@ -204,6 +205,7 @@ namespace EntityCache.Persistence.Repository
                 // The shared semaphore is held for the whole loop, so the rows are deleted one
                 // statement per item while other users of the lock wait.
                 await Locks.DbSemaphore.WaitAsync();
+                locked = true;
                 foreach (var prdBusiness in items)
                 {
                     await AsyncConnection.Table<Product>().DeleteAsync(x => x.Guid == prdBusiness.Guid);
@@ -212,7 +214,13 @@ namespace EntityCache.Persistence.Repository
             catch (Exception exp)
             {
                 // A retry starts again from the first item in the list. Rows already deleted
-                // simply match nothing the second time.
+                // simply match nothing the second time. The semaphore is released first, since
+                // the retry waits on it again.
+                if (locked)
+                {
+                    Locks.DbSemaphore.Release();
+                    locked = false;
+                }
                 if (tryCount > 0)
                 {
                     await Task.Delay(1000);
@@ -220,10 +228,12 @@ namespace EntityCache.Persistence.Repository
                 }
 
                 WebErrorLog.ErrorLogInstance.StartLog(exp);
+                return new ReturnedSaveFuncInfo(exp);
             }
             finally
             {
-                Locks.DbSemaphore.Release();
+                if (locked)
+                    Locks.DbSemaphore.Release();
             }
 
             return new ReturnedSaveFuncInfo();
