@@ -239,8 +239,18 @@ namespace EntityCache.Persistence.Repository
                 {
                     if (tryCount > 0)
                     {
-                        await Task.Delay(1000).ConfigureAwait(false);
-                        return await RemoveAllAsync(fileid, --tryCount, tranName).ConfigureAwait(false);
+                        // The lock is let go for the retry, which takes it itself, and taken
+                        // back for the release in finally.
+                        Locks.DbSemaphore.Release();
+                        try
+                        {
+                            await Task.Delay(1000).ConfigureAwait(false);
+                            return await RemoveAllAsync(fileid, --tryCount, tranName).ConfigureAwait(false);
+                        }
+                        finally
+                        {
+                            await Locks.DbSemaphore.WaitAsync().ConfigureAwait(false);
+                        }
                     }
 
                     WebErrorLog.ErrorLogInstance.StartLog(ex, "", nameof(RemoveAllAsync));
@@ -277,8 +287,18 @@ namespace EntityCache.Persistence.Repository
                 {
                     if (tryCount > 0)
                     {
-                        await Task.Delay(1000).ConfigureAwait(false);
-                        return await SetSentAsync(filePart, --tryCount, tranName).ConfigureAwait(false);
+                        // The lock is let go for the retry, which takes it itself, and taken
+                        // back for the release in finally.
+                        Locks.DbSemaphore.Release();
+                        try
+                        {
+                            await Task.Delay(1000).ConfigureAwait(false);
+                            return await SetSentAsync(filePart, --tryCount, tranName).ConfigureAwait(false);
+                        }
+                        finally
+                        {
+                            await Locks.DbSemaphore.WaitAsync().ConfigureAwait(false);
+                        }
                     }
 
                     WebErrorLog.ErrorLogInstance.StartLog(ex, "", nameof(SetSentAsync));
