@@ -860,7 +860,8 @@ namespace EntityCache.Persistence.Repository
                 IsDisposed = true;
                 if (AsyncConnection != null)
                 {
-                    Task.Run(() => AsyncConnection?.CloseAsync());
+                    var connection = AsyncConnection;
+                    Task.Run(() => connection.CloseAsync());
                 }
 
                 AsyncConnection = null;
