@@ -284,6 +284,7 @@ namespace EntityCache.Persistence.Repository.Accounting
                 temps[i].Settings = list[i].Settings.ToString();
                 temps[i].UserAccessStr = list[i].UserAccess.ToString();
             }
+            Exception error = null;
             await Locks.DbSemaphore.WaitAsync();
             try
             {
@@ -297,16 +298,22 @@ namespace EntityCache.Persistence.Repository.Accounting
             }
             catch (Exception exp)
             {
+                error = exp;
+            }
+            finally
+            {
+                Locks.DbSemaphore.Release();
+            }
+            // The retry runs after the semaphore is released, since it waits on it again.
+            if (error != null)
+            {
                 if (tryCount > 0)
                 {
                     await Task.Delay(1000);
                     return await SaveRangeAsync(items, --tryCount, tranName);
                 }
-                WebErrorLog.ErrorLogInstance.StartLog(exp);
-            }
-            finally
-            {
-                Locks.DbSemaphore.Release();
+                WebErrorLog.ErrorLogInstance.StartLog(error);
+                return new ReturnedSaveFuncInfo(error);
             }
             return new ReturnedSaveFuncInfo();
         }
