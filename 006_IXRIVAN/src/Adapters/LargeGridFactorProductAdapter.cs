@@ -108,8 +108,8 @@ namespace IXRIVAN.Adapters
 
         /// <summary>
         /// Adds signed deltas to the product's line in cls, creating the line when needed, and
-        /// returns cls. It returns null on any exception, and cls must not be null when a new line
-        /// has to be added. The position argument is not read.
+        /// returns cls. On an exception it logs it and returns cls as it is, and cls must not be null
+        /// when a new line has to be added. The position argument is not read.
         /// </summary>
         private OrderBusiness AddQT(Guid prdGuid, float Count, float Count2, Guid VGuid, OrderBusiness cls, int position)
         {
@@ -167,7 +167,7 @@ namespace IXRIVAN.Adapters
                 WebErrorLog.ErrorLogInstance.StartLog(exp, "Line:" + prphase);
             }
 
-            return null;
+            return cls;
         }
 
         /// <summary>
@@ -235,8 +235,8 @@ namespace IXRIVAN.Adapters
                     // 0.0833 to V2Qt on the line.
                     if (product.V2Guid != Guid.Empty && product.V2Qt > 0)
                     {
-                        // The result replaces the whole Factor, and AddQT returns null when it
-                        // fails, so a failure inside AddQT leaves Factor null.
+                        // The result replaces the whole Factor; when AddQT fails it returns the
+                        // order it was given, so Factor is kept.
                         ord = AddQT(product.Guid, 0, 1 / product.V2Qt, product.V2Guid, ord, h);
                     }
                     else
@@ -639,7 +639,7 @@ namespace IXRIVAN.Adapters
                 WebErrorLog.ErrorLogInstance.StartLog(exp, "Line" + prstep);
             }
 
-            return null;
+            return cls;
         }
 
         private void SetupPrice(MediumGridProductViewHolder vh, ProductCompactBusiness product)
