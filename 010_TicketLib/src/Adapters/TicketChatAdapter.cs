@@ -103,6 +103,9 @@ namespace TicketLib.Adapters
                     vh.sentMessageConstraintLayout.Visibility = ViewStates.Visible;
                     vh.SentText.Text = item.Desc;
                     vh.SentDateTime.Text = Utilities.TimeDifferenceToString(item.InsertDate);
+                    // The Retry handler from an earlier bind is removed first, so a recycled
+                    // holder keeps at most one, and only while its message is in Retry.
+                    vh.SentStatus.Click -= SentStatus_Click;
                     // Seen wins over every ServerStatus value, so a message with the local Seen
                     // flag shows the double check even when its status is Retry or NotReady. Any
                     // status not listed falls through to the waiting icon.
@@ -115,13 +118,7 @@ namespace TicketLib.Adapters
                     else if (item.ServerStatus == ServerStatusForClient.Retry)
                     {
                         vh.SentStatus.SetImageResource(Resource.Drawable.ic_refresh);
-                        // A handler is added on every bind that reaches Retry and is never
-                        // removed. A recycled holder keeps earlier handlers, so the toast can
-                        // stack, and it still fires after the row changes to another status.
-                        vh.SentStatus.Click += delegate (object sender, EventArgs e)
-                        {
-                            Toast.MakeText(context, "این پیام به صورت خودکار بعدا ارسال خواهد شد", ToastLength.Long).Show();
-                        };
+                        vh.SentStatus.Click += SentStatus_Click;
                     }
                     else
                         vh.SentStatus.SetImageResource(Resource.Drawable.ic_wating);
@@ -131,6 +128,11 @@ namespace TicketLib.Adapters
                     WebErrorLog.ErrorLogInstance.StartLog(ex);
                 }
             }
+        }
+
+        private void SentStatus_Click(object sender, EventArgs e)
+        {
+            Toast.MakeText(context, "این پیام به صورت خودکار بعدا ارسال خواهد شد", ToastLength.Long).Show();
         }
 
         class TicketChatViewHolder : RecyclerView.ViewHolder
