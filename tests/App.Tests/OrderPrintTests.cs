@@ -167,5 +167,29 @@ namespace App.Tests
                 await hub.StopAsync();
             }
         }
+
+        [Fact]
+        public async Task A_line_description_shows_in_the_invoice_items_list()
+        {
+            var hub = NewHub();
+            try
+            {
+                await LoginAsync(hub);
+                await SaveInvoiceAsync(async () =>
+                {
+                    var act = AndroidHost.CurrentActivity;
+                    ((EntityCache.Business.OrderBusiness)act.GetType().GetProperty("Factor").GetValue(act)).ListKala[0].Description = "Green tea";
+                    var tabs = (TabLayout)Find("CP_FactorReceptionFragment_Tabs");
+                    tabs.GetTabAt(tabs.TabCount - 2).Select();
+                    Assert.True(await WaitFor(() => Find("btnEdit") != null, 10), AndroidHost.DumpScreen());
+                    var row = ((AndroidX.RecyclerView.Widget.RecyclerView)Find("productItems")).GetChildAt(0);
+                    Assert.Equal("Green tea", ((TextView)row.Flatten().First(v => v.Id == IXRIVAN.Resource.Id.description)).Text);
+                });
+            }
+            finally
+            {
+                await hub.StopAsync();
+            }
+        }
     }
 }
