@@ -191,5 +191,29 @@ namespace App.Tests
                 await hub.StopAsync();
             }
         }
+
+        [Fact]
+        public async Task A_template_with_CRLF_line_ends_prints_no_blank_row_between_its_lines()
+        {
+            AndroidHost.DataDir = Path.Combine(Path.GetTempPath(), "ixrivan-" + Guid.NewGuid());
+            var device = new Android.Bluetooth.BluetoothDevice("printer", "00:11:22:33:44:55");
+            Android.Bluetooth.BluetoothAdapter.DefaultAdapter.BondedDevices.Add(device);
+            try
+            {
+                // Two lines ended by CRLF, as a template written on Windows has them, print as two rows.
+                var printerType = typeof(DatabaseManagerActivity).Assembly.GetType("IXRIVAN.Classes.Printer");
+                var printer = Activator.CreateInstance(printerType, "HELLO\r\nWORLD", null);
+                await (Task)printerType.GetMethod("Print").Invoke(printer, new object[] { 0 });
+                var sent = File.ReadAllBytes(Path.Combine(AndroidHost.DataDir, "bluetooth", "00_11_22_33_44_55.bin"));
+                // The job is sent bottom row first, each row padded to the line width.
+                var text = System.Text.Encoding.ASCII.GetString(sent);
+                var between = text.Substring(text.IndexOf("WORLD") + 5, text.IndexOf("HELLO") - text.IndexOf("WORLD") - 5);
+                Assert.Equal(1, between.Count(c => c == '\n'));
+            }
+            finally
+            {
+                Android.Bluetooth.BluetoothAdapter.DefaultAdapter.BondedDevices.Remove(device);
+            }
+        }
     }
 }
