@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
@@ -1074,11 +1075,11 @@ namespace IXRIVAN.Activities
                 if (!string.IsNullOrEmpty(customer.Location))
                 {
                     string[] latLong = customer.Location.Split(',');
-                    // double.Parse uses the current culture. A value with fewer than two
+                    // double.Parse uses the invariant culture. A value with fewer than two
                     // comma-separated parts, or text that will not parse, throws and is logged by
                     // the catch below, so the map image is not loaded.
-                    longitude = double.Parse(latLong[0]);
-                    latitude = double.Parse(latLong[1]);
+                    longitude = double.Parse(latLong[0], CultureInfo.InvariantCulture);
+                    latitude = double.Parse(latLong[1], CultureInfo.InvariantCulture);
                 }
                 else
                 {
@@ -1091,7 +1092,7 @@ namespace IXRIVAN.Activities
                 // The width and height come from the measured ImageView, which is why this runs
                 // from a global-layout callback rather than from OnCreate, where both would still
                 // be zero.
-                url = Info.UserInfo.MapApiUrl + "/v2/static?key=" + mapKey + "&type=standard-day&zoom=17&center=" + latitude + "," + longitude + "&width=" + mapImage.Width + "&height=" + mapImage.Height + "&marker=red";
+                url = Info.UserInfo.MapApiUrl + "/v2/static?key=" + mapKey + "&type=standard-day&zoom=17&center=" + latitude.ToString(CultureInfo.InvariantCulture) + "," + longitude.ToString(CultureInfo.InvariantCulture) + "&width=" + mapImage.Width + "&height=" + mapImage.Height + "&marker=red";
                 Glide.With(this)
                              .Load(url)
                              .Into(mapImage);
