@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using Android.App;
 using Android.Content;
@@ -208,12 +209,12 @@ namespace IXRIVAN.Activities
                     line = 9;
                     if (!string.IsNullOrEmpty(cus.Location))
                     {
-                        // Location is stored as two numbers separated by ';'. For example,
-                        // "51.4;35.7" gives 51.4 as the first LngLat argument and 35.7 as the
-                        // second. double.Parse uses the current culture.
-                        string[] arr = cus.Location.Split(";");
+                        // Location is stored as two numbers separated by ','. For example,
+                        // "51.4,35.7" gives 51.4 as the first LngLat argument and 35.7 as the
+                        // second. double.Parse uses the invariant culture, as the value is written.
+                        string[] arr = cus.Location.Split(',');
                         line = 10;
-                        marker.SetPos(new LngLat(double.Parse(arr[0]), double.Parse(arr[1])));
+                        marker.SetPos(new LngLat(double.Parse(arr[0], CultureInfo.InvariantCulture), double.Parse(arr[1], CultureInfo.InvariantCulture)));
                         line = 11;
                     }
                     // Reached only if every step above succeeded. An exception leaves isEdit
