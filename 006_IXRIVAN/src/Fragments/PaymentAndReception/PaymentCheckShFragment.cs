@@ -58,17 +58,7 @@ namespace IXRIVAN.Fragments.PaymentAndReception
                 // positions.
                 bankHesabs = await TafsilBusiness.GetAllAsync(HesabType.Bank);
                 if (View != null && bank != null && !banksHesabIdList.Any() && bankHesabs != null && bankHesabs.Any())
-                {
-                    foreach (var item in bankHesabs)
-                    {
-                        banksHesabIdList.Add(item.Guid);
-                        banksNameList.Add(item.Name);
-                    }
-                    ArrayAdapter<string> adapter = new ArrayAdapter<string>(Activity, Resource.Layout.spinnerItem, banksNameList.ToArray());
-                    adapter.SetDropDownViewResource(Resource.Layout.spinnerDropDownItem);
-                    bank.Adapter = adapter;
-                    Fill();
-                }
+                    PopulateBanks();
             }
             catch
                 (Exception e)
@@ -152,6 +142,21 @@ namespace IXRIVAN.Fragments.PaymentAndReception
             using PerfMonitor monitor = new PerfMonitor();
             try
             {
+                PopulateBanks();
+                save.Click += Save_Click;
+                escape.Click += Escape_Click;
+            }
+            catch (Exception e)
+            {
+                WebErrorLog.ErrorLogInstance.StartLog(e);
+            }
+        }
+
+        private void PopulateBanks()
+        {
+            using PerfMonitor monitor = new PerfMonitor();
+            try
+            {
                 // banksHesabIdList and banksNameList are filled together, so a spinner position
                 // indexes the matching Guid in the id list.
                 if (bankHesabs != null && bankHesabs.Any())
@@ -166,8 +171,6 @@ namespace IXRIVAN.Fragments.PaymentAndReception
                 // Fill runs after the adapter is set so that the Bank setter can select the saved
                 // bank's position.
                 Fill();
-                save.Click += Save_Click;
-                escape.Click += Escape_Click;
             }
             catch (Exception e)
             {
