@@ -37,6 +37,17 @@ namespace App.Tests
         /// </summary>
         static async Task SaveInvoiceAsync(Func<Task> beforeSave = null)
         {
+            await OpenInvoiceWithTeaAsync();
+            if (beforeSave != null)
+                await beforeSave();
+            Find("CP_Factor_fragment_Done").PerformClick();
+            Assert.True(await WaitFor(() => Find("btnOk") != null, 10), AndroidHost.DumpScreen());
+            Find("btnOk").PerformClick();
+        }
+
+        /// <summary>Opens the orders tab and a new sell invoice for customer 1001 with one Tea (25,000).</summary>
+        static async Task OpenInvoiceWithTeaAsync()
+        {
             ((TabLayout)Find("searchTabs")).GetTabAt(1).Select();
             Assert.True(await WaitFor(() => Find("sell_add") != null, 10));
             Find("sell_add").PerformClick();
@@ -48,11 +59,6 @@ namespace App.Tests
             var tea = Enumerable.Range(0, rows.ChildCount).Select(rows.GetChildAt).First(r => r.Flatten().Any(v => (v as TextView)?.Text == "Tea"));
             tea.Flatten().First(v => v.Id == IXRIVAN.Resource.Id.btn_increase1).PerformClick();
             Assert.True(await WaitFor(() => ((TextView)Find("CP_Factor_fragment_Txt_TotalAmount")).Text == "25,000", 10), AndroidHost.DumpScreen());
-            if (beforeSave != null)
-                await beforeSave();
-            Find("CP_Factor_fragment_Done").PerformClick();
-            Assert.True(await WaitFor(() => Find("btnOk") != null, 10), AndroidHost.DumpScreen());
-            Find("btnOk").PerformClick();
         }
 
         /// <summary>The hub with its data file plus two products to sell.</summary>
@@ -143,17 +149,7 @@ namespace App.Tests
             try
             {
                 await LoginAsync(hub);
-                ((TabLayout)Find("searchTabs")).GetTabAt(1).Select();
-                Assert.True(await WaitFor(() => Find("sell_add") != null, 10));
-                Find("sell_add").PerformClick();
-                Assert.True(await WaitFor(() => Find("edit_text_fragment_name") != null, 20), AndroidHost.DumpScreen());
-                ((TextView)Find("edit_text_fragment_name")).Text = "1001 Ali Rezaei";
-                Find("text_view_fragment_name_ok").PerformClick();
-                Assert.True(await WaitFor(() => AndroidHost.Roots().SelectMany(r => r.Flatten()).Any(v => (v as TextView)?.Text == "Tea"), 20), AndroidHost.DumpScreen());
-                var rows = (AndroidX.RecyclerView.Widget.RecyclerView)Find("recycleView_group");
-                var tea = Enumerable.Range(0, rows.ChildCount).Select(rows.GetChildAt).First(r => r.Flatten().Any(v => (v as TextView)?.Text == "Tea"));
-                tea.Flatten().First(v => v.Id == IXRIVAN.Resource.Id.btn_increase1).PerformClick();
-                Assert.True(await WaitFor(() => ((TextView)Find("CP_Factor_fragment_Txt_TotalAmount")).Text == "25,000", 10), AndroidHost.DumpScreen());
+                await OpenInvoiceWithTeaAsync();
                 Find("CP_Factor_fragment_Done").PerformClick();
                 Assert.True(await WaitFor(() => Find("btnOk") != null, 10), AndroidHost.DumpScreen());
                 // The customer has no credit limits and the invoice no errors or warnings.
@@ -175,16 +171,14 @@ namespace App.Tests
             try
             {
                 await LoginAsync(hub);
-                await SaveInvoiceAsync(async () =>
-                {
-                    var act = AndroidHost.CurrentActivity;
-                    ((EntityCache.Business.OrderBusiness)act.GetType().GetProperty("Factor").GetValue(act)).ListKala[0].Description = "Green tea";
-                    var tabs = (TabLayout)Find("CP_FactorReceptionFragment_Tabs");
-                    tabs.GetTabAt(tabs.TabCount - 2).Select();
-                    Assert.True(await WaitFor(() => Find("btnEdit") != null, 10), AndroidHost.DumpScreen());
-                    var row = ((AndroidX.RecyclerView.Widget.RecyclerView)Find("productItems")).GetChildAt(0);
-                    Assert.Equal("Green tea", ((TextView)row.Flatten().First(v => v.Id == IXRIVAN.Resource.Id.description)).Text);
-                });
+                await OpenInvoiceWithTeaAsync();
+                var act = AndroidHost.CurrentActivity;
+                ((EntityCache.Business.OrderBusiness)act.GetType().GetProperty("Factor").GetValue(act)).ListKala[0].Description = "Green tea";
+                var tabs = (TabLayout)Find("CP_FactorReceptionFragment_Tabs");
+                tabs.GetTabAt(tabs.TabCount - 2).Select();
+                Assert.True(await WaitFor(() => Find("btnEdit") != null, 10), AndroidHost.DumpScreen());
+                var row = ((AndroidX.RecyclerView.Widget.RecyclerView)Find("productItems")).GetChildAt(0);
+                Assert.Equal("Green tea", ((TextView)row.Flatten().First(v => v.Id == IXRIVAN.Resource.Id.description)).Text);
             }
             finally
             {
