@@ -79,10 +79,6 @@ namespace IXRIVAN.Adapters
         private readonly OrderBusiness order;
         private ProductFilter filter;
         private Fragment fragmentParent;
-        /// <summary>
-        /// Set by the constructor to this adapter.
-        /// </summary>
-        private IRecyclerViewClickListener recyclerViewClickListener;
         private readonly Guid defaultAnbar;
 
 
@@ -98,7 +94,6 @@ namespace IXRIVAN.Adapters
                     this.fragmentParent = fragmentParent;
                     GroupGuid = groupgGuid;
                     this.order = order;
-                    recyclerViewClickListener = this;
                     // Default depot of the signed-in user; it is passed to the filter, which is
                     // built lazily on first use.
                     defaultAnbar = UserAccBusiness.CurrentUser.DepotGuid;
