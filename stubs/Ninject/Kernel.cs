@@ -1,5 +1,5 @@
 // Stand-in for the Ninject dependency-injection library, which the package registry does not
-// serve. Only the members that 004_EntityCache and 001_ClientHub call: StandardKernel(settings,
+// serve. Only the members that EntityCache and ClientHub call: StandardKernel(settings,
 // modules), NinjectSettings.LoadExtensions, NinjectModule.Load, Bind<T>().To<U>().InTransientScope(),
 // Get<T>(parameters) and ConstructorArgument. Resolution is real: Get<T> builds the bound type
 // through its constructor, filling parameters from named arguments or from the kernel itself.

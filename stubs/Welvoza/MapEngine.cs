@@ -1,4 +1,4 @@
-// Stand-in for the map SDK's native engine behind the 005 bindings: it answers the Java calls the
+// Stand-in for the map SDK's native engine behind the Org.Welvoza bindings: it answers the Java calls the
 // app makes on bound objects (a LngLat keeps the x/y it was made with). Everything else stays
 // unanswered and returns defaults.
 using System.Runtime.CompilerServices;
