@@ -24,20 +24,20 @@ namespace EntityCache.Entities
                 {
                     // There is at most one entry per account pair, because a new entry is only
                     // added when the lookup finds nothing.
-                    var hizc = retList.Where(e => e.MoeinGuid == item.MoeinGuid && e.TafsilGuid == item.TafsilGuid).FirstOrDefault();
-                    if (hizc == null)
+                    var hesabChange = retList.Where(e => e.MoeinGuid == item.MoeinGuid && e.TafsilGuid == item.TafsilGuid).FirstOrDefault();
+                    if (hesabChange == null)
                     {
-                        hizc = new HesabChanges() { MoeinGuid = item.MoeinGuid, TafsilGuid = item.TafsilGuid, Account = 0 };
-                        retList.Add(hizc);
+                        hesabChange = new HesabChanges() { MoeinGuid = item.MoeinGuid, TafsilGuid = item.TafsilGuid, Account = 0 };
+                        retList.Add(hesabChange);
                     }
                     if (isNew)
                     {
-                        hizc.Account += (item.Credit - item.Debit);
+                        hesabChange.Account += (item.Credit - item.Debit);
 
                     }
                     else
                     {
-                        hizc.Account -= (item.Credit - item.Debit);
+                        hesabChange.Account -= (item.Credit - item.Debit);
                     }
                 }
                 catch (Exception ex)
