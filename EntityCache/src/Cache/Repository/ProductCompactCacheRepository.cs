@@ -213,14 +213,14 @@ namespace EntityCache.Cache.Repository
                 token.ThrowIfCancellationRequested();
                 // Without the rights record the user is assumed allowed to see everything (true),
                 // so the stock filter below is not applied.
-                var sellpri = User?.UserAccess?.Product?.Product_SeePointOrder ?? true;
+                var seePointOrder = User?.UserAccess?.Product?.Product_SeePointOrder ?? true;
                 line = 90;
                 var buyt = User?.UserAccess?.Buy.Buy_Insert ?? false;
 
                 line = 95;
                 // For users without that right, only products with positive stock are offered on
                 // the three document types listed below. Other document types show all products.
-                if (!sellpri)
+                if (!seePointOrder)
                 {
                     switch (type)
                     {
