@@ -98,14 +98,14 @@ namespace EntityCache.Cache.Repository.Accounting
         /// Unlike the other methods, the disposed check sits inside the try, so using a disposed
         /// instance here comes back as a failed result instead of an exception.
         /// </summary>
-        public async Task<ReturnedSaveFuncInfo> UpdateAccountAsync(List<Guid> guids, decimal p0, short tryCount, string tranName)
+        public async Task<ReturnedSaveFuncInfo> UpdateAccountAsync(List<Guid> guids, decimal sum, short tryCount, string tranName)
         {
             using (PerfMonitor monitor = new PerfMonitor())
             {
                 try
                 {
                     if (IsDisposed) throw new ObjectDisposedException(GetType().Name);
-                    ReturnedSaveFuncInfo ret = await dbRepository.UpdateAccountAsync(guids, p0, tryCount, tranName);
+                    ReturnedSaveFuncInfo ret = await dbRepository.UpdateAccountAsync(guids, sum, tryCount, tranName);
                     // A null or empty guid list skips the cache refresh; the database call above
                     // has already run either way.
                     if (guids?.Count > 0)

@@ -80,13 +80,13 @@ namespace EntityCache.Cache.Repository.Accounting
             return _dbRepository.SaveRangeAsync(lstHesabsListTafsil, tryCount, tranName);
         }
 
-        public Task<ReturnedSaveFuncInfo> UpdateAccountAsync(List<Guid> guids, decimal p0, short tryCount, string tranName)
+        public Task<ReturnedSaveFuncInfo> UpdateAccountAsync(List<Guid> guids, decimal sum, short tryCount, string tranName)
         {
             if (IsDisposed)
             {
                 throw new ObjectDisposedException(this.GetType().Name);
             }
-            return _dbRepository.UpdateAccountAsync(guids, p0, tryCount, tranName);
+            return _dbRepository.UpdateAccountAsync(guids, sum, tryCount, tranName);
         }
 
         public Task<TafsilBusiness> GetByTypeAndCodeAsync(HesabType hesabType, string trim)

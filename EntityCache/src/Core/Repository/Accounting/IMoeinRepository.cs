@@ -28,9 +28,9 @@ namespace EntityCache.Core.Repository.Accounting
         Task<ReturnedSaveFuncInfo> SaveMoeinRelationTafsilLevelAsync(Guid moeinGuid, List<TafsilLevelBusiness> lst, short tryCount, string tranName);
         Task<ReturnedSaveFuncInfo> SaveRangeAsync(List<MoeinBusiness> lstHesabsListMoein, short tryCount, string tranName);
         /// <summary>
-        /// Applies the amount p0 to every account whose Guid is listed.
+        /// Applies the amount sum to every account whose Guid is listed.
         /// </summary>
-        Task<ReturnedSaveFuncInfo> UpdateAccountAsync(List<Guid> guids, decimal p0, short tryCount, string tranName);
+        Task<ReturnedSaveFuncInfo> UpdateAccountAsync(List<Guid> guids, decimal sum, short tryCount, string tranName);
         /// <summary>
         /// Returns the next free code under the given Kol account.
         /// </summary>

@@ -29,7 +29,7 @@ namespace EntityCache.Core.Repository.Accounting
         /// </summary>
         Task<String> NextTafsilSayerAsync(Guid ParentGuid);
         Task<ReturnedSaveFuncInfo> SaveRangeAsync(List<TafsilBusiness> lstHesabsListTafsil, short tryCount, string tranName);
-        Task<ReturnedSaveFuncInfo> UpdateAccountAsync(List<Guid> guids, decimal p0, short tryCount, string tranName);
+        Task<ReturnedSaveFuncInfo> UpdateAccountAsync(List<Guid> guids, decimal sum, short tryCount, string tranName);
         Task<TafsilBusiness> GetByTypeAndCodeAsync(HesabType hesabType, string trim);
         Task<List<TafsilBusiness>> GetAllAsync(HesabType? hesabType = null, List<Guid> listTafsilLevels = null);
         /// <summary>
