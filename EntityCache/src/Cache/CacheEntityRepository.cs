@@ -241,28 +241,28 @@ namespace EntityCache.Cache
             TimingCache.TryRemove(item?.Guid ?? Guid.Empty, out value);
 
             var ret = await dbRepository.SetSaveResultAsync(item, token, tryCount, tranName);
-            var temp = await GetAsync(item?.Guid ?? Guid.Empty);
+            var cached = await GetAsync(item?.Guid ?? Guid.Empty);
             
             // Exact type match only; subclasses of OrderBusiness skip this block.
-            if (temp?.GetType() == typeof(Business.OrderBusiness))
+            if (cached?.GetType() == typeof(Business.OrderBusiness))
             {
-                var t = ((Business.OrderBusiness)(object)temp);
+                var order = ((Business.OrderBusiness)(object)cached);
                 // The linked entries are evicted before their Guids are cleared.
-                await ClsCache.StaticCache.CacheRepository.IReception.ClearCachedItemAsync(t.ReceptionGuid);
-                await ClsCache.StaticCache.CacheRepository.IPardakht.ClearCachedItemAsync(t.PardakhtGuid);
-                t.ReceptionGuid = Guid.Empty;
-                t.PardakhtGuid = Guid.Empty;
-                t.Reception = null;
-                t.Pardakht = null;
+                await ClsCache.StaticCache.CacheRepository.IReception.ClearCachedItemAsync(order.ReceptionGuid);
+                await ClsCache.StaticCache.CacheRepository.IPardakht.ClearCachedItemAsync(order.PardakhtGuid);
+                order.ReceptionGuid = Guid.Empty;
+                order.PardakhtGuid = Guid.Empty;
+                order.Reception = null;
+                order.Pardakht = null;
 
             }
 
             // Second database read. If it returns a different instance than the cached one, its
             // values are copied into the cached object so existing references stay current.
-            var temp1 = await dbRepository.GetAsync(item?.Guid ?? Guid.Empty);
-            if (temp1 != temp)
+            var dbitemLatest = await dbRepository.GetAsync(item?.Guid ?? Guid.Empty);
+            if (dbitemLatest != cached)
             {
-                Mapper.Map(temp1, temp);
+                Mapper.Map(dbitemLatest, cached);
             }
 
 
@@ -282,24 +282,24 @@ namespace EntityCache.Cache
             TimingCache.TryRemove(item?.Guid ?? Guid.Empty, out value);
 
             var ret = await dbRepository.SetDeliveryAsync(item, token, tryCount, tranName);
-            var temp = await GetAsync(item?.Guid ?? Guid.Empty);
+            var cached = await GetAsync(item?.Guid ?? Guid.Empty);
 
-            if (temp?.GetType() == typeof(Business.OrderBusiness))
+            if (cached?.GetType() == typeof(Business.OrderBusiness))
             {
-                var t = ((Business.OrderBusiness)(object)temp);
-                await ClsCache.StaticCache.CacheRepository.IReception.ClearCachedItemAsync(t.ReceptionGuid);
-                await ClsCache.StaticCache.CacheRepository.IPardakht.ClearCachedItemAsync(t.PardakhtGuid);
-                t.ReceptionGuid = Guid.Empty;
-                t.PardakhtGuid = Guid.Empty;
-                t.Reception = null;
-                t.Pardakht = null;
+                var order = ((Business.OrderBusiness)(object)cached);
+                await ClsCache.StaticCache.CacheRepository.IReception.ClearCachedItemAsync(order.ReceptionGuid);
+                await ClsCache.StaticCache.CacheRepository.IPardakht.ClearCachedItemAsync(order.PardakhtGuid);
+                order.ReceptionGuid = Guid.Empty;
+                order.PardakhtGuid = Guid.Empty;
+                order.Reception = null;
+                order.Pardakht = null;
 
             }
 
-            var temp1 = await dbRepository.GetAsync(item?.Guid ?? Guid.Empty);
-            if (temp1 != temp)
+            var dbitemLatest = await dbRepository.GetAsync(item?.Guid ?? Guid.Empty);
+            if (dbitemLatest != cached)
             {
-                Mapper.Map(temp1, temp);
+                Mapper.Map(dbitemLatest, cached);
             }
 
 

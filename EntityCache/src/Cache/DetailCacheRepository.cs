@@ -307,16 +307,16 @@ namespace EntityCache.Cache
             // No try/catch here, so errors from the store or the mapper reach the caller.
             ReturnedSaveFuncInfo ret = await DbRepository.SetSaveResultAsync(item, token, tryCount, tranName);
 
-            T temp;
-            Entities.TryGetValue(item.Guid, out temp);
+            T cached;
+            Entities.TryGetValue(item.Guid, out cached);
 
             var dbitemLatest = await DbRepository.GetAsync(item.Guid);
             // This is a reference comparison. When the store returns a different instance, its
             // values are copied into the cached object, so anyone holding that object sees the new
             // state.
-            if (dbitemLatest != temp)
+            if (dbitemLatest != cached)
             {
-                MapperTtoT.Map(dbitemLatest, temp);
+                MapperTtoT.Map(dbitemLatest, cached);
             }
 
             return ret;
@@ -335,14 +335,14 @@ namespace EntityCache.Cache
                 }
                 ret.AddReturnedValue(await DbRepository.SetDeliveryAsync(del, token, tryCount, tranName));
 
-                T temp;
-                Entities.TryGetValue(del.Guid, out temp);
+                T cached;
+                Entities.TryGetValue(del.Guid, out cached);
                 // This has the same refresh rule as SetSaveResultAsync: the store's latest values
                 // are copied into the cached instance.
                 var dbitemLatest = await DbRepository.GetAsync(del.Guid);
-                if (dbitemLatest != temp)
+                if (dbitemLatest != cached)
                 {
-                    MapperTtoT.Map(dbitemLatest, temp);
+                    MapperTtoT.Map(dbitemLatest, cached);
                 }
             }
             catch (Exception ex)

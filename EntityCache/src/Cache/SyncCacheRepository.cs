@@ -68,13 +68,13 @@ namespace EntityCache.Cache
                 throw new ObjectDisposedException(GetType().Name);
 
             var ret = await DbSyncRepository.SetSaveResult(item, token, tryCount, tranName);
-            T temp;
-            // On a miss temp stays null, and there is no cached object to refresh.
-            TimingCache.TryGetValue(item.Guid, out temp);
-            var temp1 = await DbRepository.GetAsync(item.Guid);
-            if (temp != null && temp1 != temp)
+            T cached;
+            // On a miss cached stays null, and there is no cached object to refresh.
+            TimingCache.TryGetValue(item.Guid, out cached);
+            var dbitemLatest = await DbRepository.GetAsync(item.Guid);
+            if (cached != null && dbitemLatest != cached)
             {
-                Mapper.Map(temp1, temp);
+                Mapper.Map(dbitemLatest, cached);
             }
 
             return ret;
@@ -86,12 +86,12 @@ namespace EntityCache.Cache
                 throw new ObjectDisposedException(GetType().Name);
 
             var ret = await DbSyncRepository.SetDelivery(del, token, tryCount, tranName);
-            T temp;
-            TimingCache.TryGetValue(del.Guid, out temp);
-            var temp1 = await DbRepository.GetAsync(del.Guid);
-            if (temp != null && temp1 != temp)
+            T cached;
+            TimingCache.TryGetValue(del.Guid, out cached);
+            var dbitemLatest = await DbRepository.GetAsync(del.Guid);
+            if (cached != null && dbitemLatest != cached)
             {
-                Mapper.Map(temp1, temp);
+                Mapper.Map(dbitemLatest, cached);
             }
 
             return ret;
