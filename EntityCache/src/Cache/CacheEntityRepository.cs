@@ -198,9 +198,7 @@ namespace EntityCache.Cache
 
             T value;
             TimingCache.TryRemove(item, out value);
-            var res = await dbRepository.RemoveAsync(item, tryCount, tranName);
-
-            return res;
+            return await dbRepository.RemoveAsync(item, tryCount, tranName);
 
         }
 
@@ -213,8 +211,7 @@ namespace EntityCache.Cache
             // if the save later fails. A null item is stored under Guid.Empty.
             TimingCache.UpdateTime(item?.Guid ?? Guid.Empty, item);
 
-            var t = dbRepository.SaveAsync(item, tryCount, tranName);
-            return t;
+            return dbRepository.SaveAsync(item, tryCount, tranName);
         }
 
         public Task<ReturnedSaveFuncInfo> RemoveAllAsync(short tryCount, string tranName)
@@ -223,8 +220,7 @@ namespace EntityCache.Cache
                 throw new ObjectDisposedException(GetType().Name);
 
             TimingCache.ClearAll();
-            var t = dbRepository.RemoveAllAsync(tryCount, tranName);
-            return t;
+            return dbRepository.RemoveAllAsync(tryCount, tranName);
         }
 
 
