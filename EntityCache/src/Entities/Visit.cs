@@ -39,8 +39,7 @@ namespace EntityCache.Entities
             {
                 try
                 {
-                    var result = JsonConvert.DeserializeObject<T>(data);
-                    return result;
+                    return JsonConvert.DeserializeObject<T>(data);
                 }
                 catch (Exception e)
                 {
