@@ -79,11 +79,11 @@ namespace EntityCache.Cache.Repository
                 var ret = await DbRepository.NextId2Async();
                 if (ret > 0)
                     return ret + 1;
-                var lastSaved = UserInformationBusiness.Get();
+                var userInfo = UserInformationBusiness.Get();
                 // With no database number, the user's last saved payment number is used, so 15
                 // gives 16; with neither, numbering starts at 1.
-                if (lastSaved?.LastSaved?.LastPardakhtId2 > 0)
-                    return lastSaved.LastSaved.LastPardakhtId2 + 1;
+                if (userInfo?.LastSaved?.LastPardakhtId2 > 0)
+                    return userInfo.LastSaved.LastPardakhtId2 + 1;
                 return 1;
             }
             catch (Exception ex)
