@@ -79,40 +79,40 @@ namespace EntityCache.Cache.Repository
         private async Task<int> GetNextId2Async(Document factorType)
         {
             if (IsDisposed) throw new ObjectDisposedException(GetType().Name);
-            var it = UserInformationBusiness.Get();
-            if (it == null) return 1;
+            var userInfo = UserInformationBusiness.Get();
+            if (userInfo == null) return 1;
             var ret = 0;
             switch (factorType)
             {
                 case Document.Reception:
-                    ret = it?.LastSaved?.LastReceptionId2 ?? 0;
+                    ret = userInfo?.LastSaved?.LastReceptionId2 ?? 0;
                     break;
                 case Document.Pardakht:
-                    ret = it?.LastSaved?.LastPardakhtId2 ?? 0;
+                    ret = userInfo?.LastSaved?.LastPardakhtId2 ?? 0;
                     break;
                 case Document.OrderSell:
-                    ret = it?.LastSaved?.LastOrderSellId2 ?? 0;
+                    ret = userInfo?.LastSaved?.LastOrderSellId2 ?? 0;
                     break;
                 case Document.OrderBuy:
-                    ret = it?.LastSaved?.LastOrderBuyId2 ?? 0;
+                    ret = userInfo?.LastSaved?.LastOrderBuyId2 ?? 0;
                     break;
                 case Document.OrderBackBuy:
-                    ret = it?.LastSaved?.LastOrderBackBuyId2 ?? 0;
+                    ret = userInfo?.LastSaved?.LastOrderBackBuyId2 ?? 0;
                     break;
                 case Document.OrderBackSell:
-                    ret = it?.LastSaved?.LastOrderBackSellId2 ?? 0;
+                    ret = userInfo?.LastSaved?.LastOrderBackSellId2 ?? 0;
                     break;
                 case Document.PishFactor:
-                    ret = it?.LastSaved?.LastPishFactorId2 ?? 0;
+                    ret = userInfo?.LastSaved?.LastPishFactorId2 ?? 0;
                     break;
                 case Document.Zayeat:
-                    ret = it?.LastSaved?.LastZayeatId2 ?? 0;
+                    ret = userInfo?.LastSaved?.LastZayeatId2 ?? 0;
                     break;
                 case Document.AmaniVorod:
-                    ret = it?.LastSaved?.LastAmaniVorodId2 ?? 0;
+                    ret = userInfo?.LastSaved?.LastAmaniVorodId2 ?? 0;
                     break;
                 case Document.AmaniKhoroj:
-                    ret = it?.LastSaved?.LastAmaniKhorojId2 ?? 0;
+                    ret = userInfo?.LastSaved?.LastAmaniKhorojId2 ?? 0;
                     break;
             }
 
