@@ -70,7 +70,7 @@ namespace Com.Jalrera.Dal {
 		{
 			// Stores a global reference to the object's actual class, so method IDs below are
 			// resolved against that class and stay valid after this call returns.
-			IntPtr local_ref = JNIEnv.GetObjectClass (((global::Java.Lang.Object) this).Handle);
+			IntPtr local_ref = JNIEnv.GetObjectClass (Handle);
 			this.class_ref = JNIEnv.NewGlobalRef (local_ref);
 			JNIEnv.DeleteLocalRef (local_ref);
 		}
@@ -107,7 +107,7 @@ namespace Com.Jalrera.Dal {
 			__args [1] = new JValue (p1);
 			// The returned local reference is handed to the new wrapper; a null result from Java
 			// gives null.
-			global::Com.Jalrera.Dal.Entity.PollingResult __ret = global::Java.Lang.Object.GetObject<global::Com.Jalrera.Dal.Entity.PollingResult> (JNIEnv.CallObjectMethod  (((global::Java.Lang.Object) this).Handle, m_Polling_Lcom_jalrera_dal_entity_EReaderType_I, __args), JniHandleOwnership.TransferLocalRef);
+			global::Com.Jalrera.Dal.Entity.PollingResult __ret = global::Java.Lang.Object.GetObject<global::Com.Jalrera.Dal.Entity.PollingResult> (JNIEnv.CallObjectMethod  (Handle, m_Polling_Lcom_jalrera_dal_entity_EReaderType_I, __args), JniHandleOwnership.TransferLocalRef);
 			return __ret;
 		}
 
@@ -140,7 +140,7 @@ namespace Com.Jalrera.Dal {
 				id_setIsPause_Z = JNIEnv.GetMethodID (class_ref, "setIsPause", "(Z)V");
 			JValue* __args = stackalloc JValue [1];
 			__args [0] = new JValue (p0);
-			JNIEnv.CallVoidMethod  (((global::Java.Lang.Object) this).Handle, id_setIsPause_Z, __args);
+			JNIEnv.CallVoidMethod  (Handle, id_setIsPause_Z, __args);
 		}
 
 		static Delegate cb_stopPolling;
@@ -168,7 +168,7 @@ namespace Com.Jalrera.Dal {
 			// constructor.
 			if (id_stopPolling == IntPtr.Zero)
 				id_stopPolling = JNIEnv.GetMethodID (class_ref, "stopPolling", "()V");
-			JNIEnv.CallVoidMethod  (((global::Java.Lang.Object) this).Handle, id_stopPolling);
+			JNIEnv.CallVoidMethod  (Handle, id_stopPolling);
 		}
 
 	}

@@ -54,7 +54,7 @@ namespace Com.Jalrera.Dal {
 		{
 			// A global reference is needed because a local class reference stops being valid once
 			// the current JNI frame ends.
-			IntPtr local_ref = JNIEnv.GetObjectClass (((global::Java.Lang.Object) this).Handle);
+			IntPtr local_ref = JNIEnv.GetObjectClass (Handle);
 			this.class_ref = JNIEnv.NewGlobalRef (local_ref);
 			JNIEnv.DeleteLocalRef (local_ref);
 		}
@@ -84,7 +84,7 @@ namespace Com.Jalrera.Dal {
 				id_open = JNIEnv.GetMethodID (class_ref, "open", "()I");
 			// The int result from Java is returned as it is; this wrapper gives no meaning to its
 			// values.
-			int __ret = JNIEnv.CallIntMethod  (((global::Java.Lang.Object) this).Handle, id_open);
+			int __ret = JNIEnv.CallIntMethod  (Handle, id_open);
 			return __ret;
 		}
 

@@ -62,7 +62,7 @@ namespace Com.Jalrera.Dal {
 		{
 			// Keeps a global reference to the object's runtime class, so the method IDs cached
 			// below stay valid for the life of this wrapper.
-			IntPtr local_ref = JNIEnv.GetObjectClass (((global::Java.Lang.Object) this).Handle);
+			IntPtr local_ref = JNIEnv.GetObjectClass (Handle);
 			this.class_ref = JNIEnv.NewGlobalRef (local_ref);
 			JNIEnv.DeleteLocalRef (local_ref);
 		}
@@ -91,7 +91,7 @@ namespace Com.Jalrera.Dal {
 					id_isEnabled = JNIEnv.GetMethodID (class_ref, "isEnabled", "()Z");
 				// Reads the state from Java on every access, so changes made elsewhere on the Java
 				// side are always seen.
-				bool __ret = JNIEnv.CallBooleanMethod  (((global::Java.Lang.Object) this).Handle, id_isEnabled);
+				bool __ret = JNIEnv.CallBooleanMethod  (Handle, id_isEnabled);
 				return __ret;
 			}
 		}
@@ -121,7 +121,7 @@ namespace Com.Jalrera.Dal {
 				id_disable = JNIEnv.GetMethodID (class_ref, "disable", "()V");
 			// Enable and Disable share the same lazy lookup of their method IDs; neither updates
 			// IsEnabled itself, so read it again to see the result.
-			JNIEnv.CallVoidMethod  (((global::Java.Lang.Object) this).Handle, id_disable);
+			JNIEnv.CallVoidMethod  (Handle, id_disable);
 		}
 
 		static Delegate cb_enable;
@@ -147,7 +147,7 @@ namespace Com.Jalrera.Dal {
 		{
 			if (id_enable == IntPtr.Zero)
 				id_enable = JNIEnv.GetMethodID (class_ref, "enable", "()V");
-			JNIEnv.CallVoidMethod  (((global::Java.Lang.Object) this).Handle, id_enable);
+			JNIEnv.CallVoidMethod  (Handle, id_enable);
 		}
 
 	}

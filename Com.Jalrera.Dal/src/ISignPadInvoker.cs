@@ -62,7 +62,7 @@ namespace Com.Jalrera.Dal {
 		{
 			// Uses the runtime class of the instance, not the interface, so method IDs resolve
 			// against the class that implements them.
-			IntPtr local_ref = JNIEnv.GetObjectClass (((global::Java.Lang.Object) this).Handle);
+			IntPtr local_ref = JNIEnv.GetObjectClass (Handle);
 			// Promoted to a global reference because local references die when the current JNI
 			// frame returns, and class_ref is reused on later calls.
 			this.class_ref = JNIEnv.NewGlobalRef (local_ref);

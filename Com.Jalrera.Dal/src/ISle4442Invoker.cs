@@ -62,7 +62,7 @@ namespace Com.Jalrera.Dal {
 		{
 			// The object's own class is used to look up methods, because it is the class that
 			// carries the implementations.
-			IntPtr local_ref = JNIEnv.GetObjectClass (((global::Java.Lang.Object) this).Handle);
+			IntPtr local_ref = JNIEnv.GetObjectClass (Handle);
 			// Kept as a global reference so it stays valid across calls and threads until Dispose;
 			// the local reference is freed at once.
 			this.class_ref = JNIEnv.NewGlobalRef (local_ref);

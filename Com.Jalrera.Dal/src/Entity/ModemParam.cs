@@ -67,7 +67,7 @@ namespace Com.Jalrera.Dal.Entity {
 			// A non-zero handle means a Java object already backs this instance, for example when
 			// Java itself created it. Making a second Java object here would leave one of them
 			// orphaned.
-			if (((global::Java.Lang.Object) this).Handle != IntPtr.Zero)
+			if (Handle != IntPtr.Zero)
 				return;
 
 			try {

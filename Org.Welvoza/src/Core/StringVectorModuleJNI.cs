@@ -60,7 +60,7 @@ namespace Org.Welvoza.Core {
         {
             // A handle is already set when a derived Java type created this peer first; creating a
             // second Java object here would orphan it.
-            if (((global::Java.Lang.Object) this).Handle != global::System.IntPtr.Zero) {
+            if (Handle != global::System.IntPtr.Zero) {
                 return;
             }
 

@@ -76,7 +76,7 @@ namespace Org.Welvoza.Core {
         [Android.Runtime.RegisterAttribute (".ctor", "()V", "")]
         public unsafe Tile () : base (global::System.IntPtr.Zero, global::Android.Runtime.JniHandleOwnership.DoNotTransfer)
         {
-            if (((global::Java.Lang.Object) this).Handle != global::System.IntPtr.Zero) {
+            if (Handle != global::System.IntPtr.Zero) {
                 return;
             }
 
@@ -92,7 +92,7 @@ namespace Org.Welvoza.Core {
         [global::Android.Runtime.RegisterAttribute (".ctor", "(IIII)V", "")]
         public unsafe Tile (int x, int y, int zoom, int frameNr) : base (global::System.IntPtr.Zero, global::Android.Runtime.JniHandleOwnership.DoNotTransfer)
         {
-            if (((global::Java.Lang.Object) this).Handle != global::System.IntPtr.Zero) {
+            if (Handle != global::System.IntPtr.Zero) {
                 return;
             }
 
@@ -113,7 +113,7 @@ namespace Org.Welvoza.Core {
         [global::Android.Runtime.RegisterAttribute (".ctor", "(JZ)V", "")]
         public unsafe Tile (long cPtr, bool cMemoryOwn) : base (global::System.IntPtr.Zero, global::Android.Runtime.JniHandleOwnership.DoNotTransfer)
         {
-            if (((global::Java.Lang.Object) this).Handle != global::System.IntPtr.Zero) {
+            if (Handle != global::System.IntPtr.Zero) {
                 return;
             }
 

@@ -49,7 +49,7 @@ namespace Org.Welvoza.Core {
         [global::Android.Runtime.RegisterAttribute (".ctor", "()V", "")]
         public unsafe TileModuleJNI () : base (global::System.IntPtr.Zero, global::Android.Runtime.JniHandleOwnership.DoNotTransfer)
         {
-            if (((global::Java.Lang.Object) this).Handle != global::System.IntPtr.Zero) {
+            if (Handle != global::System.IntPtr.Zero) {
                 return;
             }
 

@@ -60,7 +60,7 @@ namespace Org.Welvoza.Core
 			// A non-zero handle means the Java peer already exists, for example when the instance
 			// is built through the handle-wrapping path, so creating a second Java object here
 			// would orphan the first.
-			if (((global::Java.Lang.Object) this).Handle != IntPtr.Zero)
+			if (Handle != IntPtr.Zero)
 				return;
 
 			// GetType() is passed so that a managed subclass creates its own Java type instead of

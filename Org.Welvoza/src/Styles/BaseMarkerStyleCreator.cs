@@ -83,7 +83,7 @@ namespace Org.Welvoza.Styles {
 			// already bound this object to an existing Java instance, such as when Java constructs
 			// a .NET subclass. Creating a second Java object would leave that binding pointing at
 			// the wrong instance.
-			if (((global::Java.Lang.Object) this).Handle != IntPtr.Zero)
+			if (Handle != IntPtr.Zero)
 				return;
 
 			// These arguments live on this stack frame and are only valid until the method
