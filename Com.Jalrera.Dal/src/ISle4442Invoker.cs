@@ -134,8 +134,7 @@ namespace Com.Jalrera.Dal {
 			__args [0] = new JValue (p0);
 			__args [1] = new JValue (p1);
 			__args [2] = new JValue (p2);
-			byte[] __rsult = (byte[]) JNIEnv.GetArray (JNIEnv.CallObjectMethod  (Handle, id_sle4442ReadMMem_III, __args), JniHandleOwnership.TransferLocalRef, typeof (byte));
-			return __rsult;
+			return (byte[]) JNIEnv.GetArray (JNIEnv.CallObjectMethod  (Handle, id_sle4442ReadMMem_III, __args), JniHandleOwnership.TransferLocalRef, typeof (byte));
 		}
 		static Delegate cb_sle4442ReadMMem_III;
 		static Delegate GetSle4442ReadMMem_IIIHandler ()
@@ -157,8 +156,7 @@ namespace Com.Jalrera.Dal {
 				id_sle4442ReadProMMem_I = JNIEnv.GetMethodID (class_ref, "sle4442ReadProMMem", "(I)[B");
 			JValue* __args = stackalloc JValue [1];
 			__args [0] = new JValue (p0);
-			byte[] __rsult = (byte[]) JNIEnv.GetArray (JNIEnv.CallObjectMethod  (Handle, id_sle4442ReadProMMem_I, __args), JniHandleOwnership.TransferLocalRef, typeof (byte));
-			return __rsult;
+			return (byte[]) JNIEnv.GetArray (JNIEnv.CallObjectMethod  (Handle, id_sle4442ReadProMMem_I, __args), JniHandleOwnership.TransferLocalRef, typeof (byte));
 		}
 		static Delegate cb_sle4442ReadProMMem_I;
 		static Delegate GetSle4442ReadProMMem_IHandler ()
@@ -178,8 +176,7 @@ namespace Com.Jalrera.Dal {
 				id_sle4442Reset_I = JNIEnv.GetMethodID (class_ref, "sle4442Reset", "(I)[B");
 			JValue* __args = stackalloc JValue [1];
 			__args [0] = new JValue (p0);
-			byte[] __rsult = (byte[]) JNIEnv.GetArray (JNIEnv.CallObjectMethod  (Handle, id_sle4442Reset_I, __args), JniHandleOwnership.TransferLocalRef, typeof (byte));
-			return __rsult;
+			return (byte[]) JNIEnv.GetArray (JNIEnv.CallObjectMethod  (Handle, id_sle4442Reset_I, __args), JniHandleOwnership.TransferLocalRef, typeof (byte));
 		}
 		static Delegate cb_sle4442Reset_I;
 		static Delegate GetSle4442Reset_IHandler ()
