@@ -385,14 +385,14 @@ namespace Com.Jalrera.Dal {
 			JValue* __args = stackalloc JValue [2];
 			__args [0] = new JValue (p0);
 			__args [1] = new JValue (native_p1);
-			var __rsval = (byte[]) JNIEnv.GetArray (JNIEnv.CallObjectMethod  (Handle, id_isoCommand_BarrayB, __args), JniHandleOwnership.TransferLocalRef, typeof (byte));
+			var __ret = (byte[]) JNIEnv.GetArray (JNIEnv.CallObjectMethod  (Handle, id_isoCommand_BarrayB, __args), JniHandleOwnership.TransferLocalRef, typeof (byte));
 			if (p1 != null) {
 				// The copy back must come before DeleteLocalRef, because the native array cannot
 				// be read after its reference is freed.
 				JNIEnv.CopyArray (native_p1, p1);
 				JNIEnv.DeleteLocalRef (native_p1);
 			}
-			return __rsval;
+			return __ret;
 		}
 
 		static Delegate cb_isoCommandByApdu_BLcom_jalrera_dal_entity_ApduSendInfo_;
