@@ -50,7 +50,7 @@ namespace Android.Net
         public static Uri Parse(string uriString) => new Uri(uriString);
         public static Uri FromFile(Java.IO.File file) => new Uri("file://" + file.AbsolutePath);
         public string Scheme { get { int i = s.IndexOf(':'); return i > 0 ? s.Substring(0, i) : null; } }
-        public string Path { get { var x = s.StartsWith("file://") ? s.Substring(7) : s; return x; } }
+        public string Path { get { return s.StartsWith("file://") ? s.Substring(7) : s; } }
         public string LastPathSegment => s.Split('/').LastOrDefault();
         public string Authority { get { var x = s.Split(new[] { "://" }, 2, StringSplitOptions.None); return x.Length < 2 ? null : x[1].Split('/')[0]; } }
         public override string ToString() => s;
