@@ -52,7 +52,7 @@ namespace Android.Net
         public string Scheme { get { int i = s.IndexOf(':'); return i > 0 ? s.Substring(0, i) : null; } }
         public string Path { get { return s.StartsWith("file://") ? s.Substring(7) : s; } }
         public string LastPathSegment => s.Split('/').LastOrDefault();
-        public string Authority { get { var x = s.Split(new[] { "://" }, 2, StringSplitOptions.None); return x.Length < 2 ? null : x[1].Split('/')[0]; } }
+        public string Authority { get { var parts = s.Split(new[] { "://" }, 2, StringSplitOptions.None); return parts.Length < 2 ? null : parts[1].Split('/')[0]; } }
         public override string ToString() => s;
         public override bool Equals(object o) => o is Uri u && u.s == s;
         public override int GetHashCode() => s.GetHashCode();
