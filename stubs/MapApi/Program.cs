@@ -121,8 +121,8 @@ namespace MapApi
             var raw = new byte[(width + 1) * height];
             for (int y = 0; y < height; y++)
                 Array.Fill(raw, (byte)0xE0, y * (width + 1) + 1, width); // filter byte 0, then pixels
-            var z = new MemoryStream();
-            using (var zs = new ZLibStream(z, CompressionLevel.Optimal, true))
+            var compressed = new MemoryStream();
+            using (var zs = new ZLibStream(compressed, CompressionLevel.Optimal, true))
                 zs.Write(raw);
             var ihdr = new byte[13];
             WriteInt(ihdr, 0, width);
@@ -131,7 +131,7 @@ namespace MapApi
             var png = new MemoryStream();
             png.Write(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G', 0x0D, 0x0A, 0x1A, 0x0A });
             Chunk(png, "IHDR", ihdr);
-            Chunk(png, "IDAT", z.ToArray());
+            Chunk(png, "IDAT", compressed.ToArray());
             Chunk(png, "IEND", Array.Empty<byte>());
             return png.ToArray();
         }
