@@ -64,7 +64,7 @@ namespace Hub
             => type == PacketType.Ticket || type == PacketType.TicketDet ? (short)11 : type == PacketType.TicketPart ? (short)9 : (short)1;
         static short ReadResponseAction(PacketType type)
             => type == PacketType.Ticket || type == PacketType.TicketDet ? (short)16 : type == PacketType.TicketPart ? (short)12 : (short)6;
-        static short DeleteRequestAction(PacketType type) => type == PacketType.Customer ? (short)14 : (short)8;
+        static short DeleteRequestAction(PacketType type) => type == PacketType.Customer ? (short)CustomerActions.DeleteRequest : (short)8;
 
         public async Task SendSystemMessage(EnServerMessageInstruction instruction, string data)
         {
