@@ -880,7 +880,7 @@ namespace AndroidX.DrawerLayout.Widget
         {
             var drawers = Children.Skip(1).ToList();
             if (drawers.Count == 0) return null;
-            bool right = (gravity & 5) == 5 && (gravity & 3) != 3 || gravity == (int)GravityFlags.End;
+            bool right = (gravity & (int)GravityFlags.Right) == (int)GravityFlags.Right && (gravity & (int)GravityFlags.Left) != (int)GravityFlags.Left || gravity == (int)GravityFlags.End;
             return right ? drawers.Last() : drawers.First();
         }
         public void OpenDrawer(int gravity) => OpenDrawer(Drawer(gravity));
