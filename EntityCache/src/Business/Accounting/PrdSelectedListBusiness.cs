@@ -30,8 +30,8 @@ namespace EntityCache.Business.Accounting
             {
                 // Looks up the product on every read; an unknown PrdGuid gives an empty name
                 // rather than null.
-                var mj = ProductCompactBusiness.Get(PrdGuid);
-                return mj?.Name ?? "";
+                var product = ProductCompactBusiness.Get(PrdGuid);
+                return product?.Name ?? "";
             }
         }
         public string PrdCode
@@ -39,8 +39,8 @@ namespace EntityCache.Business.Accounting
             get
             {
                 // A missing product or a null code both give an empty string.
-                var mj = ProductCompactBusiness.Get(PrdGuid)?.Code;
-                return mj == null ? "" : mj.ToString();
+                var code = ProductCompactBusiness.Get(PrdGuid)?.Code;
+                return code == null ? "" : code.ToString();
             }
         }
     }
@@ -73,15 +73,15 @@ namespace EntityCache.Business.Accounting
                 // ignored; when neither is given, nothing happens.
                 if (item != null)
                 {
-                    var mj = _detList?.FirstOrDefault(p => p.Guid == item.Guid);
-                    if (mj != null)
-                        _detList.Remove(mj);
+                    var det = _detList?.FirstOrDefault(p => p.Guid == item.Guid);
+                    if (det != null)
+                        _detList.Remove(det);
                 }
                 else if (guid != null)
                 {
-                    var mj = _detList?.FirstOrDefault(p => p.Guid == guid);
-                    if (mj != null)
-                        _detList.Remove(mj);
+                    var det = _detList?.FirstOrDefault(p => p.Guid == guid);
+                    if (det != null)
+                        _detList.Remove(det);
                 }
             }
             catch (Exception exception)
