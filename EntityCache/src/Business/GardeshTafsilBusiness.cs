@@ -199,7 +199,7 @@ namespace EntityCache.Business
             {
                 // The monitor is disposed in finally so timing is recorded on every return path,
                 // including the error path.
-                var xx = new PerfMonitor("DescForDisplay");
+                var monitor = new PerfMonitor("DescForDisplay");
                 // Records how far the method got, so the logged error shows which lookup failed.
                 short linex = 0;
                 try
@@ -233,7 +233,7 @@ namespace EntityCache.Business
                 }
                 finally
                 {
-                    xx.Dispose();
+                    monitor.Dispose();
                 }
             }
             set { } //Don't Remove This Line, Json Needs This Line
