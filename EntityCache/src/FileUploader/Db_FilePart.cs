@@ -242,7 +242,7 @@ namespace FileUploader
             {
                 try
                 {
-                    var yy = new WebFileInfo
+                    var fileInfo = new WebFileInfo
                     {
                         FileName = Guid + ".tmp",
                         Crc = Crc32Algorithm.Compute(Bytes),
@@ -250,7 +250,7 @@ namespace FileUploader
                         SubDirectory = await GetSubDirectoryAsync(),
                         Part = await Db_File.GetFilePartAsync(FileId)
                     };
-                    return WebFileInfo.GenerateWriteRequest(yy);
+                    return WebFileInfo.GenerateWriteRequest(fileInfo);
                 }
                 catch (Exception e)
                 {
