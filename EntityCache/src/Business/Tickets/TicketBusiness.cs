@@ -382,19 +382,19 @@ namespace EntityCache.Business.Tickets
                 {
                     if (token.IsCancellationRequested)
                         return ret.AddErrorTokenIsCancelled("token is Cancelled!");
-                    var bres1 =
+                    var customerBuffer =
                     await ClsCache.StaticCache.Buffer.GetCustomerBuffer(customerUserName, customerPassword, token, timeout);
                     if (token.IsCancellationRequested)
                         return ret.AddErrorTokenIsCancelled("token is Cancelled!");
-                    ret.AddReturnedValue(bres1);
+                    ret.AddReturnedValue(customerBuffer);
                     // A failed or missing customer buffer ends the send here, and the general
                     // buffer send is skipped as well.
-                    if (bres1 == null || bres1.HasError)
+                    if (customerBuffer == null || customerBuffer.HasError)
                     {
                         return ret.AddError("Buffer is null!!");
                     }
 
-                    ret.AddReturnedValue(await bres1.value.SendAndWaitForResponse
+                    ret.AddReturnedValue(await customerBuffer.value.SendAndWaitForResponse
                     (paks, token, timeout));
                 }
                 if (token.IsCancellationRequested)
