@@ -262,12 +262,12 @@ namespace EntityCache.Business
             return det;
         }
 
-        public bool IsDuplicate(OrderDetailBusiness str)
+        public bool IsDuplicate(OrderDetailBusiness det)
         {
             // A duplicate is another goods row with the same product and the same unit price. A
-            // row never counts as its own duplicate, because it is compared by Guid. A null str
+            // row never counts as its own duplicate, because it is compared by Guid. A null det
             // throws.
-            return _listDetModels?.Where(p => p != null && p.IsKala && p.Guid != str.Guid && p.orderDetBusiness.ProductGuid == str.ProductGuid && p.UnitPrice == str.Price).Any() == true;
+            return _listDetModels?.Where(p => p != null && p.IsKala && p.Guid != det.Guid && p.orderDetBusiness.ProductGuid == det.ProductGuid && p.UnitPrice == det.Price).Any() == true;
         }
 
         public void ClearListKala()
