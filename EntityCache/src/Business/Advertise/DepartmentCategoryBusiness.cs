@@ -44,11 +44,11 @@ namespace EntityCache.Business.Advertise
 				// Saving replaces the set. All categories stored for depGuid are deleted first,
 				// then the list is saved in the same transaction, so a failed save also undoes the
 				// deletion. Items in the list are not checked against depGuid.
-				var a = await GetAllAsync(depGuid);
+				var existing = await GetAllAsync(depGuid);
 				// The delete is skipped when the department has no stored categories.
-				if(a.Count > 0)
+				if(existing.Count > 0)
 				{
-					result.AddReturnedValue(await StaticCache.CacheRepository.IDepartmentCategory.DeleteRangeAsync(a.Select(q => q.Guid), tryCount, tranName));
+					result.AddReturnedValue(await StaticCache.CacheRepository.IDepartmentCategory.DeleteRangeAsync(existing.Select(q => q.Guid), tryCount, tranName));
 					if(result.HasError)
 						return result;
 				}
