@@ -418,8 +418,7 @@ namespace EntityCache.Business
             var monitor = new PerfMonitor(nameof(toWebItem));
             try
             {
-                var j = DescMapper.Instance.Map(this, new WebDesc());
-                return j;
+                return DescMapper.Instance.Map(this, new WebDesc());
             }
             catch (Exception ex)
             {

@@ -420,8 +420,7 @@ namespace EntityCache.Business
                     Task.Run(() => ClsCache.StaticCache.Buffer.SendAndWaitForResponse(paks, token, 20));
                     
                     line = 6;
-                    var ret2 = await waiter.WaitForSaveResponse(Guid, ClsCache.StaticCache.Context);
-                    return ret2;
+                    return await waiter.WaitForSaveResponse(Guid, ClsCache.StaticCache.Context);
                 }
             }
             catch (Exception e)

@@ -105,8 +105,7 @@ namespace EntityCache.Business
                 }
 
                 var ret     = GetFromSanadDetail(new DalTurnover(), f1);
-                var retFull = GardeshHesabMapper.Instance.MapList(ret, new List<GardeshHesabBusiness>());
-                return retFull;
+                return GardeshHesabMapper.Instance.MapList(ret, new List<GardeshHesabBusiness>());
             }
             catch (Exception e)
             {

@@ -426,8 +426,7 @@ namespace EntityCache.Business
 
         public static async Task<List<GardeshTafsilBusiness>> GetAsync(Guid tafsilGuid, DateTime? Date1 = null, DateTime? Date2 = null, Guid? moeinGuid = null, Guid? kolGuid = null)
         {
-            var list =  await ClsCache.StaticCache.CacheRepository.IGardeshTafil.GetAsync(tafsilGuid, Date1, Date2, moeinGuid, kolGuid);
-            return list;
+            return await ClsCache.StaticCache.CacheRepository.IGardeshTafil.GetAsync(tafsilGuid, Date1, Date2, moeinGuid, kolGuid);
         }
         public static async Task<List<GardeshTafsilBusiness>> GetFromVSanadDetAsync(List<Guid> listTafsilGuid, int top, DateTime? Date1 = null, DateTime? Date2 = null, List<Guid> listMoeinGuid = null, Guid? kolGuid = null)
         {

@@ -387,8 +387,7 @@ namespace EntityCache.Business
                     return null;
 
                 var SpentCheck = decimal.Zero;
-                var res = CusInfo.EtebarCheck + AfterAccount - (Reception?.SumCheck ?? decimal.Zero) - SpentCheck;
-                return res;
+                return CusInfo.EtebarCheck + AfterAccount - (Reception?.SumCheck ?? decimal.Zero) - SpentCheck;
             }
         }
 
@@ -686,8 +685,7 @@ namespace EntityCache.Business
         /// </summary>
         internal static async Task<ReturnedSaveFuncInfo> ResentNotSents(CancellationToken token)
         {
-            var ret = new ReturnedSaveFuncInfo();
-            return ret;
+            return new ReturnedSaveFuncInfo();
         }
 
         [XmlIgnore]
@@ -708,8 +706,7 @@ namespace EntityCache.Business
             {
                 try
                 {
-                    decimal sum = ListKala?.ToList()?.Sum(p => p?.RowSum ?? 0) ?? default;
-                    return sum;
+                    return ListKala?.ToList()?.Sum(p => p?.RowSum ?? 0) ?? default;
                 }
                 catch (Exception exception)
                 {
@@ -726,8 +723,7 @@ namespace EntityCache.Business
             {
                 try
                 {
-                    decimal sum = ListKhadamat?.ToList()?.Sum(p => p?.RowSum ?? 0) ?? default;
-                    return sum;
+                    return ListKhadamat?.ToList()?.Sum(p => p?.RowSum ?? 0) ?? default;
                 }
                 catch (Exception exception)
                 {

@@ -719,8 +719,7 @@ namespace EntityCache.Business
             var m = new PerfMonitor();
             try
             {
-                string ret = this.AutoTitle(act);
-                return ret;
+                return this.AutoTitle(act);
             }
             catch (Exception ex)
             {

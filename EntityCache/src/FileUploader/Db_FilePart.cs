@@ -71,8 +71,7 @@ namespace FileUploader
                     // Writes are serialized through Semaphor.Lock, and the finally block always
                     // releases it.
                     Semaphor.Lock.Wait();
-                    var returnValue = await DatabaseHelper.Instance.ConnectionAsync.InsertOrReplaceAsync(this) > 0;
-                    return returnValue;
+                    return await DatabaseHelper.Instance.ConnectionAsync.InsertOrReplaceAsync(this) > 0;
                 }
                 catch (Exception e)
                 {

@@ -180,8 +180,7 @@ namespace EntityCache.Business.Accounting
                     UserGuid = UserAccBusiness.CurrentUser.Guid
                 };
 
-                var res = await log.SaveAsync().ConfigureAwait(false);
-                return res;
+                return await log.SaveAsync().ConfigureAwait(false);
             }
             catch (Exception ex)
             {
@@ -214,8 +213,7 @@ namespace EntityCache.Business.Accounting
                     UserGuid = UserAccBusiness.CurrentUser.Guid
                 };
 
-                var res = await log.SaveAsync().ConfigureAwait(false);
-                return res;
+                return await log.SaveAsync().ConfigureAwait(false);
             }
             catch (Exception ex)
             {

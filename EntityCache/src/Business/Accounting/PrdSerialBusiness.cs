@@ -87,14 +87,12 @@ namespace EntityCache.Business.Accounting
 
         public static async Task<IEnumerable<PrdSerialBusiness>> GetAllAsync(Guid prdguid)
         {
-            var items = await StaticCache.CacheRepository.IPrdSerial.GetAllAsync(prdguid);
-            return items;
+            return await StaticCache.CacheRepository.IPrdSerial.GetAllAsync(prdguid);
         }
 
         public static async Task<IEnumerable<PrdSerialBusiness>> GetAllAsync(string serial)
         {
-            var items = await StaticCache.CacheRepository.IPrdSerial.GetAllAsync(serial);
-            return items;
+            return await StaticCache.CacheRepository.IPrdSerial.GetAllAsync(serial);
         }
 
         /// <summary>
