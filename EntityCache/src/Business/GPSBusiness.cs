@@ -217,7 +217,7 @@ namespace EntityCache.Business
                             // re-reads it.
                             if (!res.HasError && (res.value?.Any() ?? false))
                             {
-                                await RemoveAllAsync((IEnumerable<Guid>) res?.value);
+                                await RemoveAllAsync(res?.value);
                             }
                             else
                                 return false;

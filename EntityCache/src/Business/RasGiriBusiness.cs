@@ -218,7 +218,7 @@ namespace EntityCache.Business
                 }
                 foreach (var a in lst)
                 {
-                    Sum += ((decimal)a.Price * CalDateS(a.DateM, _date));
+                    Sum += (a.Price * CalDateS(a.DateM, _date));
                     Sum2 += a.Price;
                 }
                 // Amounts that cancel to a zero total would otherwise divide by zero.

@@ -211,9 +211,9 @@ namespace EntityCache.Business.Accounting
             try
             {
                 var span = DateTime.Now.TimeOfDay - time.TimeOfDay;
-                int Hours = (int)(span.Hours);
-                int Mins = (int)(span.Minutes);
-                int Secs = (int)(span.Seconds);
+                int Hours = span.Hours;
+                int Mins = span.Minutes;
+                int Secs = span.Seconds;
 
                 if (Hours != 0)
                 {
