@@ -94,7 +94,7 @@ namespace EntityCache.Business
                     WebErrorLog.ErrorLogInstance.StartLog(ex, TranName ?? "");
                     // A parse failure is logged and mapped to document value 0 rather than thrown,
                     // so display code keeps working.
-                    return (Document)0;
+                    return Document.None;
                 }
             }
             set { } //Don't Remove This Line, Json Needs This Line

@@ -1276,8 +1276,8 @@ namespace EntityCache.Business
                 this.ProductGuid = item.PrdGuid;
                 // Only these four AsType values are accepted; anything else is logged and the line
                 // is left with only its product set.
-                if (item.AsType != 9300 && item.AsType != 9400 && item.AsType != 9700 &&
-                    item.AsType != 9800)
+                if (item.AsType != (short)DocumentDet.SellPrd && item.AsType != (short)DocumentDet.BuyPrd && item.AsType != (short)DocumentDet.BargashtBuyPrd &&
+                    item.AsType != (short)DocumentDet.BargashtSellPrd)
                 {
                     throw new ArgumentException("SanadType is Out of range" + item.TafsilItemName);
                 }

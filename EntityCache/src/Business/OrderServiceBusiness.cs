@@ -738,7 +738,7 @@ namespace EntityCache.Business
             try
             {
                 // Only rows with AsType 9301 are accepted.
-                if (item.AsType != 9301)
+                if (item.AsType != (short)DocumentDet.SellService)
                 {
                     throw new ArgumentException("SanadType is Out of range" + item.ToString(Formatting.None));
                 }
