@@ -383,18 +383,18 @@ namespace EntityCache.Business.Accounting
         /// <summary>
         /// دریافت همه اطلاعات کارمزد
         /// </summary>
-        /// <param name="v"></param>
+        /// <param name="tafsilGuid"></param>
         /// <returns></returns>
-        public static async Task<List<TafsilBusiness>> GetFareAsync(Guid? v)
+        public static async Task<List<TafsilBusiness>> GetFareAsync(Guid? tafsilGuid)
         {
             PerfMonitor _mon = new PerfMonitor("GetFareAsync");
             try
             {
                 var ret = new List<TafsilBusiness>();
 
-                if (v.HasValue)
+                if (tafsilGuid.HasValue)
                 {
-                    var tafsil = await GetAsync(v.Value);
+                    var tafsil = await GetAsync(tafsilGuid.Value);
                     if (tafsil != null)
                     {
                         ret.Add(tafsil);
