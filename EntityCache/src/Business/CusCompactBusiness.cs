@@ -143,8 +143,8 @@ namespace EntityCache.Business
                     var result = await GetAllAsync() ?? new List<CusCompactBusiness>();
                     if (!getStatusFalse)
                         result = result.Where(x => x.Status).ToList();
-                    var st = Text.SplitString(search ?? "", " /\\\r\n\t)(-_=+%$#@*|><,`~'\":.?؟،");
-                    foreach (var item in st ?? new List<string>())
+                    var words = Text.SplitString(search ?? "", " /\\\r\n\t)(-_=+%$#@*|><,`~'\":.?؟،");
+                    foreach (var item in words ?? new List<string>())
                     {
                         token?.Token.ThrowIfCancellationRequested();
                         if (string.IsNullOrWhiteSpace(item))

@@ -273,14 +273,14 @@ namespace EntityCache.Business
                 // The search text is split on spaces, slashes, punctuation and Persian marks, and
                 // every part must match (AND). For example, "1402 ملت" keeps only cheques that
                 // match both "1402" and "ملت".
-                var searchListx = PacketParser.Text.SplitString(search, " /\\\r\n\t)(-_=+%$#@*|><,`~'\":.?؟،");
+                var words = PacketParser.Text.SplitString(search, " /\\\r\n\t)(-_=+%$#@*|><,`~'\":.?؟،");
 
                 var _tafsilgrouph =
                     EntityCache.Business.Accounting.UserAccBusiness.CurrentUser.Settings.CustomerS;
 
-                if (searchListx?.Count > 0)
+                if (words?.Count > 0)
                 {
-                    foreach (var item in searchListx)
+                    foreach (var item in words)
                     {
                         token.Token.ThrowIfCancellationRequested();
 

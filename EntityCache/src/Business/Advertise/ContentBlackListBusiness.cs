@@ -138,10 +138,10 @@ namespace EntityCache.Business.Advertise
 				// The search text is split on spaces and punctuation, including the Persian
 				// question mark and comma. Each non-blank piece must occur in Words, so the pieces
 				// are ANDed: "red car" keeps only entries containing both "red" and "car".
-				var st = Text.SplitString(search, " /\\\r\n\t)(-_=+%$#@*|><,`~'\":.?؟،");
-				if (st?.Count > 0)
+				var words = Text.SplitString(search, " /\\\r\n\t)(-_=+%$#@*|><,`~'\":.?؟،");
+				if (words?.Count > 0)
 				{
-					foreach (var item in st)
+					foreach (var item in words)
 					{
 						token.Token.ThrowIfCancellationRequested();
 						if (!string.IsNullOrEmpty(item) && item.Trim() != "")

@@ -133,10 +133,10 @@ namespace EntityCache.Business.Advertise
 				Result = await GetAllAsync();
 				// Splits on spaces and punctuation. Every non-blank piece must occur in CityName,
 				// so "new york" keeps only names containing both "new" and "york".
-				var st = Text.SplitString(search, " /\\\r\n\t)(-_=+%$#@*|><,`~'\":.?؟،");
-				if (st?.Count > 0)
+				var words = Text.SplitString(search, " /\\\r\n\t)(-_=+%$#@*|><,`~'\":.?؟،");
+				if (words?.Count > 0)
 				{
-					foreach (var item in st)
+					foreach (var item in words)
 					{
 						token.Token.ThrowIfCancellationRequested();
 						if (!string.IsNullOrEmpty(item) && item.Trim() != "")

@@ -255,10 +255,10 @@ namespace EntityCache.Business.Accounting.Aghsat
                     ret = await GetAllAsync();
                 }
 
-                var ss = search.SplitString();
-                if (ss?.Count > 0)
+                var words = search.SplitString();
+                if (words?.Count > 0)
                 {
-                    foreach (var item in ss)
+                    foreach (var item in words)
                     {
                         token.Token.ThrowIfCancellationRequested();
                         if (!string.IsNullOrEmpty(item) && item.Trim() != "")
