@@ -105,9 +105,9 @@ namespace EntityCache.Business
                             if (ClsCache.StaticCache?.CacheRepository == null)
                                 return;
                             line = 4;
-                            var temp = await ClsCache.StaticCache.CacheRepository.ILog.GetAsync(item.Guid);
+                            var stored = await ClsCache.StaticCache.CacheRepository.ILog.GetAsync(item.Guid);
                             line = 5;
-                            if (temp != null && temp.Guid != Guid.Empty && temp.Guid == item.Guid)
+                            if (stored != null && stored.Guid != Guid.Empty && stored.Guid == item.Guid)
                                 continue;
                             pending.Add(item);
                         }
