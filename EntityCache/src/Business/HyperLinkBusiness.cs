@@ -288,10 +288,10 @@ namespace EntityCache.Business
         public static async Task<List<HyperLinkBusiness>> GetByCategoryAsync(string category,
             int top)
         {
-            var tmp = await ClsCache.StaticCache.CacheRepository.IHyperLink.GetByCategoryAsync(category, top);
+            var links = await ClsCache.StaticCache.CacheRepository.IHyperLink.GetByCategoryAsync(category, top);
             // The results are re-sorted by Order on this side, so callers get links in display
             // order whatever order the repository returns.
-            return tmp.OrderBy(p => p.Order).ToList();
+            return links.OrderBy(p => p.Order).ToList();
         }
 
         /// <summary>
