@@ -126,13 +126,13 @@ namespace EntityCache.Business.Accounting
                         // guids behaves like a null list.
                         if(TafsilLevelGuid != Guid.Empty)
                         {
-                            MoeinTafsilLevelRelationsBusiness obj = new MoeinTafsilLevelRelationsBusiness
+                            MoeinTafsilLevelRelationsBusiness relation = new MoeinTafsilLevelRelationsBusiness
                             {
                                 MoeinGuid = moeinGuid,
                                 Modified = DateTime.Now,
                                 TafsilLevelGuid = TafsilLevelGuid
                             };
-                            ret.AddReturnedValue(await StaticCache.CacheRepository.IMoeinTafsilLevelRelations.SaveAsync(obj, tryCount, tranName));
+                            ret.AddReturnedValue(await StaticCache.CacheRepository.IMoeinTafsilLevelRelations.SaveAsync(relation, tryCount, tranName));
                             // The first failed save ends the loop, so the remaining levels are not
                             // attempted.
                             if (ret.HasError) return ret;
