@@ -274,15 +274,15 @@ namespace EntityCache.Business.Accounting
                 // the match. When neither is given, nothing happens.
                 if (item != null)
                 {
-                    CusSelectedDetListBusiness temp = _detList?.FirstOrDefault(p => p.Guid == item.Guid);
-                    if (temp != null)
-                        _detList.Remove(temp);
+                    CusSelectedDetListBusiness det = _detList?.FirstOrDefault(p => p.Guid == item.Guid);
+                    if (det != null)
+                        _detList.Remove(det);
                 }
                 else if (guid != null)
                 {
-                    CusSelectedDetListBusiness temp = _detList?.FirstOrDefault(p => p.Guid == guid);
-                    if (temp != null)
-                        _detList.Remove(temp);
+                    CusSelectedDetListBusiness det = _detList?.FirstOrDefault(p => p.Guid == guid);
+                    if (det != null)
+                        _detList.Remove(det);
                 }
             }
             catch (Exception e)
