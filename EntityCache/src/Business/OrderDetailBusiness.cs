@@ -389,7 +389,7 @@ namespace EntityCache.Business
                     float BPr4 = VisitorPrice4Percent;
 
                     float discountPercent = DiscountPercent;
-                    decimal w1 = new decimal();
+                    decimal levelPrice = new decimal();
                     line = 2;
                     // The price level is chosen from the new quantity, so a larger quantity can
                     // select a different Sell level than the one currently on the line.
@@ -397,9 +397,9 @@ namespace EntityCache.Business
                     line = 3;
                     if (!ChangeInPrice)
                     {
-                        w1 = PrdInfo?.Sell(PriceLevel) ?? 0;
+                        levelPrice = PrdInfo?.Sell(PriceLevel) ?? 0;
                     }
-                    decimal w2 = new decimal();
+                    decimal levelDiscount = new decimal();
                     float levelDiscountPercent = 0;
                     line = 4;
                     if (!ChangeInDiscount)
@@ -407,12 +407,12 @@ namespace EntityCache.Business
                         levelDiscountPercent = PrdInfo?.Discount_Percent(PriceLevel) ?? 0;
                     }
 
-                    decimal w3 = new decimal();
+                    decimal levelRowSum = new decimal();
                     line = 5;
-                    // w3 is the row total at the quantity-based level price, for example a level
-                    // price of 950 at quantity 10 gives 9500; w2 is always zero here, so no
+                    // levelRowSum is the row total at the quantity-based level price, for example a level
+                    // price of 950 at quantity 10 gives 9500; levelDiscount is always zero here, so no
                     // discount is subtracted.
-                    w3 = (decimal)(Math.Round((float)w1 * Quantity, 0)) - w2;
+                    levelRowSum = (decimal)(Math.Round((float)levelPrice * Quantity, 0)) - levelDiscount;
                     line = 6;
                     decimal price2 = Price;
                     decimal dis2 = Discount;
@@ -434,14 +434,14 @@ namespace EntityCache.Business
                     // The quantity-based level is taken only when the current unit price is larger
                     // than the level's unit price and that level has a price above zero;
                     // otherwise the current price type stays.
-                    if (price2 > w1 && w1 > 0)
+                    if (price2 > levelPrice && levelPrice > 0)
                     {
                         line = 9;
                         PriceType = PriceLevel;
-                        _price = w1;
+                        _price = levelPrice;
                         // Discount is reset to zero in the backing field, then rebuilt from a
                         // percentage below; the percentage is based on the new Price and Quantity.
-                        _discount = w2;
+                        _discount = levelDiscount;
                         if (ChangeInDiscount)
                         {
                             // A hand-set discount keeps its earlier percentage, read before the
