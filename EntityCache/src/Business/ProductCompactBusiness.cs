@@ -1093,16 +1093,16 @@ namespace EntityCache.Business
                 {
                     return ret.AddErrorTokenIsCancelled();
                 }
-                var t = await Utilities.PostToApi<List<WebProduct>, WebServiceRequest<ProductReadEventArgs>>(data, "http://webservice.example/Webservice/Product/Get");
+                var response = await Utilities.PostToApi<List<WebProduct>, WebServiceRequest<ProductReadEventArgs>>(data, "http://webservice.example/Webservice/Product/Get");
                 if (token.IsCancellationRequested)
                 {
                     return ret.AddErrorTokenIsCancelled();
                 }
                 // A failed response leaves the list empty, so nothing is saved and no error is
                 // added to ret.
-                if (t.ResponseStatus == ResponseStatus.Success)
+                if (response.ResponseStatus == ResponseStatus.Success)
                 {
-                    products = t.Data;
+                    products = response.Data;
                 }
                 {
                     if (products != null && products.Any())
