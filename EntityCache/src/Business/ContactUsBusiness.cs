@@ -224,8 +224,7 @@ namespace EntityCache.Business
 
                 // The numeric retry and timeout arguments are passed to the buffer as they stand.
                 // Their meaning is set by SendAndWaitForResponse.
-                var info = await ClsCache.StaticCache.Buffer.SendAndWaitForResponse(packets, token, 20, 2, 10, 10);
-                ret.AddReturnedValue(info);
+                ret.AddReturnedValue(await ClsCache.StaticCache.Buffer.SendAndWaitForResponse(packets, token, 20, 2, 10, 10));
                 // Any error from the send is also tagged as ReturnedState.NotSent, so callers can
                 // tell an undelivered item apart from other failures.
                 if (ret.HasError)

@@ -148,13 +148,11 @@ namespace EntityCache.Business.Advertise
                 {
                     if (result.HasError)
                     {
-                        var m = await StaticCache.DatabaseManager.RollBackTransactionAsync(tranName);
-                        result.AddReturnedValue(m);
+                        result.AddReturnedValue(await StaticCache.DatabaseManager.RollBackTransactionAsync(tranName));
                     }
                     else
                     {
-                        var m = await StaticCache.DatabaseManager.CommitTransactionAsync(tranName);
-                        result.AddReturnedValue(m);
+                        result.AddReturnedValue(await StaticCache.DatabaseManager.CommitTransactionAsync(tranName));
                     }
                 }
             }
@@ -225,13 +223,11 @@ namespace EntityCache.Business.Advertise
                 {
                     if (ret.HasError)
                     {
-                        var m = await StaticCache.DatabaseManager.RollBackTransactionAsync(tranName);
-                        ret.AddReturnedValue(m);
+                        ret.AddReturnedValue(await StaticCache.DatabaseManager.RollBackTransactionAsync(tranName));
                     }
                     else
                     {
-                        var m = await StaticCache.DatabaseManager.CommitTransactionAsync(tranName);
-                        ret.AddReturnedValue(m);
+                        ret.AddReturnedValue(await StaticCache.DatabaseManager.CommitTransactionAsync(tranName));
                     }
                 }
             }
@@ -348,9 +344,7 @@ namespace EntityCache.Business.Advertise
                 if (autoTran)
                     await StaticCache.DatabaseManager.BeginTransactionAsync(tranName);
 
-                var m = await StaticCache.CacheRepository.IVisitor.SaveAsync(this, tryCount, tranName);
-
-                result.AddReturnedValue(m);
+                result.AddReturnedValue(await StaticCache.CacheRepository.IVisitor.SaveAsync(this, tryCount, tranName));
 
             }
             catch (Exception ex)
@@ -364,13 +358,11 @@ namespace EntityCache.Business.Advertise
                 {
                     if (result.HasError)
                     {
-                        var m = await StaticCache.DatabaseManager.RollBackTransactionAsync(tranName);
-                        result.AddReturnedValue(m);
+                        result.AddReturnedValue(await StaticCache.DatabaseManager.RollBackTransactionAsync(tranName));
                     }
                     else
                     {
-                        var m = await StaticCache.DatabaseManager.CommitTransactionAsync(tranName);
-                        result.AddReturnedValue(m);
+                        result.AddReturnedValue(await StaticCache.DatabaseManager.CommitTransactionAsync(tranName));
                     }
                 }
             }
@@ -436,13 +428,11 @@ namespace EntityCache.Business.Advertise
                 {
                     if (result.HasError)
                     {
-                        var m = await StaticCache.DatabaseManager.RollBackTransactionAsync(tranName);
-                        result.AddReturnedValue(m);
+                        result.AddReturnedValue(await StaticCache.DatabaseManager.RollBackTransactionAsync(tranName));
                     }
                     else
                     {
-                        var m = await StaticCache.DatabaseManager.CommitTransactionAsync(tranName);
-                        result.AddReturnedValue(m);
+                        result.AddReturnedValue(await StaticCache.DatabaseManager.CommitTransactionAsync(tranName));
                     }
                 }
             }
