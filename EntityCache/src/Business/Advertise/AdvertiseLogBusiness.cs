@@ -200,8 +200,7 @@ namespace EntityCache.Business.Advertise
                 foreach (var item in tGroup)
                 {
                     retList.Add(item.Key);
-                    var l = retList.GroupBy(q => q).Where(q => q.Count() == 1).Select(q => q.Key).ToList();
-                    retList = l;
+                    retList = retList.GroupBy(q => q).Where(q => q.Count() == 1).Select(q => q.Key).ToList();
 
 
                 }
