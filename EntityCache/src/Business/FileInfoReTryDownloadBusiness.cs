@@ -414,8 +414,8 @@ namespace EntityCache.Business
 
                             // The downloader works on FileInfoBusiness, so the retry record is
                             // mapped to one first.
-                            var f = FileInfoMapper.Instance.Map(item, new FileInfoBusiness());
-                            ret.AddReturnedValue(await Downloader.Instance.DownloadAsync(f, path.value, token));
+                            var fileInfo = FileInfoMapper.Instance.Map(item, new FileInfoBusiness());
+                            ret.AddReturnedValue(await Downloader.Instance.DownloadAsync(fileInfo, path.value, token));
                         }
                         catch (OperationCanceledException e)
                         {
