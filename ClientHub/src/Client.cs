@@ -105,7 +105,7 @@ namespace ClientHub
         public event Func<object, EventArgs, Task> Secured;
         public event Func<object, EventArgs, Task> Reset;
         private readonly RSACryptoServiceProvider encryptionProvider;
-        object temp = new object();
+        object disposeLock = new object();
         public Client(WebContextHolder context, ClientConfig config, int Timeout, IConnection connection)
         {
             int line = 1;
@@ -177,11 +177,11 @@ namespace ClientHub
             }
         }
 
-        private Task Connection_Reset(object arg1, System.EventArgs arg2)
+        private Task Connection_Reset(object sender, System.EventArgs e)
         {
             if (disposed)
                 return Task.CompletedTask;
-            return Utilities.RaiseEventOnNewThread(Reset, this, arg2);
+            return Utilities.RaiseEventOnNewThread(Reset, this, e);
         }
 
         private Task Connection_StopConnection(object sender, string e)
@@ -205,11 +205,11 @@ namespace ClientHub
             }
         }
 
-        private void Connection_StateChanged(StateChange obj)
+        private void Connection_StateChanged(StateChange change)
         {
             if (disposed)
                 return;
-            var monitor = new PacketParser.Entities.PerfMonitor($"Connection_StateChanged_{obj.OldState}_to_{obj.NewState}_User:{_config?.UserName}");
+            var monitor = new PacketParser.Entities.PerfMonitor($"Connection_StateChanged_{change.OldState}_to_{change.NewState}_User:{_config?.UserName}");
             int line = 0;
             try
             {
@@ -218,11 +218,11 @@ namespace ClientHub
                 _ = Task.Run(() => Utilities.RaiseEventOnNewThread(ConnectionStateChanged, this, new ConnectionStateEventArgs()
                 {
                     ConnectionUrl = _config.Url,
-                    NewState = obj.NewState,
-                    PreviousState = obj.OldState
+                    NewState = change.NewState,
+                    PreviousState = change.OldState
                 }));
                 line = 4;
-                if (obj.NewState == ConnectionState.Connected)
+                if (change.NewState == ConnectionState.Connected)
                 {
                     line = 5;
                     _ = Utilities.RaiseEventOnNewThread(Connected, this, new SingleConnectionEventArgs()
@@ -261,7 +261,7 @@ namespace ClientHub
                         Connection?.Stop($"Connection_StateChanged//{exp.Message}//Line:{line}");
                     }
                 }
-                else if (obj.NewState == ConnectionState.Connecting && obj.OldState == ConnectionState.Disconnected)
+                else if (change.NewState == ConnectionState.Connecting && change.OldState == ConnectionState.Disconnected)
                 {
                     line = 11;
                     Utilities.RaiseEventOnNewThread(Connecting, this, new SingleConnectionEventArgs()
@@ -272,7 +272,7 @@ namespace ClientHub
                     });
                     line = 12;
                 }
-                else if (obj.NewState == ConnectionState.Disconnected)
+                else if (change.NewState == ConnectionState.Disconnected)
                 {
                     Connection.ResetToken();
                     line = 13;
@@ -294,7 +294,7 @@ namespace ClientHub
                     line = 20;
                     Disconnect("ConnectionStateChange/NewState:Disconnected");
                 }
-                else if (obj.NewState == ConnectionState.LoggingIn)
+                else if (change.NewState == ConnectionState.LoggingIn)
                 {
                     line = 30;
                     source = new TaskCompletionSource<LoginResponseEventArgs>();
@@ -310,7 +310,7 @@ namespace ClientHub
             }
             finally
             {
-                monitor.Dispose($"Connection_StateChanged_{obj.OldState}_to_{obj.NewState}_User:{_config?.UserName}");
+                monitor.Dispose($"Connection_StateChanged_{change.OldState}_to_{change.NewState}_User:{_config?.UserName}");
             }
         }
 
@@ -380,20 +380,20 @@ namespace ClientHub
                     data = await ConditionalCompressAsync(data);
                     msg += $"/CompressedSize:{data.Length}/Ratio:{100 * Math.Round((decimal)data.Length / originalSize, 4)}%";
                 }
-                byte[] tempData = await ConditionalEncryptAsync(data);
-                if (tempData == null)
+                byte[] encryptedData = await ConditionalEncryptAsync(data);
+                if (encryptedData == null)
                     return false;
                 if (_ConnectionPrefixIsOk)
                 {
-                    var wait = ChunkingOperations.Chunk(tempData);
-                    foreach (var item in wait)
+                    var chunks = ChunkingOperations.Chunk(encryptedData);
+                    foreach (var item in chunks)
                     {
                         await Connection.Send(item, 0);
                     }
                 }
                 else
                 {
-                    await Connection.Send(tempData, 0);
+                    await Connection.Send(encryptedData, 0);
                 }
             }
             catch (Exception exp)
@@ -641,7 +641,7 @@ namespace ClientHub
                 }
                 line = 100;
 
-                ReturnedSaveFuncInfoWithValue<Packet> pip;
+                ReturnedSaveFuncInfoWithValue<Packet> parsed;
 
                 try
                 {
@@ -662,21 +662,21 @@ namespace ClientHub
                     return;
                 }
                 line = 110;
-                pip = await Packet.ParsePacket(Context, data, ConnectionId, new ConnectionData(CancellationToken.Token));
+                parsed = await Packet.ParsePacket(Context, data, ConnectionId, new ConnectionData(CancellationToken.Token));
                 line = 111;
-                ret.AddReturnedValue(pip);
+                ret.AddReturnedValue(parsed);
                 line = 112;
                 if (token.IsCancellationRequested || ret.HasError)
                 {
                     return;
                 }
                 line = 12;
-                if (pip != null)
+                if (parsed != null)
                 {
-                    if (pip.value?.DeliveryRequested ?? false)
+                    if (parsed.value?.DeliveryRequested ?? false)
                     {
                         line = 15;
-                        Packet pack = pip.value?.GenerateDeliveryResponse();
+                        Packet pack = parsed.value?.GenerateDeliveryResponse();
                         line = 150;
                         if (pack != null)
                             await Send(pack);
@@ -914,7 +914,7 @@ namespace ClientHub
             int line = 0;
             try
             {
-                lock (temp)
+                lock (disposeLock)
                 {
                     _pingToken?.Cancel();
                     _connectionToken?.Cancel();
