@@ -30,7 +30,7 @@ namespace ClientHub
         ICryptoTransform decryptor;
         ICryptoTransform encryptor;
         private readonly SecurityNegotiator securityNegotiator;
-        int PingRecieved;
+        int PingSent;
         int PongRecieved;
 
 
@@ -1143,7 +1143,7 @@ namespace ClientHub
                 else
                     await Connection.Send(Encoding.ASCII.GetBytes("&ping*"), 0);
 
-                PingRecieved++;
+                PingSent++;
             }
             catch (Exception exp) { PacketParser.Entities.WebErrorLog.ErrorLogInstance.StartLog(exp); }
         }
