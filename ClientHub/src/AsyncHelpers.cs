@@ -26,8 +26,7 @@ namespace ClientHub
                 {
                     try
                     {
-                        var result = await function().ConfigureAwait(false);
-                        return result;
+                        return await function().ConfigureAwait(false);
                     }
                     catch
                     {
@@ -68,8 +67,7 @@ namespace ClientHub
 
                     try
                     {
-                        var result = await function().ConfigureAwait(false);
-                        return result;
+                        return await function().ConfigureAwait(false);
                     }
                     catch
                     {
