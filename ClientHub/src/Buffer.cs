@@ -102,8 +102,8 @@ namespace ClientHub
                             return ret.AddErrorTokenIsCancelled("token is Cancelled!");
                         config.DbGuid = dbGuid;
                         var client = new Client(Context, config, timeout, kernel.Get<IConnection>(new ConstructorArgument("url", config.Url)));
-                        client.Connected += (s, e) => Utilities.RaiseEvent(Connected, this, (System.EventArgs)e);
-                        client.Disconnected += (s, e) => Utilities.RaiseEvent(Disconnected, this, (System.EventArgs)e);
+                        client.Connected += (s, e) => Utilities.RaiseEvent(Connected, this, e);
+                        client.Disconnected += (s, e) => Utilities.RaiseEvent(Disconnected, this, e);
                         client.LoggedIn += (s, e) => Utilities.RaiseEvent(LoggedIn, this, e);
                         lock (clients)
                             clients.Add(client);
