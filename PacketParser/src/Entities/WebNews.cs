@@ -115,7 +115,7 @@ namespace PacketParser.Entities
 
                     // Args[0] is the short 5 as text; the receiver skips it and reads the JSON at
                     // Args[1], so the order of these two args must not change.
-                    args.Add(((short)5).ToString());
+                    args.Add(((short)NewsActions.ReadRequest).ToString());
 
                     // read request
                     var newsReadEventArgs = new NewsReadEventArgs() { Modified = modified };

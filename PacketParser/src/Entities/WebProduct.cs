@@ -1001,7 +1001,7 @@ namespace PacketParser.Entities
                     // second position.
                     List<string> arg = new List<string>
                     {
-                        ((short)5).ToString()
+                        ((short)ProductActions.ReadRequest).ToString()
                     };
                     arg.Add(JsonConvert.SerializeObject(arg2));
 

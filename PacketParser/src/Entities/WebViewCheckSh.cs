@@ -205,7 +205,7 @@ namespace PacketParser.Entities
                     var args = new List<string>();
                     // The first argument is the fixed short 5 written as text; DataReceived reads
                     // only Args[1], so this slot must stay first to keep the read args at index 1.
-                    args.Add(((short)5).ToString());
+                    args.Add(((short)ViewCheckShActions.ReadRequest).ToString());
                     args.Add(new ViewCheckShReadEventArgs() { Modified = modified }.ToString());
                     // A read request is always a single packet with a fresh Guid and no partition,
                     // unlike the other generators which split a collection into a list of packets.
