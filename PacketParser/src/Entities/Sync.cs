@@ -259,13 +259,13 @@ namespace PacketParser.Entities
                             return;
                         }
 
-                        var t2 = Json.FromJson<SyncResetEventArgs>(pack.Args[1], true);
-                        t2.ConnectionUniqueId = ConnectionUniqueId;
-                        t2.Connection = Connection;
-                        t2.Part = pack.Part;
-                        t2.TotalParts = pack.TotalParts;
-                        t2.PacketReferenceId = pack.PacketReferenceId;
-                        await Utilities.RaiseEvent(OnSyncReset, this, t2, Connection.cancellationToken);
+                        var resetArgs = Json.FromJson<SyncResetEventArgs>(pack.Args[1], true);
+                        resetArgs.ConnectionUniqueId = ConnectionUniqueId;
+                        resetArgs.Connection = Connection;
+                        resetArgs.Part = pack.Part;
+                        resetArgs.TotalParts = pack.TotalParts;
+                        resetArgs.PacketReferenceId = pack.PacketReferenceId;
+                        await Utilities.RaiseEvent(OnSyncReset, this, resetArgs, Connection.cancellationToken);
                         break;
                     case SyncActions.ResetDone:
                         line = 300;
@@ -275,24 +275,24 @@ namespace PacketParser.Entities
                             return;
                         }
 
-                        var t3 = Json.FromJson<SyncResetDoneEventArgs>(pack.Args[1], true);
-                        t3.ConnectionUniqueId = ConnectionUniqueId;
-                        t3.Connection = Connection;
-                        t3.TotalParts = pack.TotalParts;
-                        t3.PacketReferenceId = pack.PacketReferenceId;
-                        t3.Part = pack.Part;
-                        await Utilities.RaiseEvent(OnSyncResetDone, this, t3, Connection.cancellationToken);
+                        var resetDoneArgs = Json.FromJson<SyncResetDoneEventArgs>(pack.Args[1], true);
+                        resetDoneArgs.ConnectionUniqueId = ConnectionUniqueId;
+                        resetDoneArgs.Connection = Connection;
+                        resetDoneArgs.TotalParts = pack.TotalParts;
+                        resetDoneArgs.PacketReferenceId = pack.PacketReferenceId;
+                        resetDoneArgs.Part = pack.Part;
+                        await Utilities.RaiseEvent(OnSyncResetDone, this, resetDoneArgs, Connection.cancellationToken);
                         break;
                     case SyncActions.SyncDoneResponse:
                         line = 400;
 
-                        var t4 = Json.FromJson<SyncDoneResponseEventArgs>(pack.Args[1], true);
-                        t4.ConnectionUniqueId = ConnectionUniqueId;
-                        t4.Connection = Connection;
-                        t4.Part = pack.Part;
-                        t4.TotalParts = pack.TotalParts;
-                        t4.PacketReferenceId = pack.PacketReferenceId;
-                        await Utilities.RaiseEvent(OnSyncDoneResponse, this, t4, Connection.cancellationToken);
+                        var doneResponseArgs = Json.FromJson<SyncDoneResponseEventArgs>(pack.Args[1], true);
+                        doneResponseArgs.ConnectionUniqueId = ConnectionUniqueId;
+                        doneResponseArgs.Connection = Connection;
+                        doneResponseArgs.Part = pack.Part;
+                        doneResponseArgs.TotalParts = pack.TotalParts;
+                        doneResponseArgs.PacketReferenceId = pack.PacketReferenceId;
+                        await Utilities.RaiseEvent(OnSyncDoneResponse, this, doneResponseArgs, Connection.cancellationToken);
                         break;
 
                     default:

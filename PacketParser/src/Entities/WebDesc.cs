@@ -128,10 +128,10 @@ namespace PacketParser.Entities
                         await Utilities.RaiseEvent(OnSaveResponse, this, new SaveResponseEventArgs(pack, connectionUniqueId, connection), connection.cancellationToken);
                         break;
                     case DescActions.ReadRequest:
-                        var aa = Json.FromJson<GeneralReadEventArgs>(pack.Args[1], true);
-                        aa.ConnectionUniqueId = connectionUniqueId;
-                        aa.Connection = connection;
-                        await Utilities.RaiseEvent(OnReadRequest, this, aa, connection.cancellationToken);
+                        var readRequest = Json.FromJson<GeneralReadEventArgs>(pack.Args[1], true);
+                        readRequest.ConnectionUniqueId = connectionUniqueId;
+                        readRequest.Connection = connection;
+                        await Utilities.RaiseEvent(OnReadRequest, this, readRequest, connection.cancellationToken);
                         break;
                     case DescActions.ReadResponse:
                         var data = new ConnectionEventArgs<WebDesc>(pack, connectionUniqueId, connection);

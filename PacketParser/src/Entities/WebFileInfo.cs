@@ -483,41 +483,41 @@ namespace PacketParser.Entities
                             // generators above. A packet with fewer than two args throws, and the
                             // outer catch only logs it. Connection and header values are copied in
                             // after parsing because they are not part of the serialized args.
-                            var item16 = pack.Args[1].FromJson<FileWriteResponseEventArgs>();
-                            item16.Connection = connection;
-                            item16.ConnectionUniqueId = connectionUniqueId;
-                            item16.PacketReferenceId = pack.PacketReferenceId;
-                            item16.Part = pack.Part;
-                            item16.TotalParts = pack.TotalParts;
-                            await RaiseEvent(OnWriteResponse, this, item16, connection.cancellationToken);
+                            var writeResponse = pack.Args[1].FromJson<FileWriteResponseEventArgs>();
+                            writeResponse.Connection = connection;
+                            writeResponse.ConnectionUniqueId = connectionUniqueId;
+                            writeResponse.PacketReferenceId = pack.PacketReferenceId;
+                            writeResponse.Part = pack.Part;
+                            writeResponse.TotalParts = pack.TotalParts;
+                            await RaiseEvent(OnWriteResponse, this, writeResponse, connection.cancellationToken);
                             break;
                         case FileInfoActions.CommitRequest:
-                            var item1 = pack.Args[1].FromJson<FileCommitRequestEventArgs>();
-                            item1.Connection = connection;
-                            item1.ConnectionUniqueId = connectionUniqueId;
-                            item1.PacketReferenceId = pack.PacketReferenceId;
-                            item1.Part = pack.Part;
-                            item1.TotalParts = pack.TotalParts;
-                            await RaiseEvent(OnCommitRequest, this, item1, connection.cancellationToken);
+                            var commitRequest = pack.Args[1].FromJson<FileCommitRequestEventArgs>();
+                            commitRequest.Connection = connection;
+                            commitRequest.ConnectionUniqueId = connectionUniqueId;
+                            commitRequest.PacketReferenceId = pack.PacketReferenceId;
+                            commitRequest.Part = pack.Part;
+                            commitRequest.TotalParts = pack.TotalParts;
+                            await RaiseEvent(OnCommitRequest, this, commitRequest, connection.cancellationToken);
                             break;
                         case FileInfoActions.CommitResponse:
-                            var item17 = pack.Args[1].FromJson<FileCommitResponseEventArgs>();
-                            item17.Connection = connection;
-                            item17.ConnectionUniqueId = connectionUniqueId;
-                            item17.PacketReferenceId = pack.PacketReferenceId;
-                            item17.Part = pack.Part;
-                            item17.TotalParts = pack.TotalParts;
-                            await RaiseEvent(OnCommitResponse, this, item17, connection.cancellationToken);
+                            var commitResponse = pack.Args[1].FromJson<FileCommitResponseEventArgs>();
+                            commitResponse.Connection = connection;
+                            commitResponse.ConnectionUniqueId = connectionUniqueId;
+                            commitResponse.PacketReferenceId = pack.PacketReferenceId;
+                            commitResponse.Part = pack.Part;
+                            commitResponse.TotalParts = pack.TotalParts;
+                            await RaiseEvent(OnCommitResponse, this, commitResponse, connection.cancellationToken);
                             break;
 
                         case FileInfoActions.ReadRequest:
-                            var item18 = pack.Args[1].FromJson<FileReadEventArgs>();
-                            item18.ConnectionUniqueId = connectionUniqueId;
-                            item18.Connection = connection;
-                            item18.PacketReferenceId = pack.PacketReferenceId;
-                            item18.Part = pack.Part;
-                            item18.TotalParts = pack.TotalParts;
-                            await RaiseEvent(OnReadRequest, this, item18, connection.cancellationToken);
+                            var readRequest = pack.Args[1].FromJson<FileReadEventArgs>();
+                            readRequest.ConnectionUniqueId = connectionUniqueId;
+                            readRequest.Connection = connection;
+                            readRequest.PacketReferenceId = pack.PacketReferenceId;
+                            readRequest.Part = pack.Part;
+                            readRequest.TotalParts = pack.TotalParts;
+                            await RaiseEvent(OnReadRequest, this, readRequest, connection.cancellationToken);
                             break;
 
                         case FileInfoActions.ReadResponse:
@@ -540,10 +540,10 @@ namespace PacketParser.Entities
                             break;
 
                         case FileInfoActions.DeleteRequest:
-                            var eventArgs2 = new ConnectionEventArgs<WebFileInfo>(pack, connectionUniqueId, connection);
+                            var deleteRequest = new ConnectionEventArgs<WebFileInfo>(pack, connectionUniqueId, connection);
                             try
                             {
-                                await RaiseEvent(OnDeleteRequest, this, eventArgs2, connection.cancellationToken);
+                                await RaiseEvent(OnDeleteRequest, this, deleteRequest, connection.cancellationToken);
                             }
                             catch (Exception ex)
                             {

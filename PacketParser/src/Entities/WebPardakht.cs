@@ -597,8 +597,8 @@ namespace PacketParser.Entities
                             // The list is parsed but the result is thrown away; handlers get the
                             // raw packet through the event args.
                             Json.FromJson<List<WebPardakht>>(pack.PacketContents, true);
-                            var senc2 = new ConnectionEventArgs<WebPardakht>(pack, connectionUniqueId, connection);
-                            await Utilities.RaiseEvent(OnReadResponse, this, senc2, connection.cancellationToken);
+                            var readResponse = new ConnectionEventArgs<WebPardakht>(pack, connectionUniqueId, connection);
+                            await Utilities.RaiseEvent(OnReadResponse, this, readResponse, connection.cancellationToken);
                             return;
                         case PardakhtActions.ReadRequest:
                             // Args[1] holds the options that GenerateReadRequest put at index 1,

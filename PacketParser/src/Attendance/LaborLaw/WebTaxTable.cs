@@ -63,21 +63,21 @@ namespace PacketParser.Attendance.LaborLaw
                 switch ((TaxTableActions)pack.PacketActions)
                 {
                     case TaxTableActions.SaveRequest:
-                        var rec1 = new ConnectionEventArgs<WebTaxTable>(pack, connectionUniqueId, connection);
-                        await Utilities.RaiseEvent(OnSaveRequest, this, rec1, connection.cancellationToken);
+                        var saveRequest = new ConnectionEventArgs<WebTaxTable>(pack, connectionUniqueId, connection);
+                        await Utilities.RaiseEvent(OnSaveRequest, this, saveRequest, connection.cancellationToken);
                         break;
                     case TaxTableActions.SaveResponse:
-                        var rec2 = new SaveResponseEventArgs(pack, connectionUniqueId, connection);
-                        await Utilities.RaiseEvent(OnSaveResponse, this, rec2, connection.cancellationToken);
+                        var saveResponse = new SaveResponseEventArgs(pack, connectionUniqueId, connection);
+                        await Utilities.RaiseEvent(OnSaveResponse, this, saveResponse, connection.cancellationToken);
                         break;
                     case TaxTableActions.ReadRequest:
                         // A read request carries its arguments as JSON in Args[1]. The connection
                         // details are filled in after parsing, so they are never taken from the
                         // payload.
-                        var rec3 = Json.FromJson<GeneralReadEventArgs>(pack.Args[1], true);
-                        rec3.ConnectionUniqueId = connectionUniqueId;
-                        rec3.Connection = connection;
-                        await Utilities.RaiseEvent(OnReadRequest, this, rec3, connection.cancellationToken);
+                        var readRequest = Json.FromJson<GeneralReadEventArgs>(pack.Args[1], true);
+                        readRequest.ConnectionUniqueId = connectionUniqueId;
+                        readRequest.Connection = connection;
+                        await Utilities.RaiseEvent(OnReadRequest, this, readRequest, connection.cancellationToken);
                         break;
                     case TaxTableActions.ReadResponse:
 
