@@ -73,12 +73,12 @@ namespace PacketParser.Assistance.MultiLingual
                 foreach (var item in lst.value)
                 {
 
-                    var tmp = new Language(item);
+                    var language = new Language(item);
                     // Rows with an empty key are skipped; on a duplicate key the first row wins,
                     // because TryAdd keeps the existing value.
-                    if (!string.IsNullOrEmpty(tmp.KeyLang))
+                    if (!string.IsNullOrEmpty(language.KeyLang))
                     {
-                        lstLangauge.TryAdd(tmp.KeyLang, tmp.ValueLang);
+                        lstLangauge.TryAdd(language.KeyLang, language.ValueLang);
                     }
                 }
 
