@@ -82,8 +82,7 @@ namespace PacketParser.TransferLayer
                 var entry = e.SaveResponses?.SingleOrDefault((w) => w.Guid == _guid);
                 if (entry == null)
                     return;
-                var obj = entry?.SaveResultStatus;
-                var status = obj ?? false;
+                var status = entry?.SaveResultStatus ?? false;
                 this.TaskCompletion.TrySetResult(status);
             }
             catch (OperationCanceledException)
