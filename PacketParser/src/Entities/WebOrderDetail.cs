@@ -11,7 +11,7 @@ namespace PacketParser.Entities
     /// Multiplier that turns a ratio into a percentage in the percent properties below; changing it
     /// rescales every percent value.
     /// </summary>
-    const int ChunckSizeKB = 100;
+    const int PercentMultiplier = 100;
     public WebOrderDetail()
     {
     }
@@ -176,7 +176,7 @@ namespace PacketParser.Entities
         if ((decimal)Quantity * Price <= 0) return 0;
         // Percentage of the gross amount, before discount, kept to three decimals. Example:
         // discount 50, quantity 2, price 250 gives 50 / 500 × 100 = 10.
-        return (float)Math.Round(Discount / ((decimal)Quantity * Price) * ChunckSizeKB, 3);
+        return (float)Math.Round(Discount / ((decimal)Quantity * Price) * PercentMultiplier, 3);
       }
     }
     [JsonIgnore, XmlIgnore]
@@ -188,7 +188,7 @@ namespace PacketParser.Entities
         // negative RowSum yields 0 instead of dividing. Example: VisitorPrice1 24, RowSum 2400
         // gives 1.
         if (RowSum <= 0) return 0;
-        return (float)Math.Round(VisitorPrice1 / RowSum * ChunckSizeKB, 3);
+        return (float)Math.Round(VisitorPrice1 / RowSum * PercentMultiplier, 3);
       }
     }
     [JsonIgnore, XmlIgnore]
@@ -197,7 +197,7 @@ namespace PacketParser.Entities
       get
       {
         if (RowSum <= 0) return 0;
-        return (float)Math.Round(VisitorPrice2 / RowSum * ChunckSizeKB, 3);
+        return (float)Math.Round(VisitorPrice2 / RowSum * PercentMultiplier, 3);
       }
     }
     [JsonIgnore, XmlIgnore]
@@ -206,7 +206,7 @@ namespace PacketParser.Entities
       get
       {
         if (RowSum <= 0) return 0;
-        return (float)Math.Round(VisitorPrice3 / RowSum * ChunckSizeKB, 3);
+        return (float)Math.Round(VisitorPrice3 / RowSum * PercentMultiplier, 3);
       }
     }
     [JsonIgnore, XmlIgnore]
@@ -215,7 +215,7 @@ namespace PacketParser.Entities
       get
       {
         if (RowSum <= 0) return 0;
-        return (float)Math.Round(VisitorPrice4 / RowSum * ChunckSizeKB, 3);
+        return (float)Math.Round(VisitorPrice4 / RowSum * PercentMultiplier, 3);
       }
     }
 
