@@ -24,7 +24,7 @@ namespace PacketParser.Entities
     {
       try
       {
-        if ((item.AsType != 9300) && (item.AsType != 9400) && (item.AsType != 9700) && (item.AsType != 9800))
+        if ((item.AsType != (int)DocumentDet.SellPrd) && (item.AsType != (int)DocumentDet.BuyPrd) && (item.AsType != (int)DocumentDet.BargashtBuyPrd) && (item.AsType != (int)DocumentDet.BargashtSellPrd))
           throw new ArgumentException("SanadType is Out of range" + item.ToString(Formatting.None));
 
 
