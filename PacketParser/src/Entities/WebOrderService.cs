@@ -11,7 +11,7 @@ namespace PacketParser.Entities
     {
       // Only type 9301 is accepted. Unlike WebOrderDetail, the exception is not caught here and
       // reaches the caller.
-      if (item.AsType != 9301) { throw new ArgumentException("SanadType is Out of range" + item.ToString(Formatting.None)); }
+      if (item.AsType != (int)DocumentDet.SellService) { throw new ArgumentException("SanadType is Out of range" + item.ToString(Formatting.None)); }
 
       this.Quantity = item.QT;
       this.ServiceGuid = item.PrdGuid;
