@@ -24,7 +24,6 @@ namespace PacketParser.Entities
 
         [PersianName("ریست")]
         Reset = 7,
-        // Used by callers; numbered after the existing members.
         Save = 8,
         Get = 9,
         Help = 10,

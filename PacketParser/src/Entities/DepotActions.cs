@@ -17,7 +17,6 @@ namespace PacketParser.Entities
         ReadResponse = 6,
         [PersianNameAttribute.PersianName("ریست")]
         Reset = 7,
-        // Used by callers; numbered after the existing members.
         DyingMessage = 8,
     }
 }

@@ -130,7 +130,6 @@ namespace PacketParser.Entities
             PishFactorV5 = 400,
 
         #endregion,
-        // Used by callers; numbered after the existing members.
         // Sell/Invoice/Factor_Forosh, Buy/Order/Factor_Kharid, their back kinds and PreInvoice name
         // the invoice kinds above (one screen opens a Sell that another checks as Invoice).
         Unknown = 401,

@@ -195,7 +195,6 @@ namespace PacketParser.Entities
         /// None is 0 and sits last. Its position has no effect on its value.
         /// </summary>
         None = 0,
-        // Used by callers; numbered after the existing members.
         ReceivePay = 9903,
         ReceiveCheque = 9904,
         ReceiveHavaleh = 9905,

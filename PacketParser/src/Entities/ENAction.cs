@@ -28,7 +28,6 @@ namespace PacketParser.Entities
         /// </summary>
         [PersianName("دخیره")]
         Save = 8,
-        // Used by callers; numbered after the existing members.
         Insert = 9,
         Update = 10,
         Show = 11,

@@ -7,7 +7,6 @@ namespace PacketParser.Entities
     {
         none = 0,
         GZip = 1,
-        // Used by callers; numbered after the existing members.
         None = none,
         Gzip = GZip,
         Deflate = 2,

@@ -11,7 +11,6 @@ namespace PacketParser.Entities
         NotShow = 0,
         DisplayForAll = 1,
         DisplayForMotefareghe = 2,
-        // Used by callers; numbered after the existing members.
         Design = 3,
     }
 }

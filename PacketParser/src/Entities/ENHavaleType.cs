@@ -9,7 +9,6 @@ namespace PacketParser.Entities
 
         Havale = 0,
         Online = 2,
-        // Used by callers; numbered after the existing members.
         Unknown = 3,
         Normal = 4,
     }

@@ -12,7 +12,6 @@ namespace PacketParser.Entities
         Kol = 2,
         Moein = 3,
         Tafsil = 4,
-        // Used by callers; numbered after the existing members.
         Gardesh = 5,
         Taraz = 6,
         Moien = 7,

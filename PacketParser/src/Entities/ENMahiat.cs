@@ -16,7 +16,6 @@ namespace PacketParser.Entities
 
         [PersianName("فقط بستانكار")]
         JustCredit = 3,
-        // Used by callers; numbered after the existing members.
         Bedehkar = 4,
     }
 }

@@ -8,7 +8,6 @@ namespace PacketParser.Entities
         Minimum = 0,
         Maximum = 1,
         Average = 2,
-        // Used by callers; numbered after the existing members.
         MaxTrans = 3,
         MinTrans = 4,
         AvgTrans = 5,

@@ -12,7 +12,6 @@ namespace PacketParser.Entities
         AllA5Printers = 1,
         Rasmi = 2,
         RecieptPrinter8cm = 8,
-        // Used by callers; numbered after the existing members.
         Default = 9,
     }
 }

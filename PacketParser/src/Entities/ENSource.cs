@@ -159,7 +159,6 @@ namespace PacketParser.Entities
         [TelegramName("🎊🎊#CrmPortal🎊🎊")]
         [PersianName("CrmPortal")]
         CrmPortal = 45,
-        // Used by callers; numbered after the existing members.
         Source1 = 46,
         Server = 47,
         Source = 48,

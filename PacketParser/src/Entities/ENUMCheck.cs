@@ -35,7 +35,6 @@ namespace PacketParser.Entities
         /// </summary>
         [PersianName("وصول شده")]
         vosolshode = 7,
-        // Used by callers; numbered after the existing members.
         NotSet = 8,
     }
 }

@@ -7,7 +7,6 @@ namespace PacketParser.Entities
     {
         None = 0,
         Yes = 1,
-        // Used by callers; numbered after the existing members.
         ByFactory = 2,
     }
 }

@@ -7,7 +7,6 @@ namespace PacketParser.Entities
     {
         SignalRClassic,
         SignalRCore,
-        // Used by callers; numbered after the existing members.
         WebSocket = 2,
         SignalR = 3,
     }

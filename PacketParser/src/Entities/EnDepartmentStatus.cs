@@ -7,7 +7,6 @@ namespace PacketParser.Entities
     {
         Verified = 0,
         NotVerified = 1,
-        // Used by callers; numbered after the existing members.
         New = 2,
     }
 }

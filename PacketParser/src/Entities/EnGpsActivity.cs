@@ -12,7 +12,6 @@ namespace PacketParser.Entities
         WALKING,
         ON_BICYCLE,
         STILL,
-        // Used by callers; numbered after the existing members.
         InVehicle = 7,
         OnBicycle = 8,
         OnFoot = 9,

@@ -57,7 +57,6 @@ namespace PacketParser.Entities
         /// </summary>
         [PersianName("ثبت یک کلید تبادل برای از یک نرم افزار حسابداری")]
         DbGuidMisMatch = 18,
-        // Used by callers; numbered after the existing members.
         NotSet = 19,
         Ok = Success,
         Aborted = LoginCanceled,

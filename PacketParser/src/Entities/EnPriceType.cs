@@ -55,7 +55,6 @@ namespace PacketParser.Entities
         /// </summary>
         [PersianName("ثبت شده در آخرین ویرایش")]
         CurrentSaved = 18,
-        // Used by callers; numbered after the existing members.
         Price1 = 19,
         Custom = 20,
         Sell1 = sell1,

@@ -9,7 +9,6 @@ namespace PacketParser.Entities
         Low = 1,
         Meduim = 2,
         High = 3,
-        // Used by callers; numbered after the existing members.
         Normal = 4,
     }
 }

@@ -11,7 +11,6 @@ namespace PacketParser.Entities
         UserName = 0,
         Chanel = 1,
         Mobile = 2,
-        // Used by callers; numbered after the existing members.
         Group = 3,
     }
 
@@ -35,7 +34,6 @@ namespace PacketParser.Entities
         S200 = 1,
         [PersianName("S300")]
         S300 = 2,
-        // Used by callers; numbered after the existing members.
         Non = 3,
     }
 
@@ -65,7 +63,6 @@ namespace PacketParser.Entities
         Disconnected = 9,
         [PersianName("قطع ارتباط خط متصل")]
         LineDisconnect = 10,
-        // Used by callers; numbered after the existing members.
         IncomingCall = 11,
         Comuinication = 12,
         NoReply = 13,
@@ -92,7 +89,6 @@ namespace PacketParser.Entities
         symmetricKey = 5,
         setting = 6,
         IsSecured = 7,
-        // Used by callers; numbered after the existing members.
         ClientSettings = 8,
         Exit = 9,
         PublicKey = publicKey,
@@ -118,7 +114,6 @@ namespace PacketParser.Entities
         temp9,
         Hesab,//حساب
         None,
-        // Used by callers: other names of the members above (as the callers use them), the rest numbered after them.
         Banks = Bank,
         sandogh = Sandogh,
         Service = 13,
@@ -225,7 +220,6 @@ namespace PacketParser.Entities
 
         [PersianName("در محل")]
         InPlace = 3,
-        // Used by callers; numbered after the existing members.
         Current = 4,
     }
 
@@ -239,7 +233,6 @@ namespace PacketParser.Entities
 
         [PersianName("SaveInSim")]
         SaveInSim = 2,
-        // Used by callers; numbered after the existing members.
         Linear = 3,
     }
 
@@ -481,7 +474,6 @@ namespace PacketParser.Entities
         CallingLog,
         [PersianName("آخرین قیمت فاکتور")]
         LastPrice,
-        // Used by callers; numbered after the existing members.
         CallCenterProgram = Modem,
         Aghsat = AghsatShakhsi,
         AppSettings = ApplicationSetting,
@@ -610,7 +602,6 @@ namespace PacketParser.Entities
         TafsilLevel = 85,
         CallingLog = 86,
         LastPrice = 87,
-        // Used by callers; numbered after the existing members.
         PartAccAghsat = 88,
         Calling = 89,
         CustomerUnit = 90,
@@ -676,7 +667,6 @@ namespace PacketParser.Entities
         TafsilLevel = 44,
         CallingLog = 45,
         LastPrice = 46,
-        // Used by callers; numbered after the existing members.
         Aghsat = 47,
         Loan = 48,
         Calling = 49,
@@ -850,7 +840,6 @@ namespace PacketParser.Entities
         [RemoteFilePath("")]
         [PersianName("سفارش گیر")]
         SefareshGir,
-        // Used by callers; numbered after the existing members.
         SendData = 31,
         LogFile = 32,
         UploadXml = 33,
@@ -946,7 +935,6 @@ namespace PacketParser.Entities
         Level4 = 4,
         [PersianName("حضور-غیاب و حقوق - دستمزد سطح 5")]
         Level5 = 5,//نصب دستگاه اثر انگشت برای حضور-غیاب,
-        // Used by callers; numbered after the existing members.
         پشتیبانی_شبکه = 6,
         ادمین = 7,
         مدیر = 8,
@@ -1022,7 +1010,6 @@ namespace PacketParser.Entities
         Edited,
         [PersianName("حذف شده")]
         Deleted,
-        // Used by callers; numbered after the existing members.
         Added = 4,
         Temp = 5,
     }

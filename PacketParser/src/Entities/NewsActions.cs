@@ -20,7 +20,6 @@ namespace PacketParser.Entities
         ReadResponse,
         [PersianName("ریست")]
         Reset,
-        // Used by callers; numbered after the existing members.
         Save = 8,
         SaveAll = 9,
     }

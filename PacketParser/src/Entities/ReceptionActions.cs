@@ -19,7 +19,6 @@ namespace PacketParser.Entities
         ReadResponse,
         [PersianName("ریست")]
         Reset,
-        // Used by callers; numbered after the existing members.
         SaveResultRequest = 8,
         SaveResultResponse = 9,
     }

@@ -14,7 +14,6 @@ namespace PacketParser.Entities
         ResetDone,
         SyncDoneResponse,
         DeleteDone,
-        // Used by callers; numbered after the existing members.
         Delete = 8,
     }
 }

@@ -10,7 +10,6 @@ namespace PacketParser.EventArgs
         Reconnecting,
         Disconnected,
         Disposed,
-        // Used by callers; numbered after the existing members.
         LoggingIn = 5,
     }
 }

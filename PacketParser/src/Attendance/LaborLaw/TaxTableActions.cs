@@ -25,7 +25,6 @@ namespace PacketParser.Attendance.LaborLaw
 
         [PersianName("ریست")]
         Reset = 7,
-        // Used by callers; numbered after the existing members.
         LinkTasvieh = 8,
         LinkPayment = 9,
     }
