@@ -335,10 +335,7 @@ namespace PacketParser.Entities.Accounting
         {
             // Null from the DAL reaches GetFromSanadDetail, which returns null for it.
             var tttt = (iDalTurnover.Get(0, tafsilGuid, Date1, Date2, moeinGuid, kolGuid))?.ToList();
-            
-            var ttt = GetFromSanadDetail(iDalTurnover,tttt);
-
-            return ttt;
+            return GetFromSanadDetail(iDalTurnover,tttt);
         }
         /// <summary>
         /// Merges only adjacent lines, so detList must arrive ordered by document. Each Rem adds
