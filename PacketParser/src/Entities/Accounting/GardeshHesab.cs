@@ -334,8 +334,8 @@ namespace PacketParser.Entities.Accounting
         public static List<GardeshHesab> GetGardeshTajmieiAsync(IDalTurnover iDalTurnover, Guid tafsilGuid, DateTime? Date1 = null, DateTime? Date2 = null, Guid? moeinGuid = null, Guid? kolGuid = null)
         {
             // Null from the DAL reaches GetFromSanadDetail, which returns null for it.
-            var tttt = (iDalTurnover.Get(0, tafsilGuid, Date1, Date2, moeinGuid, kolGuid))?.ToList();
-            return GetFromSanadDetail(iDalTurnover,tttt);
+            var detList = (iDalTurnover.Get(0, tafsilGuid, Date1, Date2, moeinGuid, kolGuid))?.ToList();
+            return GetFromSanadDetail(iDalTurnover,detList);
         }
         /// <summary>
         /// Merges only adjacent lines, so detList must arrive ordered by document. Each Rem adds
