@@ -20,7 +20,7 @@ namespace PacketParser.Assistance
         /// </summary>
         public static List<string> Calc(string data,List<string> reg,string path,string content)
         {
-            var zz = new List<string>();
+            var matches = new List<string>();
             var line = 0;
             try
             {
@@ -36,7 +36,7 @@ namespace PacketParser.Assistance
                     {
                         line = 12;
                         m = match;
-                        zz.Add(m.Value);
+                        matches.Add(m.Value);
                         line = 7;
                     }                        
                 }
@@ -45,7 +45,7 @@ namespace PacketParser.Assistance
             {           
                 ex.StartLog(string.Format("Line:{0}", line));
             }
-            return zz;
+            return matches;
         }
         /// <summary>
         /// Adds three entries per match: DEVICE, LINE, NUMBER. A group absent from the pattern
@@ -53,7 +53,7 @@ namespace PacketParser.Assistance
         /// </summary>
         public static List<string> CalcNumber(string data, List<string> reg)
         {
-            var zz = new List<string>();
+            var matches = new List<string>();
             try
             {
                 data = data.ToUpper();
@@ -63,9 +63,9 @@ namespace PacketParser.Assistance
                     var Result = rex.Matches(data);
                     foreach (Match m in Result)
                     {
-                        zz.Add(m.Groups["DEVICE"].Value);
-                        zz.Add(m.Groups["LINE"].Value);
-                        zz.Add(m.Groups["NUMBER"].Value);
+                        matches.Add(m.Groups["DEVICE"].Value);
+                        matches.Add(m.Groups["LINE"].Value);
+                        matches.Add(m.Groups["NUMBER"].Value);
                     }
                 }
             }
@@ -73,14 +73,14 @@ namespace PacketParser.Assistance
             {
                 ex.StartLog();
             }
-            return zz;
+            return matches;
         }
         /// <summary>
         /// Adds four entries per match: DEVICE, LINE, DURATION, NUMBER.
         /// </summary>
         public static List<string> CalcDialFromServer(string data, List<string> regexDialedFromServer)
         {
-            var zz = new List<string>();
+            var matches = new List<string>();
             try
             {
                 data = data.ToUpper();
@@ -90,10 +90,10 @@ namespace PacketParser.Assistance
                     var Result = rex.Matches(data);
                     foreach (Match m in Result)
                     {
-                        zz.Add(m.Groups["DEVICE"].Value);
-                        zz.Add(m.Groups["LINE"].Value);
-                        zz.Add(m.Groups["DURATION"].Value);
-                        zz.Add(m.Groups["NUMBER"].Value);
+                        matches.Add(m.Groups["DEVICE"].Value);
+                        matches.Add(m.Groups["LINE"].Value);
+                        matches.Add(m.Groups["DURATION"].Value);
+                        matches.Add(m.Groups["NUMBER"].Value);
                     }
                 }
             }
@@ -101,14 +101,14 @@ namespace PacketParser.Assistance
             {
                 ex.StartLog();
             }
-            return zz;
+            return matches;
         }
         /// <summary>
         /// Adds four entries per match: DEVICE, LINE, ACTION, MSG.
         /// </summary>
         public static List<string> CalcOtherEvent(string data, List<string> reg)
         {
-            var zz = new List<string>();
+            var matches = new List<string>();
             try
             {
                 data = data.ToUpper();
@@ -121,10 +121,10 @@ namespace PacketParser.Assistance
                     foreach (var match in Result)
                     {
                         m = (Match)match;
-                        zz.Add(m.Groups["DEVICE"].Value);
-                        zz.Add(m.Groups["LINE"].Value);
-                        zz.Add(m.Groups["ACTION"].Value);
-                        zz.Add(m.Groups["MSG"].Value);
+                        matches.Add(m.Groups["DEVICE"].Value);
+                        matches.Add(m.Groups["LINE"].Value);
+                        matches.Add(m.Groups["ACTION"].Value);
+                        matches.Add(m.Groups["MSG"].Value);
                     }
                 }
             }
@@ -132,7 +132,7 @@ namespace PacketParser.Assistance
             {
                 ex.StartLog();
             }
-            return zz;
+            return matches;
         }
     }
 

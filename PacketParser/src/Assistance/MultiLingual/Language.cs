@@ -33,7 +33,7 @@ namespace PacketParser.Assistance.MultiLingual
 
         public static List<string> ChecKParamters(string Key)
         {
-            var zz = new List<string>();
+            var parameters = new List<string>();
             try
             {
 
@@ -47,14 +47,14 @@ namespace PacketParser.Assistance.MultiLingual
 
                 foreach (Match item in result)
                 {
-                    zz.Add(item.Groups["word"].Value);
+                    parameters.Add(item.Groups["word"].Value);
                 }
             }
             catch(Exception ex)
             {
                 ex.StartLog();
             }
-            return zz;
+            return parameters;
         }
     }
 
