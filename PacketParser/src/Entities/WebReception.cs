@@ -471,7 +471,7 @@ namespace PacketParser.Entities
             }
             catch (Exception ex)
             {
-                var a = WebErrorLog.ErrorLogInstance.StartLog(ex);
+                WebErrorLog.ErrorLogInstance.StartLog(ex);
                 throw;
             }
             finally
@@ -491,7 +491,7 @@ namespace PacketParser.Entities
             }
             catch (Exception ex)
             {
-                var a = WebErrorLog.ErrorLogInstance.StartLog(ex);
+                WebErrorLog.ErrorLogInstance.StartLog(ex);
                 throw;
             }
             finally
@@ -509,7 +509,7 @@ namespace PacketParser.Entities
             }
             catch (Exception ex)
             {
-                var a = WebErrorLog.ErrorLogInstance.StartLog(ex);
+                WebErrorLog.ErrorLogInstance.StartLog(ex);
                 throw;
             }
             finally
@@ -543,7 +543,7 @@ namespace PacketParser.Entities
             }
             catch (Exception ex)
             {
-                var a = WebErrorLog.ErrorLogInstance.StartLog(ex);
+                WebErrorLog.ErrorLogInstance.StartLog(ex);
                 throw;
             }
             finally
@@ -566,7 +566,7 @@ namespace PacketParser.Entities
             }
             catch (Exception ex)
             {
-                var a = WebErrorLog.ErrorLogInstance.StartLog(ex);
+                WebErrorLog.ErrorLogInstance.StartLog(ex);
                 // Unlike the other Generate methods, errors here are swallowed. Callers must
                 // handle a null result.
                 return null;
@@ -679,7 +679,7 @@ namespace PacketParser.Entities
             }
             catch (Exception ex)
             {
-                var a = WebErrorLog.ErrorLogInstance.StartLog(ex);
+                WebErrorLog.ErrorLogInstance.StartLog(ex);
             }
             finally
             {
@@ -704,7 +704,7 @@ namespace PacketParser.Entities
             }
             catch(Exception ex)
             {
-                var a = WebErrorLog.ErrorLogInstance.StartLog(ex);
+                WebErrorLog.ErrorLogInstance.StartLog(ex);
                 throw;
             }
             finally
@@ -739,7 +739,7 @@ namespace PacketParser.Entities
             }
             catch (Exception ex)
             {
-                var a = WebErrorLog.ErrorLogInstance.StartLog(ex);
+                WebErrorLog.ErrorLogInstance.StartLog(ex);
             }
         }
     }
