@@ -177,12 +177,12 @@ namespace PacketParser.Entities {
 							await OnReadResponse.RaiseEvent(this, e, connection.cancellationToken);
 						break;
 					case TicketActions.SaveRequest:
-						var sR = new ConnectionEventArgs<WebTicket>(pack, connectionUniqueId, connection);
-						await OnSaveRequest.RaiseEvent(this, sR, connection.cancellationToken);
+						var saveRequest = new ConnectionEventArgs<WebTicket>(pack, connectionUniqueId, connection);
+						await OnSaveRequest.RaiseEvent(this, saveRequest, connection.cancellationToken);
 						break;
 					case TicketActions.SaveResponse:
-						var sRe = new SaveResponseEventArgs(pack, connectionUniqueId, connection);
-						await OnSaveResponse.RaiseEvent(this, sRe, connection.cancellationToken);
+						var saveResponse = new SaveResponseEventArgs(pack, connectionUniqueId, connection);
+						await OnSaveResponse.RaiseEvent(this, saveResponse, connection.cancellationToken);
 						break;
 				}
 			}
