@@ -120,7 +120,7 @@ namespace PacketParser.Entities
                     try
                     {
                         // An empty or null list gives zero rather than an error.
-                        decimal y = 0;
+                        decimal sum = 0;
 
                         // Each read of CheckSh copies the list, so this loop copies it up to three
                         // times; the total is the same either way.
@@ -128,11 +128,11 @@ namespace PacketParser.Entities
                         {
                             foreach (var x in CheckSh)
                             {
-                                y += x.Price;
+                                sum += x.Price;
                             }
                         }
 
-                        return y;
+                        return sum;
                     }
                     catch (Exception ex)
                     {
@@ -158,18 +158,18 @@ namespace PacketParser.Entities
                 {
                     try
                     {
-                        decimal y = 0;
+                        decimal sum = 0;
 
                         // A null bank list counts as zero.
                         if (Bank != null && Bank.Count > 0)
                         {
                             foreach (var x in Bank)
                             {
-                                y += x.Price;
+                                sum += x.Price;
                             }
                         }
 
-                        return y;
+                        return sum;
                     }
                     catch (Exception ex)
                     {
@@ -193,18 +193,18 @@ namespace PacketParser.Entities
                 {
                     try
                     {
-                        decimal y = 0;
+                        decimal sum = 0;
 
                         // A null cash list counts as zero.
                         if (Naghd != null && Naghd.Count > 0)
                         {
                             foreach (var x in Naghd)
                             {
-                                y += x.Price;
+                                sum += x.Price;
                             }
                         }
 
-                        return y;
+                        return sum;
                     }
                     catch (Exception ex)
                     {
@@ -227,18 +227,18 @@ namespace PacketParser.Entities
                 {
                     try
                     {
-                        decimal y = 0;
+                        decimal sum = 0;
 
                         // CheckM is a plain auto-property, so a null list here counts as zero.
                         if (CheckM != null && CheckM.Count > 0)
                         {
                             foreach (var x in CheckM)
                             {
-                                y += x.Price;
+                                sum += x.Price;
                             }
                         }
 
-                        return y;
+                        return sum;
                     }
                     catch (Exception ex)
                     {
@@ -261,7 +261,7 @@ namespace PacketParser.Entities
                 {
                     try
                     {
-                        decimal y = 0;
+                        decimal sum = 0;
 
                         // A null transfer list counts as zero.
                         if (Enteghal != null && Enteghal.Count > 0)
@@ -273,16 +273,16 @@ namespace PacketParser.Entities
                                 // debit 200 gives 300.
                                 if (x.Credit > 0)
                                 {
-                                    y += x.Credit;
+                                    sum += x.Credit;
                                 }
                                 else
                                 {
-                                    y -= x.Debit;
+                                    sum -= x.Debit;
                                 }
                             }
                         }
 
-                        return y;
+                        return sum;
                     }
                     catch (Exception ex)
                     {
