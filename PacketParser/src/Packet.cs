@@ -477,16 +477,16 @@ namespace PacketParser
                 {
                     return;
                 }
-                var temp = GetPacket(bytes);
-                if (temp == null)
+                var packet = GetPacket(bytes);
+                if (packet == null)
                 {
                     return;
                 }
-                if (temp.PacketType == PacketType.Login)
+                if (packet.PacketType == PacketType.Login)
                 {
-                    await context.LoginExtention.DataReceived(temp, context, ConnectionUniqueId, connection);
+                    await context.LoginExtention.DataReceived(packet, context, ConnectionUniqueId, connection);
                 }
-                temp.Dispose();
+                packet.Dispose();
                 bytes = null;
             }
             catch (Exception x)
