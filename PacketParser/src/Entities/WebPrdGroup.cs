@@ -121,10 +121,10 @@ namespace PacketParser.Entities
             {
                 try
                 {
-                    var temp = new List<string> {((short) PrdGroupActions.ReadRequest).ToString()};
+                    var args = new List<string> {((short) PrdGroupActions.ReadRequest).ToString()};
 
-                    temp.Add(new PrdGroupReadEventArgs { Modified = modified }.ToString());
-                    return new Packet(PacketType.ProductGroup, (short)EventType.PrdGroup, null, temp.ToArray());
+                    args.Add(new PrdGroupReadEventArgs { Modified = modified }.ToString());
+                    return new Packet(PacketType.ProductGroup, (short)EventType.PrdGroup, null, args.ToArray());
                 }
                 catch (Exception e)
                 {
