@@ -460,7 +460,7 @@ namespace PacketParser
             // The ack copies Part, TotalParts and PacketReferenceId so the sender can match it to
             // the part it sent. Action 1 marks it as a response, which DataReceived needs before
             // it raises OnResponse. No contents or args are sent.
-            return new Packet(PacketType.DelevaryResponse, (short)1, null, null, this.Part, this.TotalParts, this.PacketReferenceId);
+            return new Packet(PacketType.DelevaryResponse, 1, null, null, this.Part, this.TotalParts, this.PacketReferenceId);
         }
 
         /// <summary>

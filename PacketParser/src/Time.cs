@@ -51,7 +51,7 @@ namespace PacketParser
             try
             {
                 // Integer division truncates: 135 gives 2, and -75 gives -1.
-                return (int)minutes / 60;
+                return minutes / 60;
             }
             catch (Exception ex)
             {

@@ -149,7 +149,7 @@ namespace PacketParser.Print
                         }
                         if (newRecord.Length > ClsRegexObj.Len)
                         {
-                            newRecord = newRecord.Substring(0, (int)ClsRegexObj.Len);
+                            newRecord = newRecord.Substring(0, ClsRegexObj.Len);
                         }
                         if (newRecord.Length < ClsRegexObj.Len)
                         {

@@ -189,7 +189,7 @@ namespace PacketParser.Assistance.MultiLingual
                 }
                 else
                 {
-                    ret.AddReturnedValue((ReturnedSaveFuncInfo)await CreateNewFile());
+                    ret.AddReturnedValue(await CreateNewFile());
                 }
                 if (!ret.HasError)
                 {

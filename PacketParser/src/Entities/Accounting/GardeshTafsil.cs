@@ -155,8 +155,8 @@ namespace PacketParser.Entities.Accounting
                 {
                     if (PrdInfo != null)
                     {
-                        string prdName = ((IProductCompact)PrdInfo).Name ?? "";
-                        string prdCode = ((IProductCompact)PrdInfo).Code.ToString() ?? "";
+                        string prdName = PrdInfo.Name ?? "";
+                        string prdCode = PrdInfo.Code.ToString() ?? "";
                         return " ( " + prdName + " - " + prdCode + " ) " + RowDesc;
                     }
                     if (EnAsType == 0)
