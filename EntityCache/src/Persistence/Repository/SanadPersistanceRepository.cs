@@ -66,8 +66,7 @@ namespace EntityCache.Persistence.Repository
                 }
                 catch (Exception ex)
                 {
-                    var v = WebErrorLog.ErrorLogInstance;
-                    v.StartLog(ex, "");
+                    WebErrorLog.ErrorLogInstance.StartLog(ex, "");
                     // Any failure, including one from the detail lookup, is logged and reported as
                     // null, the same result as "not found".
                     return null;
@@ -109,8 +108,7 @@ namespace EntityCache.Persistence.Repository
                 }
                 catch (Exception ex)
                 {
-                    var v = WebErrorLog.ErrorLogInstance;
-                    v.StartLog(ex, "");
+                    WebErrorLog.ErrorLogInstance.StartLog(ex, "");
                     // Failures are logged and reported as null, the same as a missing voucher.
                     return null;
                 }
@@ -142,8 +140,7 @@ namespace EntityCache.Persistence.Repository
                 }
                 catch (Exception ex)
                 {
-                    var v = WebErrorLog.ErrorLogInstance;
-                    v.StartLog(ex, "");
+                    WebErrorLog.ErrorLogInstance.StartLog(ex, "");
                     return null;
                 }
             }
@@ -174,8 +171,7 @@ namespace EntityCache.Persistence.Repository
                 }
                 catch (Exception ex)
                 {
-                    var v = WebErrorLog.ErrorLogInstance;
-                    v.StartLog(ex, "");
+                    WebErrorLog.ErrorLogInstance.StartLog(ex, "");
                     // Failure also yields default(SanadSt), matching the missing-voucher case.
                     return default(SanadSt);
                 }
@@ -241,8 +237,7 @@ namespace EntityCache.Persistence.Repository
                         await Task.Delay(1000);
                         return await SaveAsync(item, --tryCount, tranName);
                     }
-                    var v = WebErrorLog.ErrorLogInstance;
-                    v.StartLog(ex);
+                    WebErrorLog.ErrorLogInstance.StartLog(ex);
                     return new ReturnedSaveFuncInfo(ex);
                 }
             }
@@ -276,8 +271,7 @@ namespace EntityCache.Persistence.Repository
                 }
                 catch (Exception ex)
                 {
-                    var v = WebErrorLog.ErrorLogInstance;
-                    v.StartLog(ex);
+                    WebErrorLog.ErrorLogInstance.StartLog(ex);
                     // 0 is never a valid next number (the lowest is 1), so it marks failure here.
                     return 0;
                 }
@@ -327,8 +321,7 @@ namespace EntityCache.Persistence.Repository
                         await Task.Delay(1000);
                         return await RemoveAsync(item, --tryCount, tranName);
                     }
-                    var v = WebErrorLog.ErrorLogInstance;
-                    v.StartLog(ex);
+                    WebErrorLog.ErrorLogInstance.StartLog(ex);
                     return new ReturnedSaveFuncInfo(ex);
                 }
             }
@@ -353,8 +346,7 @@ namespace EntityCache.Persistence.Repository
                 }
                 catch (Exception ex)
                 {
-                    var v = WebErrorLog.ErrorLogInstance;
-                    v.StartLog(ex);
+                    WebErrorLog.ErrorLogInstance.StartLog(ex);
                     return 0;
                 }
             }
@@ -442,8 +434,7 @@ namespace EntityCache.Persistence.Repository
             }
             catch (Exception ex)
             {
-                var v = WebErrorLog.ErrorLogInstance;
-                v.StartLog(ex);
+                WebErrorLog.ErrorLogInstance.StartLog(ex);
             }
         }
 
@@ -494,8 +485,7 @@ namespace EntityCache.Persistence.Repository
                 }
                 catch (Exception ex)
                 {
-                    var v = WebErrorLog.ErrorLogInstance;
-                    v.StartLog(ex);
+                    WebErrorLog.ErrorLogInstance.StartLog(ex);
                 }
                 // If a property copy throws, the error is logged and the partly filled destination
                 // is still returned.
@@ -541,8 +531,7 @@ namespace EntityCache.Persistence.Repository
                 }
                 catch (Exception ex)
                 {
-                    var v = WebErrorLog.ErrorLogInstance;
-                    v.StartLog(ex);
+                    WebErrorLog.ErrorLogInstance.StartLog(ex);
                 }
                 return destination;
             }
