@@ -165,8 +165,7 @@ namespace EntityCache.Persistence
                     shotout = 1;
                     var dbitems = await AsyncConnection?.Table<U>()?.Where(x => x.MasterGuid == MasterGuid)?.ToListAsync();
                     shotout = 2;
-                    var result = MapFromDatabase.MapList(dbitems);
-                    return result;
+                    return MapFromDatabase.MapList(dbitems);
                 }
                 catch (ThreadAbortException)
                 {

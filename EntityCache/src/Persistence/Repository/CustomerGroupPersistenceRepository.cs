@@ -33,8 +33,7 @@ namespace EntityCache.Persistence.Repository
             {
                 try
                 {
-                    var c = await AsyncConnection.Table<Customer>().Where(p=>p.GroupGuid == selectedGroupGuid && p.Status).CountAsync();
-                    return c;
+                    return await AsyncConnection.Table<Customer>().Where(p=>p.GroupGuid == selectedGroupGuid && p.Status).CountAsync();
                 }
                 catch(Exception ex)
                 {

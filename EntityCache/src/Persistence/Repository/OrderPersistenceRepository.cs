@@ -720,9 +720,7 @@ namespace EntityCache.Persistence.Repository
                 {
                     return null;
                 }
-                var ret = MapFromDatabaseToReport.Map(item);
-
-                return ret;
+                return MapFromDatabaseToReport.Map(item);
             }
             catch (ThreadAbortException)
             {

@@ -164,10 +164,7 @@ namespace EntityCache.Persistence.Repository
                              .FirstOrDefaultAsync(p => p.SanadNo == SanadNO);
                     // A missing voucher yields default(SanadSt), so callers cannot tell a missing
                     // voucher from one that holds the default status.
-                    var ret = S?.SanadSt ?? default(SanadSt);
-                        
-
-                    return ret;
+                    return S?.SanadSt ?? default(SanadSt);
                 }
                 catch (Exception ex)
                 {
@@ -266,8 +263,7 @@ namespace EntityCache.Persistence.Repository
                     // so the first number handed out is 1. With stored numbers 3 and 7, the next
                     // one is 8.
                     var res = v.Max(p => (int?)p.SanadNo);
-                    var nextid = (res ?? 0) + 1;
-                    return nextid;
+                    return (res ?? 0) + 1;
                 }
                 catch (Exception ex)
                 {

@@ -53,9 +53,7 @@ namespace EntityCache.Persistence.Repository.Accounting
                     // When several banks share a code, FirstOrDefaultAsync picks one, and no
                     // ordering is given.
                     var tafItem = await connectionAync.Table<Banks>().FirstOrDefaultAsync(p => p.Code == code);
-                    var temp = MapFromDatabase.Map(tafItem);
-
-                    return temp;
+                    return MapFromDatabase.Map(tafItem);
                 }
                 catch (Exception ex)
                 { WebErrorLog.ErrorLogInstance.StartLog(ex); return null; }

@@ -43,8 +43,7 @@ namespace EntityCache.Persistence.Repository.Accounting
                 // text form Code.ToString() produces. No match gives null, which the mapper passes
                 // through as null.
                 var result = (await AsyncConnection.Table<Moein>().ToListAsync()).FirstOrDefault(p => p.Code.ToString() == moeinCode);
-                MoeinBusiness resultMapped = MapFromDatabase.Map(result);
-                return resultMapped;
+                return MapFromDatabase.Map(result);
 
             }
             catch (Exception e)
@@ -68,8 +67,7 @@ namespace EntityCache.Persistence.Repository.Accounting
                 // Only rows whose KolGuid equals kolGuid are returned; an unknown guid gives an
                 // empty list, not null.
                 var result = await connectionAync.Table<Moein>().Where(e => e.KolGuid == kolGuid)?.ToListAsync();
-                List<MoeinBusiness> resultMapped = MapFromDatabase.MapList(result);
-                return resultMapped;
+                return MapFromDatabase.MapList(result);
             }
             catch (Exception e)
             {
@@ -257,8 +255,7 @@ namespace EntityCache.Persistence.Repository.Accounting
                 // Both codes are compared as strings, so each must match the exact ToString() form
                 // of the stored value.
                 var result = (await AsyncConnection.Table<Moein>().ToListAsync()).FirstOrDefault(p => p.Code.ToString() == CodeMoein && p.CodeKol.ToString() == CodeKol);
-                MoeinBusiness resultMapped = MapFromDatabase.Map(result);
-                return resultMapped;
+                return MapFromDatabase.Map(result);
 
             }
             catch (Exception e)
