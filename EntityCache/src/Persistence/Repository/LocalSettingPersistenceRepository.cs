@@ -91,7 +91,7 @@ namespace EntityCache.Persistence.Repository
                 {
                     // Retries after one second with one fewer attempt, so tryCount 3 allows up to
                     // four tries in all. The retry's result is returned.
-                    if (tryCount > (short)0)
+                    if (tryCount > 0)
                     {
                         await Task.Delay(1000);
                         return await this.RemoveAsync(name, --tryCount, tranName);
@@ -137,7 +137,7 @@ namespace EntityCache.Persistence.Repository
                 }
                 catch (Exception ex)
                 {
-                    if (tryCount > (short)0)
+                    if (tryCount > 0)
                     {
                         await Task.Delay(1000);
                         return await this.RemoveRangeAsync(items, --tryCount, tranName);

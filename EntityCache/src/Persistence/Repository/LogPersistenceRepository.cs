@@ -57,7 +57,7 @@ namespace EntityCache.Persistence.Repository
                 {
                     // Same retry rule as elsewhere: one second apart, tryCount + 1 attempts at
                     // most, and the last attempt's result is what the caller sees.
-                    if (tryCount > (short)0)
+                    if (tryCount > 0)
                     {
                         await Task.Delay(1000);
                         return await this.RemoveAllByDateAsync(Date, --tryCount, tranName);

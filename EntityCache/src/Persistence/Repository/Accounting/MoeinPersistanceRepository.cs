@@ -115,7 +115,7 @@ namespace EntityCache.Persistence.Repository.Accounting
                 if (tryCount > 0)
                 {
                     await Task.Delay(1000);
-                    return await SaveRangeAsync(lstHesabsListMoein, (short)(--tryCount), tranName);
+                    return await SaveRangeAsync(lstHesabsListMoein, --tryCount, tranName);
                 }
                 WebErrorLog.ErrorLogInstance.StartLog(ex);
                 return new ReturnedSaveFuncInfo(ex);
@@ -162,7 +162,7 @@ namespace EntityCache.Persistence.Repository.Accounting
                 if (tryCount > 0)
                 {
                     await Task.Delay(1000);
-                    return await UpdateAccountAsync(guids, sum, (short)(--tryCount), tranName);
+                    return await UpdateAccountAsync(guids, sum, --tryCount, tranName);
                 }
                 WebErrorLog.ErrorLogInstance.StartLog(ex);
                 return new ReturnedSaveFuncInfo(ex);
@@ -288,7 +288,7 @@ namespace EntityCache.Persistence.Repository.Accounting
                 if (tryCount > 0)
                 {
                     await Task.Delay(1000);
-                    return await ChangeStatusAsync(guid, status, (short)(--tryCount), tranName);
+                    return await ChangeStatusAsync(guid, status, --tryCount, tranName);
                 }
                 WebErrorLog.ErrorLogInstance.StartLog(ex);
                 return new ReturnedSaveFuncInfo(ex);

@@ -66,7 +66,7 @@ namespace EntityCache.Persistence.Repository.Accounting
                 if (tryCount > 0)
                 {
                     await Task.Delay(1000);
-                    return await RemoveByMoeinGuidAsync(MoeinGuid, (short)(--tryCount), tranName);
+                    return await RemoveByMoeinGuidAsync(MoeinGuid, --tryCount, tranName);
                 }
                 WebErrorLog.ErrorLogInstance.StartLog(ex);
                 ret.AddReturnedValue(ex);

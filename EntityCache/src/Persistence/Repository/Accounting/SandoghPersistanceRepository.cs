@@ -95,7 +95,7 @@ namespace EntityCache.Persistence.Repository.Accounting
                     // The retry runs recursively, with a one second pause and one less try each
                     // time. For example, tryCount 2 allows up to three attempts. The result of the
                     // retry is returned, so a later successful attempt is reported to the caller.
-                    if (tryCount > (short)0)
+                    if (tryCount > 0)
                     {
                         await Task.Delay(1000);
                         short num = (short)(tryCount - 1);
@@ -154,14 +154,14 @@ namespace EntityCache.Persistence.Repository.Accounting
                     model.Status = status;
                     // InsertOrReplace writes the whole row back, so every column of the loaded
                     // record is stored again, not just Status.
-                    await AsyncConnection.InsertOrReplaceAsync((object)model);
+                    await AsyncConnection.InsertOrReplaceAsync(model);
                     return new ReturnedSaveFuncInfo();
                 }
                 catch (Exception ex)
                 {
                     // This uses the same recursive retry pattern as RemoveAsync. Each attempt is
                     // delayed by one second, and the returned value reflects the last attempt.
-                    if (tryCount > (short)0)
+                    if (tryCount > 0)
                     {
                         await Task.Delay(1000);
                         Guid guid1 = guid;

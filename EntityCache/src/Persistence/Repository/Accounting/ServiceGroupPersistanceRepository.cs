@@ -51,7 +51,7 @@ namespace EntityCache.Persistence.Repository.Accounting
                     ServiceGroup model = await AsyncConnection.Table<ServiceGroup>().FirstOrDefaultAsync((x => x.Guid == guid));
                     model.Status = status;
                     // InsertOrReplace rewrites the entire row, not only Status.
-                    await AsyncConnection.InsertOrReplaceAsync((object)model);
+                    await AsyncConnection.InsertOrReplaceAsync(model);
                     return new ReturnedSaveFuncInfo();
                 }
                 catch (Exception ex)
@@ -59,7 +59,7 @@ namespace EntityCache.Persistence.Repository.Accounting
                     // Each retry waits one second and lowers tryCount by one, so tryCount n gives
                     // at most n+1 attempts. The retry outcome is returned; when no retry is left,
                     // the original exception is both logged and returned.
-                    if (tryCount > (short)0)
+                    if (tryCount > 0)
                     {
                         await Task.Delay(1000);
                         Guid guid1 = guid;
