@@ -160,7 +160,7 @@ namespace EntityCache.Persistence.Repository
                 if (this.IsDisposed)
                     return;
                 this.IsDisposed = true;
-                this.Mapper = (mapper)null;
+                this.Mapper = null;
                 base.Dispose();
             }
             catch (Exception ex)
@@ -197,9 +197,9 @@ namespace EntityCache.Persistence.Repository
             {
                 try
                 {
-                    if (source == (LocalSettingBusiness)null)
+                    if (source == null)
                     {
-                        destination = (LocalSetting)null;
+                        destination = null;
                     }
                     else
                     {
@@ -220,9 +220,9 @@ namespace EntityCache.Persistence.Repository
             {
                 try
                 {
-                    if (source == (LocalSetting)null)
+                    if (source == null)
                     {
-                        destination = (LocalSettingBusiness)null;
+                        destination = null;
                     }
                     else
                     {

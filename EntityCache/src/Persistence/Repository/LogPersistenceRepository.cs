@@ -140,7 +140,7 @@ namespace EntityCache.Persistence.Repository
                 if (this.IsDisposed)
                     return;
                 this.IsDisposed = true;
-                this.Mapper = (mapper)null;
+                this.Mapper = null;
                 base.Dispose();
             }
             catch (Exception ex)
@@ -180,7 +180,7 @@ namespace EntityCache.Persistence.Repository
                 {
                     if (source == null)
                     {
-                        destination = (Log)null;
+                        destination = null;
                     }
                     else
                     {
@@ -205,9 +205,9 @@ namespace EntityCache.Persistence.Repository
             {
                 try
                 {
-                    if (source == (Log)null)
+                    if (source == null)
                     {
-                        destination = (LogBusiness)null;
+                        destination = null;
                     }
                     else
                     {

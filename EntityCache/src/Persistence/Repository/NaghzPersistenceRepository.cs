@@ -54,7 +54,7 @@ namespace EntityCache.Persistence.Repository
                 if (this.IsDisposed)
                     return;
                 this.IsDisposed = true;
-                this.Mapper = (mapper)null;
+                this.Mapper = null;
                 base.Dispose();
             }
             catch (Exception ex)
@@ -89,9 +89,9 @@ namespace EntityCache.Persistence.Repository
             {
                 try
                 {
-                    if (source == (NaghzBusiness)null)
+                    if (source == null)
                     {
-                        destination = (Naghz)null;
+                        destination = null;
                     }
                     else
                     {
@@ -115,9 +115,9 @@ namespace EntityCache.Persistence.Repository
             {
                 try
                 {
-                    if (source == (Naghz)null)
+                    if (source == null)
                     {
-                        destination = (NaghzBusiness)null;
+                        destination = null;
                     }
                     else
                     {
