@@ -164,11 +164,9 @@ namespace EntityCache.Persistence.Repository.Accounting
                     if (tryCount > 0)
                     {
                         await Task.Delay(1000);
-                        Guid guid1 = guid;
-                        bool status1 = status;
                         short num = (short)(tryCount - 1);
                         tryCount = num;
-                        return await ChecngeStatusAsync(guid1, status1, num, tranName);
+                        return await ChecngeStatusAsync(guid, status, num, tranName);
                     }
                     WebErrorLog.ErrorLogInstance.StartLog(ex);
                     return new ReturnedSaveFuncInfo(ex);

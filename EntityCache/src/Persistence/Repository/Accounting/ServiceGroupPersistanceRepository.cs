@@ -62,11 +62,9 @@ namespace EntityCache.Persistence.Repository.Accounting
                     if (tryCount > 0)
                     {
                         await Task.Delay(1000);
-                        Guid guid1 = guid;
-                        bool status1 = status;
                         short num = (short)(tryCount - 1);
                         tryCount = num;
-                        return await ChangeStatusAsync(guid1, status1, num, tranName);
+                        return await ChangeStatusAsync(guid, status, num, tranName);
                     }
                     WebErrorLog.ErrorLogInstance.StartLog(ex);
                     return new ReturnedSaveFuncInfo(ex);
