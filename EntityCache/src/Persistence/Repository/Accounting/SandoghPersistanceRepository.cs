@@ -123,7 +123,7 @@ namespace EntityCache.Persistence.Repository.Accounting
                     // SQLite and the sum is done in memory. An empty table gives 0, because Sum
                     // over no items returns zero.
                     return (await AsyncConnection.Table<Tafsil>()?
-                        .Where(x => (int)x.HType == 4)
+                        .Where(x => x.HType == HesabType.Sandogh)
                         .ToListAsync())
                         .Sum<Tafsil>(p => p.Account);
                 }
