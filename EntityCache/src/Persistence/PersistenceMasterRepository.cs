@@ -157,14 +157,14 @@ namespace EntityCache.Persistence
             }
             // Records how far the load got so the error log shows whether the query or the mapping
             // failed.
-            int shotout = 0;
+            int line = 0;
             using (var p = new PerfMonitor("GetAllAsync"))
             {
                 try
                 {
-                    shotout = 1;
+                    line = 1;
                     var dbitems = await AsyncConnection?.Table<U>()?.Where(x => x.MasterGuid == MasterGuid)?.ToListAsync();
-                    shotout = 2;
+                    line = 2;
                     return MapFromDatabase.MapList(dbitems);
                 }
                 catch (ThreadAbortException)
@@ -175,7 +175,7 @@ namespace EntityCache.Persistence
                 }
                 catch (Exception ex)
                 {
-                    WebErrorLog.ErrorLogInstance.StartLog(ex,"Line:"+shotout.ToString()+"//"+"MapFromDatabase is null:"+(MapFromDatabase == null).ToString());
+                    WebErrorLog.ErrorLogInstance.StartLog(ex,"Line:"+line.ToString()+"//"+"MapFromDatabase is null:"+(MapFromDatabase == null).ToString());
                     return null;
                 }
             }
