@@ -84,7 +84,7 @@ namespace EntityCache.Persistence.Repository.Accounting
             }
         }
 
-        public async Task<ReturnedSaveFuncInfo> UpdateAccountAsync(List<Guid> guids, decimal p0, short tryCount, string tranName)
+        public async Task<ReturnedSaveFuncInfo> UpdateAccountAsync(List<Guid> guids, decimal sum, short tryCount, string tranName)
         {
             if (IsDisposed)
             {
@@ -111,12 +111,12 @@ namespace EntityCache.Persistence.Repository.Accounting
                         }
 
                         // Builds one "?" per Guid so every id is passed as a bound parameter. For
-                        // example, three Guids give "?,?,?" and the arguments become [p0, g1, g2,
+                        // example, three Guids give "?,?,?" and the arguments become [sum, g1, g2,
                         // g3].
                         string g = String.Join(",", guids.Select(x => "?"));
-                        // p0 must come first because it binds to the first "?", which is in
+                        // sum must come first because it binds to the first "?", which is in
                         // "Account=Account+?". The Guids then fill the IN list in order.
-                        List<object> args = new List<object> { p0 };
+                        List<object> args = new List<object> { sum };
                         args.AddRange(guids.Cast<object>());
 
                         // The adjustment is applied inside SQL as Account+?, so the balance is
@@ -135,7 +135,7 @@ namespace EntityCache.Persistence.Repository.Accounting
                     if (tryCount > 0)
                     {
                         await Task.Delay(1000);
-                        return await UpdateAccountAsync(guids, p0, --tryCount, tranName);
+                        return await UpdateAccountAsync(guids, sum, --tryCount, tranName);
                     }
                     WebErrorLog.ErrorLogInstance.StartLog(e);
                     return new ReturnedSaveFuncInfo(e);
