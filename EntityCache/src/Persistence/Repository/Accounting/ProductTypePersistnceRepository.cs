@@ -47,8 +47,8 @@ namespace EntityCache.Persistence.Repository.Accounting
                     // The separator set includes Latin and Persian punctuation, such as the
                     // Persian question mark and comma, so words in either script are split apart.
                     var ws = search.Split(" /\\\r\n\t)(-_=+%$#@*|><`~'\":.?؟،".ToArray());
-                    var str1 = "";
-                    var str2 = "";
+                    var query = "";
+                    var condition = "";
                     token.Token.ThrowIfCancellationRequested();
                     foreach (var word in ws)
                     {
@@ -60,7 +60,7 @@ namespace EntityCache.Persistence.Repository.Accounting
                             token.Token.ThrowIfCancellationRequested();
                         }
                     }
-                    if (string.IsNullOrEmpty(str2))
+                    if (string.IsNullOrEmpty(condition))
                     {
                         token.Token.ThrowIfCancellationRequested();
                         var asyncGuidData = await AsyncConnection.Table<ProductType>()
@@ -68,9 +68,9 @@ namespace EntityCache.Persistence.Repository.Accounting
                         return MapFromDatabase.MapList(asyncGuidData);
                     }
                     token.Token.ThrowIfCancellationRequested();
-                    str1 = "select * from Acc_ProductType";                    
+                    query = "select * from Acc_ProductType";                    
                     token.Token.ThrowIfCancellationRequested();
-                    var asyncProducts = await AsyncConnection.QueryAsync<ProductType>(str1);
+                    var asyncProducts = await AsyncConnection.QueryAsync<ProductType>(query);
 
                     return MapFromDatabase.MapList(asyncProducts);
 
