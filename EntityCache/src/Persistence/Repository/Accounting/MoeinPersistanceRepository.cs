@@ -200,8 +200,8 @@ namespace EntityCache.Persistence.Repository.Accounting
                 // Moein row, ignoring search and groupGuid. The code below it is never reached.
                 if (string.IsNullOrEmpty(condition))
                 {
-                    var resulttatss = await AsyncConnection.Table<Moein>()?.ToListAsync();
-                    return MapFromDatabase.MapList(resulttatss);
+                    var rows = await AsyncConnection.Table<Moein>()?.ToListAsync();
+                    return MapFromDatabase.MapList(rows);
                 }
                 token.Token.ThrowIfCancellationRequested();
                 string query = $"select * from Acc_Moein";
