@@ -47,10 +47,10 @@ namespace EntityCache.Persistence.Repository
                 {
                     // Both sides are cast to int so the comparison becomes a plain integer test
                     // that SQLite-net can translate, matching how the enum is stored.
-                    var X = await AsyncConnection.Table<ContactUs>().Where(s => (int)s.Type == (int)type)?.ToListAsync(); ;
+                    var rows = await AsyncConnection.Table<ContactUs>().Where(s => (int)s.Type == (int)type)?.ToListAsync(); ;
                     // A null destination lets the shared list mapper decide what list to fill and
                     // return.
-                    return MapFromDatabase.MapList(X, null);
+                    return MapFromDatabase.MapList(rows, null);
 
                 }
                 catch (Exception ex)
