@@ -110,10 +110,10 @@ namespace EntityCache.WebService.Repository
                     {
                         if (itm == null) continue;
                         // Records the cache no longer holds are skipped silently.
-                        var mbs2 = AghsatMBusiness.Get(itm.Guid);
+                        var aghsatM = AghsatMBusiness.Get(itm.Guid);
                         // Awaited, so each result is stored before the loop moves on.
-                        if (mbs2 != null)
-                            await mbs2.SetSaveResultAsync(itm, e.Connection.cancellationToken);
+                        if (aghsatM != null)
+                            await aghsatM.SetSaveResultAsync(itm, e.Connection.cancellationToken);
                     }
                 }
                 return;
