@@ -669,7 +669,7 @@ namespace EntityCache.Persistence.Repository.Accounting
         /// Not written yet: nothing in the app reaches this accounting query on the phone, so it
         /// throws NotSupportedException rather than answer wrongly.
         /// </summary>
-        public System.Threading.Tasks.Task<System.Collections.Generic.List<SanadDetReportBusiness>> GetAllGardeshSanadAsync(DateTime date1, DateTime date2, string a, string b, string c, string d)
+        public System.Threading.Tasks.Task<System.Collections.Generic.List<SanadDetReportBusiness>> GetAllGardeshSanadAsync(DateTime date1, DateTime date2, string code1, string code2, string codeMoein, string code)
         {
             throw new System.NotSupportedException();
         }
