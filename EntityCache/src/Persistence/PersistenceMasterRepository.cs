@@ -56,14 +56,14 @@ namespace EntityCache.Persistence
             }
             using (var p = new PerfMonitor("SaveAsync"))
             {
-                List<U> mspItems = null;
+                List<U> mappedItems = null;
                 try
                 {
                     // A null or empty list returns success without touching the database.
                     if (items?.Count() > 0)
                     {
-                        mspItems = MapToDatabase.MapList(items.ToList());
-                        foreach (var Item in mspItems)
+                        mappedItems = MapToDatabase.MapList(items.ToList());
+                        foreach (var Item in mappedItems)
                         {
                             // New rows get a Guid here so that InsertOrReplace can find them again
                             // on a retry instead of inserting duplicates.
@@ -89,7 +89,7 @@ namespace EntityCache.Persistence
                         await Task.Delay(1000);
                         // tryCount is checked before the decrement, so a starting value of 2 gives
                         // up to three retries after the first attempt, each one second apart.
-                        return await SaveAsync(mspItems != null ? MapFromDatabase.MapList(mspItems) : items, MasterGuid, --tryCount, tranName);
+                        return await SaveAsync(mappedItems != null ? MapFromDatabase.MapList(mappedItems) : items, MasterGuid, --tryCount, tranName);
                     }
                     // Thread aborts use up the retries like other errors but are never written to
                     // the error log.
@@ -100,7 +100,7 @@ namespace EntityCache.Persistence
                     if (tryCount >= 0)
                     {
                         await Task.Delay(1000);
-                        return await SaveAsync(mspItems != null ? MapFromDatabase.MapList(mspItems) : items, MasterGuid, --tryCount, tranName);
+                        return await SaveAsync(mappedItems != null ? MapFromDatabase.MapList(mappedItems) : items, MasterGuid, --tryCount, tranName);
                     }
                     WebErrorLog.ErrorLogInstance.StartLog(ex);
                     return new ReturnedSaveFuncInfo(ex);
