@@ -78,8 +78,8 @@ namespace EntityCache.WebService.Repository
                 {
                     // Uses GenerateDeleteResponse rather than GenerateSyncDone, so the server sees
                     // it as a delete acknowledgement.
-                    var sync_done = Sync.GenerateDeleteResponse(EntityPart.CustomerGroup, e.PartitionId);
-                    await cpm.Buffer.SendData(sync_done);
+                    var deleteResponse = Sync.GenerateDeleteResponse(EntityPart.CustomerGroup, e.PartitionId);
+                    await cpm.Buffer.SendData(deleteResponse);
                     LogBusiness.CreateLogAndSave("CusGroupInstance_Ondelete Send SyncDone ", "", LogPartEnum.CustomerGroup);
                 }
 
