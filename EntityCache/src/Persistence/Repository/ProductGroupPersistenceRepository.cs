@@ -45,7 +45,7 @@ namespace EntityCache.Persistence.Repository
         /// </summary>
         public async Task<long> GetNextCodeAsync(Guid parent)
         {
-            var codes = (await AsyncConnection.Table<ProductGroup>().Where(x => x.ParentGuid == parent).ToListAsync()).Select(x => (long)x.Code);
+            var codes = (await AsyncConnection.Table<ProductGroup>().Where(x => x.ParentGuid == parent).ToListAsync()).Select(x => x.Code);
             return codes.DefaultIfEmpty(0).Max() + 1;
         }
 
