@@ -241,12 +241,12 @@ namespace EntityCache.Persistence.Repository
 
             public List<LocalSetting> MapList(IEnumerable<LocalSettingBusiness> source, List<LocalSetting> destination = null)
             {
-                return MapperUtilities.MapList<LocalSettingBusiness, LocalSetting>(source, (IItemMapper<LocalSettingBusiness, LocalSetting>)this, destination);
+                return MapperUtilities.MapList<LocalSettingBusiness, LocalSetting>(source, this, destination);
             }
 
             public List<LocalSettingBusiness> MapList(IEnumerable<LocalSetting> source, List<LocalSettingBusiness> destination = null)
             {
-                return MapperUtilities.MapList<LocalSetting, LocalSettingBusiness>(source, (IItemMapper<LocalSetting, LocalSettingBusiness>)this, destination);
+                return MapperUtilities.MapList<LocalSetting, LocalSettingBusiness>(source, this, destination);
             }
         }
     }

@@ -230,12 +230,12 @@ namespace EntityCache.Persistence.Repository
 
             public List<Log> MapList(IEnumerable<LogBusiness> source, List<Log> destination = null)
             {
-                return MapperUtilities.MapList<LogBusiness, Log>(source, (IItemMapper<LogBusiness, Log>)this, destination);
+                return MapperUtilities.MapList<LogBusiness, Log>(source, this, destination);
             }
 
             public List<LogBusiness> MapList(IEnumerable<Log> source, List<LogBusiness> destination = null)
             {
-                return MapperUtilities.MapList<Log, LogBusiness>(source, (IItemMapper<Log, LogBusiness>)this, destination);
+                return MapperUtilities.MapList<Log, LogBusiness>(source, this, destination);
             }
         }
     }

@@ -139,12 +139,12 @@ namespace EntityCache.Persistence.Repository
 
             public List<Naghz> MapList(IEnumerable<NaghzBusiness> source, List<Naghz> destination = null)
             {
-                return MapperUtilities.MapList<NaghzBusiness, Naghz>(source, (IItemMapper<NaghzBusiness, Naghz>)this, destination);
+                return MapperUtilities.MapList<NaghzBusiness, Naghz>(source, this, destination);
             }
 
             public List<NaghzBusiness> MapList(IEnumerable<Naghz> source, List<NaghzBusiness> destination = null)
             {
-                return MapperUtilities.MapList<Naghz, NaghzBusiness>(source, (IItemMapper<Naghz, NaghzBusiness>)this, destination);
+                return MapperUtilities.MapList<Naghz, NaghzBusiness>(source, this, destination);
             }
         }
     }
