@@ -219,7 +219,7 @@ namespace EntityCache.WebService.Repository.Files
                 LogBusiness.CreateLogAndSave($"FileInfoInstance_OnReadResponse with Count:{e.ConnectionData?.Count}", "", PacketParser.Entities.LogPartEnum.FileData);
                 // Incoming records are saved as they arrive, apart from the sync lock;
                 // cancellation is swallowed silently.
-                var saveResult = await clsFileInfo.SaveFileAsync(FileInfoMapper.Instance.MapList(e.ConnectionData), cpm, ((BaseEventArgs)e).Connection.cancellationToken);
+                var saveResult = await clsFileInfo.SaveFileAsync(FileInfoMapper.Instance.MapList(e.ConnectionData), cpm, e.Connection.cancellationToken);
                 return;
             }
             catch (OperationCanceledException)
