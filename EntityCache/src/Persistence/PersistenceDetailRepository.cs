@@ -442,7 +442,7 @@ namespace EntityCache.Persistence
                 // cleared right after. Later calls fail the IsDisposed check before they reach the
                 // connection.
                 var connection = AsyncConnection;
-                var task = Task.Run(() => connection?.CloseAsync());
+                Task.Run(() => connection?.CloseAsync());
 
                 AsyncConnection = null;
             }

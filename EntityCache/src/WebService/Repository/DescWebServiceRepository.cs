@@ -146,7 +146,7 @@ namespace EntityCache.WebService.Repository
                     if (e.ConnectionData == null) return;
                     if (e.ConnectionData?.Any() != true) return;
                     var connData = e.ConnectionData.ToList();
-                    var retVal = await DescBusiness.SaveRangeAsync(DescMapper.Instance.MapList(connData));
+                    await DescBusiness.SaveRangeAsync(DescMapper.Instance.MapList(connData));
                 }
                 catch (Exception ex)
                 {

@@ -152,7 +152,7 @@ namespace EntityCache.Persistence.Repository.Accounting
                     args.AddRange(guids.Cast<object>());
                     // The sum is added to the stored Account value inside SQL, so concurrent
                     // increments are not lost. Retrying after a partial failure can add sum twice.
-                    var x = await AsyncConnection.QueryAsync<Moein>($"Update Moein set Account=Account+? where Guid in ({placeholders})", args.ToArray());
+                    await AsyncConnection.QueryAsync<Moein>($"Update Moein set Account=Account+? where Guid in ({placeholders})", args.ToArray());
                 }
                 finally { Locks.DbSemaphore.Release(); }
                 return new ReturnedSaveFuncInfo();

@@ -249,7 +249,7 @@ namespace EntityCache.Persistence.Repository.Accounting
                         await Locks.DbSemaphore.WaitAsync();
                         try
                         {
-                            var done = await AsyncConnection.InsertOrReplaceAsync(temp);
+                            await AsyncConnection.InsertOrReplaceAsync(temp);
                         }
                         finally
                         {

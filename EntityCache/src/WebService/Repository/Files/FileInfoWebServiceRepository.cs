@@ -130,7 +130,7 @@ namespace EntityCache.WebService.Repository.Files
 
                 // Inactive records from this part are deleted locally right away, before knowing
                 // whether this is the last part.
-                var returnedValue = await EntityCache.Business.FileInfoBusiness.RemoveAllAsync(filteredMessages?.Where(w => !w.Status));
+                await EntityCache.Business.FileInfoBusiness.RemoveAllAsync(filteredMessages?.Where(w => !w.Status));
                 if (cancellationToken.IsCancellationRequested) return;
                 line = 8;
 
@@ -219,7 +219,7 @@ namespace EntityCache.WebService.Repository.Files
                 LogBusiness.CreateLogAndSave($"FileInfoInstance_OnReadResponse with Count:{e.ConnectionData?.Count}", "", PacketParser.Entities.LogPartEnum.FileData);
                 // Incoming records are saved as they arrive, apart from the sync lock;
                 // cancellation is swallowed silently.
-                var saveResult = await clsFileInfo.SaveFileAsync(FileInfoMapper.Instance.MapList(e.ConnectionData), cpm, e.Connection.cancellationToken);
+                await clsFileInfo.SaveFileAsync(FileInfoMapper.Instance.MapList(e.ConnectionData), cpm, e.Connection.cancellationToken);
                 return;
             }
             catch (OperationCanceledException)
