@@ -53,12 +53,12 @@ namespace IXRIVAN.Fragments
 
         /// <summary>
         /// Step sizes read from preferences, with defaults 5, 10 and 50. The plus5/plus10/plus50
-        /// buttons use plus1/plus2/plus3, so their labels come from these values and not from their
-        /// names.
+        /// buttons use firstStep/secondStep/thirdStep, so their labels come from these values and not
+        /// from their names.
         /// </summary>
-        int plus1;
-        int plus2;
-        int plus3;
+        int firstStep;
+        int secondStep;
+        int thirdStep;
 
 
         public enum VahedSelect
@@ -88,9 +88,9 @@ namespace IXRIVAN.Fragments
                     vSelect = (VahedSelect)Arguments.GetInt("vSelect");
                 }
                 var prefs = Activity.GetSharedPreferences("ixrivan.ixrivan", FileCreationMode.Private);
-                plus1 = prefs.GetInt("factorIncDecFirst", 5);
-                plus2 = prefs.GetInt("factorIncDecSecond", 10);
-                plus3 = prefs.GetInt("factorIncDecThird", 50);
+                firstStep = prefs.GetInt("factorIncDecFirst", 5);
+                secondStep = prefs.GetInt("factorIncDecSecond", 10);
+                thirdStep = prefs.GetInt("factorIncDecThird", 50);
 
             }
             catch (Exception ex)
@@ -197,13 +197,13 @@ namespace IXRIVAN.Fragments
             var monitor = new PerfMonitor();
             try
             {
-                plus5.Text = "+" + plus1;
-                plus10.Text = "+" + plus2;
-                plus50.Text = "+" + plus3;
+                plus5.Text = "+" + firstStep;
+                plus10.Text = "+" + secondStep;
+                plus50.Text = "+" + thirdStep;
 
-                minus5.Text = "-" + plus1;
-                minus10.Text = "-" + plus2;
-                minus50.Text = "-" + plus3;
+                minus5.Text = "-" + firstStep;
+                minus10.Text = "-" + secondStep;
+                minus50.Text = "-" + thirdStep;
 
                 zero.Click += Number_click;
                 one.Click += Number_click;
@@ -271,15 +271,15 @@ namespace IXRIVAN.Fragments
                 }
                 else if (viewSender == plus5)
                 {
-                    state += plus1;
+                    state += firstStep;
                 }
                 else if (viewSender == plus10)
                 {
-                    state += plus2;
+                    state += secondStep;
                 }
                 else if (viewSender == plus50)
                 {
-                    state += plus3;
+                    state += thirdStep;
                 }
                 else if (viewSender == minus)
                 {
@@ -287,15 +287,15 @@ namespace IXRIVAN.Fragments
                 }
                 else if (viewSender == minus5)
                 {
-                    state -= plus1;
+                    state -= firstStep;
                 }
                 else if (viewSender == minus10)
                 {
-                    state -= plus2;
+                    state -= secondStep;
                 }
                 else if (viewSender == minus50)
                 {
-                    state -= plus3;
+                    state -= thirdStep;
                 }
                 // Steps clamp at zero. For example, 3 minus 5 gives 0, not -2.
                 if (state < 0)
@@ -323,10 +323,10 @@ namespace IXRIVAN.Fragments
             var monitor = new PerfMonitor();
             try
             {
-                var temp = ProductCompactBusiness.Get(productGuid);
+                var product = ProductCompactBusiness.Get(productGuid);
                 // The product has a second unit, so both quantities are sent, converted through
                 // V2Qt, the number of first units in one second unit.
-                if (temp.V2Guid != Guid.Empty)
+                if (product.V2Guid != Guid.Empty)
                 {
                     // Entered in the first unit: with V2Qt 12, a value of 24 gives Qt 24 and Qt2
                     // 2. V2Qt 0 would make Qt2 infinite or NaN.
@@ -335,7 +335,7 @@ namespace IXRIVAN.Fragments
                         {
                             ProductGuid = productGuid,
                             Qt = state,
-                            Qt2 = (state / temp.V2Qt),
+                            Qt2 = (state / product.V2Qt),
                             Pishfactor = pishfactor,
                             vGuid = VGuid
                         });
@@ -343,7 +343,7 @@ namespace IXRIVAN.Fragments
                         OnValueChanged(this, new ProductValueChangedEventArgs
                         {
                             ProductGuid = productGuid,
-                            Qt = state * (temp.V2Qt),
+                            Qt = state * (product.V2Qt),
                             Qt2 = state,
                             Pishfactor = pishfactor,
                             vGuid = VGuid
