@@ -23,41 +23,41 @@ namespace IXRIVAN.Classes
             var perf = new PerfMonitor();
             try
             {
-                var ss = 0;
+                var step = 0;
 
                 try
                 {
                     this._Data = Data;
-                    ss = 1;
+                    step = 1;
                     this._EbarateBaGhaede = EbarateBaGhaede;
-                    ss = 2;
+                    step = 2;
 
-                    ss = 3;
+                    step = 3;
                     var regex = new Regex(this._EbarateBaGhaede);
-                    ss = 4;
-                    var someregex = regex.Matches(this._Data);
-                    ss = 5;
+                    step = 4;
+                    var matches = regex.Matches(this._Data);
+                    step = 5;
 
-                    ss = 6;
+                    step = 6;
                     // Only the first match is kept. With no match, SuccessfullMatch stays "" and
                     // _MatchObject stays null.
-                    foreach (Match match in someregex)
+                    foreach (Match match in matches)
                     {
-                        ss = 7;
+                        step = 7;
                         var m = match;
-                        ss = 8;
+                        step = 8;
                         this.SuccessfullMatch = m.Value;
-                        ss = 9;
+                        step = 9;
                         this._MatchObject = match;
-                        ss = 10;
+                        step = 10;
                         break;
                     }
                 }
                 catch (Exception exception1)
                 {
-                    // ss holds the last step reached, so the log shows where it failed. For
+                    // step holds the last step reached, so the log shows where it failed. For
                     // example, 3 means the pattern itself could not be built.
-                    WebErrorLog.ErrorLogInstance.StartLog(exception1, $"{ss}");
+                    WebErrorLog.ErrorLogInstance.StartLog(exception1, $"{step}");
                 }
             }
             catch (Exception exception2)
@@ -76,15 +76,15 @@ namespace IXRIVAN.Classes
             {
                 try
                 {
-                    var d1 = new List<char> { ',' };
-                    var d2 = this.SuccessfullMatch.Split(d1.ToArray()).ToList();
+                    var separators = new List<char> { ',' };
+                    var fields = this.SuccessfullMatch.Split(separators.ToArray()).ToList();
 
-                    if (d2.Count >= 2)
+                    if (fields.Count >= 2)
                     {
                         // If parsing fails (text that is not a number, or a value outside the
-                        // short range), zt is 0. For "X,12,L" this returns 12.
-                        short.TryParse(d2[1], out var zt);
-                        return zt;
+                        // short range), length is 0. For "X,12,L" this returns 12.
+                        short.TryParse(fields[1], out var length);
+                        return length;
                     }
 
                     return 0;
@@ -103,15 +103,15 @@ namespace IXRIVAN.Classes
             {
                 try
                 {
-                    var d1 = new List<char> { ',' };
-                    var d2 = this.SuccessfullMatch.Split(d1.ToArray()).ToList();
+                    var separators = new List<char> { ',' };
+                    var fields = this.SuccessfullMatch.Split(separators.ToArray()).ToList();
 
-                    if (d2.Count >= 3)
+                    if (fields.Count >= 3)
                     {
                         // Only the first letter is used, in upper case, so "X,12,left" gives "L".
                         // An empty third field makes Substring throw, and the catch then returns
                         // "R".
-                        return d2[2].Substring(0, 1).ToUpper();
+                        return fields[2].Substring(0, 1).ToUpper();
                     }
 
                     return "R";
