@@ -44,9 +44,8 @@ namespace IXRIVAN.Classes
                     foreach (Match match in matches)
                     {
                         step = 7;
-                        var m = match;
                         step = 8;
-                        this.SuccessfullMatch = m.Value;
+                        this.SuccessfullMatch = match.Value;
                         step = 9;
                         this._MatchObject = match;
                         step = 10;
