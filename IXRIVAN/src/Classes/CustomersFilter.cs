@@ -56,13 +56,13 @@ namespace IXRIVAN.Classes
                     var list = adapter.OrginItems ?? new List<CusCompactBusiness>();
                     if (!string.IsNullOrWhiteSpace(constraint))
                     {
-                        var str = PacketParser.Text.FixString(constraint);
-                        var s = UserAccBusiness.CurrentUser?.Settings?.CustomerS;
+                        var query = PacketParser.Text.FixString(constraint);
+                        var settings = UserAccBusiness.CurrentUser?.Settings?.CustomerS;
                         list = list.Where(x => x != null &&
-                            ((s == null || s.SrchByCode) && (x.Code?.Contains(str) ?? false)
-                            || (s == null || s.SrchByName) && (x.Name?.Contains(str) ?? false)
-                            || (s == null || s.SrchByFamily) && (x.Family?.Contains(str) ?? false)
-                            || (s != null && s.SrchByTel1) && (x.Tell1?.Contains(str) ?? false))).ToList();
+                            ((settings == null || settings.SrchByCode) && (x.Code?.Contains(query) ?? false)
+                            || (settings == null || settings.SrchByName) && (x.Name?.Contains(query) ?? false)
+                            || (settings == null || settings.SrchByFamily) && (x.Family?.Contains(query) ?? false)
+                            || (settings != null && settings.SrchByTel1) && (x.Tell1?.Contains(query) ?? false))).ToList();
                     }
 
                     if (list.Count == 0)
