@@ -336,7 +336,7 @@ namespace IXRIVAN.Classes
 
             try
             {
-                string temp = "";
+                string result = "";
                 input = input.Replace("\r\n", "\n");
                 input = input.Replace("\r", "\n");
 
@@ -352,12 +352,12 @@ namespace IXRIVAN.Classes
                     if (Len(row) > characterPerRow)
                     {
                         // Cuts full-width chunks off the front while more than characterPerRow
-                        // remain. Each chunk starts with '\n', so temp can begin with an empty
+                        // remain. Each chunk starts with '\n', so result can begin with an empty
                         // row. Example with width 4: "abcdefghij" gives "abcd", "efgh", and the
                         // rest "ij" padded to "ij  ".
                         for (int i = 0; Len(row) + i > characterPerRow; row = row.Substring(characterPerRow, row.Length - characterPerRow))
                         {
-                            temp += '\n' + row.Substring(0, characterPerRow); ;
+                            result += '\n' + row.Substring(0, characterPerRow); ;
                         }
                         // An empty remainder is left empty rather than padded. A row whose length
                         // is an exact multiple of the width therefore adds one blank row.
@@ -374,15 +374,15 @@ namespace IXRIVAN.Classes
                             row += " ";
                         }
                     }
-                    // While temp is still blank the row replaces it instead of being appended.
+                    // While result is still blank the row replaces it instead of being appended.
                     // Leading rows made only of spaces therefore collapse into the first non-blank
                     // row.
-                    if (temp.Trim() == "")
-                        temp = row;
+                    if (result.Trim() == "")
+                        result = row;
                     else
-                        temp = temp + '\n' + row;
+                        result = result + '\n' + row;
                 }
-                return temp;
+                return result;
             }
             catch (Exception ex)
             {
