@@ -552,9 +552,9 @@ namespace IXRIVAN.Classes
                     // GS v 0 raster image header. m selects the density scaling: 0 normal, 1
                     // double width, 2 double height, 3 both. Width in bytes and height follow as
                     // little-endian pairs (low byte first).
-                    List<byte> str = new List<byte>() { _gS, _v, _zero, m, (byte)image.WidthByteLsb, (byte)image.WidthByteMsb, (byte)image.HeightLsb, (byte)image.HeightMsb };
-                    str.AddRange(flatImage);
-                    output.Add(str.ToArray());
+                    List<byte> command = new List<byte>() { _gS, _v, _zero, m, (byte)image.WidthByteLsb, (byte)image.WidthByteMsb, (byte)image.HeightLsb, (byte)image.HeightMsb };
+                    command.AddRange(flatImage);
+                    output.Add(command.ToArray());
                 }
                 catch (Exception ex)
                 {
