@@ -46,7 +46,7 @@ namespace IXRIVAN.Fragments.PaymentAndReception
 
 		#endregion
 
-		private void Temp_OnDataProccesed(object arg1, PosToPcResponseData arg2)
+		private void IpayActivity_OnDataProccesed(object arg1, PosToPcResponseData arg2)
 		{
 			PerfMonitor performance = new PerfMonitor(MethodBase.GetCurrentMethod().Name, @"D:\Projects\hesabyar\Hesabyar\Fragments\PaymentAndReception\ReceptionHavaleFragment.cs");
 			try
@@ -307,8 +307,8 @@ namespace IXRIVAN.Fragments.PaymentAndReception
 					// The handler is removed before it is added so that re-creating the view on
 					// the same activity never leaves two subscriptions firing for one terminal
 					// response.
-					IpayActivity.OnDataProccesed -= Temp_OnDataProccesed;
-					IpayActivity.OnDataProccesed += Temp_OnDataProccesed;
+					IpayActivity.OnDataProccesed -= IpayActivity_OnDataProccesed;
+					IpayActivity.OnDataProccesed += IpayActivity_OnDataProccesed;
 
 				}
 			}
@@ -798,7 +798,7 @@ namespace IXRIVAN.Fragments.PaymentAndReception
 				{
 					// Unsubscribed here because the activity can outlive the fragment and would
 					// otherwise keep calling into it.
-					IpayActivity.OnDataProccesed -= Temp_OnDataProccesed;
+					IpayActivity.OnDataProccesed -= IpayActivity_OnDataProccesed;
 				}
 
 				base.OnDestroy();
