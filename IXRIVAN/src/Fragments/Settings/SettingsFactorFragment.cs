@@ -149,7 +149,7 @@ namespace IXRIVAN.Fragments.Settings
                 // Modified is stamped on each accepted keystroke, and every change triggers its
                 // own save.
                 EntityCache.Business.Accounting.UserAccBusiness.CurrentUser.Settings.Modified = DateTime.Now;
-                EntityCache.Business.Accounting.UserAccBusiness.CurrentUser.SaveAsync(true, (short)10, "");
+                EntityCache.Business.Accounting.UserAccBusiness.CurrentUser.SaveAsync(true, 10, "");
             }
             catch (Exception ex)
             {

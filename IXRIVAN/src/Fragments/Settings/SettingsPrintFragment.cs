@@ -146,7 +146,7 @@ namespace IXRIVAN.Fragments.Settings
 
                 // The save runs on a pool thread, so the UI handler returns without waiting for
                 // it.
-                Task.Run(() => EntityCache.Business.Accounting.UserAccBusiness.CurrentUser.SaveAsync(true, (short)10, ""));
+                Task.Run(() => EntityCache.Business.Accounting.UserAccBusiness.CurrentUser.SaveAsync(true, 10, ""));
 
             }
             catch (Exception ex)
@@ -178,7 +178,7 @@ namespace IXRIVAN.Fragments.Settings
                     // number; for example "24" is saved as text and sets a preview size of 24.
                     EntityCache.Business.Accounting.UserAccBusiness.CurrentUser.Settings.Print.BodyFont = e.Text.ToString();
                     EntityCache.Business.Accounting.UserAccBusiness.CurrentUser.Settings.Modified = DateTime.Now;
-                    Task.Run(() => EntityCache.Business.Accounting.UserAccBusiness.CurrentUser.SaveAsync(true, (short)10, ""));
+                    Task.Run(() => EntityCache.Business.Accounting.UserAccBusiness.CurrentUser.SaveAsync(true, 10, ""));
                     bodyPreview.TextSize = result2;
                 }
             }
@@ -203,7 +203,7 @@ namespace IXRIVAN.Fragments.Settings
                 {
                     EntityCache.Business.Accounting.UserAccBusiness.CurrentUser.Settings.Print.HeadFont = e.Text.ToString();
                     EntityCache.Business.Accounting.UserAccBusiness.CurrentUser.Settings.Modified = DateTime.Now;
-                    Task.Run(() => EntityCache.Business.Accounting.UserAccBusiness.CurrentUser.SaveAsync(true, (short)10, ""));
+                    Task.Run(() => EntityCache.Business.Accounting.UserAccBusiness.CurrentUser.SaveAsync(true, 10, ""));
                     headPreview.TextSize = result2;
                 }
             }
@@ -249,7 +249,7 @@ namespace IXRIVAN.Fragments.Settings
                 {
                     EntityCache.Business.Accounting.UserAccBusiness.CurrentUser.Settings.Print.PrintWidth = result2;
                     EntityCache.Business.Accounting.UserAccBusiness.CurrentUser.Settings.Modified = DateTime.Now;
-                    Task.Run(() => EntityCache.Business.Accounting.UserAccBusiness.CurrentUser.SaveAsync(true, (short)10, ""));
+                    Task.Run(() => EntityCache.Business.Accounting.UserAccBusiness.CurrentUser.SaveAsync(true, 10, ""));
                 }
             }
             catch (Exception ex)
@@ -272,7 +272,7 @@ namespace IXRIVAN.Fragments.Settings
                         behpardakhtPrintEnable.Checked = false;
                     }
 
-                    Task.Run(() => EntityCache.Business.Accounting.UserAccBusiness.CurrentUser.SaveAsync(true, (short)10, ""));
+                    Task.Run(() => EntityCache.Business.Accounting.UserAccBusiness.CurrentUser.SaveAsync(true, 10, ""));
                 }
                 catch (Exception ex)
                 {
