@@ -161,25 +161,25 @@ namespace IXRIVAN.Fragments.Settings
         {
             try
             {
-                // A failed parse leaves result2 at 0, so the limit check below passes and the
-                // result flag alone decides whether anything is stored.
-                bool result = short.TryParse(e.Text.ToString(), out short result2);
+                // A failed parse leaves fontSize at 0, so the limit check below passes and the
+                // parsed flag alone decides whether anything is stored.
+                bool parsed = short.TryParse(e.Text.ToString(), out short fontSize);
                 // Body font sizes above 50 are refused with a message and neither stored nor
                 // previewed.
-                if (result2 > 50)
+                if (fontSize > 50)
                 {
                     Toast.MakeText(Context, "اندازه فونت نمیتواند بیشتر از 50 باشد", ToastLength.Long).Show();
                     return;
                 }
 
-                if (result)
+                if (parsed)
                 {
                     // The font size is stored as the typed text, while the preview uses the parsed
                     // number; for example "24" is saved as text and sets a preview size of 24.
                     EntityCache.Business.Accounting.UserAccBusiness.CurrentUser.Settings.Print.BodyFont = e.Text.ToString();
                     EntityCache.Business.Accounting.UserAccBusiness.CurrentUser.Settings.Modified = DateTime.Now;
                     Task.Run(() => EntityCache.Business.Accounting.UserAccBusiness.CurrentUser.SaveAsync(true, 10, ""));
-                    bodyPreview.TextSize = result2;
+                    bodyPreview.TextSize = fontSize;
                 }
             }
             catch (Exception ex)
@@ -192,19 +192,19 @@ namespace IXRIVAN.Fragments.Settings
         {
             try
             {
-                bool result = short.TryParse(e.Text.ToString(), out short result2);
+                bool parsed = short.TryParse(e.Text.ToString(), out short fontSize);
                 // Header sizes allow up to 60, higher than the body limit of 50.
-                if (result2 > 60)
+                if (fontSize > 60)
                 {
                     Toast.MakeText(Context, "اندازه فونت نمیتواند بیشتر از 60 باشد", ToastLength.Long).Show();
                     return;
                 }
-                if (result)
+                if (parsed)
                 {
                     EntityCache.Business.Accounting.UserAccBusiness.CurrentUser.Settings.Print.HeadFont = e.Text.ToString();
                     EntityCache.Business.Accounting.UserAccBusiness.CurrentUser.Settings.Modified = DateTime.Now;
                     Task.Run(() => EntityCache.Business.Accounting.UserAccBusiness.CurrentUser.SaveAsync(true, 10, ""));
-                    headPreview.TextSize = result2;
+                    headPreview.TextSize = fontSize;
                 }
             }
             catch (Exception ex)
@@ -243,11 +243,11 @@ namespace IXRIVAN.Fragments.Settings
         {
             try
             {
-                bool result = short.TryParse(e.Text.ToString(), out short result2);
+                bool parsed = short.TryParse(e.Text.ToString(), out short width);
 
-                if (result)
+                if (parsed)
                 {
-                    EntityCache.Business.Accounting.UserAccBusiness.CurrentUser.Settings.Print.PrintWidth = result2;
+                    EntityCache.Business.Accounting.UserAccBusiness.CurrentUser.Settings.Print.PrintWidth = width;
                     EntityCache.Business.Accounting.UserAccBusiness.CurrentUser.Settings.Modified = DateTime.Now;
                     Task.Run(() => EntityCache.Business.Accounting.UserAccBusiness.CurrentUser.SaveAsync(true, 10, ""));
                 }
