@@ -336,8 +336,7 @@ namespace IXRIVAN.Fragments.Main
 
             try
             {
-                MainOrderFragment frag = new MainOrderFragment();
-                return frag;
+                return new MainOrderFragment();
             }
             catch (Exception e)
             {

@@ -80,8 +80,7 @@ namespace IXRIVAN.Fragments.Main
             using var _ = new PerfMonitor(nameof(NewInstance), PerfMonitor.GetCallerFile());
             try
             {
-                MainTreasuryFragment frag = new MainTreasuryFragment();
-                return frag;
+                return new MainTreasuryFragment();
             }
             catch (Exception ex)
             {

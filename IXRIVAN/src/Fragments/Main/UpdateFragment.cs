@@ -279,8 +279,7 @@ namespace IXRIVAN.Fragments.Main
 			PerfMonitor monitor = new PerfMonitor("NewInstance");
 			try
 			{
-				UpdateFragment fragment = new UpdateFragment();
-				return fragment;
+				return new UpdateFragment();
 			}
 			catch (Exception exception)
 			{

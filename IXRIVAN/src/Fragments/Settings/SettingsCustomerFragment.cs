@@ -61,8 +61,7 @@ namespace IXRIVAN.Fragments.Settings
 			var lPerfItem = new PacketParser.Entities.PerfMonitor(nameof(NewInstance));
 			try
 			{
-				var fragment = new SettingsCustomerFragment();
-				return fragment;
+				return new SettingsCustomerFragment();
             }
 			catch (Exception exc)
 			{

@@ -63,8 +63,7 @@ namespace IXRIVAN.Fragments.Settings
             PerfMonitor perfMonitor = new PerfMonitor();
             try
             {
-                var fragment = new SettingsProductsFragment();
-                return fragment;
+                return new SettingsProductsFragment();
             }
             catch (Exception exc)
             {
