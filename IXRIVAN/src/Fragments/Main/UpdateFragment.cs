@@ -141,18 +141,18 @@ namespace IXRIVAN.Fragments.Main
 					dialog = new AlertDialog.Builder(Context, Resource.Style.AlertDialogTheme)
 						.SetTitle("هشدار")
 						.SetMessage("مانیتورینگ جهت بررسی سرعت کد های نوشته شده مورد استفاده قرار میگیرد.فعال بودن این گزینه منجر به کندی برنامه خواهد شد. آیا میخواهید مانیتورینگ را فعال کنید؟")
-						.SetNegativeButton("خیر", (EventHandler<DialogClickEventArgs>) ((sernder2, e2) =>
+						.SetNegativeButton("خیر", (_, _) =>
 						{
 							dialog?.Dismiss();
-						}))
-						.SetPositiveButton("بله", (EventHandler<DialogClickEventArgs>) ((sender1, e1) =>
+						})
+						.SetPositiveButton("بله", (_, _) =>
 						{
 							// Monitoring is enabled only after the user confirms the slowdown
 							// warning. The negative button changes nothing.
 							MonitorLog.EnableMonitor();
 							enableMonitor.Text = "غیر فعال کردن مانیتور";
 							dialog.Dismiss();
-						})).Create();
+						}).Create();
 					dialog.Show();
 				}
 			}
