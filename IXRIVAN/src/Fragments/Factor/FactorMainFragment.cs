@@ -36,11 +36,11 @@ class FactorMainFragment : SupportFragment, ITotalSum, IDependsOnCustomer
     private Task loadProducts;
 
     //adapters 
-    private HorizontalFactorProductAdapter adapter1;
+    private HorizontalFactorProductAdapter listAdapter;
 
-    private SmallGridFactorProductAdapter adapter2;
-    private LargeGridFactorProductAdapter adapter3;
-    private HorizontalFactorProductAdapter adapter4;
+    private SmallGridFactorProductAdapter smallGridAdapter;
+    private LargeGridFactorProductAdapter largeGridAdapter;
+    private HorizontalFactorProductAdapter fallbackListAdapter;
     #endregion Fields
 
     #region Events
@@ -246,43 +246,43 @@ class FactorMainFragment : SupportFragment, ITotalSum, IDependsOnCustomer
                 switch (effectiveViewMode)
                 {
                     case ViewAux.ViewMode.List:
-                        adapter1 = new HorizontalFactorProductAdapter(effectiveProducts, Activity, recycler, this, groupGuid, _order);
+                        listAdapter = new HorizontalFactorProductAdapter(effectiveProducts, Activity, recycler, this, groupGuid, _order);
                         line = 3;
                         // Removing before adding keeps exactly one subscription even if the same
                         // adapter is wired twice.
-                        adapter1.SumChanged -= Adapter_InventoryChanged;
-                        adapter1.SumChanged += Adapter_InventoryChanged;
+                        listAdapter.SumChanged -= Adapter_InventoryChanged;
+                        listAdapter.SumChanged += Adapter_InventoryChanged;
                         // The adapter is given the order's customer before it is attached, so rows
                         // bind with the right customer from the start.
-                        adapter1.SetCustomer(_order.TafsilGuid);
+                        listAdapter.SetCustomer(_order.TafsilGuid);
                         line = 4;
-                        recycler.SetAdapter(adapter1);
+                        recycler.SetAdapter(listAdapter);
                         line = 5;
-                        adapter = adapter1;
+                        adapter = listAdapter;
                         line = 6;
                         break;
                     case ViewAux.ViewMode.GridSmall:
-                        adapter2 = new SmallGridFactorProductAdapter(effectiveProducts, Activity, recycler, this, groupGuid, _order);
+                        smallGridAdapter = new SmallGridFactorProductAdapter(effectiveProducts, Activity, recycler, this, groupGuid, _order);
                         line = 7;
-                        adapter2.SumChanged -= Adapter_InventoryChanged;
-                        adapter2.SumChanged += Adapter_InventoryChanged;
-                        adapter2.SetCustomer(_order.TafsilGuid);
+                        smallGridAdapter.SumChanged -= Adapter_InventoryChanged;
+                        smallGridAdapter.SumChanged += Adapter_InventoryChanged;
+                        smallGridAdapter.SetCustomer(_order.TafsilGuid);
                         line = 8;
-                        recycler.SetAdapter(adapter2);
+                        recycler.SetAdapter(smallGridAdapter);
                         line = 9;
-                        adapter = adapter2;
+                        adapter = smallGridAdapter;
                         line = 10;
                         break;
                     case ViewAux.ViewMode.GridLarge:
-                        adapter3 = new LargeGridFactorProductAdapter(effectiveProducts, Activity, recycler, this, groupGuid, _order);
+                        largeGridAdapter = new LargeGridFactorProductAdapter(effectiveProducts, Activity, recycler, this, groupGuid, _order);
                         line = 11;
-                        adapter3.SumChanged -= Adapter_InventoryChanged;
-                        adapter3.SumChanged += Adapter_InventoryChanged;
-                        adapter3.SetCustomer(_order.TafsilGuid);
+                        largeGridAdapter.SumChanged -= Adapter_InventoryChanged;
+                        largeGridAdapter.SumChanged += Adapter_InventoryChanged;
+                        largeGridAdapter.SetCustomer(_order.TafsilGuid);
                         line = 12;
-                        recycler.SetAdapter(adapter3);
+                        recycler.SetAdapter(largeGridAdapter);
                         line = 13;
-                        adapter = adapter3;
+                        adapter = largeGridAdapter;
                         line = 14;
                         break;
                 }
@@ -322,15 +322,15 @@ class FactorMainFragment : SupportFragment, ITotalSum, IDependsOnCustomer
                 case ViewAux.ViewMode.List:
                     recycler.SetLayoutManager(new LinearLayoutManager(Activity));
                     line = 4;
-                    adapter1 = new HorizontalFactorProductAdapter(effectiveProducts, Activity, recycler, this, groupGuid, _order);
+                    listAdapter = new HorizontalFactorProductAdapter(effectiveProducts, Activity, recycler, this, groupGuid, _order);
                     line = 5;
-                    adapter1.SumChanged -= Adapter_InventoryChanged;
-                    adapter1.SumChanged += Adapter_InventoryChanged;
-                    adapter1.SetCustomer(_order.TafsilGuid);
+                    listAdapter.SumChanged -= Adapter_InventoryChanged;
+                    listAdapter.SumChanged += Adapter_InventoryChanged;
+                    listAdapter.SetCustomer(_order.TafsilGuid);
                     line = 6;
-                    recycler.SetAdapter(adapter1);
+                    recycler.SetAdapter(listAdapter);
                     line = 7;
-                    adapter = adapter1;
+                    adapter = listAdapter;
                     line = 8;
                     break;
 
@@ -339,30 +339,30 @@ class FactorMainFragment : SupportFragment, ITotalSum, IDependsOnCustomer
                     // from the landscape one.
                     recycler.SetLayoutManager(new GridLayoutManager(Activity, portColumnCount));
                     line = 9;
-                    adapter2 = new SmallGridFactorProductAdapter(effectiveProducts, Activity, recycler, this, groupGuid, _order);
+                    smallGridAdapter = new SmallGridFactorProductAdapter(effectiveProducts, Activity, recycler, this, groupGuid, _order);
                     line = 10;
-                    adapter2.SumChanged -= Adapter_InventoryChanged;
-                    adapter2.SumChanged += Adapter_InventoryChanged;
-                    adapter2.SetCustomer(_order.TafsilGuid);
+                    smallGridAdapter.SumChanged -= Adapter_InventoryChanged;
+                    smallGridAdapter.SumChanged += Adapter_InventoryChanged;
+                    smallGridAdapter.SetCustomer(_order.TafsilGuid);
                     line = 11;
-                    recycler.SetAdapter(adapter2);
+                    recycler.SetAdapter(smallGridAdapter);
                     line = 12;
-                    adapter = adapter2;
+                    adapter = smallGridAdapter;
                     line = 13;
                     break;
 
                 case ViewAux.ViewMode.GridLarge:
                     recycler.SetLayoutManager(new GridLayoutManager(Activity, landColumnCount));
                     line = 14;
-                    adapter3 = new LargeGridFactorProductAdapter(effectiveProducts, Activity, recycler, this, groupGuid, _order);
+                    largeGridAdapter = new LargeGridFactorProductAdapter(effectiveProducts, Activity, recycler, this, groupGuid, _order);
                     line = 15;
-                    adapter3.SumChanged -= Adapter_InventoryChanged;
-                    adapter3.SumChanged += Adapter_InventoryChanged;
-                    adapter3.SetCustomer(_order.TafsilGuid);
+                    largeGridAdapter.SumChanged -= Adapter_InventoryChanged;
+                    largeGridAdapter.SumChanged += Adapter_InventoryChanged;
+                    largeGridAdapter.SetCustomer(_order.TafsilGuid);
                     line = 16;
-                    recycler.SetAdapter(adapter3);
+                    recycler.SetAdapter(largeGridAdapter);
                     line = 17;
-                    adapter = adapter3;
+                    adapter = largeGridAdapter;
                     line = 18;
                     break;
 
@@ -371,15 +371,15 @@ class FactorMainFragment : SupportFragment, ITotalSum, IDependsOnCustomer
                 default:
                     recycler.SetLayoutManager(new LinearLayoutManager(Activity));
                     line = 19;
-                    adapter4 = new HorizontalFactorProductAdapter(effectiveProducts, Activity, recycler, this, groupGuid, _order);
+                    fallbackListAdapter = new HorizontalFactorProductAdapter(effectiveProducts, Activity, recycler, this, groupGuid, _order);
                     line = 20;
-                    adapter4.SumChanged -= Adapter_InventoryChanged;
-                    adapter4.SumChanged += Adapter_InventoryChanged;
-                    adapter4.SetCustomer(_order.TafsilGuid);
+                    fallbackListAdapter.SumChanged -= Adapter_InventoryChanged;
+                    fallbackListAdapter.SumChanged += Adapter_InventoryChanged;
+                    fallbackListAdapter.SetCustomer(_order.TafsilGuid);
                     line = 21;
-                    recycler.SetAdapter(adapter4);
+                    recycler.SetAdapter(fallbackListAdapter);
                     line = 22;
-                    adapter = adapter4;
+                    adapter = fallbackListAdapter;
                     line = 23;
                     break;
             }
@@ -473,10 +473,10 @@ class FactorMainFragment : SupportFragment, ITotalSum, IDependsOnCustomer
         {
             // All four fields are disposed because any of them may have been created by a past
             // mode switch.
-            adapter1?.Dispose();
-            adapter2?.Dispose();
-            adapter3?.Dispose();
-            adapter4?.Dispose();
+            listAdapter?.Dispose();
+            smallGridAdapter?.Dispose();
+            largeGridAdapter?.Dispose();
+            fallbackListAdapter?.Dispose();
             effectiveProducts = null;
             // Clearing subscribers stops listeners from being held after the fragment is
             // destroyed.
