@@ -100,12 +100,12 @@ class FactorMainFragment : SupportFragment, ITotalSum, IDependsOnCustomer
         int line = 0;
         try
         {
-            var ui = await UserInformationBusiness.GetAsync();
+            var userInfo = await UserInformationBusiness.GetAsync();
             line = 400;
-            var ea = await EntityCache.Business.Accounting.UserAccBusiness.GetAsync(ui.UserAccountingGuid);
+            var userAcc = await EntityCache.Business.Accounting.UserAccBusiness.GetAsync(userInfo.UserAccountingGuid);
             line = 500;
 
-            var sort = (ea?.Settings?.Products?.ProductSort).GetValueOrDefault();
+            var sort = (userAcc?.Settings?.Products?.ProductSort).GetValueOrDefault();
             line = 1;
             // A null or temporary order lists every available product and passes the order along.
             // A saved order lists only the products already on that invoice.
