@@ -232,49 +232,49 @@ namespace IXRIVAN.Fragments
             {
                 if (entityType == PickType.Customer)
                 {
-                    var c = (await CusCompactBusiness.GetAllAsync()).FirstOrDefault(x => x.Code + " " + x.FullName == edit.Text);
-                    if (c == null)
+                    var customer = (await CusCompactBusiness.GetAllAsync()).FirstOrDefault(x => x.Code + " " + x.FullName == edit.Text);
+                    if (customer == null)
                     {
                         Toast.MakeText(Activity, "طرف حساب کامل نشده است", ToastLength.Long).Show();
                         return;
                     }
-                    ((IEntityPickable)Activity).SetEntity(c.Guid);
+                    ((IEntityPickable)Activity).SetEntity(customer.Guid);
                     Dismiss();
                 }
                 else if (entityType == PickType.Cost)
                 {
-                    var a = (await TafsilBusiness.GetAllAsync(HesabType.Account)).FirstOrDefault(x => $"{x.Code} {x.Name}" == edit.Text);
-                    if (a == null)
+                    var account = (await TafsilBusiness.GetAllAsync(HesabType.Account)).FirstOrDefault(x => $"{x.Code} {x.Name}" == edit.Text);
+                    if (account == null)
                     {
                         Toast.MakeText(Activity, "نام حساب هزینه کامل نشده است", ToastLength.Long).Show();
                         return;
                     }
-                    ((IEntityPickable)Activity).SetEntity(a.Guid);
+                    ((IEntityPickable)Activity).SetEntity(account.Guid);
                     Dismiss();
                 }
                 else if (entityType == PickType.Withdraw)
                 {
-                    var a = (await TafsilBusiness.GetAllAsync(HesabType.Withdraw)).FirstOrDefault(x => $"{x.Code} {x.Name}" == edit.Text);
-                    if (a == null)
+                    var account = (await TafsilBusiness.GetAllAsync(HesabType.Withdraw)).FirstOrDefault(x => $"{x.Code} {x.Name}" == edit.Text);
+                    if (account == null)
                     {
                         Toast.MakeText(Activity, "نام حساب برداشت کامل نشده است", ToastLength.Long).Show();
                         return;
                     }
-                    ((IEntityPickable)Activity).SetEntity(a.Guid);
+                    ((IEntityPickable)Activity).SetEntity(account.Guid);
                     Dismiss();
                 }
                 else if (entityType == PickType.Product)
                 {
                     // This call passes fewer arguments than PopulateProductAsync, so this list is
                     // built from a different query than the dropdown.
-                    var c = (await ProductCompactBusiness.GetAllAsync("", default, new OrderBusiness() { FactorType = factorType })).FirstOrDefault(x => x.IdProduct + " " + x.Name == edit.Text);
-                    if (c == null)
+                    var product = (await ProductCompactBusiness.GetAllAsync("", default, new OrderBusiness() { FactorType = factorType })).FirstOrDefault(x => x.IdProduct + " " + x.Name == edit.Text);
+                    if (product == null)
                     {
                         Toast.MakeText(Activity, "نام محصول کامل نشده است", ToastLength.Long).Show();
                         return;
                     }
 
-                    ((IEntityPickable)Activity).SetEntity(c.Guid);
+                    ((IEntityPickable)Activity).SetEntity(product.Guid);
                     Dismiss();
                 }
             }
