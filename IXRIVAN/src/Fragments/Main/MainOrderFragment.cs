@@ -1450,7 +1450,7 @@ namespace IXRIVAN.Fragments.Main
 
                 // The discarded task lets this handler return at once, so the event source is not
                 // blocked while the reload runs.
-                var pop = FillPishfactorHeader();
+                _ = FillPishfactorHeader();
 
                 return;
             }
@@ -1475,7 +1475,7 @@ namespace IXRIVAN.Fragments.Main
 
             try
             {
-                var pop = FillBuyHeader();
+                _ = FillBuyHeader();
                 return;
             }
             catch (Exception ex)
@@ -1499,7 +1499,7 @@ namespace IXRIVAN.Fragments.Main
 
             try
             {
-                var pop = FillSellHeader();
+                _ = FillSellHeader();
                 return;
             }
             catch (Exception ex)
@@ -1523,7 +1523,7 @@ namespace IXRIVAN.Fragments.Main
 
             try
             {
-                var pop = FillBackSellHeader();
+                _ = FillBackSellHeader();
                 return;
             }
             catch (Exception ex)
@@ -1548,7 +1548,7 @@ namespace IXRIVAN.Fragments.Main
             try
             {
 
-                var pop = FillBackBuyHeader();
+                _ = FillBackBuyHeader();
                 return;
             }
             catch (Exception ex)
