@@ -161,9 +161,9 @@ namespace IXRIVAN.Classes.ViewModels
                     prevRemember.Copy(remember);
                 else
                 {
-                    var x = logins.ToList();
-                    x.Add(remember);
-                    logins = x.ToList();
+                    var updatedLogins = logins.ToList();
+                    updatedLogins.Add(remember);
+                    logins = updatedLogins.ToList();
                 }
                 // This runs before the write, so a list with more than one last-login flag is
                 // never saved. The exception is caught and logged below.
