@@ -131,15 +131,15 @@ namespace IXRIVAN.Fragments.Factor
                 }
 
                 line = 7;
-                var temp = Factor.Get(prdGuid, decimal.Zero);
-                if (temp == null)
+                var foundItem = Factor.Get(prdGuid, decimal.Zero);
+                if (foundItem == null)
                 {
                     Toast.MakeText(Context, "کالایی پیدا نشد", ToastLength.Long).Show();
                     return;
                 }
 
                 line = 8;
-                factorItem = temp;
+                factorItem = foundItem;
 
                 line = 12;
                 // The snapshot is taken before any handler is attached or any field is edited, so
