@@ -138,8 +138,8 @@ namespace IXRIVAN.Fragments
 
                 // Entries read "Code Name", for example "1203 Rent". Ok_Click rebuilds the same
                 // format to find the chosen item, so both places must stay in step.
-                var explist = (await TafsilBusiness.GetAllAsync(HesabType.Account)).Select(x => $"{x.Code} {x.Name}").ToList();
-                ArrayAdapter<string> adapter = new ArrayAdapter<string>(Activity, Resource.Layout.support_simple_spinner_dropdown_item, explist);
+                var costNames = (await TafsilBusiness.GetAllAsync(HesabType.Account)).Select(x => $"{x.Code} {x.Name}").ToList();
+                ArrayAdapter<string> adapter = new ArrayAdapter<string>(Activity, Resource.Layout.support_simple_spinner_dropdown_item, costNames);
                 adapter.SetDropDownViewResource(Resource.Layout.support_simple_spinner_dropdown_item);
                 edit.Adapter = adapter;
             }
@@ -155,8 +155,8 @@ namespace IXRIVAN.Fragments
             {
                 label.Text = "لطفا نام حساب برداشت را وارد کنید";
 
-                var explist = (await TafsilBusiness.GetAllAsync(HesabType.Withdraw)).Select(x => $"{x.Code} {x.Name}").ToList();
-                ArrayAdapter<string> adapter = new ArrayAdapter<string>(Activity, Resource.Layout.support_simple_spinner_dropdown_item, explist);
+                var withdrawNames = (await TafsilBusiness.GetAllAsync(HesabType.Withdraw)).Select(x => $"{x.Code} {x.Name}").ToList();
+                ArrayAdapter<string> adapter = new ArrayAdapter<string>(Activity, Resource.Layout.support_simple_spinner_dropdown_item, withdrawNames);
                 adapter.SetDropDownViewResource(Resource.Layout.support_simple_spinner_dropdown_item);
                 edit.Adapter = adapter;
             }
@@ -173,8 +173,8 @@ namespace IXRIVAN.Fragments
                 label.Text = "لطفا طرف حساب را وارد کنید";
 
                 // Format is "Code FullName"; it must match the comparison in Ok_Click.
-                var csltlist = (await CusCompactBusiness.GetAllAsync()).Select(x => x.Code + " " + x.FullName).ToList();
-                ArrayAdapter<string> adapter = new ArrayAdapter<string>(Activity, Resource.Layout.support_simple_spinner_dropdown_item, csltlist);
+                var customerNames = (await CusCompactBusiness.GetAllAsync()).Select(x => x.Code + " " + x.FullName).ToList();
+                ArrayAdapter<string> adapter = new ArrayAdapter<string>(Activity, Resource.Layout.support_simple_spinner_dropdown_item, customerNames);
                 adapter.SetDropDownViewResource(Resource.Layout.support_simple_spinner_dropdown_item);
                 edit.Adapter = adapter;
             }
