@@ -695,12 +695,12 @@ namespace IXRIVAN.Classes
 
                 // Each "<NEWFACTOR>" marker starts a separate job with its own printer, code page
                 // and width tags. Text with no marker is one job.
-                String[] ss = _Data.Split(new List<string>() { "<NEWFACTOR>" }.ToArray(), StringSplitOptions.None);
+                String[] sections = _Data.Split(new List<string>() { "<NEWFACTOR>" }.ToArray(), StringSplitOptions.None);
 
-                if (ss.Length == 0)
+                if (sections.Length == 0)
                     return;
                 
-                List<string> finalPrints = ss.ToList();
+                List<string> finalPrints = sections.ToList();
 
                 foreach (string section in finalPrints)
                 {
