@@ -217,11 +217,11 @@ namespace IXRIVAN.Fragments.DatabaseMagement
             try
             {
                 base.OnStart();
-                var tmpGuid = Arguments?.GetString("SelectedGuid");
-                if (!string.IsNullOrEmpty(tmpGuid))
+                var selectedGuid = Arguments?.GetString("SelectedGuid");
+                if (!string.IsNullOrEmpty(selectedGuid))
                 {
                     loginRemember =
-                        LoginRememberModel.Instance.GetLoginRemember().SingleOrDefault(w => w.DatabaseName == tmpGuid);
+                        LoginRememberModel.Instance.GetLoginRemember().SingleOrDefault(w => w.DatabaseName == selectedGuid);
                 }
                 login.Click += Login_Click;
                 username.Text = loginRemember?.User;
