@@ -333,25 +333,25 @@ namespace IXRIVAN.ViewAux
 						return null;
 					}
 					View firstView = layoutManager.FindViewByPosition(firstChild);
-					// per is the fraction of the first view still on screen. Left-to-right
+					// visibleFraction is the fraction of the first view still on screen. Left-to-right
 					// example: decorated end 120 of a 200-wide view gives 0.6. Right-to-left
 					// example: TotalSpace 1000 minus start 880, over 200, also gives 0.6.
-					float per;
+					float visibleFraction;
 					if (isRtlHorizontal)
 					{
-						per = (float)(helper.TotalSpace - helper.GetDecoratedStart(firstView))
+						visibleFraction = (float)(helper.TotalSpace - helper.GetDecoratedStart(firstView))
 							  / helper.GetDecoratedMeasurement(firstView);
 					}
 					else
 					{
-						per = (float)helper.GetDecoratedEnd(firstView)
+						visibleFraction = (float)helper.GetDecoratedEnd(firstView)
 							  / helper.GetDecoratedMeasurement(firstView);
 					}
 					bool atLastItem = ((LinearLayoutManager)layoutManager).FindLastCompletelyVisibleItemPosition() == layoutManager.ItemCount - 1;
 					// If more than half of the first view shows, snap back to it. Once the last
 					// item is fully visible, snap to the first view only when snapLastItem is set;
 					// otherwise return null and leave the list as it is.
-					if (per > 0.5f && !atLastItem)
+					if (visibleFraction > 0.5f && !atLastItem)
 					{
 						return firstView;
 					}
@@ -404,10 +404,10 @@ namespace IXRIVAN.ViewAux
 						return null;
 					}
 					View lastChildView = layoutManager.FindViewByPosition(lastChild);
-					float @out;
+					float visibleFraction;
 					if (isRtlHorizontal)
 					{
-						@out = (float)helper.GetDecoratedEnd(lastChildView)
+						visibleFraction = (float)helper.GetDecoratedEnd(lastChildView)
 							   / helper.GetDecoratedMeasurement(lastChildView);
 					}
 					else
@@ -415,13 +415,13 @@ namespace IXRIVAN.ViewAux
 						// Fraction of the last view on screen. Example: TotalSpace 1000 minus
 						// start 900, over a 200-wide view, gives 0.5. That is not above the
 						// threshold, so the item before it is chosen.
-						@out = (float)(helper.TotalSpace - helper.GetDecoratedStart(lastChildView))
+						visibleFraction = (float)(helper.TotalSpace - helper.GetDecoratedStart(lastChildView))
 							   / helper.GetDecoratedMeasurement(lastChildView);
 					}
 					// Mirror of FindStartView: here a fully visible first item plays the role of
 					// the last item, and snapLastItem governs it too.
 					bool atFirstItem = ((LinearLayoutManager)layoutManager).FindFirstCompletelyVisibleItemPosition() == 0;
-					if (@out > 0.5f && !atFirstItem)
+					if (visibleFraction > 0.5f && !atFirstItem)
 					{
 						return lastChildView;
 					}
