@@ -168,11 +168,11 @@ namespace TicketLib.Adapters
                 FilterResults results = new FilterResults { };
                 try
                 {
-                    string tempConstraint = constraint.ToString();
+                    string query = constraint.ToString();
                     // The text is normalized and trimmed first, so surrounding spaces do not
                     // change the query.
-                    tempConstraint = PacketParser.Text.FixString(tempConstraint).Trim();
-                    List<TicketBusiness> ticList = AsyncContext.Run(() => TicketBusiness.FullSearchAsync(tempConstraint));
+                    query = PacketParser.Text.FixString(query).Trim();
+                    List<TicketBusiness> ticList = AsyncContext.Run(() => TicketBusiness.FullSearchAsync(query));
                     results.Values = Java.Lang.Object.FromArray(ticList
                                                                                 .Select(x => x.ToJavaObject())
                                                                                 .ToArray());
