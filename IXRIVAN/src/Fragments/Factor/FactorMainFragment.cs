@@ -78,7 +78,6 @@ class FactorMainFragment : SupportFragment, ITotalSum, IDependsOnCustomer
             var prefs = Activity.GetSharedPreferences("ixrivan.ixrivan", FileCreationMode.Private);
             // The mode is stored as an int, and List is used when nothing has been saved yet.
             effectiveViewMode = (ViewAux.ViewMode)prefs.GetInt("DefaultFactorViewMode", (int)ViewAux.ViewMode.List);
-            var args = Arguments;
 
             var b = LocalSettingBusiness.Settings.Products.PRDSite_JustMojood;
             ProgressDialog.ShowProgress(Activity, tokenSource);
