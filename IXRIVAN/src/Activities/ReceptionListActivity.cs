@@ -150,15 +150,15 @@ namespace IXRIVAN.Activities
                     // the list is empty, and in that case it reads as the receipt message.
                     if (receptions.Count <= 0)
                     {
-                        ((View)noReception).Visibility = ViewStates.Visible;
-                        ((TextView)noReception).Text = "دریافتی ثبت نشده است";
-                        ((View)receptionRecycler).Visibility = ViewStates.Gone;
+                        noReception.Visibility = ViewStates.Visible;
+                        noReception.Text = "دریافتی ثبت نشده است";
+                        receptionRecycler.Visibility = ViewStates.Gone;
                     }
                     else
                     {
-                        ((View)noReception).Visibility = ViewStates.Gone;
-                        ((TextView)noReception).Text = "پرداختی ثبت نشده است";
-                        ((View)receptionRecycler).Visibility = ViewStates.Visible;
+                        noReception.Visibility = ViewStates.Gone;
+                        noReception.Text = "پرداختی ثبت نشده است";
+                        receptionRecycler.Visibility = ViewStates.Visible;
                     }
 
                     receptionRecycler.SetAdapter(new ReceptionListAdapter(this, receptions, "", receptionRecycler));
@@ -192,13 +192,13 @@ namespace IXRIVAN.Activities
 
                     if (receptions != null && receptions.Count <= 0)
                     {
-                        ((View)noReception).Visibility = ViewStates.Visible;
-                        ((View)receptionRecycler).Visibility = ViewStates.Gone;
+                        noReception.Visibility = ViewStates.Visible;
+                        receptionRecycler.Visibility = ViewStates.Gone;
                     }
                     else
                     {
-                        ((View)noReception).Visibility = ViewStates.Gone;
-                        ((View)receptionRecycler).Visibility = ViewStates.Visible;
+                        noReception.Visibility = ViewStates.Gone;
+                        receptionRecycler.Visibility = ViewStates.Visible;
                     }
 
                     receptionRecycler.SetAdapter(new PaymentListAdapter(this, receptions, "", receptionRecycler));
