@@ -162,7 +162,7 @@ namespace IXRIVAN.DAL
             {
                 // On any failure the error is logged and null is returned. Callers that
                 // concatenate the result then get empty text where the description would be.
-                WebErrorLog.ErrorLogInstance.StartLog((Exception)thrown_exception, "", "AutoDescription");
+                WebErrorLog.ErrorLogInstance.StartLog(thrown_exception, "", "AutoDescription");
                 return null;
             }
             finally
@@ -305,7 +305,7 @@ namespace IXRIVAN.DAL
             }
             catch (Exception thrown_exception)
             {
-                WebErrorLog.ErrorLogInstance.StartLog((Exception)thrown_exception, "", "AutoDescriptionShort");
+                WebErrorLog.ErrorLogInstance.StartLog(thrown_exception, "", "AutoDescriptionShort");
                 return null;
             }
             finally
@@ -345,7 +345,7 @@ namespace IXRIVAN.DAL
             {
                 // Any failure, such as a null PrdInfo, gives null. Callers concatenate that
                 // result, so those descriptions just lose their product part.
-                WebErrorLog.ErrorLogInstance.StartLog((Exception)thrown_exception, "", "GetFactorDesc");
+                WebErrorLog.ErrorLogInstance.StartLog(thrown_exception, "", "GetFactorDesc");
                 return null;
             }
             finally
@@ -376,7 +376,7 @@ namespace IXRIVAN.DAL
             }
             catch (Exception thrown_exception)
             {
-                WebErrorLog.ErrorLogInstance.StartLog((Exception)thrown_exception, "", "FactorDescription");
+                WebErrorLog.ErrorLogInstance.StartLog(thrown_exception, "", "FactorDescription");
                 return null;
             }
             finally
@@ -434,7 +434,7 @@ namespace IXRIVAN.DAL
                 }
                 catch (Exception thrown_exception)
                 {
-                    WebErrorLog.ErrorLogInstance.StartLog((Exception)thrown_exception,
+                    WebErrorLog.ErrorLogInstance.StartLog(thrown_exception,
                         "GeneratePrintText/Line:" + outdata);
                 }
                 return outdata;
@@ -442,7 +442,7 @@ namespace IXRIVAN.DAL
             }
             catch (Exception thrown_exception)
             {
-                WebErrorLog.ErrorLogInstance.StartLog((Exception)thrown_exception, "", "GetTafsilPrintStyle");
+                WebErrorLog.ErrorLogInstance.StartLog(thrown_exception, "", "GetTafsilPrintStyle");
                 return null;
             }
             finally
@@ -466,7 +466,7 @@ namespace IXRIVAN.DAL
             }
             catch (Exception thrown_exception)
             {
-                WebErrorLog.ErrorLogInstance.StartLog((Exception)thrown_exception, "", "TafsilPrintStyle");
+                WebErrorLog.ErrorLogInstance.StartLog(thrown_exception, "", "TafsilPrintStyle");
                 return null;
             }
             finally
@@ -516,7 +516,7 @@ namespace IXRIVAN.DAL
             }
             catch (Exception thrown_exception)
             {
-                WebErrorLog.ErrorLogInstance.StartLog((Exception)thrown_exception, "", "GetAggregatedPrintStyle");
+                WebErrorLog.ErrorLogInstance.StartLog(thrown_exception, "", "GetAggregatedPrintStyle");
                 return null;
             }
             finally
@@ -540,7 +540,7 @@ namespace IXRIVAN.DAL
             }
             catch (Exception thrown_exception)
             {
-                WebErrorLog.ErrorLogInstance.StartLog((Exception)thrown_exception, "", "AggrtegatedPrintStyle");
+                WebErrorLog.ErrorLogInstance.StartLog(thrown_exception, "", "AggrtegatedPrintStyle");
                 return null;
             }
             finally
@@ -638,7 +638,7 @@ namespace IXRIVAN.DAL
             }
             catch (Exception thrown_exception)
             {
-                WebErrorLog.ErrorLogInstance.StartLog((Exception)thrown_exception, "", "SetTafsilParameters_Aghlam2");
+                WebErrorLog.ErrorLogInstance.StartLog(thrown_exception, "", "SetTafsilParameters_Aghlam2");
                 return null;
             }
             finally
@@ -695,7 +695,7 @@ namespace IXRIVAN.DAL
             }
             catch (Exception thrown_exception)
             {
-                WebErrorLog.ErrorLogInstance.StartLog((Exception)thrown_exception, "", "SetAggregatedParameters_Aghlam2");
+                WebErrorLog.ErrorLogInstance.StartLog(thrown_exception, "", "SetAggregatedParameters_Aghlam2");
                 return null;
             }
             finally
