@@ -40,9 +40,9 @@ namespace IXRIVAN
                 try
                 {
                     this.groupGuid = group;
-                    ((Activity)context).FindViewById<TextView>(Resource.Id.MainLayout_SumCredit).SetBackgroundColor(Android.Graphics.Color.DarkRed);
-                    ((Activity)context).FindViewById<TextView>(Resource.Id.MainLayout_SumDeposit).SetBackgroundColor(Android.Graphics.Color.DarkGreen);
-                    ((Activity)context).FindViewById<TextView>(Resource.Id.MainLayout_SumCount).SetText(ItemCount.ToString("N0"), TextView.BufferType.Normal);
+                    context.FindViewById<TextView>(Resource.Id.MainLayout_SumCredit).SetBackgroundColor(Android.Graphics.Color.DarkRed);
+                    context.FindViewById<TextView>(Resource.Id.MainLayout_SumDeposit).SetBackgroundColor(Android.Graphics.Color.DarkGreen);
+                    context.FindViewById<TextView>(Resource.Id.MainLayout_SumCount).SetText(ItemCount.ToString("N0"), TextView.BufferType.Normal);
                     // The totals are worked out off the UI thread, so a long list does not hold up
                     // building the adapter.
                     _ = Task.Run(RefreshSums);
@@ -92,7 +92,7 @@ namespace IXRIVAN
                     // HesabType is sent as its short value in text form, so the receiving activity
                     // has to parse a number.
                     sanadIntent.PutExtra("HesabType", ((short)HesabType.Taf).ToString());
-                    ((Activity)context).StartActivityForResult(sanadIntent, 0);
+                    context.StartActivityForResult(sanadIntent, 0);
                 }
                 catch (Exception ex)
                 {
@@ -165,7 +165,7 @@ namespace IXRIVAN
 
                     var intent = new Intent(context, typeof(CustomerDetailActivity));
                     intent.PutExtra("CustomerGuid", items[pos].Guid.ToString());
-                    ((Context)context).StartActivity(intent);
+                    context.StartActivity(intent);
                 }
                 catch (Exception ex)
                 { ex.StartLog(); }
@@ -238,15 +238,15 @@ namespace IXRIVAN
                         }
                     }
 
-                    ((Activity)context).RunOnUiThread(() =>
+                    context.RunOnUiThread(() =>
                     {
-                        ((Activity)context).FindViewById<TextView>(Resource.Id.MainLayout_SumDeposit).Text =
+                        context.FindViewById<TextView>(Resource.Id.MainLayout_SumDeposit).Text =
                             CreditSum.ToString("N0") + "\r\n" + CreditCount.ToString("N0");
 
-                        ((Activity)context).FindViewById<TextView>(Resource.Id.MainLayout_SumCredit).Text =
+                        context.FindViewById<TextView>(Resource.Id.MainLayout_SumCredit).Text =
                             DebitSum.ToString("N0") + "\r\n" + DebitCount.ToString("N0");
 
-                        ((Activity)context).FindViewById<TextView>(Resource.Id.MainLayout_SumCount).SetText(OrginItems?.Count.ToString("N0"), TextView.BufferType.Normal);
+                        context.FindViewById<TextView>(Resource.Id.MainLayout_SumCount).SetText(OrginItems?.Count.ToString("N0"), TextView.BufferType.Normal);
 
                     });
                 }
