@@ -119,7 +119,7 @@ namespace IXRIVAN.Adapters
                     // null list throws in the same way.
                     this.items = items.Cast<OrderReportBusiness>().ToList();
 
-                    ((Android.App.Activity)context).RunOnUiThread(() =>
+                    context.RunOnUiThread(() =>
                     {
                         NotifyDataSetChanged();
                     });

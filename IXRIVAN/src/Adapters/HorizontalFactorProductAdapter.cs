@@ -261,7 +261,7 @@ namespace IXRIVAN.Adapters
                 View itemView = (View)((View)sender).Parent.Parent;
                 int position = recycler.GetChildAdapterPosition(itemView);
                 if (position >= items.Count || position < 0) return;
-                ProductDetailDialogFragment.NewInstance(items[position].Guid).Show(((FragmentActivity)context).SupportFragmentManager, "productDetail");
+                ProductDetailDialogFragment.NewInstance(items[position].Guid).Show(context.SupportFragmentManager, "productDetail");
             }
             catch (Exception ex)
             {
@@ -408,7 +408,7 @@ namespace IXRIVAN.Adapters
                 if (position >= 0)
                 {
                     FactorItemDialogFragment.NewInstance(Factor.Guid, items[position].Guid, null).
-                        Show(((FragmentActivity)context).SupportFragmentManager, "detailPicker");
+                        Show(context.SupportFragmentManager, "detailPicker");
                 }
             }
             catch (Exception ex)
@@ -530,7 +530,7 @@ namespace IXRIVAN.Adapters
                 line = 5;
                 frag.OnValueChanged += Frag_OnValueChanged;
                 line = 6;
-                frag.Show(((FragmentActivity)context).SupportFragmentManager, "numberPicker");
+                frag.Show(context.SupportFragmentManager, "numberPicker");
                 line = 7;
             }
             catch (Exception ex)

@@ -128,7 +128,7 @@ namespace IXRIVAN.Adapters
                 {
                     // Skips the click while the activity is closing, since showing a dialog then
                     // can fail.
-                    if (((Android.App.Activity)context).IsFinishing)
+                    if (context.IsFinishing)
                         return;
                     // Assumes the image sits two levels below the row root in the layout.
                     View ok = (View)((View)sender).Parent.Parent;

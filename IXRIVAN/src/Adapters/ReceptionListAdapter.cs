@@ -194,7 +194,7 @@ namespace IXRIVAN.Adapters
             if (SelectedItemPosition < 0)
                 return;
             var item = items[SelectedItemPosition];
-            SendStatusDialogFragment.NewInstance(item).Show(((FragmentActivity)context).SupportFragmentManager, "errors");
+            SendStatusDialogFragment.NewInstance(item).Show(context.SupportFragmentManager, "errors");
         }
 
         private void Parent_Click(object sender, EventArgs e)

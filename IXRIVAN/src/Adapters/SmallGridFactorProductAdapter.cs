@@ -359,7 +359,7 @@ namespace IXRIVAN.Adapters
                     // Removing before adding keeps the handler from being attached twice.
                     picker.OnValueChanged -= Frag_OnValueChanged;
                     picker.OnValueChanged += Frag_OnValueChanged;
-                    picker.Show(((FragmentActivity) context).SupportFragmentManager, "numberPicker");
+                    picker.Show(context.SupportFragmentManager, "numberPicker");
                 }
                 catch (Exception ex)
                 {
@@ -380,7 +380,7 @@ namespace IXRIVAN.Adapters
                     }
                     FactorItemDialogFragment factorItemDialogFragment =
                         FactorItemDialogFragment.NewInstance(Factor.Guid, items[position].Guid, null);
-                    factorItemDialogFragment.Show(((FragmentActivity)context).SupportFragmentManager, "detailPicker");
+                    factorItemDialogFragment.Show(context.SupportFragmentManager, "detailPicker");
                 }
                 catch (Exception ex)
                 {
@@ -401,7 +401,7 @@ namespace IXRIVAN.Adapters
                     }
                     ProductDetailDialogFragment productDetailDialogFragment =
                         ProductDetailDialogFragment.NewInstance(items[position].Guid);
-                    productDetailDialogFragment.Show(((FragmentActivity)context).SupportFragmentManager, "productDetail");
+                    productDetailDialogFragment.Show(context.SupportFragmentManager, "productDetail");
                 }
                 catch (Exception ex)
                 {
