@@ -1167,7 +1167,7 @@ namespace IXRIVAN.Activities
                 // Validation errors come back in the result rather than as exceptions, and are
                 // shown in a dialog. Thrown exceptions are only logged.
                 if (result.HasError)
-                    ValidationErrorViewerDialogFragment.NewInstance(result).Show(((AndroidX.Fragment.App.FragmentActivity)this).SupportFragmentManager, "Errors");
+                    ValidationErrorViewerDialogFragment.NewInstance(result).Show(SupportFragmentManager, "Errors");
             }
             catch (Exception ex)
             {
