@@ -215,7 +215,7 @@ namespace IXRIVAN
 
                     // N0 adds group separators and rounds to whole units, so 1234567.6 is shown as
                     // 1,234,568.
-                    _viewholder.Price.Text = ((decimal) itemPrice).ToString("N0");
+                    _viewholder.Price.Text = itemPrice.ToString("N0");
                 }
                 catch (Exception ex)
                 { 
