@@ -394,7 +394,7 @@ namespace IXRIVAN
 
             try
             {
-                switch ((PacketParser.Entities.Document)items[index].AsType)
+                switch (items[index].AsType)
                 {
                     case PacketParser.Entities.Document.OrderBuy:
                         return true;
