@@ -59,7 +59,7 @@ namespace IXRIVAN.Adapters
                     vh.Code.Text = item.IdProduct;
                     vh.Name.Text = item.Name;
                     vh.Inventory.Text = item.Amount.ToString(culture);
-                    vh.Price.Text = item.Sell((EnPriceType)1).ToString("N0");
+                    vh.Price.Text = item.Sell(EnPriceType.sell1).ToString("N0");
                     if (!string.IsNullOrEmpty(item.PicFullPath))
                         Glide.With(vh.Image).Load(item.PicFullPath).Thumbnail(0.1f).Into(vh.Image);
                     else

@@ -158,21 +158,21 @@ namespace IXRIVAN.Adapters
                     var s = EntityCache.Business.Accounting.UserAccBusiness.CurrentUser.Settings.Products;
 
                     if (s.PriceLevel1)
-                        priceString += items[position].Sell((EnPriceType)1).ToString("N0") + "\n";
+                        priceString += items[position].Sell(EnPriceType.sell1).ToString("N0") + "\n";
                     if (s.PriceLevel2)
-                        priceString += items[position].Sell((EnPriceType)2).ToString("N0") + "\n";
+                        priceString += items[position].Sell(EnPriceType.sell2).ToString("N0") + "\n";
                     if (s.PriceLevel3)
-                        priceString += items[position].Sell((EnPriceType)3).ToString("N0") + "\n";
+                        priceString += items[position].Sell(EnPriceType.sell3).ToString("N0") + "\n";
                     if (s.PriceLevel4)
-                        priceString += items[position].Sell((EnPriceType)4).ToString("N0") + "\n";
+                        priceString += items[position].Sell(EnPriceType.sell4).ToString("N0") + "\n";
                     if (s.PriceLevel5)
-                        priceString += items[position].Sell((EnPriceType)5).ToString("N0") + "\n";
+                        priceString += items[position].Sell(EnPriceType.sell5).ToString("N0") + "\n";
                     if (s.PriceLevel6)
-                        priceString += items[position].Sell((EnPriceType)6).ToString("N0") + "\n";
+                        priceString += items[position].Sell(EnPriceType.sell6).ToString("N0") + "\n";
                     if (s.PriceLevel7)
-                        priceString += items[position].Sell((EnPriceType)7).ToString("N0") + "\n";
+                        priceString += items[position].Sell(EnPriceType.sell7).ToString("N0") + "\n";
                     if (s.PriceLevel8)
-                        priceString += items[position].Sell((EnPriceType)8).ToString("N0") + "\n";
+                        priceString += items[position].Sell(EnPriceType.sell8).ToString("N0") + "\n";
 
                     // Drops the trailing newline; with no levels enabled the result is empty.
                     if (priceString.Length > 0)
