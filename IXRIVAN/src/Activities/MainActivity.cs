@@ -130,7 +130,7 @@ namespace IXRIVAN.Activities
             await DAL.Cache.StartLocationService ( this);
             // The connection monitor is created only on API 24 and newer. OnDestroy disposes it
             // through a null-conditional call for that reason.
-            if ( (int)Build.VERSION.SdkInt >= 24 )
+            if ( Build.VERSION.SdkInt >= BuildVersionCodes.N )
                {
                state = new ConnectionStateMonitor ( this );
                }

@@ -209,7 +209,7 @@ namespace IXRIVAN.Activities
 				string path = string.Empty;
 				// Below API 29 the image goes to the shared public Pictures folder. From 29 on it
 				// goes to this app's own external Pictures folder.
-				if((int)Build.VERSION.SdkInt < 29)
+				if(Build.VERSION.SdkInt < BuildVersionCodes.Q)
 				{
 					path = Environment.GetExternalStoragePublicDirectory(Environment.DirectoryPictures).AbsolutePath;
 				}

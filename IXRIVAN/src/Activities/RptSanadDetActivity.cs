@@ -261,7 +261,7 @@ namespace IXRIVAN.Activities
                     // EnableSlowWholeDocumentDraw takes effect only if called before any WebView
                     // is created. It lets Draw capture the whole page rather than just the visible
                     // part.
-                    if ((int)Build.VERSION.SdkInt > 23)
+                    if (Build.VERSION.SdkInt > BuildVersionCodes.M)
                     {
                         WebView.EnableSlowWholeDocumentDraw();
                     }

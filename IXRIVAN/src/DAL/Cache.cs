@@ -197,7 +197,7 @@ namespace IXRIVAN.DAL
                 if(bundle != null)
                     intent.PutExtras(bundle);
                 intent.PutExtra("FromReceiver", startFromService);
-                if (startFromService && (int)Android.OS.Build.VERSION.SdkInt >= 26)
+                if (startFromService && Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.O)
                 {
                     context.StartForegroundService(intent);
                 }

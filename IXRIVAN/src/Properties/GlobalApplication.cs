@@ -35,7 +35,7 @@ namespace IXRIVAN.Properties {
 
                 // Notification channels exist only from API 26 (Android 8.0), and older versions
                 // lack these calls.
-                if ((int)Build.VERSION.SdkInt >= 26) {
+                if (Build.VERSION.SdkInt >= BuildVersionCodes.O) {
                     var notificationChannel = new NotificationChannel(NotificationParameters.TelvebexChannel,
                         "اعلان‌ها", NotificationImportance.Low);
                     notificationManager.CreateNotificationChannel(notificationChannel);

@@ -423,7 +423,7 @@ namespace IXRIVAN.Services
             {
                 NotificationManager notificationManager = (NotificationManager)GetSystemService(NotificationService);
                 // Notification channels exist only from API 26 (Oreo) onward.
-                if ((int)Build.VERSION.SdkInt >= 26)
+                if (Build.VERSION.SdkInt >= BuildVersionCodes.O)
                 {
                     string name = GetString(Resource.String.LocationService);
                     // Creating a channel that already exists with the same id does not change its
@@ -577,7 +577,7 @@ namespace IXRIVAN.Services
                 {
                     alarmManager.SetExactAndAllowWhileIdle(AlarmType.RtcWakeup, millisec, pIntent);
                 }
-                else if ((int)Build.VERSION.SdkInt >= 21)
+                else if (Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
                 {
                     alarmManager.SetExact(AlarmType.RtcWakeup, millisec, pIntent);
                 }
@@ -733,7 +733,7 @@ namespace IXRIVAN.Services
                     builder.AddAction(Resource.Mipmap.key, "روشن", gpsIntent);
                 }
                 builder.SetTicker("هشدار");
-                if ((int)Build.VERSION.SdkInt >= 26)
+                if (Build.VERSION.SdkInt >= BuildVersionCodes.O)
                 {
                     CreateNotifyChanel(NotificationImportance.High);
                     builder.SetChannelId(ChannelId);
@@ -823,7 +823,7 @@ namespace IXRIVAN.Services
                 line = 23;
                 builder.SetTicker("هشدار");
                 line = 24;
-                if ((int)Build.VERSION.SdkInt >= 26)
+                if (Build.VERSION.SdkInt >= BuildVersionCodes.O)
                 {
                     line = 25;
                     CreateNotifyChanel(priority);
