@@ -53,8 +53,8 @@ namespace IXRIVAN
         {
             using var p = new PerfMonitor(".ctor");
 
-            // tmp records the last step reached, so the error log shows how far construction got.
-            var tmp = 0;
+            // line records the last step reached, so the error log shows how far construction got.
+            var line = 0;
 
             try
             {
@@ -63,7 +63,7 @@ namespace IXRIVAN
                     items = new List<GardeshHesabBusiness>();
                 }
 
-                tmp = 1;
+                line = 1;
 
                 this.context = context;
 
@@ -78,7 +78,7 @@ namespace IXRIVAN
                 {
                     items = items?.OrderByDescending(x => x.Date).ToList();
                 }
-                tmp = 3;
+                line = 3;
 
                 // items and originalItems start as the same list object; filtering later replaces
                 // items with a new list, while originalItems keeps the full set for the filter.
@@ -92,7 +92,7 @@ namespace IXRIVAN
                 context.FindViewById<TextView>(Resource.Id.txt_total_credit).SetBackgroundColor(Color.DarkRed);
                 context.FindViewById<TextView>(Resource.Id.txt_total_debit).SetBackgroundColor(Color.DarkGreen);
 
-                tmp = 5;
+                line = 5;
 
                 // RefreshSums has to run after items is assigned, because it fills IsTafsili and
                 // the totals from it.
@@ -100,7 +100,7 @@ namespace IXRIVAN
             }
             catch (Exception ex)
             {
-                WebErrorLog.ErrorLogInstance.StartLog(ex, $"line:{tmp}");
+                WebErrorLog.ErrorLogInstance.StartLog(ex, $"line:{line}");
             }
         }
 
@@ -305,7 +305,7 @@ namespace IXRIVAN
         {
             using var p = new PerfMonitor(nameof(View_LongClick));
 
-            var tmp = 0;
+            var line = 0;
             try
             {
                 // The clicked view is mapped back to its holder so the row position can come from
@@ -313,25 +313,25 @@ namespace IXRIVAN
                 var ListItem = recycler.GetChildViewHolder((Android.Views.View)sender) as SanadDetViewHolder;
 
 
-                tmp = 1;
+                line = 1;
 
                 var hb = items[ListItem.Index];
 
-                tmp = 2;
+                line = 2;
 
                 // The dialog is given the entry and the account id of this adapter.
                 var df = IXRIVAN.Fragments.PrintVerificationDialogFragment.NewInstance(hb, _HesabGuid);
 
-                tmp = 3;
+                line = 3;
 
                 df.Show(context.SupportFragmentManager, "printVerification");
 
-                tmp = 4;
+                line = 4;
 
             }
             catch (Exception ex)
             {
-                WebErrorLog.ErrorLogInstance.StartLog(ex, $"line:{tmp}");
+                WebErrorLog.ErrorLogInstance.StartLog(ex, $"line:{line}");
             }
         }
         public override int ItemCount
@@ -502,27 +502,27 @@ namespace IXRIVAN
         {
             using var p = new PerfMonitor(nameof(SetFactorBody));
 
-            var tt = 0;
+            var line = 0;
             try
             {
                 var abb = items[index].TafsiliItems;
-                tt = 2;
+                line = 2;
                 // Position 0 is the header, so body positions are shifted down by one to reach
                 // TafsiliItems.
                 fvh.Name.Text = abb[position - 1].DescForDisplay;
-                tt = 7;
+                line = 7;
                 fvh.Count.Text = abb[position - 1].QT.ToString();
-                tt = 8;
+                line = 8;
                 fvh.UnitPrice.Text = abb[position - 1].Price.ToString("N0");
-                tt = 9;
+                line = 9;
                 // Credit and Debit are added rather than subtracted, so the total is right when
                 // only one side of the line item is non-zero.
                 fvh.Sum.Text = (abb[position - 1].Credit + abb[position - 1].Debit).ToString("N0");
-                tt = 10;
+                line = 10;
             }
             catch (Exception ex)
             {
-                WebErrorLog.ErrorLogInstance.StartLog(ex, $"{tt}");
+                WebErrorLog.ErrorLogInstance.StartLog(ex, $"{line}");
             }
         }
         void SetFactorHeader(ref FactorViewHolder fvh)

@@ -21,21 +21,21 @@ namespace IXRIVAN.DAL
         public static string ImagePath(FileManagement_Parts type, Context context)
         {
             using var p = new PacketParser.Entities.PerfMonitor("ImagePath");
-            // s holds the last step reached, so the logged "Line:" tag shows which call failed.
-            int s = 0;
+            // line holds the last step reached, so the logged "Line:" tag shows which call failed.
+            int line = 0;
             try
             {
-                s = 1;
+                line = 1;
                 string sdk33path = context.ApplicationContext.GetExternalFilesDir(null).AbsolutePath;
 
-                s = 4;
+                line = 4;
                 var p1 = System.IO.Path.Combine(sdk33path, "images", type.ToString());
 
-                s = 5;
+                line = 5;
                 return p1;
 
             }
-            catch (Exception exc) { WebErrorLog.ErrorLogInstance.StartLog(exc, $"Line:{s}"); return null; }
+            catch (Exception exc) { WebErrorLog.ErrorLogInstance.StartLog(exc, $"Line:{line}"); return null; }
         }
         /// <summary>
         /// If the folder lookup returns null, Path.Combine throws; that is logged and null is
