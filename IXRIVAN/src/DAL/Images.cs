@@ -29,10 +29,10 @@ namespace IXRIVAN.DAL
                 string sdk33path = context.ApplicationContext.GetExternalFilesDir(null).AbsolutePath;
 
                 line = 4;
-                var p1 = System.IO.Path.Combine(sdk33path, "images", type.ToString());
+                var folder = System.IO.Path.Combine(sdk33path, "images", type.ToString());
 
                 line = 5;
-                return p1;
+                return folder;
 
             }
             catch (Exception exc) { WebErrorLog.ErrorLogInstance.StartLog(exc, $"Line:{line}"); return null; }
