@@ -505,19 +505,19 @@ namespace IXRIVAN
             var line = 0;
             try
             {
-                var abb = items[index].TafsiliItems;
+                var lineItems = items[index].TafsiliItems;
                 line = 2;
                 // Position 0 is the header, so body positions are shifted down by one to reach
                 // TafsiliItems.
-                fvh.Name.Text = abb[position - 1].DescForDisplay;
+                fvh.Name.Text = lineItems[position - 1].DescForDisplay;
                 line = 7;
-                fvh.Count.Text = abb[position - 1].QT.ToString();
+                fvh.Count.Text = lineItems[position - 1].QT.ToString();
                 line = 8;
-                fvh.UnitPrice.Text = abb[position - 1].Price.ToString("N0");
+                fvh.UnitPrice.Text = lineItems[position - 1].Price.ToString("N0");
                 line = 9;
                 // Credit and Debit are added rather than subtracted, so the total is right when
                 // only one side of the line item is non-zero.
-                fvh.Sum.Text = (abb[position - 1].Credit + abb[position - 1].Debit).ToString("N0");
+                fvh.Sum.Text = (lineItems[position - 1].Credit + lineItems[position - 1].Debit).ToString("N0");
                 line = 10;
             }
             catch (Exception ex)
@@ -549,8 +549,8 @@ namespace IXRIVAN
             {
                 fvh.Price.Text = (items[index].TafsiliItems[position - 1].Debit +
                                   items[index].TafsiliItems[position - 1].Credit).ToString("N0");
-                var abb = items[index].TafsiliItems[position - 1];
-                fvh.Description.Text = abb.DescForDisplay;
+                var lineItem = items[index].TafsiliItems[position - 1];
+                fvh.Description.Text = lineItem.DescForDisplay;
             }
             catch (Exception ex)
             {
