@@ -23,18 +23,18 @@ namespace IXRIVAN.Services
                 var activity = result.ProbableActivities.ToList();
                 // Starts at -1 and 0 so an empty list, or one with every confidence at 0, maps to
                 // Unknown through the default case.
-                int tempActivity = -1;
-                int temp = 0;
+                int bestActivityType = -1;
+                int bestConfidence = 0;
 
                 // Strict greater-than keeps the first item on equal confidence, e.g. two
                 // activities at 50 keep the earlier one.
                 foreach (var item in activity)
-                    if (item.Confidence > temp)
+                    if (item.Confidence > bestConfidence)
                     {
-                        tempActivity = item.Type;
-                        temp = item.Confidence;
+                        bestActivityType = item.Type;
+                        bestConfidence = item.Confidence;
                     }
-                    var ac = GetActivity(tempActivity);
+                    var ac = GetActivity(bestActivityType);
 
                 // Same preference file name as StopServiceReceiver; the value is stored as the
                 // enum's int under "DetectedActivity".
