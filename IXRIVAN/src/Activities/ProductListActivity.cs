@@ -182,10 +182,10 @@ namespace IXRIVAN.Activities
                 _Search.FocusChange -= _Search_FocusChange;
                 _Search.QueryTextChange -= SearchTextChanged;
 
-                adapter1?.Dispose();
-                adapter2?.Dispose();
-                adapter3?.Dispose();
-                adapter4?.Dispose();
+                listAdapter?.Dispose();
+                smallGridAdapter?.Dispose();
+                largeGridAdapter?.Dispose();
+                defaultAdapter?.Dispose();
 
                 effectiveProducts = null;
             }
@@ -337,10 +337,10 @@ namespace IXRIVAN.Activities
 
 
 
-        HorizontalProductAdapter adapter1;
-        SmallGridProductAdapter adapter2;
-        LargeGridProductAdapter adapter3;
-        HorizontalProductAdapter adapter4;
+        HorizontalProductAdapter listAdapter;
+        SmallGridProductAdapter smallGridAdapter;
+        LargeGridProductAdapter largeGridAdapter;
+        HorizontalProductAdapter defaultAdapter;
         /// <summary>
         /// Rebuilds the layout manager and a new adapter over effectiveProducts for the given mode,
         /// saves the mode as the remembered default, and reapplies any live search text. It can be
@@ -356,7 +356,7 @@ namespace IXRIVAN.Activities
                     return;
 
                 // The old adapter is disposed before the new one is set. The stored
-                // adapter1..adapter4 references may still point at disposed instances afterwards.
+                // adapter fields may still point at disposed instances afterwards.
                 if (productsRecycler.GetAdapter() != null)
                 {
                     productsRecycler.GetAdapter().Dispose();
@@ -376,28 +376,28 @@ namespace IXRIVAN.Activities
                         case ViewMode.List:
                             productsRecycler.SetLayoutManager(new LinearLayoutManager(this, LinearLayoutManager.Vertical, false));
 
-                            adapter1 = new HorizontalProductAdapter(this, effectiveProducts, productsRecycler, groupGuid);
-                            productsRecycler.SetAdapter(adapter1);
+                            listAdapter = new HorizontalProductAdapter(this, effectiveProducts, productsRecycler, groupGuid);
+                            productsRecycler.SetAdapter(listAdapter);
                             break;
 
                         case ViewMode.GridSmall:
                             productsRecycler.SetLayoutManager(new GridLayoutManager(this, spanSmall));
 
-                            adapter2 = new SmallGridProductAdapter(effectiveProducts, this, productsRecycler, groupGuid);
-                            productsRecycler.SetAdapter(adapter2);
+                            smallGridAdapter = new SmallGridProductAdapter(effectiveProducts, this, productsRecycler, groupGuid);
+                            productsRecycler.SetAdapter(smallGridAdapter);
                             break;
 
                         case ViewMode.GridLarge:
                             productsRecycler.SetLayoutManager(new GridLayoutManager(this, spanLarge));
 
-                            adapter3 = new LargeGridProductAdapter(effectiveProducts, this, productsRecycler, groupGuid);
-                            productsRecycler.SetAdapter(adapter3);
+                            largeGridAdapter = new LargeGridProductAdapter(effectiveProducts, this, productsRecycler, groupGuid);
+                            productsRecycler.SetAdapter(largeGridAdapter);
                             break;
                         default:
                             productsRecycler.SetLayoutManager(new LinearLayoutManager(this, LinearLayoutManager.Vertical, false));
 
-                            adapter4 = new HorizontalProductAdapter(this, effectiveProducts, productsRecycler, groupGuid);
-                            productsRecycler.SetAdapter(adapter4);
+                            defaultAdapter = new HorizontalProductAdapter(this, effectiveProducts, productsRecycler, groupGuid);
+                            productsRecycler.SetAdapter(defaultAdapter);
                             break;
                     }
 
