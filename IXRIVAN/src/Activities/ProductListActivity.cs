@@ -244,12 +244,12 @@ namespace IXRIVAN.Activities
 
                 line = 1;
 
-                var asa = EntityCache.Business.Accounting.UserAccBusiness.CurrentUser?.Settings?.Products?.ProductSort ?? default;
+                var productSort = EntityCache.Business.Accounting.UserAccBusiness.CurrentUser?.Settings?.Products?.ProductSort ?? default;
                 // The product query starts here but is awaited only later, so the preference read
                 // and the click wiring run while it loads. An empty first argument and null group
                 // list request all products for an IncFactor order, in the user's saved sort
                 // order, or the default sort if no setting exists.
-                var p = EntityCache.Business.ProductCompactBusiness.GetAllAsync("", token.Token, new EntityCache.Business.OrderBusiness() { FactorType = Document.IncFactor }, null,false,null,null ,asa);
+                var productsTask = EntityCache.Business.ProductCompactBusiness.GetAllAsync("", token.Token, new EntityCache.Business.OrderBusiness() { FactorType = Document.IncFactor }, null,false,null,null ,productSort);
 
                 line = 2;
                 // LargeGrid is the layout used when no mode has been saved yet.
@@ -271,7 +271,7 @@ namespace IXRIVAN.Activities
                     // If the load is cancelled, for example by Back through token,
                     // effectiveProducts keeps its previous value, which is null on first load, and
                     // the view is still built from it.
-                    effectiveProducts = await p;
+                    effectiveProducts = await productsTask;
                 }
                 catch (Android.OS.OperationCanceledException)
                 {
@@ -367,7 +367,7 @@ namespace IXRIVAN.Activities
 
                 int spanSmall = int.Parse(this.Resources.GetString(Resource.String.productAppearance_maxColumnSmall));
 
-                var acceptableEditableDefaultViewMode = GetSharedPreferences("ixrivan.ixrivan", FileCreationMode.Private).Edit();
+                var prefEditor = GetSharedPreferences("ixrivan.ixrivan", FileCreationMode.Private).Edit();
 
                 RunOnUiThread(() =>
                 {
@@ -404,7 +404,7 @@ namespace IXRIVAN.Activities
                     // The mode is saved only after an adapter has been set. "DefaultViewMode" is
                     // the same key PopulateAsync reads on the next launch.
                     effectiveViewMode = mode;
-                    acceptableEditableDefaultViewMode.PutInt("DefaultViewMode", (int)effectiveViewMode).Apply();
+                    prefEditor.PutInt("DefaultViewMode", (int)effectiveViewMode).Apply();
 
                     // A new adapter starts unfiltered, so a query already typed into the search
                     // box is applied again. This only works while every adapter used here
