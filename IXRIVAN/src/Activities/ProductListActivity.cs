@@ -546,17 +546,13 @@ namespace IXRIVAN.Activities
             using PerfMonitor monitor = new PerfMonitor();
             try
             {
-                List<EntityCache.Business.ProductCompactBusiness> d;
-
                 if (prdGroup == null)
                 {
-                    d = await EntityCache.Business.ProductCompactBusiness.GetAllAsync("", default, new EntityCache.Business.OrderBusiness() { FactorType = Document.IncFactor }, null);
-                    effectiveProducts = d;
+                    effectiveProducts = await EntityCache.Business.ProductCompactBusiness.GetAllAsync("", default, new EntityCache.Business.OrderBusiness() { FactorType = Document.IncFactor }, null);
                 }
                 else
                 {
-                    d = await EntityCache.Business.ProductCompactBusiness.GetAllAsync("", default, new EntityCache.Business.OrderBusiness() { FactorType = Document.IncFactor }, new List<Guid> { prdGroup.Guid });
-                    effectiveProducts = d;
+                    effectiveProducts = await EntityCache.Business.ProductCompactBusiness.GetAllAsync("", default, new EntityCache.Business.OrderBusiness() { FactorType = Document.IncFactor }, new List<Guid> { prdGroup.Guid });
                 }
 
                 // groupGuid is set before ChangeViewMode because ChangeViewMode hands it to the
