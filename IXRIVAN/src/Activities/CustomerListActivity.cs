@@ -370,16 +370,13 @@ namespace IXRIVAN.Activities
                     var AllCustomers = await CusCompactBusiness.GetAllAsync(null, null, false);
                     line = 2;
 
-                    // A local copy is captured by the UI-thread lambda so the count comes from
-                    // this load.
-                    var temp = AllCustomers;
                     RunOnUiThread(() =>
                     {
-                        customersCountValue.Text = temp.Count.ToString();
+                        customersCountValue.Text = AllCustomers.Count.ToString();
                     });
                     line = 3;
 
-                    customerFragment.SetAdapter(temp, Guid.Empty);
+                    customerFragment.SetAdapter(AllCustomers, Guid.Empty);
                     line = 4;
                     // After the list is reloaded, any text still in the search box is applied
                     // again, so switching groups keeps the current search.
@@ -402,11 +399,10 @@ namespace IXRIVAN.Activities
                     line = 7;
                     var customers = await adapterItem.GetCustomers();
 
-                    var temp = customers;
                     line = 8;
                     RunOnUiThread(() =>
                     {
-                        customersCountValue.Text = temp.Count.ToString();
+                        customersCountValue.Text = customers.Count.ToString();
                     });
 
                     line = 9;
@@ -415,7 +411,7 @@ namespace IXRIVAN.Activities
                     // elsewhere.
                     RunOnUiThread(() =>
                     {
-                        customerFragment.SetAdapter(temp, adapterItem.Guid);
+                        customerFragment.SetAdapter(customers, adapterItem.Guid);
                     });
 
                     line = 10;
