@@ -177,12 +177,12 @@ namespace IXRIVAN.Activities
             try
             {
                 line = 1;
-                var c = await DAL.Cache.GetInstance(ApplicationContext, 20000);
+                var cache = await DAL.Cache.GetInstance(ApplicationContext, 20000);
                 line = 2;
                 var count = 0;
                 // A null cache counts as initialized. From the 22nd one-second wait on, a toast
                 // appears on every pass.
-                while (!(c?.Initialized ?? true))
+                while (!(cache?.Initialized ?? true))
                 {
                     await Task.Delay(1000);
                     if (count++ > 20)
@@ -205,7 +205,7 @@ namespace IXRIVAN.Activities
                     line = 51;
                     var token = DAL.Cache._loginToken.Token;
                     line = 52;
-                    await c.Buffer.ConnectAsync(UserInfo.configs, token, await LocalSettingBusiness.GetDbGuidAsync(), 30000);
+                    await cache.Buffer.ConnectAsync(UserInfo.configs, token, await LocalSettingBusiness.GetDbGuidAsync(), 30000);
 
                     line = 53;
                     await Task.Delay(100, token);
@@ -213,7 +213,7 @@ namespace IXRIVAN.Activities
                 }
 
                 // The ticket library works on the same cache instance.
-                TicketLib.Classes.TicketLibCache.Cache = c;
+                TicketLib.Classes.TicketLibCache.Cache = cache;
                 line = 55;
                 var inte = new Intent(this, typeof(MainActivity));
                 line = 5;

@@ -245,11 +245,11 @@ namespace IXRIVAN.Activities
 
                         progressBackground.Post(() =>  progressBackground.Visibility = ViewStates.Visible);
 
-                        var classes = await DAL.Cache.GetInstance(ApplicationContext, 20000);
+                        var cache = await DAL.Cache.GetInstance(ApplicationContext, 20000);
 
                         token.ThrowIfCancellationRequested();
 
-                        await classes.ConnectAsync(UserInfo.configs, token).ConfigureAwait(false);
+                        await cache.ConnectAsync(UserInfo.configs, token).ConfigureAwait(false);
 
 
                         await Task.Delay(2000, token);
@@ -262,12 +262,12 @@ namespace IXRIVAN.Activities
                         var userInfo = await UserInformationBusiness.GetAsync().ConfigureAwait(false);
                         token.ThrowIfCancellationRequested();
 
-                        var loginResult = classes?.Buffer?.LoginState;
+                        var loginResult = cache?.Buffer?.LoginState;
 
                         token.ThrowIfCancellationRequested();
 
                         //User ha brokhi mavaqe Wifi ya mobile dacheh moshkel shodand vali hatman ba mobile in enteha ham mikham an
-                        if (classes?.Buffer?.LoginState?.Status == EnLoginResult.NO_RESPONSE)
+                        if (cache?.Buffer?.LoginState?.Status == EnLoginResult.NO_RESPONSE)
                         {
                             token.ThrowIfCancellationRequested();
 
