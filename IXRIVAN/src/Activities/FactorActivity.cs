@@ -369,12 +369,12 @@ namespace IXRIVAN.Activities
                 #endregion
 
                 #region Setup Price Level
-                var adapter2 = new ArrayAdapter<string>(this, Resource.Layout.SupportSimpleSpinnerDropDownItem, new JavaList<string>(PriceLevelHelper.SellPriceLevel.Values));
+                var priceLevelAdapter = new ArrayAdapter<string>(this, Resource.Layout.SupportSimpleSpinnerDropDownItem, new JavaList<string>(PriceLevelHelper.SellPriceLevel.Values));
 
-                adapter2.SetDropDownViewResource(Resource.Layout.SpinnerDarkDropDownItem);
+                priceLevelAdapter.SetDropDownViewResource(Resource.Layout.SpinnerDarkDropDownItem);
                 RunOnUiThread(() =>
                 {
-                    this.priceLevel.Adapter = adapter2;
+                    this.priceLevel.Adapter = priceLevelAdapter;
                 });
                 line = 13;
                 this.Factor.OnSumChanged += Factor_OnSumChanged;
@@ -801,8 +801,8 @@ namespace IXRIVAN.Activities
                 {
                     var searchIMenuItem = this.toolbar.Menu.FindItem(Resource.Id.CP_Factor_Menu_Search);
                     line = 2;
-                    var searc = searchIMenuItem.ActionView;
-                    this.search = searc.JavaCast<AndroidX.AppCompat.Widget.SearchView>();
+                    var searchActionView = searchIMenuItem.ActionView;
+                    this.search = searchActionView.JavaCast<AndroidX.AppCompat.Widget.SearchView>();
                     line = 3;
                     this.search.QueryTextChange += this.Search_QueryTextChange;
                     line = 4;
@@ -1441,18 +1441,18 @@ namespace IXRIVAN.Activities
                     }
 
                     line = 4;
-                    var page3 = FactorExtraFragment.NewInstance();
+                    var extraFragment = FactorExtraFragment.NewInstance();
                     line = 5;
-                    page3.SumChanged -= this.Frag_InventoryChanged;
-                    page3.SumChanged += this.Frag_InventoryChanged;
-                    this.adapter.AddFragment(page3, "جزییات");
+                    extraFragment.SumChanged -= this.Frag_InventoryChanged;
+                    extraFragment.SumChanged += this.Frag_InventoryChanged;
+                    this.adapter.AddFragment(extraFragment, "جزییات");
 
                     line = 6;
-                    var page2 = FactorMainFragment.NewInstance(this.Factor);
+                    var mainFragment = FactorMainFragment.NewInstance(this.Factor);
                     line = 7;
-                    page2.SumChanged -= this.Frag_InventoryChanged;
-                    page2.SumChanged += this.Frag_InventoryChanged;
-                    this.adapter.AddFragment(page2, "فاکتور");
+                    mainFragment.SumChanged -= this.Frag_InventoryChanged;
+                    mainFragment.SumChanged += this.Frag_InventoryChanged;
+                    this.adapter.AddFragment(mainFragment, "فاکتور");
                     line = 8;
                     this.tabsContent.Adapter = this.adapter;
                     line = 9;
