@@ -177,11 +177,11 @@ namespace IXRIVAN.Activities {
                     line = 3;
                     if (prdGroupBusinesses != null)
                     {
-                        var l = prdGroupBusinesses.Select(s => s.Name).ToList();
+                        var groupNames = prdGroupBusinesses.Select(s => s.Name).ToList();
                         if (cancellationToken.IsCancellationRequested) return;
 
                         line = 4;
-                        var dataAdapter = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleSpinnerDropDownItem, l);
+                        var dataAdapter = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleSpinnerDropDownItem, groupNames);
                         RunOnUiThread(() =>
                             {
                                 this.sp_groups.Adapter = dataAdapter;
@@ -201,11 +201,11 @@ namespace IXRIVAN.Activities {
                     if (prdVahedBusinesses != null)
                     {
                         line = 7;
-                        var p = prdVahedBusinesses.Select(s => s.Name).ToList();
+                        var unitNames = prdVahedBusinesses.Select(s => s.Name).ToList();
                         if (cancellationToken.IsCancellationRequested) return;
 
                         line = 8;
-                        var dataAdapter = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleSpinnerDropDownItem, p);
+                        var dataAdapter = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleSpinnerDropDownItem, unitNames);
 
                         line = 9;
                         RunOnUiThread(() =>
@@ -220,11 +220,11 @@ namespace IXRIVAN.Activities {
                     // With no valid "SelectedGuid" extra the form is in add mode. prdGuid keeps
                     // its fresh Guid and _product stays null, which is what Imgv_done_Click uses
                     // to choose between new and edit.
-                    var g = Guid.TryParse(Intent.GetStringExtra("SelectedGuid"), out Guid x);
-                    if (g)
+                    var hasSelectedGuid = Guid.TryParse(Intent.GetStringExtra("SelectedGuid"), out Guid selectedGuid);
+                    if (hasSelectedGuid)
                     {
                         line = 12;
-                        prdGuid = x;
+                        prdGuid = selectedGuid;
 
                         line = 13;
                         _product = await ProductCompactBusiness.GetAsync(prdGuid).ConfigureAwait(false);
@@ -386,8 +386,8 @@ namespace IXRIVAN.Activities {
 					// gives "p.jpg". With no new photo, Pic keeps whatever the reloaded product
 					// already had, unless the picture was removed.
 					if (!string.IsNullOrEmpty(prdImagePath)) {
-						var zarr = prdImagePath.Split("/");
-						newProduct.Pic = zarr[zarr.Length - 1];
+						var pathParts = prdImagePath.Split("/");
+						newProduct.Pic = pathParts[pathParts.Length - 1];
 					}
 					else if (prdImageRemoved)
 						newProduct.Pic = "";
@@ -434,13 +434,13 @@ namespace IXRIVAN.Activities {
                 {
                     // There is nothing to copy when no photo was taken or the photo was cleared.
                     if (string.IsNullOrEmpty(this.prdImagePath)) return;
-                    var zarr = this.prdImagePath.Split("/");
+                    var pathParts = this.prdImagePath.Split("/");
 
                     // The local copy keeps the same file name that was written to Pic, so the
                     // product's Pic matches this file record.
                     FileInfoBusiness fileInfo = new FileInfoBusiness
                     {
-                        FileName = zarr[zarr.Length - 1],
+                        FileName = pathParts[pathParts.Length - 1],
                         Part = FileManagement_Parts.Product_image
                     };
                     Java.IO.File sourceFile = new Java.IO.File(this.prdImagePath);
@@ -530,10 +530,10 @@ namespace IXRIVAN.Activities {
 
             // ConfigureAwait(true) keeps the field write and the Glide call on the UI thread. A
             // null result means no photo, and the current image is left as it was.
-            var f = await TakePhoto.Instance.ShowDialog(this, prdGuid).ConfigureAwait(true);
-            if (f == null) return;
-            prdImagePath = f.Path;
-            Glide.With(this).Load(f).Thumbnail(.1f).Into(imgv_product);
+            var photo = await TakePhoto.Instance.ShowDialog(this, prdGuid).ConfigureAwait(true);
+            if (photo == null) return;
+            prdImagePath = photo.Path;
+            Glide.With(this).Load(photo).Thumbnail(.1f).Into(imgv_product);
         }
 
         private void Initialize()
