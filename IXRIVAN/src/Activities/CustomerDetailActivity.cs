@@ -396,9 +396,9 @@ namespace IXRIVAN.Activities
                 if (!string.IsNullOrEmpty(customer?.WebFace()))
                 {
                     line = 24;
-                    Java.IO.File f1 = new Java.IO.File(customer?.WebFace());
+                    Java.IO.File faceFile = new Java.IO.File(customer?.WebFace());
                     line = 25;
-                    if (f1.Exists())
+                    if (faceFile.Exists())
                     {
                         line = 26;
                         Glide.With(this).Load(customer?.WebFace()).Into(customerFace);
@@ -422,10 +422,10 @@ namespace IXRIVAN.Activities
                 if (!string.IsNullOrEmpty(customer?.WebSignature()))
                 {
                     line = 34;
-                    Java.IO.File f1 = new Java.IO.File(customer?.WebSignature());
+                    Java.IO.File signatureFile = new Java.IO.File(customer?.WebSignature());
                     line = 35;
 
-                    if (f1.Exists())
+                    if (signatureFile.Exists())
                     {
                         line = 36;
 
@@ -607,8 +607,8 @@ namespace IXRIVAN.Activities
             using var h = new PerfMonitor();
             try
             {
-                FullScreenImgDialogFragment f1 = FullScreenImgDialogFragment.NewInstance(customer?.PicSignFullPath);
-                f1.Show(SupportFragmentManager, "SignPic");
+                FullScreenImgDialogFragment dialog = FullScreenImgDialogFragment.NewInstance(customer?.PicSignFullPath);
+                dialog.Show(SupportFragmentManager, "SignPic");
             }
             catch (Exception ex) { WebErrorLog.ErrorLogInstance.StartLog(ex); }
         }
@@ -618,8 +618,8 @@ namespace IXRIVAN.Activities
             using var h = new PerfMonitor();
             try
             {
-                FullScreenImgDialogFragment f1 = FullScreenImgDialogFragment.NewInstance(customer?.PicFaceFullPath);
-                f1.Show(SupportFragmentManager, "CusPic");
+                FullScreenImgDialogFragment dialog = FullScreenImgDialogFragment.NewInstance(customer?.PicFaceFullPath);
+                dialog.Show(SupportFragmentManager, "CusPic");
             }
             catch (Exception ex) { WebErrorLog.ErrorLogInstance.StartLog(ex); }
         }
