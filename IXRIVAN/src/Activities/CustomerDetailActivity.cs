@@ -113,7 +113,7 @@ namespace IXRIVAN.Activities
         private AppBarLayout appBarLayout;
         private AndroidX.AppCompat.Widget.Toolbar toolbar;
 
-        private CircleImageView signatureImage2;
+        private CircleImageView signatureImage;
         private static readonly float PERCENTAGE_TO_SHOW_TITLE_AT_TOOLBAR = 0.8f;
         private static readonly float PERCENTAGE_TO_HIDE_TITLE_DETAILS = 0.3f;
         private static readonly int ALPHA_ANIMATIONS_DURATION = 200;
@@ -309,7 +309,7 @@ namespace IXRIVAN.Activities
                 toolbar = FindViewById<AndroidX.AppCompat.Widget.Toolbar>(Resource.Id.toolbar);
                 appBarLayout = FindViewById<AppBarLayout>(Resource.Id.app_bar_layout);
 
-                signatureImage2 = FindViewById<CircleImageView>(Resource.Id.signatureImage2);
+                signatureImage = FindViewById<CircleImageView>(Resource.Id.signatureImage2);
                 customerFace = FindViewById<CircleImageView>(Resource.Id.customerFace);
 
                 titleToolbar = FindViewById<PersianTextView>(Resource.Id.titleToolbar);
@@ -429,11 +429,11 @@ namespace IXRIVAN.Activities
                     {
                         line = 36;
 
-                        Glide.With(this).Load(customer?.WebSignature()).Into(signatureImage2);
+                        Glide.With(this).Load(customer?.WebSignature()).Into(signatureImage);
                         line = 37;
-                        signatureImage2.Click -= SignatureImage2_Click;
+                        signatureImage.Click -= SignatureImage_Click;
                         line = 38;
-                        signatureImage2.Click += SignatureImage2_Click;
+                        signatureImage.Click += SignatureImage_Click;
                         line = 39;
                     }
                     line = 40;
@@ -441,7 +441,7 @@ namespace IXRIVAN.Activities
                 else
                 {
                     line = 41;
-                    signatureImage2.SetImageResource(Resource.Drawable.sign);
+                    signatureImage.SetImageResource(Resource.Drawable.sign);
                     line = 42;
                 }
                 line = 43;
@@ -602,7 +602,7 @@ namespace IXRIVAN.Activities
 
 
 
-        private void SignatureImage2_Click(object sender, EventArgs e)
+        private void SignatureImage_Click(object sender, EventArgs e)
         {
             using var h = new PerfMonitor();
             try
@@ -1018,7 +1018,7 @@ namespace IXRIVAN.Activities
                     if (isTheTitleContainerVisible)
                     {
                         StartAlphaAnimation(titleContainer, ALPHA_ANIMATIONS_DURATION, ViewStates.Invisible);
-                        StartAlphaAnimation(signatureImage2, ALPHA_ANIMATIONS_DURATION, ViewStates.Invisible);
+                        StartAlphaAnimation(signatureImage, ALPHA_ANIMATIONS_DURATION, ViewStates.Invisible);
                         isTheTitleContainerVisible = false;
                     }
                 }
@@ -1028,7 +1028,7 @@ namespace IXRIVAN.Activities
                     if (!isTheTitleContainerVisible)
                     {
                         StartAlphaAnimation(titleContainer, ALPHA_ANIMATIONS_DURATION, ViewStates.Visible);
-                        StartAlphaAnimation(signatureImage2, ALPHA_ANIMATIONS_DURATION, ViewStates.Visible);
+                        StartAlphaAnimation(signatureImage, ALPHA_ANIMATIONS_DURATION, ViewStates.Visible);
                         isTheTitleContainerVisible = true;
                     }
                 }
