@@ -50,11 +50,11 @@ namespace IXRIVAN.Adapters
                         // Matching is ordinal and case-sensitive on Description. Items with a null
                         // note never match, so any non-empty search leaves them out.
                         this.items = new List<OrderReportBusiness>();
-                        foreach (var item2 in items)
+                        foreach (var item in items)
                         {
-                            if (item2.Description != null && item2.Description.Contains(SearchString))
+                            if (item.Description != null && item.Description.Contains(SearchString))
                             {
-                                this.items.Add(item2);
+                                this.items.Add(item);
                             }
                         }
                         
@@ -202,11 +202,11 @@ namespace IXRIVAN.Adapters
             // The status view's parent is taken as the row, because the click arrives on the child
             // view. The position it yields indexes items; a row that is being removed or not yet
             // laid out yields -1, and the click is then ignored.
-            var itemPosition1 = recycler.GetChildAdapterPosition((View)((View)sender).Parent);
-            if (itemPosition1 < 0)
+            var itemPosition = recycler.GetChildAdapterPosition((View)((View)sender).Parent);
+            if (itemPosition < 0)
                 return;
 
-            SendStatusDialogFragment.NewInstance(items[itemPosition1])
+            SendStatusDialogFragment.NewInstance(items[itemPosition])
                 .Show(context.SupportFragmentManager, "errors");
         }
 
@@ -219,7 +219,7 @@ namespace IXRIVAN.Adapters
                     var itemView = LayoutInflater.From(parent.Context)
                         .Inflate(Resource.Layout.FactorListItemTemplate, parent, false);
 
-                    var parent2 = itemView.FindViewById<ConstraintLayout>(Resource.Id.factor_list_item_parent);
+                    var rowLayout = itemView.FindViewById<ConstraintLayout>(Resource.Id.factor_list_item_parent);
 
                     var serverSend = itemView.FindViewById<TextView>(Resource.Id.factor_list_item_server_send);
 
@@ -228,7 +228,7 @@ namespace IXRIVAN.Adapters
                     // never gains a second handler. The clicked item is therefore resolved from
                     // the row's current position at click time, not captured here.
                     serverSend.Click += ServerSend_Click;
-                    parent2.Click += Parent_Click;
+                    rowLayout.Click += Parent_Click;
 
                     var itemViewHolder = new FactorListViewHolder(itemView);
                     return itemViewHolder;
