@@ -159,12 +159,12 @@ namespace IXRIVAN.Adapters
                 if (position < 0 || position > items.Count - 1) return;
 
                 OrderBusiness cls = Factor;
-                var x = (PersianTextView)sender;
+                var button = (PersianTextView)sender;
                 var item = items[position];
 
                 // The button text decides the direction: any text containing "+" increases, and
                 // every other text decreases.
-                if (x.Text.Contains("+"))
+                if (button.Text.Contains("+"))
                 {
                     // In the secondary unit, one tap adds 1 / V2Qt to the secondary count and
                     // nothing to the main quantity. Example: V2Qt = 12 adds about 0.0833 per tap.
