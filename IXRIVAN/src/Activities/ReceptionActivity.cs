@@ -1186,11 +1186,11 @@ namespace IXRIVAN.Activities
                     return;
                 }
                 line = 4;
-                var x = new Intent(this, typeof(PrintPreviewActivity));
+                var intent = new Intent(this, typeof(PrintPreviewActivity));
                 line = 5;
-                x.PutExtra("Print.Styles", JsonConvert.SerializeObject(list));
+                intent.PutExtra("Print.Styles", JsonConvert.SerializeObject(list));
                 line = 6;
-                StartActivity(x);
+                StartActivity(intent);
                 line = 7;
             }
             catch (Exception ex)
