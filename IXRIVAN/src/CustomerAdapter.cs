@@ -85,10 +85,10 @@ namespace IXRIVAN
                     // being removed gives -1. The index exception that follows is caught and
                     // logged.
                     var pos = recycler.GetChildAdapterPosition(sender as View);
-                    var cs = items[pos].Guid;
+                    var customerGuid = items[pos].Guid;
 
                     var sanadIntent = new Intent(context, typeof(RptSanadDetActivity));
-                    sanadIntent.PutExtra("CustomerGuid", cs.ToString());
+                    sanadIntent.PutExtra("CustomerGuid", customerGuid.ToString());
                     // HesabType is sent as its short value in text form, so the receiving activity
                     // has to parse a number.
                     sanadIntent.PutExtra("HesabType", ((short)HesabType.Taf).ToString());
