@@ -387,11 +387,11 @@ namespace IXRIVAN.Adapters
                 else
                 {
                     Intent data = new Intent();
-                    var tafktafsilGuid = items[position].Guid;
+                    var tafsilGuid = items[position].Guid;
 
-                    data.PutExtra("SelectedGuid", tafktafsilGuid.ToString());
+                    data.PutExtra("SelectedGuid", tafsilGuid.ToString());
                     // An empty Guid is not returned, so the picker stays open.
-                    if (tafktafsilGuid != System.Guid.Empty)
+                    if (tafsilGuid != System.Guid.Empty)
                     {
                         context.SetResult(Result.Ok, data);
                         context.Finish();
