@@ -204,10 +204,10 @@ namespace IXRIVAN.Adapters
                 // plus/minus buttons must stay exactly two levels below the row root in
                 // prod_largegrid_row; otherwise GetChildAdapterPosition returns -1 and the click
                 // is ignored.
-                var b1 = (View) ((View) sender).Parent.Parent;
+                var row = (View) ((View) sender).Parent.Parent;
                 phase = 1;
 
-                int h = recycler.GetChildAdapterPosition(b1);
+                int h = recycler.GetChildAdapterPosition(row);
                 phase = 2;
                 // A position of -1 (row detached or being recycled) or one past the end after a
                 // filter change is dropped silently rather than indexing items.
@@ -280,8 +280,8 @@ namespace IXRIVAN.Adapters
         {
             try
             {
-                var b1 = (View) ((View) sender).Parent.Parent;
-                int h = recycler.GetChildAdapterPosition(b1);
+                var row = (View) ((View) sender).Parent.Parent;
+                int h = recycler.GetChildAdapterPosition(row);
                 OrderBusiness ord = Factor;
                 var OrderCount = (PersianTextView) sender;
                 if (h < 0 || h >= items.Count)
