@@ -290,8 +290,7 @@ namespace IXRIVAN
                 v.Click += TafsiliClick;
                 v.LongClick += View_LongClick;
 
-                var vh = new SanadDetViewHolder(v);
-                return vh;
+                return new SanadDetViewHolder(v);
             }
             catch (Exception ex)
             {

@@ -76,9 +76,7 @@ namespace IXRIVAN.Adapters
 
                 itemView.SetOnClickListener(this);
 
-                var vh = new DatabaseManagerAdapterViewHolder(itemView);
-
-                return vh;
+                return new DatabaseManagerAdapterViewHolder(itemView);
             }
             catch (Exception e)
             {

@@ -230,8 +230,7 @@ namespace IXRIVAN.Adapters
                     serverSend.Click += ServerSend_Click;
                     rowLayout.Click += Parent_Click;
 
-                    var itemViewHolder = new FactorListViewHolder(itemView);
-                    return itemViewHolder;
+                    return new FactorListViewHolder(itemView);
                 }
                 catch (Exception e)
                 {

@@ -69,9 +69,7 @@ namespace IXRIVAN.Adapters
                         .Inflate(Resource.Layout.gpslog_row, parent, false);
 
 
-                    var vh = new GpsLogViewHolder(itemView);
-
-                    return vh;
+                    return new GpsLogViewHolder(itemView);
                 }
                 catch (Exception e)
                 {

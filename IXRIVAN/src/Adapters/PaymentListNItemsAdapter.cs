@@ -72,9 +72,7 @@ namespace IXRIVAN.Adapters
                 var itemView = LayoutInflater.From(parent.Context)
                     .Inflate(Resource.Layout.paymentlastnitem_row, parent, false);
 
-                var vh = new PaymentLastNItemsViewHolder(itemView);
-
-                return vh;
+                return new PaymentLastNItemsViewHolder(itemView);
             }
             catch (Exception e)
             {

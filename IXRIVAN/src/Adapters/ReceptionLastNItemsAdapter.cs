@@ -72,8 +72,7 @@ namespace IXRIVAN.Adapters
                 {
                     // attachToRoot is false because RecyclerView adds the row itself.
                     View itemView = From(parent.Context).Inflate(Resource.Layout.LastNItemsReceptionItemView, parent, false);
-                    var vholder = new ReceptionLastNItemsViewHolder(itemView);
-                    return vholder;
+                    return new ReceptionLastNItemsViewHolder(itemView);
                 }
                 catch (Exception ex)
                 {
