@@ -574,7 +574,7 @@ namespace IXRIVAN.DAL
                 string row = rgstart2.SuccessfullMatch.Replace("<ROW>", "").Replace("</ROW>", "");
                 string pattern_row = rgstart2.SuccessfullMatch;
                 #region Inner Rows
-                short mdn = 1;
+                short rowNumber = 1;
                 if (sanads != null && sanads.Any())
                 {
                     foreach (GardeshHesabBusiness item in sanads)
@@ -592,7 +592,7 @@ namespace IXRIVAN.DAL
                                 string rowdata = row;
                                 // Detail rows reuse the parent document's counter, so every detail
                                 // row under one document gets the same Radif as that document.
-                                rowdata = ParameterReplacement.SetParameter_StringImage("Radif", mdn.ToString(), rowdata);
+                                rowdata = ParameterReplacement.SetParameter_StringImage("Radif", rowNumber.ToString(), rowdata);
                                 rowdata = ParameterReplacement.SetParameter_StringImage("RowDesc", GetFactorDesc(item2), rowdata);
                                 rowdata = ParameterReplacement.SetParameter_StringImage("Date", item2.DateSh, rowdata);
                                 // The detail row's sum is credit minus debit, the opposite sign of
@@ -613,7 +613,7 @@ namespace IXRIVAN.DAL
                         if (tempdata.Trim() != "")
                             tempdata = tempdata.Replace(pattern_row, tafsilouterline);
 
-                        tempdata = ParameterReplacement.SetParameter_StringImage("Radif", mdn.ToString(), tempdata);
+                        tempdata = ParameterReplacement.SetParameter_StringImage("Radif", rowNumber.ToString(), tempdata);
                         tempdata = ParameterReplacement.SetParameter_StringImage("RowDesc", item.AutoDescriptionShort, tempdata);
                         tempdata = ParameterReplacement.SetParameter_StringImage("Date", item.DateSh, tempdata);
                         tempdata = ParameterReplacement.SetParameter_StringImage("Time", item.Date.ToShortDateString(), tempdata);
@@ -625,7 +625,7 @@ namespace IXRIVAN.DAL
                             newdata += tempdata;
                         // The counter runs across documents only, starting at 1. Being a short, it
                         // would wrap past 32767 documents.
-                        mdn++;
+                        rowNumber++;
                     }
                 }
                 #endregion
@@ -663,13 +663,13 @@ namespace IXRIVAN.DAL
                 string row = rgstart2.SuccessfullMatch.Replace("<ROW>", "").Replace("</ROW>", "");
                 string pattern_row = rgstart2.SuccessfullMatch;
                 #region Inner Rows
-                short mdn = 1;
+                short rowNumber = 1;
                 if (sanads != null && sanads.Any())
                 {
                     foreach (GardeshHesabBusiness item in sanads)
                     {
                         string rowdata = row;
-                        rowdata = ParameterReplacement.SetParameter_StringImage("Radif", mdn.ToString(), rowdata);
+                        rowdata = ParameterReplacement.SetParameter_StringImage("Radif", rowNumber.ToString(), rowdata);
                         rowdata = ParameterReplacement.SetParameter_StringImage("RowDesc", item.AutoDescriptionShort, rowdata);
                         rowdata = ParameterReplacement.SetParameter_StringImage("Date", item.DateSh, rowdata);
                         rowdata = ParameterReplacement.SetParameter_StringImage("Time", item.Date.ToShortDateString(), rowdata);
@@ -681,7 +681,7 @@ namespace IXRIVAN.DAL
                             newdata = rowdata;
                         else
                             newdata += rowdata;
-                        mdn++;
+                        rowNumber++;
                     }
                 }
                 #endregion
