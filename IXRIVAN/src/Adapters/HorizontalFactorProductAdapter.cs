@@ -209,9 +209,9 @@ namespace IXRIVAN.Adapters
                 line = 4;
                 OrderBusiness cls = Factor;
                 line = 5;
-                PersianTextView oPersianTextView = (PersianTextView)sender;
+                PersianTextView button = (PersianTextView)sender;
                 line = 6;
-                if (oPersianTextView.Text.Contains("+"))
+                if (button.Text.Contains("+"))
                 {
                     // Each tap here moves the main quantity by V2Qt, one secondary unit's worth;
                     // with V2Qt = 12 a tap adds 12 to Quantity and nothing to the secondary count.
