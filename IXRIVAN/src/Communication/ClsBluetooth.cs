@@ -19,7 +19,7 @@ namespace IXRIVAN.Communication
 
         private BluetoothDevice _Dev;
         private List<byte> _Buffer;
-        private static object ob = new object();
+        private static object syncRoot = new object();
         private static bool isPrinting = false;
         private static int MAX_BUFFER = 2048;
         private int tryCount = 0;
@@ -123,7 +123,7 @@ namespace IXRIVAN.Communication
                     socket.Close();
                     socket?.Dispose();
                     socket = null;
-                    lock (ob)
+                    lock (syncRoot)
                         isPrinting = false;
                 }
                 catch (Java.IO.IOException ex1)
@@ -148,7 +148,7 @@ namespace IXRIVAN.Communication
                     catch (System.Exception)
                     {
                     }
-                    lock (ob)
+                    lock (syncRoot)
                         isPrinting = false;
                 }
             }
@@ -167,7 +167,7 @@ namespace IXRIVAN.Communication
                 {
                     if (socket == null)
                     {
-                        lock (ob)
+                        lock (syncRoot)
                             isPrinting = true;
                         tryCount++;
                         UUID uuid = UUID.FromString("00001101-0000-1000-8000-00805f9b34fb");
