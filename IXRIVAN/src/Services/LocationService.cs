@@ -518,17 +518,17 @@ namespace IXRIVAN.Services
                     }
                 }
                 line = 4;
-                var newDate = list?.OrderBy(o => o.Item1).ToList();
+                var sortedPeriods = list?.OrderBy(o => o.Item1).ToList();
                 line = 5;
-                var nextItem = newDate.FirstOrDefault(x => x.Item1 > date);
+                var nextItem = sortedPeriods.FirstOrDefault(x => x.Item1 > date);
                 line = 6;
                 if (nextItem == null)
                 {
                     line = 7;
                     // No period starts later today, so the alarm is set for tomorrow at the
-                    // earliest start time. newDate is sorted, so newDate[0] is that earliest
+                    // earliest start time. sortedPeriods[0] is that earliest
                     // period.
-                    SetNextTime(new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, newDate[0].Item1.Hour, newDate[0].Item1.Minute, 0).AddDays(1));
+                    SetNextTime(new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, sortedPeriods[0].Item1.Hour, sortedPeriods[0].Item1.Minute, 0).AddDays(1));
                 }
                 else
                 {
@@ -905,10 +905,10 @@ namespace IXRIVAN.Services
                     {
                         message = "ثبت موقعیت: غیرفعال.\r\n";
 
-                        DateTime x = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day,
+                        DateTime nextActivation = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day,
                                         list[0].Item1.Hour, list[0].Item1.Minute, list[0].Item1.Second).AddDays(1);
 
-                        message += "زمان فعال سازی بعدی:" + Calendar.MiladiToShamsi(x) + " " + x.ToString("HH:mm");
+                        message += "زمان فعال سازی بعدی:" + Calendar.MiladiToShamsi(nextActivation) + " " + nextActivation.ToString("HH:mm");
                     }
                     else
                     {
