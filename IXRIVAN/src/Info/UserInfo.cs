@@ -41,7 +41,7 @@ namespace IXRIVAN.Info
         internal static List<ClientHub.ClientConfig> configs {
             get
             {
-                List<ClientHub.ClientConfig> l = new List<ClientHub.ClientConfig>() {
+                return new List<ClientHub.ClientConfig>() {
                     new ClientHub.ClientConfig()
                     {
                         Source=ENSource.Android,
@@ -54,7 +54,6 @@ namespace IXRIVAN.Info
                         CompressedMode = ENCompressedMode.Gzip
                     }
                 };
-                return l;
             }
         }
         public static void Reset()
