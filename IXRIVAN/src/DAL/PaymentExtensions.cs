@@ -31,15 +31,15 @@ namespace IXRIVAN.DAL
 
 
                 if (pardakht.Bank != null)
-                    foreach (var nghd in pardakht.Bank)
-                    l.Add(nghd);
+                    foreach (var bank in pardakht.Bank)
+                    l.Add(bank);
 
                 if (pardakht.CheckSh != null)
-                    foreach (var nghd in pardakht.CheckSh)
-                    l.Add(nghd);
+                    foreach (var check in pardakht.CheckSh)
+                    l.Add(check);
                 if (pardakht.CheckM != null)
-                    foreach (var nghd in pardakht.CheckM)
-                    l.Add(nghd);
+                    foreach (var check in pardakht.CheckM)
+                    l.Add(check);
 
                 return l;
             }
