@@ -68,6 +68,23 @@ namespace EntityCache.Tests
         }
 
         [Fact]
+        public async Task AccountsTheDatabaseDidNotStoreAreNotCached()
+        {
+            // A file without the account tables: each save reports an error.
+            var connection = new SQLite.SQLiteAsyncConnection(Path.Combine(_fixture.Folder, "notables.db"));
+            object Store(string name) => Activator.CreateInstance(typeof(ClsCache).Assembly.GetType("EntityCache.Persistence.Repository.Accounting." + name), connection, _fixture.Cache.Context);
+            var kols = new EntityCache.Cache.Repository.Accounting.KolCacheRepository((EntityCache.Core.Repository.Accounting.IKolRepository)Store("KolPersistanceRepository"), 60);
+            var moeins = new EntityCache.Cache.Repository.Accounting.MoeinCacheRepository((EntityCache.Core.Repository.Accounting.IMoeinRepository)Store("MoeinPersistanceRepository"), 60);
+            var kol = new KolBusiness { Guid = Guid.NewGuid(), Name = "Cash" };
+            var moein = new MoeinBusiness { Guid = Guid.NewGuid(), Name = "Cash box" };
+
+            Assert.True((await kols.SaveRangeAsync(new System.Collections.Generic.List<KolBusiness> { kol }, 0, "")).HasError);
+            Assert.True((await moeins.SaveRangeAsync(new System.Collections.Generic.List<MoeinBusiness> { moein }, 0, "")).HasError);
+            Assert.Null(await kols.GetAsync(kol.Guid));
+            Assert.Null(await moeins.GetAsync(moein.Guid));
+        }
+
+        [Fact]
         public async Task OrderWithLinesIsTotalledValidatedAndSaved()
         {
             var cus = new CusBusiness { Name = "Sara", Family = "Karimi", Code = "2001", Status = true };

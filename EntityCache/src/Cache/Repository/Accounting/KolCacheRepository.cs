@@ -71,8 +71,8 @@ namespace EntityCache.Cache.Repository.Accounting
 
 
         /// <summary>
-        /// Saves the list through the database layer, then refreshes each item in the cache. A null
-        /// or empty list returns a default result without touching either.
+        /// Saves the list through the database layer, then, if that succeeded, refreshes each item
+        /// in the cache. A null or empty list returns a default result without touching either.
         /// </summary>
         public async Task<ReturnedSaveFuncInfo> SaveRangeAsync(List<KolBusiness> lstHesabsListKol, short tryCount, string tranName)
         {
@@ -88,8 +88,9 @@ namespace EntityCache.Cache.Repository.Accounting
                     ReturnedSaveFuncInfo fRes = await
             this.dbRepository.SaveRangeAsync(lstHesabsListKol, tryCount, tranName)
             ;
-                    // Every item is re-timed under its own Guid, even if the returned info reports
-                    // a failure.
+                    // A failed save leaves the cache alone; otherwise every item is re-timed under
+                    // its own Guid.
+                    if (fRes.HasError) return fRes;
                     foreach (var item in lstHesabsListKol)
                     {
                         this.TimingCache.UpdateTime(item.Guid, item);

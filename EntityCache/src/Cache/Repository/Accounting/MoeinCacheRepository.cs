@@ -72,8 +72,9 @@ namespace EntityCache.Cache.Repository.Accounting
                 try
                 {
                     ReturnedSaveFuncInfo ret = await dbRepository.SaveRangeAsync(lstHesabsListMoein, tryCount, tranName);
-                    // The cache is refreshed only after the database save returns, so a save that
-                    // throws leaves the cached entries as they were.
+                    // The cache is refreshed only after the database save succeeds, so a failed
+                    // save leaves the cached entries as they were.
+                    if (ret.HasError) return ret;
                     foreach (MoeinBusiness item in lstHesabsListMoein)
                     {
                         TimingCache.UpdateTime(item.Guid, item);
