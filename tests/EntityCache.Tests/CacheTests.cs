@@ -85,6 +85,37 @@ namespace EntityCache.Tests
         }
 
         [Fact]
+        public async Task GlobalSettingsSetAgainWithinAMinuteAreSavedOnceAMinuteHasPassedSinceTheLastSave()
+        {
+            // Moving the last save time back stands for the time passing between the sets.
+            var lastSave = typeof(LocalSettingBusiness).GetProperty("LastSettingSaveTime", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            void SetAfter(int seconds, string title)
+            {
+                lastSave.SetValue(null, ((DateTime)lastSave.GetValue(null)).AddSeconds(-seconds));
+                LocalSettingBusiness.Settings = new PacketParser.Settings.Accounting.AccGlobalSettings { CompanyInfo = { CompanyTitle = title } };
+            }
+            // Read from the file itself, as the next start of the app reads it.
+            using var db = new SQLite.SQLiteConnection(Path.Combine(_fixture.Folder, "cache.db"));
+            async Task<string> StoredAsync(string expected)
+            {
+                string stored = null;
+                for (var i = 0; i < 30 && stored != expected; i++)
+                {
+                    await Task.Delay(100);
+                    stored = PacketParser.Settings.Accounting.AccGlobalSettings.FromString(db.ExecuteScalar<string>("select Value from LocalSetting where Key = ?", "AccGlobalSettings"))?.CompanyInfo.CompanyTitle;
+                }
+                return stored;
+            }
+            lastSave.SetValue(null, DateTime.MinValue.AddDays(1));
+            SetAfter(0, "first");
+            Assert.Equal("first", await StoredAsync("first"));
+            SetAfter(50, "second");
+            SetAfter(50, "third");
+
+            Assert.Equal("third", await StoredAsync("third"));
+        }
+
+        [Fact]
         public async Task OrderWithLinesIsTotalledValidatedAndSaved()
         {
             var cus = new CusBusiness { Name = "Sara", Family = "Karimi", Code = "2001", Status = true };

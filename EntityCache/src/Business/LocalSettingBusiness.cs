@@ -196,10 +196,8 @@ namespace EntityCache.Business
                     line = 1;
                     _settings = value;
                     line = 2;
-                    // Persists at most about once a minute. Because LastSettingSaveTime is reset
-                    // on every set, even a skipped one, sets less than a minute apart keep
-                    // postponing the save. Example: sets at 0:00, 0:50 and 1:40 save only the
-                    // first.
+                    // Persists at most about once a minute, counted from the last save. Example:
+                    // sets at 0:00, 0:50 and 1:40 save the first and the third.
                     if ((DateTime.Now.Subtract(LastSettingSaveTime)).TotalMinutes>1)
                     {
 
@@ -214,9 +212,9 @@ namespace EntityCache.Business
                     // this setter.
                     var r = Task.Run(() => local.SaveAsync());
                     line = 7;
+                    LastSettingSaveTime = DateTime.Now;
                     }
                     line = 8;
-                    LastSettingSaveTime = DateTime.Now;
                     line = 9;
                 }
                 catch (Exception ex)
