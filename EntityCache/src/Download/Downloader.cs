@@ -272,9 +272,7 @@ namespace EntityCache.Download
                         if (newLink.ResponseStatus == ResponseStatus.OK)
                         {
                             line = 146;
-                            // The new link's value is not used; the same fileInfo.Url is
-                            // downloaded again.
-                            webClient.DownloadFile(fileInfo.Url, dataReadyForDownload.value);
+                            webClient.DownloadFile(newLink.Data, dataReadyForDownload.value);
                             line = 14;
                             downloadResult = await AfterDownload(fileInfo, dataReadyForDownload.value, directory);
                         }
