@@ -63,6 +63,30 @@ namespace App.Tests
         }
 
         [Fact]
+        public async Task A_customer_detail_shows_the_stored_description()
+        {
+            var data = Newtonsoft.Json.Linq.JObject.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "hubdata.json")));
+            foreach (var customer in data["Data"]["Customer"])
+                customer["Description"] = "Pays monthly";
+            var file = Path.GetTempFileName();
+            File.WriteAllText(file, data.ToString());
+            var hub = HubServer.Create(0, file);
+            try
+            {
+                await LoginAsync(hub);
+                AndroidHost.Tap("customers_container");
+                Assert.True(await WaitFor(() => Screen() == "CustomerListActivity" && Rows("customerRecycler") == 2, 20), "list");
+                AndroidHost.Tap("CustomerListviewItem_Parent");
+                Assert.True(await WaitFor(() => Screen() == "CustomerDetailActivity", 10), "detail");
+                Assert.True(await WaitFor(() => Text("description") == "Pays monthly", 10), AndroidHost.DumpScreen());
+            }
+            finally
+            {
+                await hub.StopAsync();
+            }
+        }
+
+        [Fact]
         public async Task A_product_added_in_a_group_reaches_the_hub_and_shows_in_the_list_and_detail()
         {
             var hub = HubServer.Create(0, Path.Combine(AppContext.BaseDirectory, "hubdata.json"));

@@ -371,6 +371,7 @@ namespace IXRIVAN.Activities
                 line = 16;
                 postalTitle.Text = LocalSettingBusiness.Settings?.Customers?.Zip ?? ":";
                 line = 17;
+                description.Text = customer?.Description ?? "";
                 descriptionTitle.Text = LocalSettingBusiness.Settings?.Customers?.Description ?? ":";
 
 
