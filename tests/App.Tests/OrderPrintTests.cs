@@ -187,6 +187,31 @@ namespace App.Tests
         }
 
         [Fact]
+        public async Task A_price_typed_in_the_item_dialog_is_written_to_the_line()
+        {
+            var hub = NewHub();
+            try
+            {
+                await LoginAsync(hub);
+                await OpenInvoiceWithTeaAsync();
+                var act = AndroidHost.CurrentActivity;
+                var line = ((EntityCache.Business.OrderBusiness)act.GetType().GetProperty("Factor").GetValue(act)).ListKala[0];
+                var tabs = (TabLayout)Find("CP_FactorReceptionFragment_Tabs");
+                tabs.GetTabAt(tabs.TabCount - 2).Select();
+                Assert.True(await WaitFor(() => Find("btnEdit") != null, 10), AndroidHost.DumpScreen());
+                Find("btnEdit").PerformClick();
+                Assert.True(await WaitFor(() => Find("price_value") != null, 10), AndroidHost.DumpScreen());
+                Find("price_value").RequestFocus();
+                ((TextView)Find("price_value")).Text = "30000";
+                Assert.Equal(30000m, line.Price);
+            }
+            finally
+            {
+                await hub.StopAsync();
+            }
+        }
+
+        [Fact]
         public async Task A_template_with_CRLF_line_ends_prints_no_blank_row_between_its_lines()
         {
             AndroidHost.DataDir = Path.Combine(Path.GetTempPath(), "ixrivan-" + Guid.NewGuid());

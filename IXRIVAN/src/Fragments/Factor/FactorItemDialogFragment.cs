@@ -683,16 +683,13 @@ namespace IXRIVAN.Fragments.Factor
 
                 if (Factor.EnableEditPrice())
                 {
-                    // This return leaves EnableEvents early, so when the price box does not hold a
-                    // parseable number none of the later discount or description handlers are
-                    // attached.
-                    if (!float.TryParse(priceValue.Text, out float price))
-                    {
-                        return;
-                    }
-
                     priceValue.TextChanged += (object sender, Android.Text.TextChangedEventArgs e) =>
                     {
+                        if (!float.TryParse(priceValue.Text, out float price))
+                        {
+                            return;
+                        }
+
                         if (priceValue.IsFocused)
                         {
                             factorItem.PriceString = priceValue.Text;
