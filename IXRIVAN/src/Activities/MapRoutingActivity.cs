@@ -89,11 +89,8 @@ namespace IXRIVAN.Activities
         protected override void OnResume()
         {
             base.OnResume();
-            // These assignments are crossed relative to their names: currentImage holds the arrow
-            // drawable and currentWithArrowImage the plain one, and ResetAndAddCurrentLocation
-            // relies on that pairing.
-            currentImage = BitmapFactory.DecodeResource(Resources, Resource.Drawable.current_with_arrow);
-            currentWithArrowImage = BitmapFactory.DecodeResource(Resources, Resource.Drawable.current);
+            currentImage = BitmapFactory.DecodeResource(Resources, Resource.Drawable.current);
+            currentWithArrowImage = BitmapFactory.DecodeResource(Resources, Resource.Drawable.current_with_arrow);
             if (locationCallback != null)
                 _ = RequestLocationUpdates(2000);
         }
