@@ -37,6 +37,25 @@ namespace App.Tests
         }
 
         [Fact]
+        public async Task A_gps_log_row_shows_the_time_of_its_entry()
+        {
+            var hub = NewHub();
+            try
+            {
+                await LoginAsync(hub);
+                var entry = new IXRIVAN.Classes.Misc.Logger { Message = "Gps Point Saved", Color = Android.Graphics.Color.BlueViolet };
+                await EntityCache.ClsCache.StaticCache.CacheRepository.ILog.SaveAsync(new EntityCache.Business.LogBusiness
+                    { DateM = new DateTime(2020, 1, 2, 15, 4, 5), LogPart = LogPartEnum.RoadMap, Message = Newtonsoft.Json.JsonConvert.SerializeObject(entry) }, 0, "");
+                AndroidHost.Launch(typeof(IXRIVAN.Activities.GpsLogActivity));
+                Assert.True(await WaitFor(() => (AndroidHost.FindByIdName("txt_gpslog_Time") as TextView)?.Text == "2020/01/02 15:04:05", 10), AndroidHost.DumpScreen());
+            }
+            finally
+            {
+                await hub.StopAsync();
+            }
+        }
+
+        [Fact]
         public async Task A_settings_change_is_saved_and_sent_to_the_hub()
         {
             var hub = NewHub();

@@ -46,9 +46,7 @@ namespace IXRIVAN.Adapters
                     // becomes transparent.
                     vh.Container.SetBackgroundColor(item.Color);
                     vh.MessageTv.Text = item.Message;
-                    // Shows the current time at bind, not the entry's time, in 12-hour format with
-                    // no AM/PM marker, so it changes on each rebind.
-                    vh.DateTimeTv.Text = DateTime.Now.ToString("yyyy/MM/dd hh:mm:ss");
+                    vh.DateTimeTv.Text = item.DateM.ToString("yyyy/MM/dd HH:mm:ss");
                 }
                 catch (Exception e)
                 {

@@ -28,6 +28,11 @@ namespace IXRIVAN.Classes.Misc
 
         public string Message { get; set; }
         public Color Color { get; set; }
+        /// <summary>
+        /// The entry's time, read from its stored log record rather than from the JSON.
+        /// </summary>
+        [JsonIgnore]
+        public DateTime DateM { get; set; }
         public static async Task<List<Logger>> GetAll()
         {
             using (var monitor = new PerfMonitor())
@@ -39,15 +44,16 @@ namespace IXRIVAN.Classes.Misc
                     var allLogs = await LogBusiness.GetAllAsync();
                     line = 1;
                     // Only RoadMap records are kept; other log parts share the same store.
-                    var logsStr = allLogs.Where(w => w.LogPart == LogPartEnum.RoadMap).Select(s => s.Message).ToList();
+                    var roadMapLogs = allLogs.Where(w => w.LogPart == LogPartEnum.RoadMap).ToList();
                     line = 2;
                     var logs = new List<Logger>();
                     line = 3;
-                    foreach (var log in logsStr)
+                    foreach (var log in roadMapLogs)
                     {
                         // A single unparsable record throws, and the catch then returns an empty
                         // list for the whole call.
-                        var res = JsonConvert.DeserializeObject<Logger>(log);
+                        var res = JsonConvert.DeserializeObject<Logger>(log.Message);
+                        res.DateM = log.DateM;
                         line = 4;
                         logs.Add(res);
                         line = 5;
