@@ -412,6 +412,18 @@ namespace EntityCache.Tests
             Assert.DoesNotContain(await payments.GetAllAsync(IsSent: true), p => p.Guid == pay.Guid);
         }
 
+        [Fact]
+        public async Task DeletingAVoucherByNumberRemovesAllItsLines()
+        {
+            var voucher = Guid.NewGuid();
+            var lines = new System.Collections.Generic.List<Sanad_DetBusiness> { new Sanad_DetBusiness { SanadNo = 41, Debit = 100 }, new Sanad_DetBusiness { SanadNo = 41, Credit = 100 } };
+            var details = ClsCache.StaticCache.CacheRepository.ISanadDet;
+            Assert.False((await details.SaveAsync(lines, voucher, 0, "")).HasError);
+
+            Assert.False((await details.DeleteBySanadNoAsync(41, voucher, 0, "")).HasError);
+            Assert.Empty(await details.GetAllAsync(voucher));
+        }
+
         private static Task<ReceptionBusiness> StaticCacheGetFromDb(Guid guid)
         {
             return ClsCache.StaticCache.CacheRepository.IReception.GetFromDbAsync(guid);

@@ -113,9 +113,9 @@ namespace EntityCache.Persistence.Repository
         }
 
         /// <summary>
-        /// Rows are removed by the Guid in item. SanadNo and tranName are only passed on to the
-        /// retry call. The result carries any exception that was caught, so an empty result means
-        /// no exception was recorded.
+        /// Removes every detail line of the voucher whose number is SanadNo and whose Guid is item.
+        /// tranName is only passed on to the retry call. The result carries any exception that was
+        /// caught, so an empty result means no exception was recorded.
         /// </summary>
         public async Task<ReturnedSaveFuncInfo> DeleteBySanadNoAsync(int SanadNo, Guid item, short tryCount, string tranName)
         {
@@ -133,7 +133,7 @@ namespace EntityCache.Persistence.Repository
                     try
                     {
                         await Locks.DbSemaphore.WaitAsync();
-                        await AsyncConnection.Table<Sanad_Det>().DeleteAsync(x => x.Guid == item);
+                        await AsyncConnection.Table<Sanad_Det>().DeleteAsync(x => x.SanadNo == SanadNo && x.MasterGuid == item);
                     }
                     finally
                     {
@@ -165,8 +165,8 @@ namespace EntityCache.Persistence.Repository
             }
         }
         /// <summary>
-        /// Same delete, lock and retry rules as DeleteBySanadNoAsync: the row whose Guid matches
-        /// item is removed, with up to tryCount further attempts one second apart.
+        /// Same lock and retry rules as DeleteBySanadNoAsync: the row whose Guid matches item is
+        /// removed, with up to tryCount further attempts one second apart.
         /// </summary>
         public async Task<ReturnedSaveFuncInfo> DeleteByGuIdAsync(Guid item, short tryCount, string tranName)
         {
