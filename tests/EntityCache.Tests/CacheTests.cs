@@ -424,6 +424,23 @@ namespace EntityCache.Tests
             Assert.Empty(await details.GetAllAsync(voucher));
         }
 
+        [Fact]
+        public async Task ATicketLineSyncedAsDeletedStaysDeleted()
+        {
+            var line = new WebTicketDet { MasterGuid = Guid.NewGuid(), Desc = "Old answer", ServerStatus = ServerStatusForClient.Deleted };
+            foreach (var packet in WebTicketDet.GenerateReadResponse(new[] { line }, 0, true))
+                await Packet.ParsePacket(_fixture.Cache.Context, packet, "hub", new ConnectionData(CancellationToken.None));
+
+            EntityCache.Business.Tickets.TicketDetBusiness back = null;
+            for (var i = 0; i < 50 && back == null; i++)
+            {
+                back = await EntityCache.Business.Tickets.TicketDetBusiness.GetAsync(line.Guid);
+                if (back == null)
+                    await Task.Delay(100);
+            }
+            Assert.Equal(ServerStatusForClient.Deleted, back?.ServerStatus);
+        }
+
         private static Task<ReceptionBusiness> StaticCacheGetFromDb(Guid guid)
         {
             return ClsCache.StaticCache.CacheRepository.IReception.GetFromDbAsync(guid);

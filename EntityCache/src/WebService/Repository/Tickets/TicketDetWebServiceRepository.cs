@@ -101,8 +101,7 @@ namespace EntityCache.WebService.Repository.Tickets
         }
 
         /// <summary>
-        /// Sync parts are marked Seen unconditionally, including deleted ones, unlike read
-        /// responses.
+        /// Sync parts are marked Seen, except deleted ones, as read responses are.
         /// </summary>
         private async Task TicketDetInstance_OnSync(object sender, ConnectionEventArgs<WebTicketDet> e)
         {
@@ -114,7 +113,7 @@ namespace EntityCache.WebService.Repository.Tickets
                 var parts = e.ConnectionData.ToList();
                 foreach (var item in parts)
                 {
-                    if (item != null)
+                    if (item != null && item.ServerStatus != ServerStatusForClient.Deleted && item.ServerStatus != ServerStatusForClient.NeedToDelete)
                         item.ServerStatus = ServerStatusForClient.Seen;
                 }
                 var items = TicketDetMapper.Instance.MapList(parts);
