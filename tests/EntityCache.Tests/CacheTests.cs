@@ -441,6 +441,16 @@ namespace EntityCache.Tests
             Assert.Equal(ServerStatusForClient.Deleted, back?.ServerStatus);
         }
 
+        [Fact]
+        public async Task CallLogsStayInUseAfterACallLogHandlerIsDisposed()
+        {
+            new EntityCache.WebService.Repository.CallingLogWebServiceRepository(_fixture.Cache).Dispose();
+
+            var call = new EntityCache.Business.Crm.CallingLogBusiness { Guid = Guid.NewGuid(), CallerIdNumber = "02188776655", DateM = DateTime.Now };
+            Assert.False((await EntityCache.Business.Crm.CallingLogBusiness.SaveRangeAsync(new[] { call })).HasError);
+            Assert.NotNull(await EntityCache.Business.Crm.CallingLogBusiness.GetAsync(call.Guid));
+        }
+
         private static Task<ReceptionBusiness> StaticCacheGetFromDb(Guid guid)
         {
             return ClsCache.StaticCache.CacheRepository.IReception.GetFromDbAsync(guid);

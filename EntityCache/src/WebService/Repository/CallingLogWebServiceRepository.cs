@@ -19,7 +19,7 @@ namespace EntityCache.WebService.Repository
     public class CallingLogWebServiceRepository : WebServiceRepository<CallingLogBusiness>, IDisposable
     {
         /// <summary>
-        /// The base receives the shared static repository, which base.Dispose will dispose.
+        /// The base receives the shared static repository; Dispose drops it without disposing it.
         /// </summary>
         public CallingLogWebServiceRepository(ClsCache cache) : base(ClsCache.StaticCache.CacheRepository.ICallingLog, cache)
         {
@@ -47,6 +47,8 @@ namespace EntityCache.WebService.Repository
                 this.cpm.Context.WebCallingLog.OnSaveResponse -= this.CallingLogInstance_OnSaveResponse;
                 this.cpm.Context.WebCallingLog.OnDeletedRequest -= this.CallingLogInstance_OnDeletedRequest;
                 CallingLogWebServiceRepository.ClientSyncDoneResponse = null;
+                // The shared repository belongs to the cache, so base.Dispose must not dispose it.
+                this.CacheRepository = null;
                 base.Dispose();
             }
             catch (Exception ex)
