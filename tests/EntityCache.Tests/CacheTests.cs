@@ -451,6 +451,18 @@ namespace EntityCache.Tests
             Assert.NotNull(await EntityCache.Business.Crm.CallingLogBusiness.GetAsync(call.Guid));
         }
 
+        [Fact]
+        public async Task ADescriptionSearchKeepsTheMatchingDescriptionsOfTheSection()
+        {
+            var wanted = new DescBusiness { Guid = Guid.NewGuid(), Section = DescSection.Sell, Description = "paid in cash" };
+            var otherWords = new DescBusiness { Guid = Guid.NewGuid(), Section = DescSection.Sell, Description = "paid by card" };
+            var otherSection = new DescBusiness { Guid = Guid.NewGuid(), Section = DescSection.Buy, Description = "bought in cash" };
+            Assert.False((await DescBusiness.SaveRangeAsync(new System.Collections.Generic.List<DescBusiness> { wanted, otherWords, otherSection })).HasError);
+
+            var found = await ClsCache.StaticCache.CacheRepository.IDesc.GetAllAsync("cash", DescSection.Sell, new CancellationTokenSource(), false);
+            Assert.Equal(wanted.Guid, Assert.Single(found).Guid);
+        }
+
         private static Task<ReceptionBusiness> StaticCacheGetFromDb(Guid guid)
         {
             return ClsCache.StaticCache.CacheRepository.IReception.GetFromDbAsync(guid);

@@ -75,6 +75,7 @@ namespace EntityCache.Persistence.Repository
                     var keysList = search.Split(new[] { ' ' ,'/','\\','\r','\n','\t', ')','(','-','_','=','+','%','$','#','@','*','|','>','<','`','~','\'','\"',':','.','?','؟','،' });
                     var normalDesc = "";
                     var descAsterisk = "";
+                    var args = new List<object> { Section };
 
                     token.Token.ThrowIfCancellationRequested();
 
@@ -85,6 +86,8 @@ namespace EntityCache.Persistence.Repository
                         var keyValue = key.Trim();
                         if (!string.IsNullOrEmpty(keyValue) && keyValue.Length > 1)
                         {
+                            descAsterisk += " and Description like ?";
+                            args.Add("%" + keyValue + "%");
                             token.Token.ThrowIfCancellationRequested();
                         }
 
@@ -92,15 +95,15 @@ namespace EntityCache.Persistence.Repository
 
                     if (string.IsNullOrEmpty(descAsterisk))
                     {
-                        var asyncEntitesList = await AsyncConnection.Table<Desc>().ToListAsync();
+                        var asyncEntitesList = await AsyncConnection.Table<Desc>().Where(x => x.Section == Section).ToListAsync();
                         return MapFromDatabase.MapList(asyncEntitesList);
                     }
                     else
                     {
                         token.Token.ThrowIfCancellationRequested();
-                        normalDesc = ("select * from Acc_Desc");
+                        normalDesc = ("select * from Acc_Desc where Section = ?" + descAsterisk);
                         token.Token.ThrowIfCancellationRequested();
-                        var asyncEntitesList = await AsyncConnection.QueryAsync<Desc>(normalDesc);
+                        var asyncEntitesList = await AsyncConnection.QueryAsync<Desc>(normalDesc, args.ToArray());
                         return MapFromDatabase.MapList(asyncEntitesList);
 
                     }
