@@ -123,9 +123,7 @@ namespace EntityCache.WebService.Repository
 
                 if (InstanceOnSyncManagement.PacketManager(e.Part, e.TotalParts, e.PacketReferenceId, true))
                 {
-                    // Confirmation is sent under EntityPart.CustomerUnit, not a contact-us part;
-                    // the server matches on this value.
-                    var sync_done = Sync.GenerateSyncDone(EntityPart.CustomerUnit, e.PartitionId);
+                    var sync_done = Sync.GenerateSyncDone(EntityPart.ContactUs, e.PartitionId);
                     await cpm.Buffer.SendData(sync_done);
                     LogBusiness.CreateLogAndSave("ContactUsInstance_OnSync Send SyncDone", "", LogPartEnum.ContactUs);
                 }
