@@ -425,6 +425,18 @@ namespace EntityCache.Tests
         }
 
         [Fact]
+        public async Task VoucherLinesAreReadBackByTheirAccounts()
+        {
+            var voucher = Guid.NewGuid();
+            var lines = new System.Collections.Generic.List<Sanad_DetBusiness> { new Sanad_DetBusiness { SanadNo = 42, AsType = Document.Factor_Forosh, Debit = 100 } };
+            var details = ClsCache.StaticCache.CacheRepository.ISanadDet;
+            Assert.False((await details.SaveAsync(lines, voucher, 0, "")).HasError);
+
+            var back = await details.GetAllAsync(voucher, Document.Factor_Forosh, Guid.Empty, Guid.Empty);
+            Assert.Equal(100m, Assert.Single(back).Debit);
+        }
+
+        [Fact]
         public async Task ATicketLineSyncedAsDeletedStaysDeleted()
         {
             var line = new WebTicketDet { MasterGuid = Guid.NewGuid(), Desc = "Old answer", ServerStatus = ServerStatusForClient.Deleted };

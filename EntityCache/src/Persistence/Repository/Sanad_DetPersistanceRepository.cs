@@ -13,8 +13,7 @@ using SQLite;
 namespace EntityCache.Persistence.Repository
 {
     /// <summary>
-    /// Repository for voucher detail lines. Reads go through the in-memory business type's table,
-    /// while deletes go through the stored type's table.
+    /// Repository for voucher detail lines, stored in the Sanad_Det table.
     /// </summary>
     class Sanad_DetPersistanceRepository : PersistenceMasterRepository<Sanad_DetBusiness, Sanad_Det>,
         ISanad_DetRepository
@@ -64,10 +63,10 @@ namespace EntityCache.Persistence.Repository
                 try
 
                 {
-                    var sanadlist = await AsyncConnection.Table<Sanad_DetBusiness>().Where(p => p.SanadNo ==
+                    var sanadlist = await AsyncConnection.Table<Sanad_Det>().Where(p => p.SanadNo ==
                     SanadNo)
                         .ToListAsync();
-                    return sanadlist;
+                    return MapFromDatabase.MapList(sanadlist);
                 }
                 catch (Exception ex)
                 {
@@ -97,11 +96,11 @@ namespace EntityCache.Persistence.Repository
                 {
                     // Both sides are cast to int so the enum comparison can be turned into a plain
                     // integer comparison in the SQL query.
-                    var msgList = await AsyncConnection.Table<Sanad_DetBusiness>().Where(p =>
+                    var msgList = await AsyncConnection.Table<Sanad_Det>().Where(p =>
                     p.MasterGuid == SanadGuid && (int)p.AsType == (int)SanadType && p.MoeinGuid == MoeinGuid
                     && p.TafsilGuid == TafsilGuid)
                         .ToListAsync();
-                    return msgList;
+                    return MapFromDatabase.MapList(msgList);
                 }
                 catch (Exception ex)
                 {
