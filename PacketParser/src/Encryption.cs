@@ -7,7 +7,7 @@ namespace PacketParser
 {
     public class Encryption
     {
-        public static string EncryptData(string message, string pass = "CHANGE_ME_PASSPHRASE")
+        public static string EncryptData(string message, string pass)
         {
             try
             {
@@ -26,7 +26,7 @@ namespace PacketParser
             catch (Exception ex)
             { WebErrorLog.ErrorLogInstance.StartLog(ex); return "";}
         }
-        public static string DecryptString(string message, string pass = "CHANGE_ME_PASSPHRASE")
+        public static string DecryptString(string message, string pass)
         {
             var step = 0;
             try
