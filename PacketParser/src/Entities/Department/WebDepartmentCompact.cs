@@ -8,7 +8,7 @@ namespace PacketParser.Entities.Department
 {
     public  class WebDepartmentCompact:Serializable<WebDepartmentCompact>,IDepartmentCompact
     {
-        private const string apiUrl = "http://api.example:8040/Department/WebDepartmentCompact";
+        private const string apiUrl = "https://api.example:8040/Department/WebDepartmentCompact";
         public short Id { get; set; }
         public string Name { get; set; }
         public Guid TafsilGuid { get; set; }
