@@ -175,7 +175,7 @@ namespace PacketParser.Entities
                     return new ReturnedSaveFuncInfo(ReturnedState.Failed, "no data for send!");
                 }
                 Message = CreateMessage(Message, sourceFilePath, memberName, sourceLineNumber);
-                WebResponse<string> response = await Utilities.PostToApi<string, WebTelegramMessage>(this, "http://webservice.example/Telegram/SendMessageAsync/");
+                WebResponse<string> response = await Utilities.PostToApi<string, WebTelegramMessage>(this, "https://webservice.example/Telegram/SendMessageAsync/");
                 if (response.ResponseStatus != ResponseStatus.Ok)
                 {
                     return new ReturnedSaveFuncInfo(ReturnedState.Failed, response.Describtion);
@@ -241,7 +241,7 @@ namespace PacketParser.Entities
                     }
                     var httpClient = new HttpClient();
                     var content = new FormUrlEncodedContent(new Dictionary<string, string> { { "message", this.ToString(Formatting.None).ToBase64() } });
-                    var response = await httpClient.PostAsync("http://webservice.example/Telegram/SendMessage/", content);
+                    var response = await httpClient.PostAsync("https://webservice.example/Telegram/SendMessage/", content);
                     return await response.Content.ReadAsStringAsync();
                 }
                 catch (HttpRequestException)
