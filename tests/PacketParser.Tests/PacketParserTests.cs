@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using PacketParser;
@@ -76,6 +77,16 @@ namespace PacketParser.Tests
 
             Assert.Equal("150 بدهکار", text);
             Assert.Equal("150 بد", Print.ParameterReplacement.SetParameter_StringText("Mande", "-150", "<MANDE,0,R,DECSHORT/>"));
+        }
+
+        [Fact]
+        public void CustomerExcelAndReportSwitchesCarryTheirOwnLabels()
+        {
+            string Label(string name) => typeof(Access.CustomerAccess).GetProperty(name).GetCustomAttribute<PersianNameAttribute.PersianName>().Text;
+
+            Assert.Equal("ارسال و دریافت داده ها از طریق فایل اکسل", Label(nameof(Access.CustomerAccess.Customer_Excel)));
+            Assert.Equal("گزارش آخرین فروش مشتریان", Label(nameof(Access.CustomerAccess.Customer_Last_Report)));
+            Assert.Equal("گزارش سن بدهی (پته بدهکاران", Label(nameof(Access.CustomerAccess.Customer_Bedehi_Generation)));
         }
 
         [Fact]

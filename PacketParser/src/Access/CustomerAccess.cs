@@ -59,11 +59,11 @@ namespace PacketParser.Access
         /// Each label is bound to the member it sits on. Labels and letters follow the declaration
         /// order, so moving a line changes which label or letter goes with which switch.
         /// </summary>
-        [PersianName("ارسال و دریافت داده ها از طریق فایل اکسل"), DefaultValue(true)]
-        public bool Customer_Last_Report { get; set; } = true;
         [PersianName("گزارش آخرین فروش مشتریان"), DefaultValue(true)]
-        public bool Customer_Bedehi_Generation { get; set; } = true;
+        public bool Customer_Last_Report { get; set; } = true;
         [PersianName("گزارش سن بدهی (پته بدهکاران"), DefaultValue(true)]
+        public bool Customer_Bedehi_Generation { get; set; } = true;
+        [PersianName("ارسال و دریافت داده ها از طریق فایل اکسل"), DefaultValue(true)]
         public bool Customer_Excel { get; set; } = true;
 
         /// <summary>
