@@ -43,6 +43,19 @@ namespace PacketParser.Tests
         }
 
         [Fact]
+        public async Task AghsatAshkhasReadRequestHandsTheRequestedModifiedTimeToTheHandler()
+        {
+            var context = new WebContextHolder();
+            DateTime? modified = null;
+            context.WebAghsatAshkhas.OnReadRequest += (sender, e) => { modified = e.Modified; return Task.CompletedTask; };
+
+            var packet = WebAghsatAshkhas.GenerateReadRequest(0, new DateTime(2024, 3, 20));
+            await Packet.ParsePacket(context, packet.ToBytes(), "conn-1", new ConnectionData(CancellationToken.None));
+
+            Assert.Equal(new DateTime(2024, 3, 20), modified);
+        }
+
+        [Fact]
         public void ReturnedSaveFuncInfoCollectsErrorsAndWarningsOfEveryStep()
         {
             var step = new ReturnedSaveFuncInfo(ReturnedState.Warning, "کم است");

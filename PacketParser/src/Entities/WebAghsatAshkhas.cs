@@ -267,9 +267,9 @@ namespace PacketParser.Entities
 		            {
 		                if(OnReadRequest == null) return;
 
-		                // Unlike the other cases, the packet itself is not passed on; the handler
-		                // gets only the connection id and connection.
-		                var data = new AghsatAshkhasReadEventArgs {ConnectionUniqueId = connectionUniqueId, Connection = connection};
+		                // The handler gets the connection id and connection, and the modified time
+		                // that GenerateReadRequest wrote in the packet's read arguments.
+		                var data = new AghsatAshkhasReadEventArgs {ConnectionUniqueId = connectionUniqueId, Connection = connection, Modified = Json.FromJson<AghsatAshkhasReadEventArgs>(pack.Args[1]).Modified};
 		                await Utilities.RaiseEvent(OnReadRequest, this, data, connection.cancellationToken);
 		                break;
 		            }
