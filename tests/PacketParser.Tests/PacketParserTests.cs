@@ -49,10 +49,15 @@ namespace PacketParser.Tests
             DateTime? modified = null;
             context.WebAghsatAshkhas.OnReadRequest += (sender, e) => { modified = e.Modified; return Task.CompletedTask; };
 
+            DateTime? shakhsiModified = null;
+            context.WebAghsatShakhsi.OnReadRequest += (sender, e) => { shakhsiModified = e.Modified; return Task.CompletedTask; };
+
             var packet = WebAghsatAshkhas.GenerateReadRequest(0, new DateTime(2024, 3, 20));
             await Packet.ParsePacket(context, packet.ToBytes(), "conn-1", new ConnectionData(CancellationToken.None));
+            await Packet.ParsePacket(context, WebAghsatShakhsi.GenerateReadRequest(0, new DateTime(2024, 3, 21)).ToBytes(), "conn-1", new ConnectionData(CancellationToken.None));
 
             Assert.Equal(new DateTime(2024, 3, 20), modified);
+            Assert.Equal(new DateTime(2024, 3, 21), shakhsiModified);
         }
 
         [Fact]

@@ -256,8 +256,9 @@ namespace PacketParser.Entities
                     case AghsatShakhsiActions.ReadRequest:
                         if (OnReadRequest != null)
                         {
-                            // These args carry only the connection, not the packet contents.
-                            var args = new PacketParser.EventArgs.AghsatShakhsiReadEventArgs() { ConnectionUniqueId = connectionUniqueId, Connection = connection };
+                            // These args carry the connection and the modified time that
+                            // GenerateReadRequest wrote in the packet's read arguments.
+                            var args = new PacketParser.EventArgs.AghsatShakhsiReadEventArgs() { ConnectionUniqueId = connectionUniqueId, Connection = connection, Modified = Json.FromJson<PacketParser.EventArgs.AghsatShakhsiReadEventArgs>(pack.Args[1]).Modified };
                             await PacketParser.Utilities.RaiseEvent(OnReadRequest, this, args, connection.cancellationToken);
                         }
                         break;
