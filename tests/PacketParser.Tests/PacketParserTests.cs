@@ -61,6 +61,19 @@ namespace PacketParser.Tests
         }
 
         [Fact]
+        public async Task TelegramMessageSaveRequestReachesItsHandler()
+        {
+            var context = new WebContextHolder();
+            string received = null;
+            context.WebTelegramMessage.OnSaveRequest += (sender, e) => { received = e.ConnectionData.Single().Message; return Task.CompletedTask; };
+
+            foreach (var packet in WebTelegramMessage.GenerateSaveRequest(new[] { new WebTelegramMessage { Message = "printer is out of paper" } }))
+                await Packet.ParsePacket(context, packet.ToBytes(), "conn-1", new ConnectionData(CancellationToken.None));
+
+            Assert.Equal("printer is out of paper", received);
+        }
+
+        [Fact]
         public void ReturnedSaveFuncInfoCollectsErrorsAndWarningsOfEveryStep()
         {
             var step = new ReturnedSaveFuncInfo(ReturnedState.Warning, "کم است");

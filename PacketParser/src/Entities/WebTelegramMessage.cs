@@ -279,6 +279,7 @@ namespace PacketParser.Entities
                         case TelegramMessageActions.SaveRequest:
                             if (OnSaveRequest == null) return;
                             EventArgs.ConnectionEventArgs<WebTelegramMessage> f2 = new EventArgs.ConnectionEventArgs<WebTelegramMessage>(pack, ConnectionUniqueId, connection);
+                            await Utilities.RaiseEvent(OnSaveRequest, this, f2, connection.cancellationToken);
                             break;
                         case TelegramMessageActions.SaveResponse:
                             if (OnSaveResponse == null) return;
