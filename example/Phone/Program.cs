@@ -60,7 +60,8 @@ namespace Phone
                                 Console.WriteLine("! nothing to tap: " + parts[1]);
                             break;
                         case "type":
-                            if (Find(parts[1]) is TextView field)
+                            // A user types into the field that has the focus.
+                            if (Find(parts[1]) is TextView field && field.RequestFocus())
                                 field.Text = parts.Length > 2 ? parts[2] : "";
                             break;
                         case "back":
