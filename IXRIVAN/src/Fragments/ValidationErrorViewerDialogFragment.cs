@@ -27,6 +27,8 @@ namespace IXRIVAN.Fragments
             using PerfMonitor monitor = new PerfMonitor(nameof(OnCreate), "D:\\Projects\\syvomex\\Syvomex\\Fragments\\ValidationErrorViewerFragment.cs");
             try
             {
+                base.OnCreate(savedInstanceState);
+
                 // Arguments is null when the fragment is built without NewInstance;
                 // validationResult then stays null and the adapter receives null.
                 if (Arguments != null)
@@ -36,10 +38,6 @@ namespace IXRIVAN.Fragments
                     string jsonString = Arguments.GetString(nameof(validationResult));
                     validationResult = JsonConvert.DeserializeObject<ReturnedSaveFuncInfo>(jsonString);
                 }
-
-                // Any deserialization failure is caught below, which also skips base.OnCreate for
-                // that call.
-                base.OnCreate(savedInstanceState);
             }
             catch (Exception ex)
             {

@@ -25,6 +25,8 @@ namespace TicketLib.Fragments
             {
                 try
                 {
+                    base.OnCreate(savedInstanceState);
+
                     // Arguments survive recreation, so after a rotation the result is rebuilt from
                     // the same JSON here.
                     if (Arguments != null)
@@ -33,10 +35,6 @@ namespace TicketLib.Fragments
                         // into the catch, and the adapter then receives that value.
                         validationResult = JsonConvert.DeserializeObject<ReturnedSaveFuncInfo>(Arguments.GetString("validationResult"));
                     }
-                                   
-                    // Base OnCreate runs only after deserializing, and is skipped entirely if
-                    // deserializing throws.
-                    base.OnCreate(savedInstanceState);
                 }
                 catch (System.Exception ex)
                 {
