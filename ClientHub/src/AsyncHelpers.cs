@@ -43,10 +43,9 @@ namespace ClientHub
             }
             catch (Exception e)
             {
+                // Logs the exception from the last attempt and rethrows it.
                 WebErrorLog.ErrorLogInstance.StartLog(e, "", nameof(RetryOnFault), SourcePath(), 29);
-                // This overload logs the last attempt's exception and returns default instead of
-                // throwing, so callers cannot tell a failure from a default result.
-                return default;
+                throw;
             }
         }
         /// <summary>

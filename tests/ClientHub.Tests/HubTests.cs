@@ -85,5 +85,11 @@ namespace ClientHub.Tests
             Assert.Equal("Reza", synced[customer.Guid].Name);
             Assert.Equal("Sara", synced[Guid.Parse("0d9e7c1a-5b3f-4e2a-8c6d-1f2e3a4b5c62")].Name);
         }
+
+        [Fact]
+        public async Task Retry_without_a_token_rethrows_when_every_try_fails()
+        {
+            await Assert.ThrowsAsync<InvalidOperationException>(() => AsyncHelpers.RetryOnFault<int>(() => throw new InvalidOperationException(), 2));
+        }
     }
 }
