@@ -43,7 +43,7 @@ namespace PacketParser.Tests
         }
 
         [Fact]
-        public async Task AghsatAshkhasReadRequestHandsTheRequestedModifiedTimeToTheHandler()
+        public async Task ReadRequestHandsTheRequestedModifiedTimeToTheHandler()
         {
             var context = new WebContextHolder();
             DateTime? modified = null;
@@ -52,12 +52,18 @@ namespace PacketParser.Tests
             DateTime? shakhsiModified = null;
             context.WebAghsatShakhsi.OnReadRequest += (sender, e) => { shakhsiModified = e.Modified; return Task.CompletedTask; };
 
+            var barcode = new WebBarcode();
+            DateTime? barcodeModified = null;
+            barcode.OnReadRequest += (sender, e) => { barcodeModified = e.Modified; return Task.CompletedTask; };
+
             var packet = WebAghsatAshkhas.GenerateReadRequest(0, new DateTime(2024, 3, 20));
             await Packet.ParsePacket(context, packet.ToBytes(), "conn-1", new ConnectionData(CancellationToken.None));
             await Packet.ParsePacket(context, WebAghsatShakhsi.GenerateReadRequest(0, new DateTime(2024, 3, 21)).ToBytes(), "conn-1", new ConnectionData(CancellationToken.None));
+            await barcode.DataReceived(WebBarcode.GenerateReadRequest(new DateTime(2024, 3, 22)), "conn-1", new ConnectionData(CancellationToken.None));
 
             Assert.Equal(new DateTime(2024, 3, 20), modified);
             Assert.Equal(new DateTime(2024, 3, 21), shakhsiModified);
+            Assert.Equal(new DateTime(2024, 3, 22), barcodeModified);
         }
 
         [Fact]

@@ -145,8 +145,8 @@ namespace PacketParser.Entities
 		}
 
 		/// <summary>
-		/// Handles incoming barcode packets by action; ReadRequest has no case here, so a read
-		/// request arriving at this object raises nothing.
+		/// Handles incoming barcode packets by action; a read request gets the modified time
+		/// GenerateReadRequest wrote in the packet's read arguments.
 		/// </summary>
 		public async Task DataReceived(Packet pack, string connectionUniqueId, ConnectionData connection)
 		{
@@ -165,6 +165,12 @@ namespace PacketParser.Entities
                         {
                             var e = new SaveResponseEventArgs(pack, connectionUniqueId, connection);
                             await Utilities.RaiseEvent(OnSaveResponse, this, e, connection.cancellationToken);
+                            break;
+                        }
+                    case BarcodeActions.ReadRequest:
+                        {
+                            var e = new BarcodeReadEventArgs { ConnectionUniqueId = connectionUniqueId, Connection = connection, Modified = Json.FromJson<BarcodeReadEventArgs>(pack.Args[1]).Modified };
+                            await Utilities.RaiseEvent(OnReadRequest, this, e, connection.cancellationToken);
                             break;
                         }
                     case BarcodeActions.ReadResponse:
