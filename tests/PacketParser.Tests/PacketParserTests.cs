@@ -52,6 +52,9 @@ namespace PacketParser.Tests
             DateTime? shakhsiModified = null;
             context.WebAghsatShakhsi.OnReadRequest += (sender, e) => { shakhsiModified = e.Modified; return Task.CompletedTask; };
 
+            DateTime? groupModified = null;
+            context.WebPrdGroup.OnReadRequest += (sender, e) => { groupModified = e.Modified; return Task.CompletedTask; };
+
             var barcode = new WebBarcode();
             DateTime? barcodeModified = null;
             barcode.OnReadRequest += (sender, e) => { barcodeModified = e.Modified; return Task.CompletedTask; };
@@ -59,11 +62,13 @@ namespace PacketParser.Tests
             var packet = WebAghsatAshkhas.GenerateReadRequest(0, new DateTime(2024, 3, 20));
             await Packet.ParsePacket(context, packet.ToBytes(), "conn-1", new ConnectionData(CancellationToken.None));
             await Packet.ParsePacket(context, WebAghsatShakhsi.GenerateReadRequest(0, new DateTime(2024, 3, 21)).ToBytes(), "conn-1", new ConnectionData(CancellationToken.None));
+            await Packet.ParsePacket(context, WebPrdGroup.GenerateReadRequest(new DateTime(2024, 3, 23)).ToBytes(), "conn-1", new ConnectionData(CancellationToken.None));
             await barcode.DataReceived(WebBarcode.GenerateReadRequest(new DateTime(2024, 3, 22)), "conn-1", new ConnectionData(CancellationToken.None));
 
             Assert.Equal(new DateTime(2024, 3, 20), modified);
             Assert.Equal(new DateTime(2024, 3, 21), shakhsiModified);
             Assert.Equal(new DateTime(2024, 3, 22), barcodeModified);
+            Assert.Equal(new DateTime(2024, 3, 23), groupModified);
         }
 
         [Fact]

@@ -308,9 +308,9 @@ namespace PacketParser.Entities
                             }
                         case PrdGroupActions.ReadRequest:
                             line = 30;
-                            // Built without the packet, so the handler receives no request
-                            // payload; only the connection is passed.
-                            var reqRead = new PrdGroupReadEventArgs { ConnectionUniqueId = connectionUniqueId, Connection = connection };
+                            // The handler gets the connection and the modified time that
+                            // GenerateReadRequest wrote in the packet's read arguments.
+                            var reqRead = new PrdGroupReadEventArgs { ConnectionUniqueId = connectionUniqueId, Connection = connection, Modified = Json.FromJson<PrdGroupReadEventArgs>(pack.Args[1]).Modified };
                             try
                             {
                                 await Utilities.RaiseEvent(OnReadRequest, this, reqRead, connection.cancellationToken, 60);
