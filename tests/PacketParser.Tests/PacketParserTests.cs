@@ -55,6 +55,9 @@ namespace PacketParser.Tests
             DateTime? groupModified = null;
             context.WebPrdGroup.OnReadRequest += (sender, e) => { groupModified = e.Modified; return Task.CompletedTask; };
 
+            DateTime? vahedModified = null;
+            context.WebPrdVahed.OnReadRequest += (sender, e) => { vahedModified = e.Modified; return Task.CompletedTask; };
+
             var barcode = new WebBarcode();
             DateTime? barcodeModified = null;
             barcode.OnReadRequest += (sender, e) => { barcodeModified = e.Modified; return Task.CompletedTask; };
@@ -63,12 +66,14 @@ namespace PacketParser.Tests
             await Packet.ParsePacket(context, packet.ToBytes(), "conn-1", new ConnectionData(CancellationToken.None));
             await Packet.ParsePacket(context, WebAghsatShakhsi.GenerateReadRequest(0, new DateTime(2024, 3, 21)).ToBytes(), "conn-1", new ConnectionData(CancellationToken.None));
             await Packet.ParsePacket(context, WebPrdGroup.GenerateReadRequest(new DateTime(2024, 3, 23)).ToBytes(), "conn-1", new ConnectionData(CancellationToken.None));
+            await Packet.ParsePacket(context, WebPrdVahed.GenerateReadRequest(0, new DateTime(2024, 3, 24)).ToBytes(), "conn-1", new ConnectionData(CancellationToken.None));
             await barcode.DataReceived(WebBarcode.GenerateReadRequest(new DateTime(2024, 3, 22)), "conn-1", new ConnectionData(CancellationToken.None));
 
             Assert.Equal(new DateTime(2024, 3, 20), modified);
             Assert.Equal(new DateTime(2024, 3, 21), shakhsiModified);
             Assert.Equal(new DateTime(2024, 3, 22), barcodeModified);
             Assert.Equal(new DateTime(2024, 3, 23), groupModified);
+            Assert.Equal(new DateTime(2024, 3, 24), vahedModified);
         }
 
         [Fact]

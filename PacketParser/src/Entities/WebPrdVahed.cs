@@ -232,7 +232,7 @@ namespace PacketParser.Entities
 						break;
 					case PrdVahedActions.ReadRequest:
 						if (OnReadRequest == null) return;
-						var readRequestEventArgs = new PrdVahedReadEventArgs { ConnectionUniqueId = connectionUniqueId, Connection = connection };
+						var readRequestEventArgs = new PrdVahedReadEventArgs { ConnectionUniqueId = connectionUniqueId, Connection = connection, Modified = Json.FromJson<PrdVahedReadEventArgs>(pack.Args[1]).Modified };
 						await Utilities.RaiseEvent(OnReadRequest, this, readRequestEventArgs, connection.cancellationToken, 60);
 						break;
 					case PrdVahedActions.ReadResponse:
