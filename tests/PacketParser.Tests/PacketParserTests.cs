@@ -58,6 +58,9 @@ namespace PacketParser.Tests
             DateTime? vahedModified = null;
             context.WebPrdVahed.OnReadRequest += (sender, e) => { vahedModified = e.Modified; return Task.CompletedTask; };
 
+            DateTime? levelModified = null;
+            context.WebTafsilLevel.OnReadRequest += (sender, e) => { levelModified = e.Modified; return Task.CompletedTask; };
+
             var barcode = new WebBarcode();
             DateTime? barcodeModified = null;
             barcode.OnReadRequest += (sender, e) => { barcodeModified = e.Modified; return Task.CompletedTask; };
@@ -67,6 +70,7 @@ namespace PacketParser.Tests
             await Packet.ParsePacket(context, WebAghsatShakhsi.GenerateReadRequest(0, new DateTime(2024, 3, 21)).ToBytes(), "conn-1", new ConnectionData(CancellationToken.None));
             await Packet.ParsePacket(context, WebPrdGroup.GenerateReadRequest(new DateTime(2024, 3, 23)).ToBytes(), "conn-1", new ConnectionData(CancellationToken.None));
             await Packet.ParsePacket(context, WebPrdVahed.GenerateReadRequest(0, new DateTime(2024, 3, 24)).ToBytes(), "conn-1", new ConnectionData(CancellationToken.None));
+            await Packet.ParsePacket(context, WebTafsilLevel.GenerateReadRequest(0, new DateTime(2024, 3, 25)).ToBytes(), "conn-1", new ConnectionData(CancellationToken.None));
             await barcode.DataReceived(WebBarcode.GenerateReadRequest(new DateTime(2024, 3, 22)), "conn-1", new ConnectionData(CancellationToken.None));
 
             Assert.Equal(new DateTime(2024, 3, 20), modified);
@@ -74,6 +78,7 @@ namespace PacketParser.Tests
             Assert.Equal(new DateTime(2024, 3, 22), barcodeModified);
             Assert.Equal(new DateTime(2024, 3, 23), groupModified);
             Assert.Equal(new DateTime(2024, 3, 24), vahedModified);
+            Assert.Equal(new DateTime(2024, 3, 25), levelModified);
         }
 
         [Fact]

@@ -203,12 +203,13 @@ namespace PacketParser.Entities
                         case TafsilLevelActions.ReadRequest:
                         {
                             if (OnReadRequest == null) return;
-                            // Read requests pass only connection details; the Modified cut-off in
-                            // the packet payload is not read here.
+                            // Read requests pass the connection details and the Modified cut-off
+                            // that GenerateReadRequest wrote in the packet's read arguments.
                             var param = new TafsilLevelReadEventArgs
                             {
                                 ConnectionUniqueId = connectionUniqueId,
-                                Connection = connection
+                                Connection = connection,
+                                Modified = Json.FromJson<TafsilLevelReadEventArgs>(pack.Args[1]).Modified
                             };
                             await OnReadRequest.RaiseEvent(this, param,
                                                            connection.cancellationToken);
