@@ -123,6 +123,14 @@ namespace PacketParser.Tests
         }
 
         [Fact]
+        public void MappedNumberKeepsItsLeadingZero()
+        {
+            var source = new WebTafsilNumbers("012345678");
+
+            Assert.Equal(source.IsValid, new WebTafsilNumbers().Map(source).IsValid);
+        }
+
+        [Fact]
         public void NegativeBalanceIsPrintedAsDebitWithoutSign()
         {
             var text = Print.ParameterReplacement.SetParameter_StringText("Mande", "-150", "<MANDE,0,R,DEC/>");

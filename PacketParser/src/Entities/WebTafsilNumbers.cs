@@ -156,11 +156,11 @@ namespace PacketParser.Entities
                 }
 
                 destination = destination ?? new WebTafsilNumbers();
-                // OriginalNumber is set again below, which reparses and rewrites the fields before
-                // they are copied over.
-                destination._originalNumber = source._originalNumber;
+                // Setting OriginalNumber reparses and rewrites the fields before they are copied
+                // over; the text is copied after it so its leading zeros are kept.
                 destination.TafsilGuid = source.TafsilGuid;
                 destination.OriginalNumber = source.OriginalNumber;
+                destination._originalNumber = source._originalNumber;
                 destination.Prefix = source.Prefix;
                 destination.Mobile = source.Mobile;
                 destination.CalcedNumber = source.CalcedNumber;
