@@ -101,17 +101,13 @@ namespace PacketParser.Settings.Accounting.AccCoding
         /// </summary>
         public float Percent_Tax { get; set; } = 6;
         private Guid credit_TafsilGuid_Tax = Guid.Empty;
-        /// <summary>
-        /// The fallback reads MoeinCoding.CLSMoein49, not a TafsilCoding entry, so this getter and
-        /// Credit_MoeinGuid_Tax give the same default Guid.
-        /// </summary>
         public Guid Credit_TafsilGuid_Tax
         {
             get
             {
                 if (credit_TafsilGuid_Tax == Guid.Empty)
                 {
-                    credit_TafsilGuid_Tax = ParentDefaults.MoeinCoding.CLSMoein49;
+                    credit_TafsilGuid_Tax = ParentDefaults.TafsilCoding.CLSTafsil29773;
                 }
                 return credit_TafsilGuid_Tax;
             }
