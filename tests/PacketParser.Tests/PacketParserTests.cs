@@ -188,5 +188,15 @@ namespace PacketParser.Tests
             var ret = await wait;
             Assert.False(ret.HasError, ret.ErrorMessage);
         }
+
+        [Fact]
+        public async Task SaveWaiterTimesOutAfterTheGivenMilliseconds()
+        {
+            var context = new WebContextHolder();
+            var callingLog = new PacketParser.TransferLayer.CallingLogWaiter(200, CancellationToken.None).WaitForSaveResponse(Guid.NewGuid(), context);
+
+            Assert.Same(callingLog, await Task.WhenAny(callingLog, Task.Delay(5000)));
+            Assert.True((await callingLog).HasError);
+        }
     }
 }

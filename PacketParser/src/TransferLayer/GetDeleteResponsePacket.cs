@@ -135,9 +135,8 @@ namespace PacketParser.TransferLayer
 
         public CallingLogWaiter(int timeOut, CancellationToken token)
         {
-            // The argument is multiplied by 60 and passed to Task.Delay as milliseconds, so 30
-            // gives 1800 ms.
-            TimeOut = timeOut * 60;
+            // Milliseconds, passed to Task.Delay as they are.
+            TimeOut = timeOut;
             this.token = token;
         }
 
