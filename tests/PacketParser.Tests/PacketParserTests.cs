@@ -194,9 +194,12 @@ namespace PacketParser.Tests
         {
             var context = new WebContextHolder();
             var callingLog = new PacketParser.TransferLayer.CallingLogWaiter(200, CancellationToken.None).WaitForSaveResponse(Guid.NewGuid(), context);
+            var gps = new PacketParser.TransferLayer.GpsWaiter(200, CancellationToken.None).WaitForSaveResponse(Guid.NewGuid(), context);
 
             Assert.Same(callingLog, await Task.WhenAny(callingLog, Task.Delay(5000)));
             Assert.True((await callingLog).HasError);
+            Assert.Same(gps, await Task.WhenAny(gps, Task.Delay(1000)));
+            Assert.True((await gps).HasError);
         }
     }
 }

@@ -299,8 +299,8 @@ namespace PacketParser.TransferLayer
         private TaskCompletionSource<List<Guid>> TaskCompletionlst = new TaskCompletionSource<List<Guid>>();
         public GpsWaiter(int timeOut, CancellationToken token)
         {
-            // timeOut times 60, used as milliseconds by Task.Delay: 30 gives 1800 ms.
-            TimeOut = timeOut * 60;
+            // Milliseconds, passed to Task.Delay as they are.
+            TimeOut = timeOut;
             this.token = token;
         }
 
