@@ -454,6 +454,16 @@ namespace EntityCache.Tests
         }
 
         [Fact]
+        public async Task ATicketSavedForSendingWhileLoggedOutKeepsItsFirstMessage()
+        {
+            var ticket = new EntityCache.Business.Tickets.TicketBusiness { Guid = Guid.NewGuid(), Source = "demo", SourceType = TicketTargetEnum.UserAccounting, DestinationType = TicketTargetEnum.User, Destination = " ", TicketStatus = TicketStatusEnum.ToDo, Title = "Printer" };
+            var message = new EntityCache.Business.Tickets.TicketDetBusiness { Guid = Guid.NewGuid(), Desc = "It jams", Source = "demo", SourceType = TicketTargetEnum.UserAccounting, Destination = " ", DestinationType = TicketTargetEnum.User };
+
+            Assert.False((await ticket.SaveAsync(message, true, _fixture.Cache.Context)).HasError);
+            Assert.NotNull(await EntityCache.Business.Tickets.TicketDetBusiness.GetAsync(message.Guid));
+        }
+
+        [Fact]
         public async Task CallLogsStayInUseAfterACallLogHandlerIsDisposed()
         {
             new EntityCache.WebService.Repository.CallingLogWebServiceRepository(_fixture.Cache).Dispose();

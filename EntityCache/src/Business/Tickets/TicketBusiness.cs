@@ -306,8 +306,7 @@ namespace EntityCache.Business.Tickets
                         if (await4Sent)
                         {
                             // With await4Sent both sends run concurrently and are awaited
-                            // together; the detail save is done here rather than before, so when
-                            // sendToServer is true it is only saved if the user is logged in.
+                            // together; the detail save is done here rather than before.
                             await Task.WhenAll(
                                 Send2ServerAsync(customerUserName, customerPassword, timeout, _token.Token),
                                 detBusiness.SaveAsync(Guid, true, customerUserName, customerPassword, timeout, await4Sent));
@@ -317,6 +316,11 @@ namespace EntityCache.Business.Tickets
                             Send2ServerAsync(customerUserName, customerPassword, timeout, _token.Token);
                             detBusiness.SaveAsync(Guid, true, customerUserName, customerPassword, timeout, await4Sent);
                         }
+                    }
+                    else
+                    {
+                        // Not logged in, the detail is only saved locally, as the ticket is.
+                        res.AddReturnedValue(await detBusiness.SaveAsync(Guid, true, customerUserName, customerPassword, timeout, await4Sent, tryCount, tranName));
                     }
                 }
 
