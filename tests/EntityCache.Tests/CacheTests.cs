@@ -68,6 +68,20 @@ namespace EntityCache.Tests
         }
 
         [Fact]
+        public async Task ACustomerLeftOutOfASyncResetIsNoLongerServed()
+        {
+            var dropped = new CusBusiness { Name = "Old", Family = "Buyer", Code = "1901", Status = true };
+            Assert.False((await dropped.SaveAsync(false)).HasError);
+            Assert.NotNull(await CusBusiness.GetAsync(dropped.Guid));
+
+            var kept = (await CusCompactBusiness.GetAllAsync()).ConvertAll(c => c.Guid);
+            kept.Remove(dropped.Guid);
+            Assert.False((await CusBusiness.KeepRangeAsync(kept)).HasError);
+            Assert.Null(await CusBusiness.GetAsync(dropped.Guid));
+            Assert.Null(await CusCompactBusiness.GetAsync(dropped.Guid));
+        }
+
+        [Fact]
         public async Task AccountsTheDatabaseDidNotStoreAreNotCached()
         {
             // A file without the account tables: each save reports an error.

@@ -194,10 +194,11 @@ namespace EntityCache.Cache
                 ReturnedSaveFuncInfo ret = new ReturnedSaveFuncInfo();
                 try
                 {
-                    // Cached copies of these ids are dropped before the store decides what to
-                    // keep, so any id the store still holds is reloaded on its next GetAsync.
-                    Entities.Clear(items);
+                    // Cached copies of the ids not kept are dropped, from the timed cache and then
+                    // from the compact cache, as the store drops their rows.
+                    Entities.Clear(Entities.GetAll().Select(p => p.Guid).Except(items).ToList());
                     ret.AddReturnedValue(await DbRepository.KeepRangeAsync(items, tryCount, tranName));
+                    ret.AddReturnedValue(await CompactCacheRepository.KeepRangeAsync(items, tryCount, tranName));
                 }
                 catch (Exception ex)
                 {
