@@ -99,6 +99,17 @@ namespace EntityCache.Tests
         }
 
         [Fact]
+        public async Task AnAccountSearchLeavesOutInactiveAccountsByDefault()
+        {
+            var active = new MoeinBusiness { Guid = Guid.NewGuid(), Name = "Petty cash", Code = 1101, St = true };
+            var inactive = new MoeinBusiness { Guid = Guid.NewGuid(), Name = "Petty cash old", Code = 1102, St = false };
+            Assert.False((await MoeinBusiness.SaveRangeAsync(new System.Collections.Generic.List<MoeinBusiness> { active, inactive })).HasError);
+
+            var found = await MoeinBusiness.GetAllAsync("Petty", Guid.Empty, new CancellationTokenSource());
+            Assert.Equal(active.Guid, Assert.Single(found).Guid);
+        }
+
+        [Fact]
         public async Task GlobalSettingsSetAgainWithinAMinuteAreSavedOnceAMinuteHasPassedSinceTheLastSave()
         {
             // Moving the last save time back stands for the time passing between the sets.

@@ -580,6 +580,8 @@ public class MoeinBusiness : Serializable<MoeinBusiness>, IMoein, IHasGuid
             {
                 list = list.Where(p => p.KolGuid == groupGuid).ToList();
             }
+            if (!getStatusFalse)
+                list = list.Where(p => p.St).ToList();
 
             // The text is split on spaces, slashes, punctuation and the Persian question mark and
             // comma. Each remaining word must match either the code digits or the name. For
