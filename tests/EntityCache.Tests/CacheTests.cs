@@ -499,6 +499,20 @@ namespace EntityCache.Tests
         }
 
         [Fact]
+        public void ALinkHandlerDisposedAsItsBaseLeavesTheContext()
+        {
+            // The handler disposes the store it was built with, so it gets one of its own.
+            var store = _fixture.Cache.CacheRepository.IHyperLink;
+            _fixture.Cache.CacheRepository.IHyperLink = (EntityCache.Core.Repository.IHyperLinkRepository)Activator.CreateInstance(typeof(ClsCache).Assembly.GetType("EntityCache.Persistence.Repository.HyperLinkPersistenceRepository"), new SQLite.SQLiteAsyncConnection(Path.Combine(_fixture.Folder, "links.db")), _fixture.Cache.Context);
+            EntityCache.WebService.WebServiceRepository<HyperLinkBusiness> links = new EntityCache.WebService.Repository.HyperLinkWebServiceRepository(_fixture.Cache);
+            _fixture.Cache.CacheRepository.IHyperLink = store;
+
+            links.Dispose();
+            var readers = (Delegate)typeof(WebHyperLink).GetField("OnReadResponse", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(_fixture.Cache.Context.WebHyperLink);
+            Assert.DoesNotContain(readers?.GetInvocationList() ?? Array.Empty<Delegate>(), d => d.Target == links);
+        }
+
+        [Fact]
         public async Task ADescriptionSearchKeepsTheMatchingDescriptionsOfTheSection()
         {
             var wanted = new DescBusiness { Guid = Guid.NewGuid(), Section = DescSection.Sell, Description = "paid in cash" };

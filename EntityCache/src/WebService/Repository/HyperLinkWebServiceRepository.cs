@@ -17,10 +17,10 @@ namespace EntityCache.WebService.Repository
     public class HyperLinkWebServiceRepository : WebServiceRepository<HyperLinkBusiness>, IDisposable
     {
         /// <summary>
-        /// Hides the base Dispose with new, so a caller holding the base type skips this
-        /// unsubscription and the handlers stay attached to the shared context.
+        /// Overrides the base Dispose, so a caller holding the base type also removes the
+        /// handlers from the shared context.
         /// </summary>
-        public new void Dispose()
+        public override void Dispose()
         {
             try
             {
