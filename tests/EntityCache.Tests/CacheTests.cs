@@ -524,6 +524,19 @@ namespace EntityCache.Tests
             Assert.Equal(wanted.Guid, Assert.Single(found).Guid);
         }
 
+        [Fact]
+        public async Task TheNextMoeinCodeFollowsTheHighestCodeOfItsKol()
+        {
+            var kolGuid = Guid.NewGuid();
+            var moeins = new System.Collections.Generic.List<MoeinBusiness> {
+                new MoeinBusiness { Guid = Guid.NewGuid(), KolGuid = kolGuid, Code = 3, Name = "Cash" },
+                new MoeinBusiness { Guid = Guid.NewGuid(), KolGuid = kolGuid, Code = 7, Name = "Bank" },
+                new MoeinBusiness { Guid = Guid.NewGuid(), KolGuid = Guid.NewGuid(), Code = 50, Name = "Sales" } };
+            Assert.False((await ClsCache.StaticCache.CacheRepository.IMoein.SaveRangeAsync(moeins, 0, "")).HasError);
+
+            Assert.Equal("8", await MoeinBusiness.NextCodeInGroupAsync(kolGuid));
+        }
+
         private static Task<ReceptionBusiness> StaticCacheGetFromDb(Guid guid)
         {
             return ClsCache.StaticCache.CacheRepository.IReception.GetFromDbAsync(guid);

@@ -230,11 +230,11 @@ namespace EntityCache.Persistence.Repository.Accounting
             using PerfMonitor monitor = new PerfMonitor(funcName: nameof(NextCodeInGroupAsync));
             try
             {
-                // Returns the largest Code across the whole table, not the next code and not
-                // limited to KolGuid. An empty table gives "", while an error gives null.
-                var result = await AsyncConnection.ExecuteScalarAsync<string>("select max(Code) from Moein");
+                // Returns the code after the largest Code under KolGuid, as Kol's does for its
+                // group. A Kol with no Moein gives "1", while an error gives null.
+                var result = await AsyncConnection.ExecuteScalarAsync<string>("select max(Code) + 1 from Moein where KolGuid = ?", KolGuid);
 
-                return result ?? "";
+                return result ?? "1";
             }
             catch (Exception e)
             {
