@@ -525,6 +525,19 @@ namespace EntityCache.Tests
         }
 
         [Fact]
+        public async Task AKolSearchKeepsTheActiveAccountsHoldingTheWord()
+        {
+            var wanted = new KolBusiness { Guid = Guid.NewGuid(), Code = 91, Name = "Petty vault", St = true };
+            var kols = new System.Collections.Generic.List<KolBusiness> { wanted,
+                new KolBusiness { Guid = Guid.NewGuid(), Code = 92, Name = "Petty cash", St = true },
+                new KolBusiness { Guid = Guid.NewGuid(), Code = 93, Name = "Old vault", St = false } };
+            Assert.False((await ClsCache.StaticCache.CacheRepository.IKol.SaveRangeAsync(kols, 0, "")).HasError);
+
+            var found = await ClsCache.StaticCache.CacheRepository.IKol.GetAllAsync("vault", new CancellationTokenSource());
+            Assert.Equal(wanted.Guid, Assert.Single(found).Guid);
+        }
+
+        [Fact]
         public async Task TheNextMoeinCodeFollowsTheHighestCodeOfItsKol()
         {
             var kolGuid = Guid.NewGuid();

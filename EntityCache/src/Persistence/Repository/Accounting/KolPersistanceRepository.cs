@@ -133,6 +133,7 @@ namespace EntityCache.Persistence.Repository.Accounting
 
                 string query = "";
                 string where = "";
+                var args = new List<object> { getStatusFalse };
                 // The caller's token is checked for cancellation; it is never cancelled here.
                 token.Token.ThrowIfCancellationRequested();
 
@@ -144,21 +145,23 @@ namespace EntityCache.Persistence.Repository.Accounting
                     // Only parts longer than one character reach this branch.
                     if (!string.IsNullOrEmpty(value) && value.Length > 1)
                     {
+                        where += " and (Code like ? or Name like ?)";
+                        args.AddRange(Enumerable.Repeat<object>("%" + value + "%", 2));
                         token.Token.ThrowIfCancellationRequested();
                     }
                 }
-                // where is never filled in, so this branch always runs and returns every account
-                // whatever the search is.
+                // With no search part, every account is returned; inactive ones only when
+                // getStatusFalse is true.
                 if (string.IsNullOrEmpty(where))
                 {
-                    var value1 = await connectionAync.Table<Kol>().ToListAsync();
+                    var value1 = await connectionAync.Table<Kol>().Where(x => getStatusFalse || x.St).ToListAsync();
 
                     return MapFromDatabase.MapList(value1);
                 }
                 token.Token.ThrowIfCancellationRequested();
-                query = "select * from Acc_Kol";
+                query = "select * from Acc_Kol where (? or St)" + where;
                 token.Token.ThrowIfCancellationRequested();
-                var list = await connectionAync.QueryAsync<Kol>(query);
+                var list = await connectionAync.QueryAsync<Kol>(query, args.ToArray());
                 return MapFromDatabase.MapList(list?.ToList());
             }
             catch (OperationCanceledException)
