@@ -550,6 +550,21 @@ namespace EntityCache.Tests
             Assert.Equal("8", await MoeinBusiness.NextCodeInGroupAsync(kolGuid));
         }
 
+        [Fact]
+        public async Task AMoeinSearchKeepsTheActiveAccountsOfTheKolHoldingTheWord()
+        {
+            var kolGuid = Guid.NewGuid();
+            var wanted = new MoeinBusiness { Guid = Guid.NewGuid(), KolGuid = kolGuid, Code = 1, Name = "Cash box", St = true };
+            var moeins = new System.Collections.Generic.List<MoeinBusiness> { wanted,
+                new MoeinBusiness { Guid = Guid.NewGuid(), KolGuid = kolGuid, Code = 2, Name = "Bank", St = true },
+                new MoeinBusiness { Guid = Guid.NewGuid(), KolGuid = kolGuid, Code = 3, Name = "Old cash", St = false },
+                new MoeinBusiness { Guid = Guid.NewGuid(), KolGuid = Guid.NewGuid(), Code = 1, Name = "Cash", St = true } };
+            Assert.False((await ClsCache.StaticCache.CacheRepository.IMoein.SaveRangeAsync(moeins, 0, "")).HasError);
+
+            var found = await ClsCache.StaticCache.CacheRepository.IMoein.GetAllAsync("cash", kolGuid, new CancellationTokenSource());
+            Assert.Equal(wanted.Guid, Assert.Single(found).Guid);
+        }
+
         private static Task<ReceptionBusiness> StaticCacheGetFromDb(Guid guid)
         {
             return ClsCache.StaticCache.CacheRepository.IReception.GetFromDbAsync(guid);

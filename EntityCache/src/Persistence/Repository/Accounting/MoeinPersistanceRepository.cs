@@ -180,6 +180,8 @@ namespace EntityCache.Persistence.Repository.Accounting
             {
                 search = PacketParser.Text.FixString(search).Trim();
                 string[] srcWords = search.Split(' ', '/', '\\', '\r', '\n', '\t', ')', '(', '-', '_', '=', '+', '%', '$', '#', '@', '*', '|', '>', '<', '`', '~', '\'', '\"', ':', '.', '?', '؟', '،');
+                string condition = "";
+                var args = new List<object> { groupGuid, getStatusFalse };
 
                 // The passed token is checked here and inside the loop; a cancelled source ends
                 // the search. It is never cancelled here.
@@ -191,22 +193,22 @@ namespace EntityCache.Persistence.Repository.Accounting
                     // Words that are empty or one character long are skipped.
                     if (string.IsNullOrEmpty(srchTemp) || srchTemp.Length <= 1)
                         continue;
+                    condition += " and (Code like ? or Name like ?)";
+                    args.AddRange(Enumerable.Repeat<object>("%" + srchTemp + "%", 2));
                     token.Token.ThrowIfCancellationRequested();
                 }
 
-                string condition = "";
-
-                // condition is always empty here, so this branch always runs and returns every
-                // Moein row, ignoring search and groupGuid. The code below it is never reached.
+                // With no search word, every Moein row of groupGuid is returned; inactive ones only
+                // when getStatusFalse is true.
                 if (string.IsNullOrEmpty(condition))
                 {
-                    var rows = await AsyncConnection.Table<Moein>()?.ToListAsync();
+                    var rows = await AsyncConnection.Table<Moein>()?.Where(x => x.KolGuid == groupGuid && (getStatusFalse || x.St)).ToListAsync();
                     return MapFromDatabase.MapList(rows);
                 }
                 token.Token.ThrowIfCancellationRequested();
-                string query = $"select * from Acc_Moein";
+                string query = $"select * from Acc_Moein where KolGuid = ? and (? or St)" + condition;
                 token.Token.ThrowIfCancellationRequested();
-                var result = await AsyncConnection.QueryAsync<Moein>(query);
+                var result = await AsyncConnection.QueryAsync<Moein>(query, args.ToArray());
                 return MapFromDatabase.MapList(result);
             }
             catch (OperationCanceledException)
