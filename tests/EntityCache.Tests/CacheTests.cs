@@ -525,6 +525,19 @@ namespace EntityCache.Tests
         }
 
         [Fact]
+        public async Task AChequeSearchKeepsTheChequesOfTheStatusHoldingTheWord()
+        {
+            var wanted = new ReceptionCheckBusiness { Guid = Guid.NewGuid(), Date = DateTime.Now, BankName = "Sepah", Status = ENUMCheck.Mojod };
+            var cheques = new System.Collections.Generic.List<ReceptionCheckBusiness> { wanted,
+                new ReceptionCheckBusiness { Guid = Guid.NewGuid(), Date = DateTime.Now, BankName = "Melli", Status = ENUMCheck.Mojod },
+                new ReceptionCheckBusiness { Guid = Guid.NewGuid(), Date = DateTime.Now, BankName = "Sepah", Status = ENUMCheck.bargashti } };
+            Assert.False((await ClsCache.StaticCache.CacheRepository.IReceptionCheckRepository.SaveAsync(cheques, Guid.NewGuid(), 0, "")).HasError);
+
+            var found = await ClsCache.StaticCache.CacheRepository.IReceptionCheckRepository.GetAllAsync("sepah", new CancellationTokenSource(), ENUMCheck.Mojod);
+            Assert.Equal(wanted.Guid, Assert.Single(found).Guid);
+        }
+
+        [Fact]
         public async Task AKolSearchKeepsTheActiveAccountsHoldingTheWord()
         {
             var wanted = new KolBusiness { Guid = Guid.NewGuid(), Code = 91, Name = "Petty vault", St = true };

@@ -81,6 +81,13 @@ namespace EntityCache.Persistence.Repository.Accounting.Details
 
                 var query = "";
                 var View = "";
+                var args = new List<object>();
+                // A null Status or NotSet means no status filter is applied.
+                if (Status != null && Status != ENUMCheck.NotSet)
+                {
+                    View = "Status = ?";
+                    args.Add(Status);
+                }
 
                 token?.Token.ThrowIfCancellationRequested();
                 foreach (var itemSearchArr in searchArr)
@@ -89,6 +96,8 @@ namespace EntityCache.Persistence.Repository.Accounting.Details
                     var targetSearch = itemSearchArr.Trim();
                     if (string.IsNullOrEmpty(targetSearch) || targetSearch.Length <= 1)
                         continue;
+                    View += (View.Length > 0 ? " and " : "") + "(Number like ? or DateSh like ? or BankName like ? or PoshtNomreh like ? or Price like ?)";
+                    args.AddRange(Enumerable.Repeat<object>("%" + targetSearch + "%", 5));
                     token?.Token.ThrowIfCancellationRequested();
                 }
 
@@ -100,9 +109,9 @@ namespace EntityCache.Persistence.Repository.Accounting.Details
                 }
 
                 token?.Token.ThrowIfCancellationRequested();
-                query = @"select * from Acc_ReceptionCheck";
+                query = @"select * from Acc_ReceptionCheck where " + View;
                 token?.Token.ThrowIfCancellationRequested();
-                var result1 = await AsyncConnection.QueryAsync<ReceptionCheck>(query);
+                var result1 = await AsyncConnection.QueryAsync<ReceptionCheck>(query, args.ToArray());
                 return MapFromDatabase.MapList(result1);
             }
             catch (OperationCanceledException) { throw; }
