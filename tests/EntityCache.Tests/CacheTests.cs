@@ -538,6 +538,21 @@ namespace EntityCache.Tests
         }
 
         [Fact]
+        public async Task AProductTypeSearchKeepsTheActiveTypesOfTheProductHoldingTheWord()
+        {
+            var prdGuid = Guid.NewGuid();
+            var wanted = new ProductTypeBusiness { Guid = Guid.NewGuid(), PRDGuid = prdGuid, Title = "Red large", Status = true };
+            var types = new System.Collections.Generic.List<ProductTypeBusiness> { wanted,
+                new ProductTypeBusiness { Guid = Guid.NewGuid(), PRDGuid = prdGuid, Title = "Blue large", Status = true },
+                new ProductTypeBusiness { Guid = Guid.NewGuid(), PRDGuid = prdGuid, Title = "Red small", Status = false },
+                new ProductTypeBusiness { Guid = Guid.NewGuid(), PRDGuid = Guid.NewGuid(), Title = "Red", Status = true } };
+            Assert.False((await ClsCache.StaticCache.CacheRepository.IProductType.SaveRangeAsync(types, 0, "")).HasError);
+
+            var found = await ClsCache.StaticCache.CacheRepository.IProductType.GetAllAsync("red", new CancellationTokenSource(), prdGuid);
+            Assert.Equal(wanted.Guid, Assert.Single(found).Guid);
+        }
+
+        [Fact]
         public async Task AKolSearchKeepsTheActiveAccountsHoldingTheWord()
         {
             var wanted = new KolBusiness { Guid = Guid.NewGuid(), Code = 91, Name = "Petty vault", St = true };

@@ -49,6 +49,7 @@ namespace EntityCache.Persistence.Repository.Accounting
                     var ws = search.Split(" /\\\r\n\t)(-_=+%$#@*|><`~'\":.?؟،".ToArray());
                     var query = "";
                     var condition = "";
+                    var args = new List<object> { prdGuid, getStatusFalse };
                     token.Token.ThrowIfCancellationRequested();
                     foreach (var word in ws)
                     {
@@ -57,20 +58,22 @@ namespace EntityCache.Persistence.Repository.Accounting
                         // Words of a single character are skipped.
                         if (!string.IsNullOrEmpty(w) && w.Length > 1)
                         {
+                            condition += " and (Title like ? or Description like ?)";
+                            args.AddRange(Enumerable.Repeat<object>("%" + w + "%", 2));
                             token.Token.ThrowIfCancellationRequested();
                         }
                     }
                     if (string.IsNullOrEmpty(condition))
                     {
                         token.Token.ThrowIfCancellationRequested();
-                        var asyncGuidData = await AsyncConnection.Table<ProductType>()
+                        var asyncGuidData = await AsyncConnection.Table<ProductType>().Where(x => x.PRDGuid == prdGuid && (getStatusFalse || x.Status))
                             .ToListAsync();
                         return MapFromDatabase.MapList(asyncGuidData);
                     }
                     token.Token.ThrowIfCancellationRequested();
-                    query = "select * from Acc_ProductType";                    
+                    query = "select * from Acc_ProductType where PRDGuid = ? and (? or Status)" + condition;                    
                     token.Token.ThrowIfCancellationRequested();
-                    var asyncProducts = await AsyncConnection.QueryAsync<ProductType>(query);
+                    var asyncProducts = await AsyncConnection.QueryAsync<ProductType>(query, args.ToArray());
 
                     return MapFromDatabase.MapList(asyncProducts);
 
