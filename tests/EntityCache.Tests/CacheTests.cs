@@ -566,6 +566,18 @@ namespace EntityCache.Tests
         }
 
         [Fact]
+        public async Task AKolCountsItsMoeinsHoldingABalance()
+        {
+            var kolGuid = Guid.NewGuid();
+            var moeins = new System.Collections.Generic.List<MoeinBusiness> {
+                new MoeinBusiness { Guid = Guid.NewGuid(), KolGuid = kolGuid, Code = 1, Name = "Cash", Account = 500 },
+                new MoeinBusiness { Guid = Guid.NewGuid(), KolGuid = kolGuid, Code = 2, Name = "Bank" } };
+            Assert.False((await ClsCache.StaticCache.CacheRepository.IMoein.SaveRangeAsync(moeins, 0, "")).HasError);
+
+            Assert.Equal(1, await KolBusiness.CountChilderenNotZero(kolGuid));
+        }
+
+        [Fact]
         public async Task TheNextMoeinCodeFollowsTheHighestCodeOfItsKol()
         {
             var kolGuid = Guid.NewGuid();

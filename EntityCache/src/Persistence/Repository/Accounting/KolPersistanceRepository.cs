@@ -64,9 +64,8 @@ namespace EntityCache.Persistence.Repository.Accounting
             new PerfMonitor(nameof(CountChilderenNotZeroAsync));
             try
             {
-                 // This counts Moein rows whose Guid equals the given guid. It does not filter on
-                 // a parent column.
-                 return await AsyncConnection.Table<Moein>()?.Where(x => x.Guid == guid)?.CountAsync();
+                 // This counts the Moein rows under the given Kol whose Account is not zero.
+                 return await AsyncConnection.Table<Moein>()?.Where(x => x.KolGuid == guid && x.Account != 0)?.CountAsync();
             }
             catch (Exception ex) { WebErrorLog.ErrorLogInstance.StartLog(ex); return 0; }
         }
