@@ -56,6 +56,31 @@ namespace App.Tests
         }
 
         [Fact]
+        public async Task A_deleted_gps_log_does_not_come_back_when_the_screen_opens_again()
+        {
+            var hub = NewHub();
+            try
+            {
+                await LoginAsync(hub);
+                var entry = new IXRIVAN.Classes.Misc.Logger { Message = "Gps Point Saved", Color = Android.Graphics.Color.BlueViolet };
+                await EntityCache.ClsCache.StaticCache.CacheRepository.ILog.SaveAsync(new EntityCache.Business.LogBusiness
+                    { DateM = new DateTime(2020, 1, 2, 15, 4, 5), LogPart = LogPartEnum.RoadMap, Message = Newtonsoft.Json.JsonConvert.SerializeObject(entry) }, 0, "");
+                AndroidHost.Launch(typeof(IXRIVAN.Activities.GpsLogActivity));
+                Assert.True(await WaitFor(() => AndroidHost.FindByIdName("txt_gpslog_Time") != null, 10), AndroidHost.DumpScreen());
+                AndroidHost.Tap("deletelog");
+                Assert.True(await WaitFor(() => AndroidHost.FindByIdName("txt_gpslog_Time") == null, 10), AndroidHost.DumpScreen());
+                AndroidHost.Back();
+                AndroidHost.Launch(typeof(IXRIVAN.Activities.GpsLogActivity));
+                Assert.True(await WaitFor(() => (AndroidHost.FindByIdName("log_rview") as AndroidX.RecyclerView.Widget.RecyclerView)?.GetAdapter() != null, 10), AndroidHost.DumpScreen());
+                Assert.Null(AndroidHost.FindByIdName("txt_gpslog_Time"));
+            }
+            finally
+            {
+                await hub.StopAsync();
+            }
+        }
+
+        [Fact]
         public async Task A_settings_change_is_saved_and_sent_to_the_hub()
         {
             var hub = NewHub();

@@ -68,8 +68,8 @@ namespace IXRIVAN.Activities {
             try {
 
 
-                // Clearing only the in-memory list hides entries from view; stored entries stay
-                // and come back on the next FillData.
+                // The stored entries are removed too, so they do not come back on the next FillData.
+                await Logger.DeleteAll();
                 _gpsLogs.Clear();
                 _gpsLogAdapter.NotifyDataSetChanged();
 

@@ -41,6 +41,9 @@ namespace EntityCache.Cache.Repository
             {
                 throw new ObjectDisposedException(this.GetType().Name);
             }
+            // The cache is cleared first, as RemoveAllAsync does, so removed entries are not
+            // served from it; the next read reloads from the database.
+            TimingCache.ClearAll();
             return _dbRepository.RemoveAllByDateAsync(Date, tryCount, tranName);
         }
 
