@@ -240,7 +240,9 @@ namespace IXRIVAN.Activities
 				var intent = new Intent(Intent.ActionSend);
 
 				StrictMode.SetVmPolicy(new StrictMode.VmPolicy.Builder().Build());
-				var imageFileToShare = Android.Net.Uri.Parse("file://" + Path.Combine(path, "faktor.png"));
+				// A content URI from the app's FileProvider, which the read grant opens to the
+				// receiving app; a file URI to this folder is unreadable to it.
+				var imageFileToShare = FileProvider.GetUriForFile(this, "ixrivan.fileprovider", new File(Path.Combine(path, "faktor.png")));
 
 				intent.PutExtra(Intent.ExtraStream, imageFileToShare);
 				intent.AddFlags(ActivityFlags.GrantReadUriPermission);
