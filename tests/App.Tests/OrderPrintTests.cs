@@ -212,6 +212,31 @@ namespace App.Tests
         }
 
         [Fact]
+        public async Task A_print_verification_recreated_after_rotation_tells_the_user_it_cannot_print()
+        {
+            var hub = NewHub();
+            try
+            {
+                await LoginAsync(hub);
+                // As Android recreates it after a rotation: the plain constructor and the saved arguments only.
+                var type = typeof(DatabaseManagerActivity).Assembly.GetType("IXRIVAN.Fragments.PrintVerificationDialogFragment");
+                var dialog = (AndroidX.Fragment.App.DialogFragment)Activator.CreateInstance(type, true);
+                var args = new Android.OS.Bundle();
+                args.PutString("SelectedGuid", "0d9e7c1a-5b3f-4e2a-8c6d-1f2e3a4b5c61");
+                dialog.Arguments = args;
+                dialog.Show(((AndroidX.AppCompat.App.AppCompatActivity)AndroidHost.CurrentActivity).SupportFragmentManager, "printVerification");
+                Assert.True(await WaitFor(() => Find("printVerification_done") != null, 10), AndroidHost.DumpScreen());
+                AndroidHost.TakeMessages();
+                Find("printVerification_done").PerformClick();
+                Assert.True(await WaitFor(() => AndroidHost.Messages.Any(m => m.Contains("اطلاعات گردش یا حساب برای چاپ یافت نشد")), 10), string.Join("\n", AndroidHost.Messages));
+            }
+            finally
+            {
+                await hub.StopAsync();
+            }
+        }
+
+        [Fact]
         public async Task A_template_with_CRLF_line_ends_prints_no_blank_row_between_its_lines()
         {
             AndroidHost.DataDir = Path.Combine(Path.GetTempPath(), "ixrivan-" + Guid.NewGuid());

@@ -112,8 +112,8 @@ namespace IXRIVAN.Fragments
                 PrintVerificationDialogFragment printVerificationDialogFragment = new PrintVerificationDialogFragment();
                 Bundle args = new Bundle();
                 // gardesh is held only in a field and is not put in the Bundle, so it is null
-                // after the fragment is recreated. Populate copes with that through ?., but Print
-                // dereferences it.
+                // after the fragment is recreated. Populate copes with that through ?., and Print
+                // then tells the user instead of printing.
                 printVerificationDialogFragment.gardesh = gardesh;
                 args.PutString("SelectedGuid", guid.ToString());
                 printVerificationDialogFragment.Arguments = args;
@@ -202,6 +202,14 @@ namespace IXRIVAN.Fragments
 
                 // _Guid comes from the arguments. If parsing failed it stays Guid.Empty.
                 TafsilBusiness tafsil = TafsilBusiness.Get(_Guid);
+
+                // Without the entry (lost when the fragment is recreated) or its account there is
+                // nothing to print, so the user is told rather than the dialog closing silently.
+                if (this.gardesh == null || tafsil == null)
+                {
+                    Toast.MakeText(Context, "اطلاعات گردش یا حساب برای چاپ یافت نشد", ToastLength.Long).Show();
+                    return;
+                }
 
                 // Debit and Credit are truncated to int, so any fractional part is dropped.
                 var printStyles = SanadDetTemp.GetTafsilPrintStyle(new System.Collections.Generic.List<GardeshHesabBusiness>() { this.gardesh }, (int)this.gardesh.Debit, (int)this.gardesh.Credit, tafsil.Name);
