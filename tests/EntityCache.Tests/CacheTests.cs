@@ -107,6 +107,10 @@ namespace EntityCache.Tests
 
             var found = await MoeinBusiness.GetAllAsync("Petty", Guid.Empty, new CancellationTokenSource());
             Assert.Equal(active.Guid, Assert.Single(found).Guid);
+
+            var activeKol = new KolBusiness { Guid = Guid.NewGuid(), Name = "Fixed assets", Code = 31, St = true };
+            Assert.False((await KolBusiness.SaveRangeAsync(new System.Collections.Generic.List<KolBusiness> { activeKol, new KolBusiness { Guid = Guid.NewGuid(), Name = "Fixed assets old", Code = 32, St = false } })).HasError);
+            Assert.Equal(activeKol.Guid, Assert.Single(await KolBusiness.GetAllAsync("Fixed", new CancellationTokenSource())).Guid);
         }
 
         [Fact]

@@ -378,6 +378,8 @@ namespace EntityCache.Business.Accounting
 
                 List<KolBusiness> items = null;
                 items = await GetAllAsync();
+                if (!getStatusFalse)
+                    items = items?.Where(p => p.St).ToList();
 
                 // The search is split on spaces and punctuation, including Persian ? and comma.
                 // Each non-blank term narrows the list further, so a record must match every term.
