@@ -15,7 +15,7 @@ namespace EntityCache.WebService.Repository
             cpm.Context.WebGPS.OnSaveResponse += GpsInstance_OnSaveResponse;
         }
 
-        public virtual  void Dispose()
+        public override void Dispose()
         {
             try
             {
