@@ -343,7 +343,9 @@ namespace EntityCache.Tests
             Assert.True(id > 0);
             words.Dispose();
 
-            var reopened = new SQLite.SQLiteAsyncConnection(path);
+            // Read-only, so it is not the pooled connection that the disposed repository closes
+            // in the background.
+            var reopened = new SQLite.SQLiteAsyncConnection(path, SQLite.SQLiteOpenFlags.ReadOnly);
             var stored = new EntityCache.Persistence.Repository.FullTextWordPersistenceRepository(reopened, _fixture.Cache.Context);
             Assert.Equal(id, await stored.GetIdAsync("teapot"));
             await reopened.CloseAsync();
