@@ -37,7 +37,7 @@ namespace App.Tests
         }
 
         [Fact]
-        public async Task A_gps_log_row_shows_the_time_of_its_entry()
+        public async Task A_gps_log_row_shows_the_time_of_its_entry_and_a_deleted_log_does_not_come_back()
         {
             var hub = NewHub();
             try
@@ -48,25 +48,6 @@ namespace App.Tests
                     { DateM = new DateTime(2020, 1, 2, 15, 4, 5), LogPart = LogPartEnum.RoadMap, Message = Newtonsoft.Json.JsonConvert.SerializeObject(entry) }, 0, "");
                 AndroidHost.Launch(typeof(IXRIVAN.Activities.GpsLogActivity));
                 Assert.True(await WaitFor(() => (AndroidHost.FindByIdName("txt_gpslog_Time") as TextView)?.Text == "2020/01/02 15:04:05", 10), AndroidHost.DumpScreen());
-            }
-            finally
-            {
-                await hub.StopAsync();
-            }
-        }
-
-        [Fact]
-        public async Task A_deleted_gps_log_does_not_come_back_when_the_screen_opens_again()
-        {
-            var hub = NewHub();
-            try
-            {
-                await LoginAsync(hub);
-                var entry = new IXRIVAN.Classes.Misc.Logger { Message = "Gps Point Saved", Color = Android.Graphics.Color.BlueViolet };
-                await EntityCache.ClsCache.StaticCache.CacheRepository.ILog.SaveAsync(new EntityCache.Business.LogBusiness
-                    { DateM = new DateTime(2020, 1, 2, 15, 4, 5), LogPart = LogPartEnum.RoadMap, Message = Newtonsoft.Json.JsonConvert.SerializeObject(entry) }, 0, "");
-                AndroidHost.Launch(typeof(IXRIVAN.Activities.GpsLogActivity));
-                Assert.True(await WaitFor(() => AndroidHost.FindByIdName("txt_gpslog_Time") != null, 10), AndroidHost.DumpScreen());
                 AndroidHost.Tap("deletelog");
                 Assert.True(await WaitFor(() => AndroidHost.FindByIdName("txt_gpslog_Time") == null, 10), AndroidHost.DumpScreen());
                 AndroidHost.Back();
