@@ -425,12 +425,12 @@ namespace EntityCache.Persistence.Repository
                         if (pardakht == null) return null;
                         pardakht.HostRefrenced = item.HostRefrenced;
                         // The status set here follows SaveResultStatus. A false result sets
-                        // ResendNeeded and makes the voucher temporary. A true result sets
-                        // UnvalidData and clears IsTemp.
-                        pardakht.ServerStatus = !item.SaveResultStatus ? ServerStatusForClient.ResendNeeded : ServerStatusForClient.UnvalidData;
+                        // ResendNeeded and leaves IsTemp, so GetAllNotSentAsync sends the voucher
+                        // again. A true result sets Saved and clears IsTemp.
+                        pardakht.ServerStatus = !item.SaveResultStatus ? ServerStatusForClient.ResendNeeded : ServerStatusForClient.Saved;
                         pardakht.DeliveryMessage = item.Message;
                         pardakht.DeliveryShortMessage = item.Shortmessage;
-                        pardakht.IsTemp = !item.SaveResultStatus;
+                        if (item.SaveResultStatus) pardakht.IsTemp = false;
                         await AsyncConnection.InsertOrReplaceAsync(pardakht);
                     }
                     finally

@@ -1,0 +1,34 @@
+using EntityCache.Business;
+using PacketParser.Entities;
+using PacketParser.EventArgs;
+using System;
+using System.Threading;
+using System.Threading.Tasks;
+using Xunit;
+
+namespace EntityCache.Tests
+{
+    /// <summary>
+    /// The persistence repositories, on the cache CacheTests opens.
+    /// </summary>
+    [Collection("cache")]
+    public class PersistenceTests
+    {
+        [Fact]
+        public async Task AVoucherTheServerFailedToSaveIsSentAgainAndOneItSavedIsMarkedSaved()
+        {
+            // A party with no customer row does not hold its vouchers back from sending.
+            var failed = new PardakhtBusiness { TafsilGuid = Guid.NewGuid(), Date = DateTime.Now };
+            failed.AddToDetList(new PardakhtNaghdBusiness { Price = 700 });
+            var saved = new PardakhtBusiness { TafsilGuid = Guid.NewGuid(), Date = DateTime.Now };
+            saved.AddToDetList(new PardakhtNaghdBusiness { Price = 800 });
+            Assert.False((await failed.SaveAsync(false)).HasError);
+            Assert.False((await saved.SaveAsync(false)).HasError);
+
+            Assert.False((await failed.SetSaveResultAsync(new SaveResponse { Guid = failed.Guid, SaveResultStatus = false }, CancellationToken.None)).HasError);
+            Assert.False((await saved.SetSaveResultAsync(new SaveResponse { Guid = saved.Guid, SaveResultStatus = true, HostRefrenced = "H-8001" }, CancellationToken.None)).HasError);
+            Assert.Contains(await ClsCache.StaticCache.CacheRepository.IPardakht.GetAllNotSentAsync(), p => p.Guid == failed.Guid);
+            Assert.Equal(ServerStatusForClient.Saved, PardakhtBusiness.Get(saved.Guid, true).ServerStatus);
+        }
+    }
+}
