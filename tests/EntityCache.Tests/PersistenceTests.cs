@@ -29,6 +29,12 @@ namespace EntityCache.Tests
             Assert.False((await saved.SetSaveResultAsync(new SaveResponse { Guid = saved.Guid, SaveResultStatus = true, HostRefrenced = "H-8001" }, CancellationToken.None)).HasError);
             Assert.Contains(await ClsCache.StaticCache.CacheRepository.IPardakht.GetAllNotSentAsync(), p => p.Guid == failed.Guid);
             Assert.Equal(ServerStatusForClient.Saved, PardakhtBusiness.Get(saved.Guid, true).ServerStatus);
+
+            var receipt = new ReceptionBusiness { TafsilGuid = Guid.NewGuid(), Date = DateTime.Now };
+            receipt.AddToDetList(new ReceptionNaghdBusiness { Price = 900 });
+            Assert.False((await receipt.SaveAsync(false)).HasError);
+            Assert.False((await receipt.SetSaveResultAsync(new SaveResponse { Guid = receipt.Guid, SaveResultStatus = false }, CancellationToken.None)).HasError);
+            Assert.Contains(await ClsCache.StaticCache.CacheRepository.IReception.GetAllNotSentAsync(), r => r.Guid == receipt.Guid);
         }
     }
 }

@@ -425,12 +425,12 @@ namespace EntityCache.Persistence.Repository
                         if (reception == null) return null;
                         reception.HostRefrenced = item.HostRefrenced;
                         // The status set here follows SaveResultStatus. A false result sets
-                        // ResendNeeded and makes the voucher temporary. A true result sets
-                        // UnvalidData and clears IsTemp.
-                        reception.ServerStatus = !item.SaveResultStatus ? ServerStatusForClient.ResendNeeded : ServerStatusForClient.UnvalidData;
+                        // ResendNeeded and leaves IsTemp, so GetAllNotSentAsync sends the voucher
+                        // again. A true result sets Saved and clears IsTemp.
+                        reception.ServerStatus = !item.SaveResultStatus ? ServerStatusForClient.ResendNeeded : ServerStatusForClient.Saved;
                         reception.DeliveryMessage = item.Message;
                         reception.DeliveryShortMessage = item.Shortmessage;
-                        reception.IsTemp = !item.SaveResultStatus;
+                        if (item.SaveResultStatus) reception.IsTemp = false;
                         await AsyncConnection.InsertOrReplaceAsync(reception);
                     }
                     finally
