@@ -1,4 +1,5 @@
 using EntityCache.Business;
+using EntityCache.Business.Accounting;
 using PacketParser.Entities;
 using PacketParser.EventArgs;
 using System;
@@ -35,6 +36,17 @@ namespace EntityCache.Tests
             Assert.False((await receipt.SaveAsync(false)).HasError);
             Assert.False((await receipt.SetSaveResultAsync(new SaveResponse { Guid = receipt.Guid, SaveResultStatus = false }, CancellationToken.None)).HasError);
             Assert.Contains(await ClsCache.StaticCache.CacheRepository.IReception.GetAllNotSentAsync(), r => r.Guid == receipt.Guid);
+        }
+
+        [Fact]
+        public async Task TheNextUserCodeFollowsTheHighestCodeByNumber()
+        {
+            var users = new System.Collections.Generic.List<UserAccBusiness> {
+                new UserAccBusiness { Code = "9", Name = "Sara" },
+                new UserAccBusiness { Code = "10", Name = "Mina" } };
+            Assert.False((await ClsCache.StaticCache.CacheRepository.IUserAcc.SaveRangeAsync(users, 0, "")).HasError);
+
+            Assert.Equal(11, await ClsCache.StaticCache.CacheRepository.IUserAcc.NextCodeAsync());
         }
     }
 }

@@ -345,8 +345,9 @@ namespace EntityCache.Persistence.Repository.Accounting
             {
                 try
                 {
-                    var user = await AsyncConnection.Table<UserAcc>().OrderByDescending(p => p.Code).FirstOrDefaultAsync();
-                    return (user?.Code?.ParseToInt() ?? 0) + 1;
+                    // Code is text, so the largest is taken by number: "10" comes after "9".
+                    var users = await AsyncConnection.Table<UserAcc>().ToListAsync();
+                    return (users.Count == 0 ? 0 : users.Max(p => p.Code.ParseToInt())) + 1;
                 }
                 catch (Exception exp)
                 {
