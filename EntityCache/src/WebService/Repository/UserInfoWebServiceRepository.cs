@@ -163,7 +163,8 @@ namespace EntityCache.WebService.Repository
 
                 }
                 if (token.IsCancellationRequested) return ret.AddErrorTokenIsCancelled("token is Cancelled!");
-                var bufferTmp = new ClientHub.Buffer(Cache.Source, DI.Kernel, context);
+                // The connection serves this sign-in alone and is disposed when it returns.
+                using var bufferTmp = new ClientHub.Buffer(Cache.Source, DI.Kernel, context);
                 if (token.IsCancellationRequested) return ret.AddErrorTokenIsCancelled("token is Cancelled!");
                 await bufferTmp.ConnectAsync(configTmp, token,  await LocalSettingBusiness.GetDbGuidAsync());
                 if (token.IsCancellationRequested) return ret.AddErrorTokenIsCancelled("token is Cancelled!");
