@@ -411,6 +411,18 @@ namespace EntityCache.Tests
         }
 
         [Fact]
+        public void AWasteLineShowsItsCostPriceOnlyWithTheSeeLastPriceRight()
+        {
+            var waste = new OrderBusiness { FactorType = Document.Zayeat };
+            var line = new OrderDetailBusiness { MasterOrder = waste };
+            var service = new OrderServiceBusiness { MasterOrder = waste };
+            UserAccBusiness.CurrentUser.UserAccess.Product.SeeLastPrice = true;
+            Assert.True(line.priceVisible && service.priceVisible);
+            UserAccBusiness.CurrentUser.UserAccess.Product.SeeLastPrice = false;
+            Assert.False(line.priceVisible || service.priceVisible);
+        }
+
+        [Fact]
         public async Task ProductIndexRowsStillBufferedAreStoredWhenTheIndexIsDisposed()
         {
             var path = Path.Combine(_fixture.Folder, "index.db");

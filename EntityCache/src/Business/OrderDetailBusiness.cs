@@ -1029,11 +1029,11 @@ namespace EntityCache.Business
         public bool isMultivahed => (PrdInfo?.lstMultiVahed()?.Count ?? 0) > 0;
 
         /// <summary>
-        /// Because of the first condition this is true for every document type except Zayeat,
-        /// whatever the user's rights.
+        /// Shown on every document type except Zayeat, whose lines are priced at cost; there the
+        /// user needs the see-last-price right.
         /// </summary>
         public bool priceVisible => MasterOrder.FactorType != Document.Zayeat ||
-                                    MasterOrder.FactorType != Document.Zayeat &&
+                                    MasterOrder.FactorType == Document.Zayeat &&
                                     UserAccBusiness.CurrentUser.UserAccess.Product.SeeLastPrice;
         public bool priceEnable
         {

@@ -188,9 +188,9 @@ namespace EntityCache.Business
         {
             get
             {
-                // The second operand is already implied by the first, so this returns true for
-                // every type except Zayeat, whatever the SeeLastPrice right is.
-                if (MasterOrder.FactorType != Document.Zayeat || (MasterOrder.FactorType != Document.Zayeat && UserAccBusiness.CurrentUser.UserAccess.Product.SeeLastPrice))
+                // Every type except Zayeat shows the price; Zayeat shows it only with the
+                // SeeLastPrice right.
+                if (MasterOrder.FactorType != Document.Zayeat || (MasterOrder.FactorType == Document.Zayeat && UserAccBusiness.CurrentUser.UserAccess.Product.SeeLastPrice))
                     return true;
                 return false;
             }
