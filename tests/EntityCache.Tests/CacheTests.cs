@@ -423,6 +423,17 @@ namespace EntityCache.Tests
         }
 
         [Fact]
+        public async Task AProductListKeepsTheOrderItWasSearchedFor()
+        {
+            var prd = new ProductBusiness { Name = "Sugar", IdProduct = "801", Sell1 = 900, Status = true };
+            Assert.False((await prd.SaveAsync(false)).HasError);
+            var first = new OrderBusiness { FactorType = Document.Factor_Forosh };
+            var found = (await ProductCompactBusiness.GetAllAsync("", default, first)).Find(p => p.Guid == prd.Guid);
+            await ProductCompactBusiness.GetAllAsync("", default, new OrderBusiness { FactorType = Document.Factor_Forosh });
+            Assert.Same(first, found.order);
+        }
+
+        [Fact]
         public async Task ProductIndexRowsStillBufferedAreStoredWhenTheIndexIsDisposed()
         {
             var path = Path.Combine(_fixture.Folder, "index.db");

@@ -258,14 +258,17 @@ namespace EntityCache.Cache.Repository
                 line = 125;
                 token.ThrowIfCancellationRequested();
                 if (order != null)
+                {
+                    // The items are copied first, so the order is set on this caller's copies and
+                    // not on the shared cached objects.
+                    lstProducts = ProductMapper.Instance.MapList(lstProducts);
                     foreach (var item in lstProducts)
                     {
                         line = 130;
                         token.ThrowIfCancellationRequested();
-                        // This writes onto shared cached objects, so the last search that had an
-                        // order leaves it set on those items for other callers too.
                         item.order = order;
                     }
+                }
 
 
                 line = 135;
