@@ -165,6 +165,30 @@ namespace App.Tests
         }
 
         [Fact]
+        public async Task The_goods_page_keeps_its_invoice_when_a_page_for_another_invoice_is_made()
+        {
+            var hub = NewHub();
+            try
+            {
+                await LoginAsync(hub);
+                await OpenInvoiceWithTeaAsync();
+                var page = typeof(DatabaseManagerActivity).Assembly.GetType("IXRIVAN.Fragments.Factor.FactorMainFragment");
+                // A page for a saved invoice, whose rows take no quantity changes.
+                page.GetMethod("NewInstance").Invoke(null, new object[] { new EntityCache.Business.OrderBusiness { IsTemp = false } });
+                // The list mode rebuilds the open page's rows, which still take the draft's quantities.
+                Find("CP_Factor_fragment_List").PerformClick();
+                var rows = (AndroidX.RecyclerView.Widget.RecyclerView)Find("recycleView_group");
+                var tea = Enumerable.Range(0, rows.ChildCount).Select(rows.GetChildAt).First(r => r.Flatten().Any(v => (v as TextView)?.Text == "Tea"));
+                tea.Flatten().First(v => v.Id == IXRIVAN.Resource.Id.btn_increase1).PerformClick();
+                Assert.True(await WaitFor(() => ((TextView)Find("CP_Factor_fragment_Txt_TotalAmount")).Text == "50,000", 10), AndroidHost.DumpScreen());
+            }
+            finally
+            {
+                await hub.StopAsync();
+            }
+        }
+
+        [Fact]
         public async Task A_line_description_shows_in_the_invoice_items_list()
         {
             var hub = NewHub();

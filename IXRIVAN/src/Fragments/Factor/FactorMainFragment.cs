@@ -28,10 +28,12 @@ class FactorMainFragment : SupportFragment, ITotalSum, IDependsOnCustomer
     private RecyclerView recycler;
     private ITotalSum adapter;
     /// <summary>
-    /// Static, so it is shared by every instance of this fragment. NewInstance sets it before the
-    /// fragment exists, and every adapter, LoadProducts and SetCustomer read it from here.
+    /// Set by NewInstance on each instance, so each fragment keeps its own invoice. A fragment that
+    /// Android recreates has none and uses the invoice its FactorActivity restored. Every adapter,
+    /// LoadProducts and SetCustomer read it from here.
     /// </summary>
-    private static OrderBusiness _order;
+    private OrderBusiness order;
+    private OrderBusiness _order => order ?? (Activity as IXRIVAN.Activities.FactorActivity)?.Factor;
     private Guid groupGuid;
     private Task loadProducts;
 
@@ -202,14 +204,13 @@ class FactorMainFragment : SupportFragment, ITotalSum, IDependsOnCustomer
     /// <returns></returns>
     public static FactorMainFragment NewInstance(OrderBusiness order)
     {
-        // Checked before anything else, because the static field must never hold a null order for
+        // Checked before anything else, because the fragment must never hold a null order for
         // the adapters.
         if (order == null) throw new ArgumentNullException(nameof(order), "فاکتور نمیتواند نال باشد");
         using var p = new PerfMonitor(nameof(NewInstance));
         try
         {
-            _order = order;
-            return new FactorMainFragment();
+            return new FactorMainFragment { order = order };
         }
         catch (Exception exx)
         {
@@ -494,7 +495,7 @@ class FactorMainFragment : SupportFragment, ITotalSum, IDependsOnCustomer
         using var p = new PerfMonitor(nameof(SetCustomer));
         try
         {
-            // The customer is stored on the shared order first, so adapters built later also pick
+            // The customer is stored on the order first, so adapters built later also pick
             // it up.
             _order.TafsilGuid = customerGuid;
             if (recycler != null && recycler.GetAdapter() != null)
