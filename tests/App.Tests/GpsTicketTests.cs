@@ -36,6 +36,33 @@ namespace App.Tests
             }
         }
 
+        /// <summary>Keeps the binder that the bound service hands over.</summary>
+        class Connection : Java.Lang.Object, Android.Content.IServiceConnection
+        {
+            public Android.OS.IBinder Binder;
+            public void OnServiceConnected(Android.Content.ComponentName name, Android.OS.IBinder service) => Binder = service;
+            public void OnServiceDisconnected(Android.Content.ComponentName name) { }
+        }
+
+        [Fact]
+        public async Task A_client_bound_to_the_location_service_while_gps_is_on_gets_its_binder()
+        {
+            var hub = NewHub();
+            try
+            {
+                await LoginAsync(hub);
+                var screen = AndroidHost.CurrentActivity;
+                var connection = new Connection();
+                screen.BindService(new Android.Content.Intent(screen, typeof(IXRIVAN.Services.LocationService)), connection, Android.Content.Bind.AutoCreate);
+                screen.UnbindService(connection);
+                Assert.NotNull(connection.Binder);
+            }
+            finally
+            {
+                await hub.StopAsync();
+            }
+        }
+
         [Fact]
         public async Task A_gps_log_row_shows_the_time_of_its_entry_and_a_deleted_log_does_not_come_back()
         {

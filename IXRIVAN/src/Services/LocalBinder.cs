@@ -3,7 +3,7 @@ namespace IXRIVAN.Services
     /// <summary>
     /// Holds the running LocationService so a bound client can reach it through Service.
     /// </summary>
-    class LocalBinder
+    class LocalBinder : Android.OS.Binder
     {
         public LocationService Service { get; }
 

@@ -387,6 +387,7 @@ namespace IXRIVAN.Services
             {
                 line = 1;
                 base.OnCreate();
+                binder = new LocalBinder(this);
                 line = 2;
                 if (ClsCache.StaticCache == null || (ClsCache.StaticCache?.IsDisposed ?? false))
                 {
