@@ -189,6 +189,23 @@ namespace App.Tests
         }
 
         [Fact]
+        public async Task A_sale_turnover_row_of_a_fractional_quantity_describes_the_quantity_with_its_decimals()
+        {
+            var hub = NewHub();
+            try
+            {
+                await LoginAsync(hub);
+                var row = new EntityCache.Business.GardeshTafsilBusiness { AsType = (short)DocumentDet.Sell, PrdGuid = Guid.Parse("5a1f0c2e-7b3d-4e8a-9c1b-000000000101"), QT = 1.5f, Price = 25000 };
+                var describe = typeof(DatabaseManagerActivity).Assembly.GetType("IXRIVAN.DAL.SanadDetTemp").GetMethod("AutoDescription", new[] { row.GetType() });
+                Assert.True(await WaitFor(() => ((string)describe.Invoke(null, new object[] { row }))?.EndsWith("Tea 1/5*25,000") == true, 20), (string)describe.Invoke(null, new object[] { row }));
+            }
+            finally
+            {
+                await hub.StopAsync();
+            }
+        }
+
+        [Fact]
         public async Task A_line_description_shows_in_the_invoice_items_list()
         {
             var hub = NewHub();

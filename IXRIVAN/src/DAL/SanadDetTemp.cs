@@ -318,16 +318,16 @@ namespace IXRIVAN.DAL
             PerfMonitor pr = new PerfMonitor("GetFactorDesc");
             try
             {
-                // Builds "name quantity*price". Quantity and price use N0, which rounds to whole
-                // numbers; for quantity any '.' is then turned into '/'. For example, a quantity
-                // of 3 at a price of 125000 gives "Name 3*125,000", with group separators that
-                // depend on the current culture.
-                string FactorDesc = det.PrdInfo.Name + " " + det.QT.ToString("N0").Replace(".", "/") + "*" + det.Price.ToString("N0");
+                // Builds "name quantity*price". Price uses N0, which rounds to whole numbers;
+                // quantity keeps up to three decimals, and its '.' is then turned into '/'. For
+                // example, a quantity of 1.5 at a price of 125000 gives "Name 1/5*125,000", with
+                // group separators that depend on the current culture.
+                string FactorDesc = det.PrdInfo.Name + " " + det.QT.ToString("#,0.###").Replace(".", "/") + "*" + det.Price.ToString("N0");
                 // The second-unit quantity is appended only when it is positive, for example
                 // "(12Box)" with the unit name and no space before it.
                 if (det.QT2 > 0)
                 {
-                    FactorDesc += "(" + det.QT2.ToString("N0").Replace(".", "/") + det.PrdInfo.VahedName + ")";
+                    FactorDesc += "(" + det.QT2.ToString("#,0.###").Replace(".", "/") + det.PrdInfo.VahedName + ")";
                 }
                 if (det.Discount > 0)
                 {
