@@ -278,6 +278,25 @@ namespace App.Tests
         }
 
         [Fact]
+        public async Task A_second_turnover_print_fills_the_template_with_its_own_account()
+        {
+            var hub = NewHub();
+            try
+            {
+                await LoginAsync(hub);
+                EntityCache.Business.UserInformationBusiness.Get().AndroidPrintStyles.Add(new AndroidPrintStyle { PrintType = PrintType.TafsilList, Html = "<CusName/>" });
+                var fill = typeof(DatabaseManagerActivity).Assembly.GetType("IXRIVAN.DAL.SanadDetTemp").GetMethod("GetTafsilPrintStyle");
+                string Print(string account) => ((System.Collections.Generic.List<AndroidPrintStyle>)fill.Invoke(null, new object[] { new[] { new EntityCache.Business.GardeshHesabBusiness() }, 0, 0, account })).Single().Html;
+                Print("Ali");
+                Assert.Contains("Reza", Print("Reza"));
+            }
+            finally
+            {
+                await hub.StopAsync();
+            }
+        }
+
+        [Fact]
         public async Task A_template_with_CRLF_line_ends_prints_no_blank_row_between_its_lines()
         {
             AndroidHost.DataDir = Path.Combine(Path.GetTempPath(), "ixrivan-" + Guid.NewGuid());

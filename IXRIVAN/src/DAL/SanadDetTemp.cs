@@ -400,8 +400,7 @@ namespace IXRIVAN.DAL
             PerfMonitor pr = new PerfMonitor("GetTafsilPrintStyle");
             try
             {
-                // Each returned style is changed in place, so the same objects stay changed after
-                // printing.
+                // Each returned style is a copy of the user's template and is filled in place.
                 List<AndroidPrintStyle> outdata = TafsilPrintStyle();
                 // This inner catch logs the error and still returns outdata. The styles already
                 // processed keep their replacements, and the rest keep their raw HTML. Each style
@@ -460,9 +459,10 @@ namespace IXRIVAN.DAL
             PerfMonitor pr = new PerfMonitor("TafsilPrintStyle");
             try
             {
-                // Only styles of the TafsilList type are kept. This returns null when the user has
-                // no style list at all.
-                return EntityCache.Business.UserInformationBusiness.Get().AndroidPrintStyles?.Where(p => p.PrintType == PrintType.TafsilList).ToList();
+                // Only styles of the TafsilList type are kept, as copies, so filling them leaves
+                // the user's templates as they are. This returns null when the user has no style
+                // list at all.
+                return EntityCache.Business.UserInformationBusiness.Get().AndroidPrintStyles?.Where(p => p.PrintType == PrintType.TafsilList).Select(p => EntityCache.Mapping.BusinessMappers.AndroidPrintStyleMapper.Instance.Map(p)).ToList();
             }
             catch (Exception thrown_exception)
             {
@@ -533,10 +533,11 @@ namespace IXRIVAN.DAL
             PerfMonitor pr = new PerfMonitor("AggrtegatedPrintStyle");
             try
             {
-                // Only styles of the AggrtegatedList type are kept. This returns null when the
-                // user has no style list at all.
+                // Only styles of the AggrtegatedList type are kept, as copies, so filling them
+                // leaves the user's templates as they are. This returns null when the user has no
+                // style list at all.
                 return EntityCache.Business.UserInformationBusiness.Get().AndroidPrintStyles?.
-                     Where(p => p.PrintType == PrintType.AggrtegatedList).ToList();
+                     Where(p => p.PrintType == PrintType.AggrtegatedList).Select(p => EntityCache.Mapping.BusinessMappers.AndroidPrintStyleMapper.Instance.Map(p)).ToList();
             }
             catch (Exception thrown_exception)
             {
